@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace BRITEZA.RENRILIN.Client.Common
+{
+    /// <summary>
+    /// 更新文件列表的类
+    /// </summary>
+    public class UpdateFileList : List<LocalFile>
+    {
+    }
+}

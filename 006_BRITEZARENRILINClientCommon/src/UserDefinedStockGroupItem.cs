@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using BRITEZA.RENRILIN.Entity;
+
+namespace BRITEZA.RENRILIN.Client.Common
+{
+    public class UserDefinedStockGroupItem
+    {
+        /// <summary>
+        /// ID defaults to -1 and Name to empty, but the only constructor always overwrites both.
+        /// </summary>
+        private int id = -1;
+        private string name = string.Empty;
+        private System.Collections.Generic.List<StockCode> stocklist = new System.Collections.Generic.List<StockCode>();
+
+        public UserDefinedStockGroupItem(string name, int id)
+        {
+            this.name = name;
+            this.id = id;
+        }
+
+        public int ID { get { return this.id; } }
+        public string Name { get { return this.name; } }
+        /// <summary>
+        /// Returns the live list, so callers add and remove stocks directly; the group holds no
+        /// copy.
+        /// </summary>
+        public System.Collections.Generic.List<StockCode> StockList { get { return this.stocklist; } }
+    }
+}

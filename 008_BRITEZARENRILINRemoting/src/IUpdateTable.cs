@@ -1,0 +1,9 @@
+namespace BRITEZA.RENRILIN.Remoting
+{
+    public interface IUpdateTable
+    {
+        void GetLastestData_STKMKT();
+        bool CheckUpdate();
+        bool HasNewData();
+    }
+}

@@ -1,0 +1,7 @@
+namespace BRITEZA.RENRILIN.Remoting
+{
+    public interface IUserCompaintPromt
+    {
+        void AddToComplait(params object[] pars);
+    }
+}

@@ -1,0 +1,10 @@
+namespace BRITEZA.RENRILIN.Remoting
+{
+    public enum InstrumentType
+    {
+        CNAEquity,
+        CNBEquity,
+        CNGrowingEquity,
+        Unknown
+    }
+}

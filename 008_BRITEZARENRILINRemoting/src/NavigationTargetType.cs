@@ -1,0 +1,10 @@
+namespace BRITEZA.RENRILIN.Remoting
+{
+    public enum NavigationTargetType
+    {
+        Navigation,
+        Command,
+        RSS,
+        View
+    }
+}

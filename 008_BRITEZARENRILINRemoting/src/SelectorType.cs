@@ -1,0 +1,10 @@
+namespace BRITEZA.RENRILIN.Remoting
+{
+    public enum SelectorType : byte
+    {
+        SH,
+        SZ,
+        SMB,
+        Custom
+    }
+}

@@ -1,0 +1,9 @@
+namespace BRITEZA.RENRILIN.Remoting
+{
+    public enum TopViewPeriod
+    {
+        Day,
+        Week,
+        Month
+    }
+}

@@ -1,0 +1,41 @@
+namespace BRITEZA.XTrend.Data
+{
+/// <summary>
+/// Values run 0 to 0x1E with no gaps or repeats; a new style must take a value not already used, or
+/// two styles will compare equal.
+/// </summary>
+public enum GuideLineType
+{
+    KCandletick = 0,
+    KAmerica = 0x01,
+    KTrend = 0x02,
+    Volumn = 0x03,
+    FlexLine = 0x04,
+    DotLine = 0x05,
+    Dot = 0x06,
+    BoldLine = 0x07,
+    LittleBoldLine = 0x08,
+    Bar = 0x09,
+    BoldBar = 0x0A,
+    MiddleBar = 0x0B,
+    FillBar = 0x0C,
+    HalfFillBar = 0x0D,
+    FillYellowBar = 0x0E,
+    BorderBar = 0x0F,
+    CP1H = 0x10,
+    CP2H = 0x11,
+    ORG = 0x12,
+    BDD = 0x13,
+    NGCJ = 0x14,
+    CDFT = 0x15,
+    Red = 0x16,
+    Green = 0x17,
+    Hide = 0x18,
+    DDZMutiColorLine = 0x19,
+    PSODot = 0x1A,
+    CPX = 0x1B,
+    CPXDash = 0x1C,
+    CWBars = 0x1D,
+    SYLLine = 0x1E
+}
+}

@@ -1,0 +1,21 @@
+using System.Drawing;
+using BRITEZA.XTrend.Common.Custom;
+using BRITEZA.XTrend.Data;
+using BRITEZA.XTrend.Services;
+using BRITEZA.RENRILIN.Remoting;
+
+namespace BRITEZA.XTrend.GDI
+{
+    /// <summary>
+    /// 计算X坐标
+    /// </summary>
+    public delegate float CalcX(StringAlignment align);
+    /// <summary>
+    /// 计算Y坐标
+    /// </summary>
+    public delegate float CalcY(int iRow);
+    /// <summary>
+    /// 初始化尺寸
+    /// </summary>
+    public delegate void InitSize(float w, int nRow);
+}

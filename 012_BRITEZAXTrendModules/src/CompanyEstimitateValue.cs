@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+using BRITEZA.XTrend.Common.Custom;
+
+namespace BRITEZA.XTrend.Modules
+{
+    public partial class CompanyEstimitateValue : UserControl
+    {
+    }
+}

@@ -1,0 +1,57 @@
+namespace BRITEZA.XTrend.Modules
+{
+    partial class GuideSettingControl
+    {
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 组件设计器生成的代码
+
+        /// <summary>
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.guidePanel = new BRITEZA.XTrend.Controls.JPanel();
+            this.SuspendLayout();
+            // 
+            // guidePanel
+            // 
+            this.guidePanel.BackColor = System.Drawing.Color.Transparent;
+            this.guidePanel.ForeColor = System.Drawing.Color.Black;
+            this.guidePanel.Location = new System.Drawing.Point(0, 0);
+            this.guidePanel.Name = "guidePanel";
+            this.guidePanel.Size = new System.Drawing.Size(590, 516);
+            this.guidePanel.TabIndex = 0;
+            // 
+            // JGuideSettingControl
+            // 
+            this.AutoSize = true;
+            this.Controls.Add(this.guidePanel);
+            this.Name = "JGuideSettingControl";
+            this.Size = new System.Drawing.Size(590, 516);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private JPanel guidePanel;
+    }
+}

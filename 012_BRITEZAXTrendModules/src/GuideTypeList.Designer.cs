@@ -1,0 +1,53 @@
+namespace BRITEZA.XTrend.Modules {
+    partial class GuideTypeList {
+        /// <summary> 
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing) {
+            if (disposing && (components != null)) {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 组件设计器生成的代码
+
+        /// <summary> 
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent() {
+            this.tvwGuideTypes = new System.Windows.Forms.TreeView();
+            this.SuspendLayout();
+            // 
+            // tvwGuideTypes
+            // 
+            this.tvwGuideTypes.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tvwGuideTypes.Location = new System.Drawing.Point(0, 0);
+            this.tvwGuideTypes.Name = "tvwGuideTypes";
+            this.tvwGuideTypes.Size = new System.Drawing.Size(150, 150);
+            this.tvwGuideTypes.TabIndex = 0;
+            this.tvwGuideTypes.DoubleClick += new System.EventHandler(this.tvwGuideTypes_DoubleClick);
+            this.tvwGuideTypes.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.tvwGuideTypes_AfterSelect);
+            // 
+            // GuideTypeList
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.tvwGuideTypes);
+            this.Name = "GuideTypeList";
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.TreeView tvwGuideTypes;
+    }
+}
