@@ -4,6 +4,7 @@ namespace BRITEZA.RENRILIN.AddIn {
     /// </summary>
     public enum AddInStatus {
         Run,
-        Edit
+        Edit,
+        UnCanEdit
     }
 }
