@@ -13,11 +13,12 @@ if [ ${#need[@]} -gt 0 ]; then
   DEBIAN_FRONTEND=noninteractive $sudo apt-get install -y -qq "${need[@]}" >/dev/null
 fi
 if [ -z "${DISPLAY:-}" ]; then
-  export DISPLAY=:97
-  Xvfb "$DISPLAY" -screen 0 1280x1024x24 >/dev/null 2>&1 &
+  fd=$(mktemp)
+  Xvfb -displayfd 3 -screen 0 1280x1024x24 3>"$fd" >/dev/null 2>&1 &
   xvfb=$!
-  trap 'kill $xvfb 2>/dev/null || true' EXIT
-  sleep 1
+  trap 'kill $xvfb 2>/dev/null || true; rm -f "$fd"' EXIT
+  for i in $(seq 50); do [ -s "$fd" ] && break; sleep 0.1; done
+  export DISPLAY=":$(cat "$fd")"
 fi
 export MONO_IOMAP=all
 dotnet test XTrend.sln -nologo
