@@ -13,15 +13,16 @@ namespace BRITEZA.XTrend.Data
         {
             get
             {
-                return new byte[] { SHSE, SZSE };
+                return new byte[] { ExchangeOfSHA, ExchangeOfSZA };
             }
         }
 
         /// <summary>
         /// 沪深两市
         /// </summary>
-        public const byte SHSE = 1;
-        public const byte SZSE = 2;      
+        public const byte ExchangeOfSHA = 1;
+        public const byte ExchangeOfSZA = 2;
+        public const byte ExchangeOfUnknown = 0;      
 
         /// <summary>
         /// 分钟图对应时间

@@ -1,3 +1,5 @@
+using BRITEZA.XTrend.Common;
+
 namespace BRITEZA.XTrend.Data
 {
     /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using BRITEZA.XTrend.Common;
 namespace BRITEZA.XTrend.Data
 {
 	/// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.IO.Compression;
 
-using BRITEZA.RENRILIN.Net;
 using BRITEZA.XTrend.Common;
 
 using System.Collections.Generic;

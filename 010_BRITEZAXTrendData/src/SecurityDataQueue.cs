@@ -19,6 +19,10 @@ namespace BRITEZA.XTrend.Data
         private static T emptyElement = default(T) == null ? new T() : default(T);
         List<T> items = null;
 
+        public SecurityDataQueue() : this(16)
+        {
+        }
+
         public SecurityDataQueue(int n)
         {
             items = new List<T>(n);

@@ -2,7 +2,6 @@ using System;
 using System.Xml.XPath;
 using System.Xml.Serialization;
 using BRITEZA.RENRILIN.Remoting;
-using BRITEZA.RENRILIN.Common;
 using BRITEZA.XTrend.Common;
 
 namespace BRITEZA.XTrend.Data

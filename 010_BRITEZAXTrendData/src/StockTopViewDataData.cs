@@ -1,4 +1,5 @@
 using BRITEZA.RENRILIN.Remoting;
+using BRITEZA.XTrend.Common;
 
 namespace BRITEZA.XTrend.Data
 {
@@ -76,7 +77,7 @@ namespace BRITEZA.XTrend.Data
 
         public byte SecurityExchange
         {
-            // Always reports exchange 1, which equals Const.SHSE, whatever security ID is held.
+            // Always reports exchange 1, which equals Const.ExchangeOfSHA, whatever security ID is held.
             get { return 1; }
         }
 

@@ -20,6 +20,10 @@ namespace BRITEZA.XTrend.Data
         private static T emptyElement = default(T) == null ? new T() : default(T);
         List<T> items = null;
 
+        public TopViewDataQueue() : this(16)
+        {
+        }
+
         public TopViewDataQueue(int n)
         {
             items = new List<T>(n);

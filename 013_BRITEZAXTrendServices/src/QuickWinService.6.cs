@@ -13,6 +13,7 @@ namespace BRITEZA.XTrend.Services
 {    
     using BRITEZA.XTrend.Common;
     using Common = BRITEZA.XTrend.Data.Common;
+    using StockPoolItem = BRITEZA.XTrend.Data.StockPoolItem2;
 
     public partial class QuickWinService :IQuickWin,IXTrend
     {

@@ -1,13 +1,18 @@
 using System.Runtime.InteropServices;
 using System.IO;
+using System.Text;
+using BRITEZA.XTrend.Common;
 
-namespace BRITEZA.RENRILIN.Entity
+namespace BRITEZA.XTrend.Data
 {
     /// <summary>
-    /// 日交易累积信息
+    /// 日交易累积信息（行情快照）。Load 读的记录：交易所 1字节、证券代码 12字节(UTF-16)，
+    /// 随后 tradeTime i32、totalOfferQty f32、weightedAvgOfferPrice f32、卖盘档数 i32 及每档 price f32 size f32、
+    /// 买盘档数 i32 及每档、totalBidQty、weightedAvgBidPrice、highPx、lowPx、lastPx、openPx、
+    /// totalVolumeTraded、totalValueTraded (f32)、numTrades i32、totalBuy、totalSell、qRatio (f32)。
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
-    public struct SnapShot
+    public class MarketData : IExchange, ISecurity
     {
         /// <summary>
         /// 买卖档
@@ -48,6 +53,14 @@ namespace BRITEZA.RENRILIN.Entity
         }
 
         /// <summary>
+        /// 证券市场标识
+        /// </summary>
+        private byte securityExchange;
+        /// <summary>
+        /// 证券代码
+        /// </summary>
+        private string securityID = string.Empty;
+        /// <summary>
         /// 交易时间
         /// </summary>
         [MarshalAs(UnmanagedType.I4)]
@@ -66,12 +79,12 @@ namespace BRITEZA.RENRILIN.Entity
         /// 十档卖盘
         /// </summary>
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10)]
-        private OfferBid[] offers;
+        private OfferBid[] offers = new OfferBid[0];
         /// <summary>
         /// 十档买盘
         /// </summary>
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10)]
-        private OfferBid[] bids;
+        private OfferBid[] bids = new OfferBid[0];
         /// <summary>
         /// 买盘总量
         /// </summary>
@@ -134,6 +147,16 @@ namespace BRITEZA.RENRILIN.Entity
         private float qRatio;
 
         /// <summary>
+        /// 证券市场标识
+        /// </summary>
+        public byte SecurityExchange { get { return securityExchange; } }
+
+        /// <summary>
+        /// 证券代码
+        /// </summary>
+        public string SecurityID { get { return securityID; } }
+
+        /// <summary>
         /// 交易时间
         /// </summary>
         public int TradeTime { get { return tradeTime; } }
@@ -166,7 +189,7 @@ namespace BRITEZA.RENRILIN.Entity
         /// <summary>
         /// 加权平均买卖价
         /// </summary>
-        public float WeightedAvgBidPrice { get { return weightedAvgBidPrice; } }
+        public float WeightedAvgBidPx { get { return weightedAvgBidPrice; } }
 
         /// <summary>
         /// 最高价
@@ -249,6 +272,8 @@ namespace BRITEZA.RENRILIN.Entity
             MemoryStream ms = new MemoryStream(blob);
             ms.Seek(i, SeekOrigin.Begin);
             BinaryReader reader = new BinaryReader(ms);
+            this.securityExchange = reader.ReadByte();
+            this.securityID = Encoding.Unicode.GetString(reader.ReadBytes(12)).TrimEnd('\0');
             this.tradeTime = reader.ReadInt32();
             this.totalOfferQty = reader.ReadSingle();
             this.weightedAvgOfferPrice = reader.ReadSingle();

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
-using BRITEZA.RENRILIN.Entity;
 
-namespace BRITEZA.RENRILIN.Client.Common
+namespace BRITEZA.XTrend.Data
 {
     public class UserDefinedStockGroupItem
     {
@@ -10,7 +9,7 @@ namespace BRITEZA.RENRILIN.Client.Common
         /// </summary>
         private int id = -1;
         private string name = string.Empty;
-        private System.Collections.Generic.List<StockCode> stocklist = new System.Collections.Generic.List<StockCode>();
+        private System.Collections.Generic.List<SecurityData> stocklist = new System.Collections.Generic.List<SecurityData>();
 
         public UserDefinedStockGroupItem(string name, int id)
         {
@@ -24,6 +23,6 @@ namespace BRITEZA.RENRILIN.Client.Common
         /// Returns the live list, so callers add and remove stocks directly; the group holds no
         /// copy.
         /// </summary>
-        public System.Collections.Generic.List<StockCode> StockList { get { return this.stocklist; } }
+        public System.Collections.Generic.List<SecurityData> StockList { get { return this.stocklist; } }
     }
 }

@@ -1,0 +1,83 @@
+namespace BRITEZA.XTrend.Data
+{
+    /// <summary>
+    /// 证券分类，取值与 BRITEZA.RENRILIN.Remoting.CategoryType 相同（行情请求按字节发送）：
+    /// All 全部、Instrument 市场（值为 InstrumentType）、StockGroup 板块（值为板块号）、
+    /// Define 自选股（值为分组号）、Pick 选股结果（值为证券列表）、INDEX 指数成份（值为指数号）。
+    /// 大写名称为行情请求中的同一分类。
+    /// </summary>
+    public enum CategoryType : byte
+    {
+        All,
+        Instrument,
+        StockGroup,
+        Define,
+        Pick,
+        INDEX,
+        NONE = All,
+        Empty = All,
+        MARK = Instrument,
+        INDUSTRY = StockGroup,
+        CUSTOM = Define
+    }
+
+    /// <summary>
+    /// 当前分类：类别与其值
+    /// </summary>
+    public class Category
+    {
+        private CategoryType type = CategoryType.All;
+        private object value = null;
+
+        public CategoryType Type
+        {
+            get { return type; }
+        }
+
+        public object Value
+        {
+            get { return value; }
+        }
+
+        /// <summary>
+        /// 切换分类，类别或值有变化时返回 true
+        /// </summary>
+        public bool ChangedCategory(CategoryType type, object value)
+        {
+            bool changed = this.type != type || !object.Equals(this.value, value);
+            this.type = type;
+            this.value = value;
+            return changed;
+        }
+    }
+
+    /// <summary>
+    /// 复权方式：Pre 前复权（调整除权日以前的K线），Next 后复权（调整除权日及以后的K线）。
+    /// 其余名称为别名。
+    /// </summary>
+    public enum BonusType
+    {
+        Pre,
+        Next,
+        Surface = Pre,
+        BonusBefore = Pre,
+        Reverse = Next,
+        Normal = Next
+    }
+
+    /// <summary>
+    /// 日期时间的显示格式（见 Functions.Convert）
+    /// </summary>
+    public enum DateTimeType
+    {
+        Date,
+        Time,
+        ShortTime,
+        Day,
+        Short,
+        TimeMinuteFormat,
+        HourMinute,
+        HHmmss,
+        Minute
+    }
+}

@@ -1,0 +1,30 @@
+namespace BRITEZA.XTrend.Data
+{
+    /// <summary>
+    /// Values are explicit and not contiguous, and Unknown is 12 rather than 0, so a default
+    /// InstrumentType is 0, which names no member.
+    /// </summary>
+    public enum InstrumentType {
+        Unknown = 12,        //未知
+        CNIndex = 1,        //上证指数
+        CNAEquity = 2,      //A股
+        CNAWarrant = 3,     //A股权证
+        CNBEquity = 4,      //B股
+        CNBWarrant = 5,     //B股权证
+        CNFund = 6,         //基金
+        CNGovBond = 7,      //国债
+        CNEnterpriceBond = 8,//企业债
+        CNFinancalBond = 9, //金融债
+        CNConvertableBond = 10,//可转债
+        CNRepoBond = 11,     //回购债
+        CNGrowingEquity = 13,//创业板
+        GEM = 21,
+        IF = 22,
+        ZZIndex=111,    //指数
+        期货综合指数 = 112,
+        债券指数 = 113,
+        上证指数 = CNIndex,
+        Fund = CNFund,
+        Warrant = CNAWarrant
+    }
+}
