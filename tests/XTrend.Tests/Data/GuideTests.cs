@@ -1,0 +1,55 @@
+using System.IO;
+using System.Windows.Forms;
+using BRITEZA.XTrend.Common;
+using BRITEZA.XTrend.Data;
+using Xunit;
+
+namespace XTrend.Tests.Data
+{
+    /// <summary>
+    /// Guides are found by their pane and loaded with the parameters the user saved.
+    /// </summary>
+    public class GuideTests
+    {
+        [Fact]
+        public void SavedParametersReplaceTheGuideDefaults()
+        {
+            string file = Path.Combine(Application.StartupPath, "GuideParameters.xml");
+            byte[] original = File.Exists(file) ? File.ReadAllBytes(file) : null;
+            try
+            {
+                // The layout GuideDataConfig.SaveToXML writes: the last saved element wins.
+                File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Data>"
+                    + "<GuideName GuideName=\"BRITEZA.XTrend.Data.MA\">"
+                    + "<BRITEZA.XTrend.Data.MA Parameters1=\"3\" Description=\"old\" />"
+                    + "<BRITEZA.XTrend.Data.MA FormulaName1=\"MA1\" Parameters1=\"2\" Color1=\"-65536\" Description=\"两日均价\" />"
+                    + "</GuideName></Data>");
+
+                Guide ma = new xmlGuideLoad().LoadFromXML("BRITEZA.XTrend.Data.MA");
+
+                Assert.Equal("两日均价", ma.Description);
+                Assert.Equal(new[] { 2 }, ma.GetItem("MA1").FormulaData.Parameters);
+                Assert.Equal(-65536, ma.GetItem("MA1").Color.ToArgb());
+                Assert.Equal(new[] { 10 }, ma.GetItem("MA2").FormulaData.Parameters);
+
+                Assert.Equal("BRITEZA.XTrend.Data.SYL", new xmlGuideLoad().LoadFromXML("BRITEZA.XTrend.Data.SYL").Name);
+                Assert.Null(new xmlGuideLoad().LoadFromXML("BRITEZA.XTrend.Data.NoSuchGuide"));
+            }
+            finally
+            {
+                if (original != null) File.WriteAllBytes(file, original);
+                else File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void GuidesAreListedByTheirPane()
+        {
+            Assert.Contains(typeof(MA), Guide.GetTypes(GuideTargetType.Price));
+            Assert.Contains(typeof(MA2), Guide.GetTypes(GuideTargetType.Volume));
+            Assert.Contains(typeof(MACD), Guide.GetTypes(GuideTargetType.Normal));
+            Assert.Contains(typeof(ZLDJCM), Guide.GetTypes(GuideTargetType.Time));
+            Assert.DoesNotContain(typeof(MA), Guide.GetTypes(GuideTargetType.Normal));
+        }
+    }
+}

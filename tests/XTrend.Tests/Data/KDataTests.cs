@@ -1,0 +1,75 @@
+using BRITEZA.XTrend.Data;
+using Xunit;
+
+namespace XTrend.Tests.Data
+{
+    /// <summary>
+    /// The K-line periods and the price adjustment for bonus events, through JData and KData as
+    /// the K-line chart uses them.
+    /// </summary>
+    public class KDataTests
+    {
+        static KLineDataItem Bar(int date, float open, float high, float low, float close, float qty)
+        {
+            return new KLineDataItem { TradeDate = date, OpenPx = open, HighPx = high, LowPx = low, LastPx = close, TradeQty = qty, TradeValue = qty * close };
+        }
+
+        static JData DataWith(string securityID)
+        {
+            JData jdata = new JData();
+            SecurityStaticInfoList list = new SecurityStaticInfoList();
+            list.SecurityExchange = Const.ExchangeOfSHA;
+            list.Add(new SecurityStaticInfo { SecurityID = securityID, Symbol = "浦发银行", InstrumentType = InstrumentType.CNAEquity });
+            jdata[Const.ExchangeOfSHA].StaticInfoList = list;
+            jdata.SetCurrent(Const.ExchangeOfSHA, securityID);
+            return jdata;
+        }
+
+        [Fact]
+        public void WeekBarsAreBuiltFromTheDayBarsOfEachWeek()
+        {
+            KData kd = DataWith("600000").SED.CurrentKData;
+            // Mon 1 Jan 2024 to Fri 5 Jan, then Mon 8 Jan to Wed 10 Jan.
+            kd.GetKLineData(1).ResetItems(new[] {
+                Bar(20240101, 10, 11, 9, 10.5f, 100), Bar(20240102, 10.5f, 12, 10, 11, 100),
+                Bar(20240103, 11, 11.5f, 10.5f, 11, 100), Bar(20240104, 11, 13, 10.8f, 12.5f, 100),
+                Bar(20240105, 12.5f, 12.8f, 12, 12.2f, 100),
+                Bar(20240108, 12.2f, 12.4f, 11, 11.5f, 50), Bar(20240109, 11.5f, 11.8f, 11.2f, 11.6f, 50),
+                Bar(20240110, 11.6f, 12, 11.4f, 11.9f, 50) });
+
+            kd.Periods = KLineDatePeriods.Week;
+
+            KLineData week = kd.KLineData;
+            Assert.Equal(2, week.Count);
+            Assert.Equal(20240105, week[0].TradeDate);
+            Assert.Equal(new[] { 10f, 13f, 9f, 12.2f, 500f }, new[] { week[0].OpenPx, week[0].HighPx, week[0].LowPx, week[0].LastPx, week[0].TradeQty });
+            Assert.Equal(new[] { 12.2f, 12.4f, 11f, 11.9f, 150f }, new[] { week[1].OpenPx, week[1].HighPx, week[1].LowPx, week[1].LastPx, week[1].TradeQty });
+            Assert.Equal(20240110, week[1].TradeDate);
+        }
+
+        [Fact]
+        public void ForwardAdjustmentRescalesTheBarsBeforeTheExDate()
+        {
+            JData jdata = DataWith("600000");
+            StockBonus bonus = new StockBonus();
+            bonus.SecurityID = "600000";
+            // 10 bonus shares for every 10 held: prices before the ex-date halve, volumes double.
+            bonus.Add(new BonusAndDividendItem { ExDate = 20240104, ConvertRatio = 10 });
+            jdata.SED.StockBonusList.Items.Add(bonus);
+            KData kd = jdata.SED.CurrentKData;
+            kd.GetKLineData(1).ResetItems(new[] {
+                Bar(20240102, 20, 21, 19, 20, 100), Bar(20240103, 20, 20.5f, 19.5f, 20, 100),
+                Bar(20240104, 10, 10.5f, 9.5f, 10, 200), Bar(20240105, 10, 10.2f, 9.8f, 10, 200) });
+
+            jdata.BonusType = BonusType.Pre;
+            kd.BonusIndex = int.MaxValue;
+
+            KLineData adjusted = kd.KLineData;
+            Assert.Equal(new[] { 10f, 10f, 10f, 10f }, adjusted.GetLastPxItems());
+            Assert.Equal(new[] { 200f, 200f, 200f, 200f }, adjusted.GetVolumnItems());
+            Assert.Equal(10.5f, adjusted[0].HighPx);
+            // The downloaded series itself is left as it was.
+            Assert.Equal(20f, kd.GetKLineData(1)[0].LastPx);
+        }
+    }
+}
