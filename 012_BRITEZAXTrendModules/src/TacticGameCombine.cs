@@ -8,6 +8,7 @@ using BRITEZA.RENRILIN.MVC;
 using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.RENRILIN.MVC.EventBroker;
 using BRITEZA.RENRILIN.MVC.WinForms;
+using BRITEZA.RENRILIN.IoC;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.Data;

@@ -1,16 +1,33 @@
 using System;
-using System.Windows.Forms;
+using BRITEZA.RENRILIN.MVC;
+using BRITEZA.RENRILIN.MVC.WinForms;
 
 namespace BRITEZA.XTrend.Client
 {
     static class Program
     {
+        /// <summary>
+        /// 应用程序的主入口点。
+        /// </summary>
         [STAThread]
         static void Main()
         {
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new Form { Text = "XTrend" });
+            new XTrendApplication().Run();
+        }
+    }
+
+    /// <summary>
+    /// Starts the client: the root work item is an AppWorkItem, the main window a ShellForm.
+    /// The services are added before the shell is created, so everything added later finds them.
+    /// Until AppWorkItem.cs compiles (its FNs list lives in Common's Config.cs, which waits for
+    /// the data model's Guide and xmlGuideLoad), the root is a plain WorkItem: swap in AppWorkItem then.
+    /// </summary>
+    class XTrendApplication : FormShellApplication<WorkItem, ShellForm>
+    {
+        protected override void AddServices()
+        {
+            // The program's services are added here, each with RootWorkItem.Services.Add(service):
+            // RemotingService, StockQuoteService, QuickWinService and the add-in container.
         }
     }
 }
