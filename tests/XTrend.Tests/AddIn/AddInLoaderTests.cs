@@ -6,17 +6,21 @@ using BRITEZA.RENRILIN.AddIn;
 using Microsoft.CSharp;
 using Xunit;
 
-namespace XTrend.Tests
+namespace XTrend.Tests.AddIn
 {
     public class AddInLoaderTests
     {
-        private static string BuildAddIn(string name, string source)
+        /// <summary>
+        /// Compiles an add-in library into the AddIns folder; returns its file name.
+        /// </summary>
+        internal static string BuildAddIn(string name, string source, params string[] references)
         {
             string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AddIns");
             Directory.CreateDirectory(folder);
             var options = new CompilerParameters { OutputAssembly = Path.Combine(folder, name + ".dll") };
             options.ReferencedAssemblies.Add("System.dll");
             options.ReferencedAssemblies.Add(typeof(AddInPartAttribute).Assembly.Location);
+            options.ReferencedAssemblies.AddRange(references);
             CompilerResults results = new CSharpCodeProvider().CompileAssemblyFromSource(options, source);
             Assert.False(results.Errors.HasErrors, string.Join("\n", results.Errors.Cast<CompilerError>()));
             return Path.GetFileName(options.OutputAssembly);
