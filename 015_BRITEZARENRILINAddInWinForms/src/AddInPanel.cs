@@ -110,9 +110,12 @@ namespace BRITEZA.RENRILIN.AddIn.WinForms
 
                 foreach (TabPage page in tabControl.TabPages)
                 {
-                    if (page.Tag == content)
+                    // A page that is being disposed with the panel stays, so the panel's
+                    // disposal goes through all its pages.
+                    if (page.Tag == content && !page.Disposing)
                     {
                         tabControl.TabPages.Remove(page);
+                        page.Dispose();
                         break;
                     }
                 }
