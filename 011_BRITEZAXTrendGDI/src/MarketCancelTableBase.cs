@@ -4,7 +4,6 @@ using System.Text;
 using System.Drawing;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Common.Custom;
-using BRITEZA.XTrend.Common.Controls;
 
 namespace BRITEZA.XTrend.GDI
 {

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Drawing;
 using BRITEZA.XTrend.Common.Custom;
-using BRITEZA.XTrend.Common.Controls;
 using BRITEZA.XTrend.Data;
 
 

@@ -2,7 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using BRITEZA.Graph;
+using ZedGraph;
+using Label = System.Windows.Forms.Label;
 
 namespace BRITEZA.XTrend.Modules
 {
@@ -37,7 +38,7 @@ namespace BRITEZA.XTrend.Modules
             this.components = new System.ComponentModel.Container();
             this.panel1 = new System.Windows.Forms.Panel();
             this.lblToolTip = new System.Windows.Forms.Label();
-            this.britezaGraphControl1 = new BRITEZA.Graph.BRITEZAGraphControl();
+            this.britezaGraphControl1 = new ZedGraph.ZedGraphControl();
             this.panel2 = new System.Windows.Forms.Panel();
             this.lblTotalInFlow = new System.Windows.Forms.Label();
             this.lblTodayInFlow = new System.Windows.Forms.Label();
@@ -89,9 +90,9 @@ namespace BRITEZA.XTrend.Modules
             this.britezaGraphControl1.Size = new System.Drawing.Size(780, 342);
             this.britezaGraphControl1.TabIndex = 1;
             this.britezaGraphControl1.IsEnableZoom = false;
-            this.britezaGraphControl1.PointValueEvent += new BRITEZAGraphControl.PointValueHandler(this.britezaGraphControl1_PointValueEvent);
+            this.britezaGraphControl1.PointValueEvent += new ZedGraphControl.PointValueHandler(this.britezaGraphControl1_PointValueEvent);
             this.britezaGraphControl1.Load += new System.EventHandler(this.britezaGraphControl1_Load);
-            this.britezaGraphControl1.MouseMoveEvent += new BRITEZAGraphControl.ZedMouseEventHandler(this.britezaGraphControl1_MouseMoveEvent);
+            this.britezaGraphControl1.MouseMoveEvent += new ZedGraphControl.ZedMouseEventHandler(this.britezaGraphControl1_MouseMoveEvent);
             this.britezaGraphControl1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.britezaGraphControl1_MouseMove);
             // //
             // // panel2
@@ -236,7 +237,7 @@ namespace BRITEZA.XTrend.Modules
         private Panel panel1;
         private Panel panel2;
         private Label lblTodayInFlow;
-        private BRITEZAGraphControl britezaGraphControl1;
+        private ZedGraphControl britezaGraphControl1;
         private Label lblTotalInFlow;
         private Label label3;
         private Label label4;

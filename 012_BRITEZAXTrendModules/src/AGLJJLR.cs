@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data ;
 using BRITEZA.XTrend.Data;
-using BRITEZA.Graph;
+using ZedGraph;
 using BRITEZA.XTrend.Services;
 using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.RENRILIN.MVC;
@@ -515,7 +515,7 @@ namespace BRITEZA.XTrend.Modules
 
         }
 
-        private bool britezaGraphControl1_MouseMoveEvent(BRITEZAGraphControl sender, MouseEventArgs e)
+        private bool britezaGraphControl1_MouseMoveEvent(ZedGraphControl sender, MouseEventArgs e)
         {
             return false;
         }
@@ -526,7 +526,7 @@ namespace BRITEZA.XTrend.Modules
             tmrToolTip.Enabled = false;
         }
 
-        private string britezaGraphControl1_PointValueEvent(BRITEZAGraphControl sender, GraphPane pane, CurveItem curve, int iPt)
+        private string britezaGraphControl1_PointValueEvent(ZedGraphControl sender, GraphPane pane, CurveItem curve, int iPt)
         {
             double x;
  	        double y;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.GDI;
-using BRITEZA.Graph;
+using ZedGraph;
 
 using BRITEZA.RENRILIN.MVC;
 using BRITEZA.RENRILIN.MVC.SmartParts;

@@ -506,8 +506,8 @@ namespace BRITEZA.XTrend.Modules
             this.jTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this.jPanelTitle = new System.Windows.Forms.Panel();
             this.dataStatisticsSearchItem = new BRITEZA.XTrend.Modules.DataStatisticsSearchItem();
-            this.jButtonToolbar = new BRITEZA.XTrend.GDI.JButtonToolbar();
-            this.jDataGridView = new BRITEZA.XTrend.GDI.JDataGridView();
+            this.jButtonToolbar = new BRITEZA.XTrend.Modules.JButtonToolbar();
+            this.jDataGridView = new BRITEZA.XTrend.Modules.JDataGridView();
             this.contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.jTableLayoutPanel.SuspendLayout();
             this.jPanelTitle.SuspendLayout();

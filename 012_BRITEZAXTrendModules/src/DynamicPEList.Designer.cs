@@ -17,7 +17,7 @@ namespace BRITEZA.XTrend.Modules
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.britezaGraphControl1 = new BRITEZA.Graph.BRITEZAGraphControl();
+            this.britezaGraphControl1 = new ZedGraph.ZedGraphControl();
             this.SuspendLayout();
             // 
             // britezaGraphControl1

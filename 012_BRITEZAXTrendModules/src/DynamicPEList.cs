@@ -9,7 +9,7 @@ using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.GDI;
-using BRITEZA.Graph;
+using ZedGraph;
 
 namespace BRITEZA.XTrend.Modules
 {
@@ -20,7 +20,7 @@ namespace BRITEZA.XTrend.Modules
         #region Fields
         private string securityID;
 
-        private BRITEZAGraphControl britezaGraphControl1;
+        private ZedGraphControl britezaGraphControl1;
                 
         /// <summary>
         /// Replaced wholesale by each fetch and may become null; SortedList keeps the keys
@@ -113,7 +113,7 @@ namespace BRITEZA.XTrend.Modules
             this.securityID = securityID;
             // Removed before the new control is added, so only one graph control sits in Controls.
             this.Controls.Remove(britezaGraphControl1);
-            this.britezaGraphControl1 = new BRITEZA.Graph.BRITEZAGraphControl();
+            this.britezaGraphControl1 = new ZedGraph.ZedGraphControl();
             this.britezaGraphControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.britezaGraphControl1.Location = new System.Drawing.Point(0, 0);
             this.britezaGraphControl1.Name = "britezaGraphControl1";

@@ -32,7 +32,7 @@ namespace BRITEZA.XTrend.Modules
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             this.EarningForcastUpView = new BRITEZA.XTrend.Modules.MultiDataGridView();
             this.contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.orHotSearchBar1 = new BRITEZA.XTrend.Controls.Toolkit.ORHotSearchBar();
+            this.orHotSearchBar1 = new BRITEZA.XTrend.Modules.ORHotSearchBar();
             this.jTableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.writedate = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.SEC_CODE = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -277,7 +277,7 @@ namespace BRITEZA.XTrend.Modules
 
         #endregion
 
-        private XTrend.Controls.Toolkit.ORHotSearchBar orHotSearchBar1;
+        private XTrend.Modules.ORHotSearchBar orHotSearchBar1;
         private System.Windows.Forms.TableLayoutPanel jTableLayoutPanel1;
         private MultiDataGridView EarningForcastUpView;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip;

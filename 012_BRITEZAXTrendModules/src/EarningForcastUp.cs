@@ -9,7 +9,6 @@ using BRITEZA.RENRILIN.MVC.WinForms;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Common.Custom;
 using BRITEZA.XTrend.Controls;
-using BRITEZA.XTrend.Controls.Toolkit;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Services;
 

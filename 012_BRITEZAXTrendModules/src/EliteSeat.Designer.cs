@@ -31,7 +31,7 @@ namespace BRITEZA.XTrend.Modules
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             this.jTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this.holders_L_Title = new BRITEZA.XTrend.Modules.Holders_L_Title();
-            this.jDataGridView = new BRITEZA.XTrend.Controls.JDataGridView();
+            this.jDataGridView = new BRITEZA.XTrend.Modules.JDataGridView();
             this.jTableLayoutPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.jDataGridView)).BeginInit();
             this.SuspendLayout();
@@ -113,6 +113,6 @@ namespace BRITEZA.XTrend.Modules
 
         private System.Windows.Forms.TableLayoutPanel jTableLayoutPanel;
         private Holders_L_Title holders_L_Title;
-        private BRITEZA.XTrend.Controls.JDataGridView jDataGridView;
+        private BRITEZA.XTrend.Modules.JDataGridView jDataGridView;
     }
 }

@@ -264,8 +264,8 @@ namespace BRITEZA.XTrend.Modules {
             this.components = new System.ComponentModel.Container();
             DataGridViewCellStyle dataGridViewCellStyle = new DataGridViewCellStyle();
             this.jTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-            this.jCategory = new BRITEZA.XTrend.Controls.JNavCategory();
-            this.jDataGridView = new BRITEZA.XTrend.Controls.JDataGridView();
+            this.jCategory = new BRITEZA.XTrend.Modules.JNavCategory();
+            this.jDataGridView = new BRITEZA.XTrend.Modules.JDataGridView();
             this.contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.jTableLayoutPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.jDataGridView)).BeginInit();

@@ -32,7 +32,7 @@ namespace BRITEZA.XTrend.Modules
             this.estimateOrderGridView = new BRITEZA.XTrend.Modules.EstimateOrderGridView();
             this.jPanelTitle = new System.Windows.Forms.Panel();
             this.estimateOrderSearchItem = new BRITEZA.XTrend.Modules.EstimateOrderSearchItem();
-            this.jButtonToolbar = new BRITEZA.XTrend.GDI.JButtonToolbar();
+            this.jButtonToolbar = new BRITEZA.XTrend.Modules.JButtonToolbar();
             this.jTableLayoutPanel.SuspendLayout();
             this.jPanelTitle.SuspendLayout();
             this.SuspendLayout();
@@ -121,7 +121,7 @@ namespace BRITEZA.XTrend.Modules
         private System.Windows.Forms.TableLayoutPanel jTableLayoutPanel;
         private EstimateOrderGridView estimateOrderGridView;
         private System.Windows.Forms.Panel jPanelTitle;
-        private BRITEZA.XTrend.GDI.JButtonToolbar jButtonToolbar;
+        private BRITEZA.XTrend.Modules.JButtonToolbar jButtonToolbar;
         private EstimateOrderSearchItem estimateOrderSearchItem;
     }
 }

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.RENRILIN.Remoting;
-using BRITEZA.Graph;
+using ZedGraph;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Services;
@@ -25,7 +25,7 @@ namespace BRITEZA.XTrend.Modules
     private List<PickingStock> picklingStockList;
     Dictionary<string, float> sampleStocksChng_Pct;
     private PictureBox pictureBox1;
-    private BRITEZA.Graph.BRITEZAGraphControl britezaGraphControl1;
+    private ZedGraph.ZedGraphControl britezaGraphControl1;
     Panel panel1;
     System.Windows.Forms.Label label1;
 
@@ -274,7 +274,7 @@ namespace BRITEZA.XTrend.Modules
 
       this.pictureBox1 = new System.Windows.Forms.PictureBox();
 
-      this.britezaGraphControl1 = new BRITEZA.Graph.BRITEZAGraphControl();
+      this.britezaGraphControl1 = new ZedGraph.ZedGraphControl();
       this.panel1 = new System.Windows.Forms.Panel();
       this.label1 = new System.Windows.Forms.Label();
       this.jWebBrowser1 = new System.Windows.Forms.WebBrowser();

@@ -30,7 +30,7 @@ namespace BRITEZA.XTrend.Modules
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle4 = new System.Windows.Forms.DataGridViewCellStyle();
-            this.jDataGridView = new BRITEZA.XTrend.Controls.JDataGridView();
+            this.jDataGridView = new BRITEZA.XTrend.Modules.JDataGridView();
             ((System.ComponentModel.ISupportInitialize)(this.jDataGridView)).BeginInit();
             this.SuspendLayout();
             // 
@@ -87,6 +87,6 @@ namespace BRITEZA.XTrend.Modules
 
         #endregion
 
-        private BRITEZA.XTrend.Controls.JDataGridView jDataGridView;
+        private BRITEZA.XTrend.Modules.JDataGridView jDataGridView;
     }
 }

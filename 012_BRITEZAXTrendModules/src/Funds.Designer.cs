@@ -30,7 +30,7 @@ namespace BRITEZA.XTrend.Modules
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             this.lblUnit = new System.Windows.Forms.Label();
-            this.jDataGridView = new BRITEZA.XTrend.Controls.JDataGridView();
+            this.jDataGridView = new BRITEZA.XTrend.Modules.JDataGridView();
             ((System.ComponentModel.ISupportInitialize)(this.jDataGridView)).BeginInit();
             this.SuspendLayout();
             // 
@@ -109,6 +109,6 @@ namespace BRITEZA.XTrend.Modules
         #endregion
 
         private System.Windows.Forms.Label lblUnit;
-        private BRITEZA.XTrend.Controls.JDataGridView jDataGridView;
+        private BRITEZA.XTrend.Modules.JDataGridView jDataGridView;
     }
 }

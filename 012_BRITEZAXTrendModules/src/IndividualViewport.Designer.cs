@@ -31,12 +31,12 @@ namespace BRITEZA.XTrend.Modules
             this.jTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this.homePageSearchItem = new BRITEZA.XTrend.Modules.HomePageSearchItem();
             this.jTableLayoutPanelMain = new System.Windows.Forms.TableLayoutPanel();
-            this.navDVReport = new BRITEZA.XTrend.Controls.NavigationDataGridView();
-            this.CellProfitForcastStatisticView = new BRITEZA.XTrend.Controls.NavigationDataGridView();
-            this.ProfitAbilityView = new BRITEZA.XTrend.Controls.NavigationDataGridView();
-            this.InvestRatingView = new BRITEZA.XTrend.Controls.NavigationDataGridView();
-            this.marketView = new BRITEZA.XTrend.Controls.NavigationDataGridView();
-            this.InvestRatingZonglanView = new BRITEZA.XTrend.Controls.NavigationListView();
+            this.navDVReport = new BRITEZA.XTrend.Modules.NavigationDataGridView();
+            this.CellProfitForcastStatisticView = new BRITEZA.XTrend.Modules.NavigationDataGridView();
+            this.ProfitAbilityView = new BRITEZA.XTrend.Modules.NavigationDataGridView();
+            this.InvestRatingView = new BRITEZA.XTrend.Modules.NavigationDataGridView();
+            this.marketView = new BRITEZA.XTrend.Modules.NavigationDataGridView();
+            this.InvestRatingZonglanView = new BRITEZA.XTrend.Modules.NavigationListView();
             this.jTableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.profitPerShareDiagram = new BRITEZA.XTrend.Modules.ProfitPerShareDiagram();
             this.investGradeDiagram = new BRITEZA.XTrend.Modules.InvestGradeDiagram();
@@ -261,15 +261,15 @@ namespace BRITEZA.XTrend.Modules
         private System.Windows.Forms.TableLayoutPanel jTableLayoutPanel;
         private HomePageSearchItem homePageSearchItem;
         private System.Windows.Forms.TableLayoutPanel jTableLayoutPanelMain;
-        private BRITEZA.XTrend.Controls.NavigationDataGridView navDVReport;
+        private BRITEZA.XTrend.Modules.NavigationDataGridView navDVReport;
         private System.Windows.Forms.TableLayoutPanel jTableLayoutPanel1;
         private ProfitPerShareDiagram profitPerShareDiagram;
         private InvestGradeDiagram investGradeDiagram;
         private DynamicPEList dynamicPEList;
-        private BRITEZA.XTrend.Controls.NavigationDataGridView CellProfitForcastStatisticView;
-        private BRITEZA.XTrend.Controls.NavigationDataGridView ProfitAbilityView;
-        private BRITEZA.XTrend.Controls.NavigationDataGridView InvestRatingView;
-        private BRITEZA.XTrend.Controls.NavigationDataGridView marketView;
-        private BRITEZA.XTrend.Controls.NavigationListView InvestRatingZonglanView;
+        private BRITEZA.XTrend.Modules.NavigationDataGridView CellProfitForcastStatisticView;
+        private BRITEZA.XTrend.Modules.NavigationDataGridView ProfitAbilityView;
+        private BRITEZA.XTrend.Modules.NavigationDataGridView InvestRatingView;
+        private BRITEZA.XTrend.Modules.NavigationDataGridView marketView;
+        private BRITEZA.XTrend.Modules.NavigationListView InvestRatingZonglanView;
     }
 }

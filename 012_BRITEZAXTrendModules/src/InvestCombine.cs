@@ -450,7 +450,7 @@ namespace BRITEZA.XTrend.Modules
             DataGridViewCellStyle dataGridViewCellStyle3 = new DataGridViewCellStyle();
             this.jTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this.jSplitContainer = new BRITEZA.RENRILIN.MVC.WinForms.JSplitContainer();
-            this.jDataGridView = new BRITEZA.XTrend.Controls.JDataGridView();
+            this.jDataGridView = new BRITEZA.XTrend.Modules.JDataGridView();
             this.yieldBetweenIndexesAndStocks1 = new BRITEZA.XTrend.Modules.YieldBetweenIndexesAndStocks();
             this.jTableLayoutPanel.SuspendLayout();
             this.jSplitContainer.Panel1.SuspendLayout();

@@ -5,7 +5,7 @@ using System.Drawing;
 
 namespace BRITEZA.XTrend.Modules
 {
-    using Graph;
+    using ZedGraph;
 
     using BRITEZA.XTrend.Common;
     using BRITEZA.XTrend.Data;
@@ -24,7 +24,7 @@ namespace BRITEZA.XTrend.Modules
         #region 字段
 
         private string securityID;
-        private BRITEZA.Graph.BRITEZAGraphControl britezaGraphControl1;
+        private ZedGraph.ZedGraphControl britezaGraphControl1;
         private DataTable dt = new DataTable();
         private Color lightColor = Color.FromArgb(252, 253, 255);
         private Color darkColor = Color.FromArgb(233, 242, 251);
@@ -198,7 +198,7 @@ namespace BRITEZA.XTrend.Modules
             // A fresh control drops the bars and labels left by the previous security before the
             // new data is drawn.
             this.Controls.Remove(britezaGraphControl1);
-            this.britezaGraphControl1 = new BRITEZA.Graph.BRITEZAGraphControl();
+            this.britezaGraphControl1 = new ZedGraph.ZedGraphControl();
             // 
             // britezaGraphControl1
             // 
@@ -270,7 +270,7 @@ namespace BRITEZA.XTrend.Modules
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.britezaGraphControl1 = new BRITEZA.Graph.BRITEZAGraphControl();
+            this.britezaGraphControl1 = new ZedGraph.ZedGraphControl();
             this.SuspendLayout();
             // 
             // britezaGraphControl1

@@ -8,7 +8,6 @@ using BRITEZA.RENRILIN.MVC.Commands;
 using BRITEZA.RENRILIN.MVC.EventBroker;
 using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.XTrend.Common;
-using BRITEZA.XTrend.Controls.Resources;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.GDI;
 using BRITEZA.XTrend.Services;

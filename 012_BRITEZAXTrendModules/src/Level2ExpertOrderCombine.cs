@@ -774,8 +774,8 @@ namespace BRITEZA.XTrend.Modules
             this.jTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this.jPanel = new System.Windows.Forms.Panel();
             this.level2ExpertSearchItem = new BRITEZA.XTrend.Modules.Level2ExpertSearchItem();
-            this.jButtonToolbar = new BRITEZA.XTrend.Controls.JButtonToolbar();
-            this.jDataGridView = new BRITEZA.XTrend.Controls.JDataGridView();
+            this.jButtonToolbar = new BRITEZA.XTrend.Modules.JButtonToolbar();
+            this.jDataGridView = new BRITEZA.XTrend.Modules.JDataGridView();
             this.ExpertSecurityExchange = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ExpertSecurityId = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ExpertSecurityName = new System.Windows.Forms.DataGridViewTextBoxColumn();

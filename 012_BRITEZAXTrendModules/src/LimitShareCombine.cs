@@ -259,7 +259,7 @@ namespace BRITEZA.XTrend.Modules
             this.BeginDateTime = new System.Windows.Forms.DateTimePicker();
             this.jLabel1 = new System.Windows.Forms.Label();
             this.bntResearch = new System.Windows.Forms.Button();
-            this.jDataGridView = new BRITEZA.XTrend.Controls.JDataGridView();
+            this.jDataGridView = new BRITEZA.XTrend.Modules.JDataGridView();
             this.jTableLayoutPanel1.SuspendLayout();
             this.jPanel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.jDataGridView)).BeginInit();

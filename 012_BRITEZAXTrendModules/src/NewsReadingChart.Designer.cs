@@ -29,7 +29,7 @@ namespace BRITEZA.XTrend.Modules
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.britezaGraphControl1 = new BRITEZA.Graph.BRITEZAGraphControl();
+            this.britezaGraphControl1 = new ZedGraph.ZedGraphControl();
             this.SuspendLayout();
             // 
             // britezaGraphControl1
@@ -61,7 +61,7 @@ namespace BRITEZA.XTrend.Modules
 
         #endregion
 
-        private BRITEZA.Graph.BRITEZAGraphControl britezaGraphControl1;
+        private ZedGraph.ZedGraphControl britezaGraphControl1;
 
     }
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using BRITEZA.XTrend.Services;
-using BRITEZA.Graph;
+using ZedGraph;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Common;
 using BRITEZA.RENRILIN.MVC.SmartParts;
@@ -54,7 +54,7 @@ namespace BRITEZA.XTrend.Modules
             // DrawGraph only adds curves and never clears the pane. Reusing the control would
             // stack a new red line on top of the previous one each time.
             Controls.Remove(britezaGraphControl1);
-            britezaGraphControl1 = new BRITEZA.Graph.BRITEZAGraphControl();
+            britezaGraphControl1 = new ZedGraph.ZedGraphControl();
             this.britezaGraphControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.britezaGraphControl1.Location = new System.Drawing.Point(0, 0);
             this.britezaGraphControl1.Name = "britezaGraphControl1";

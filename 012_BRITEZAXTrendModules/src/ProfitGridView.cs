@@ -201,7 +201,7 @@ namespace BRITEZA.XTrend.Modules {
             this.components = new System.ComponentModel.Container();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             this.contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.multiDataGridView = new BRITEZA.XTrend.Controls.MultiDataGridView();
+            this.multiDataGridView = new BRITEZA.XTrend.Modules.MultiDataGridView();
             ((System.ComponentModel.ISupportInitialize)(this.multiDataGridView)).BeginInit();
             this.SuspendLayout();
             // 

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using BRITEZA.Graph;
+using ZedGraph;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Services;
 using System.Collections;
@@ -31,7 +31,7 @@ namespace BRITEZA.XTrend.Modules
 
         #region Windows 窗体设计器生成的代码
 
-        private BRITEZAGraphControl britezaGraphControl1;
+        private ZedGraphControl britezaGraphControl1;
         private System.ComponentModel.IContainer components = null;
         /// <summary>
         /// 每股收益综合预测的控件
@@ -114,7 +114,7 @@ namespace BRITEZA.XTrend.Modules
             // reusing it would stack curves from earlier securities.
             this.Controls.Remove(britezaGraphControl1);
             
-            britezaGraphControl1 = new BRITEZA.Graph.BRITEZAGraphControl();
+            britezaGraphControl1 = new ZedGraph.ZedGraphControl();
             this.britezaGraphControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.britezaGraphControl1.Location = new System.Drawing.Point(0, 0);
             this.britezaGraphControl1.Name = "britezaGraphControl1";
@@ -175,7 +175,7 @@ namespace BRITEZA.XTrend.Modules
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.britezaGraphControl1 = new BRITEZA.Graph.BRITEZAGraphControl();
+            this.britezaGraphControl1 = new ZedGraph.ZedGraphControl();
             this.SuspendLayout();
             // 
             // britezaGraphControl1

@@ -148,7 +148,7 @@ namespace BRITEZA.XTrend.Modules
             this.lblPeriod = new System.Windows.Forms.Label();
             this.cboPeriod = new System.Windows.Forms.ComboBox();
             this.cboOrganization = new System.Windows.Forms.ComboBox();
-            this.navTitle = new BRITEZA.XTrend.Controls.NavTitle();
+            this.navTitle = new BRITEZA.XTrend.Modules.NavTitle();
             ((System.ComponentModel.ISupportInitialize)(this.multiDataGridView)).BeginInit();
             this.SuspendLayout();
             // 

@@ -145,8 +145,8 @@ namespace BRITEZA.XTrend.Modules {
         private void InitializeComponent() {
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             this.jTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-            this.jDataGridView = new BRITEZA.XTrend.Controls.JDataGridView();
-            this.jButtonToolbar = new BRITEZA.XTrend.Controls.JButtonToolbar();
+            this.jDataGridView = new BRITEZA.XTrend.Modules.JDataGridView();
+            this.jButtonToolbar = new BRITEZA.XTrend.Modules.JButtonToolbar();
             this.jTableLayoutPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.jDataGridView)).BeginInit();
             this.SuspendLayout();

@@ -105,7 +105,7 @@ namespace BRITEZA.XTrend.Modules
             this.GradeCategory = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.LastGrade = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ReportDate = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.navTitle = new BRITEZA.XTrend.Controls.NavTitle();
+            this.navTitle = new BRITEZA.XTrend.Modules.NavTitle();
             ((System.ComponentModel.ISupportInitialize)(this.multiDataGridView)).BeginInit();
             this.SuspendLayout();
             // 

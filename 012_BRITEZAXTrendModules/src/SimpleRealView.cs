@@ -12,7 +12,6 @@ using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.GDI;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.GDI.Stock;
-using BRITEZA.XTrend.Controls.DataGridViewColumns;
 
 namespace BRITEZA.XTrend.Modules
 {

@@ -632,7 +632,7 @@ namespace BRITEZA.XTrend.Modules
             this.jTableLayoutPanel = new TableLayoutPanel();
             this.marketGridView = new global::BRITEZA.XTrend.Modules.MarketGridView();
             this.jPanelTitle = new System.Windows.Forms.Panel();
-            this.jButtonToolbar = new global::BRITEZA.XTrend.GDI.JButtonToolbar();
+            this.jButtonToolbar = new global::BRITEZA.XTrend.Modules.JButtonToolbar();
             this.techniqueSearchItem = new global::BRITEZA.XTrend.Modules.TechniqueSearchItem();
             this.jTableLayoutPanel.SuspendLayout();
             this.jPanelTitle.SuspendLayout();

@@ -24,7 +24,7 @@ namespace BRITEZA.XTrend.Modules
             this.jCheckBox5 = new System.Windows.Forms.CheckBox();
             this.jCheckBox7 = new System.Windows.Forms.CheckBox();
             this.jLabel2 = new System.Windows.Forms.Label();
-            this.britezaGraphControl1 = new BRITEZA.Graph.BRITEZAGraphControl();
+            this.britezaGraphControl1 = new ZedGraph.ZedGraphControl();
             this.jPanel1 = new System.Windows.Forms.Panel();
             this.rbThreeMonths = new System.Windows.Forms.RadioButton();
             this.rbHistory = new System.Windows.Forms.RadioButton();
@@ -335,7 +335,7 @@ namespace BRITEZA.XTrend.Modules
         private System.Windows.Forms.CheckBox jCheckBox5;
         private System.Windows.Forms.CheckBox jCheckBox7;
         private System.Windows.Forms.Label jLabel2;
-        private BRITEZA.Graph.BRITEZAGraphControl britezaGraphControl1;
+        private ZedGraph.ZedGraphControl britezaGraphControl1;
         private System.Windows.Forms.Panel jPanel1;
         private System.Windows.Forms.Panel jPanel2;
         private System.Windows.Forms.RadioButton rbThreeMonths;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using BRITEZA.Graph;
+using ZedGraph;
 using BRITEZA.RENRILIN.MVC;
 using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.RENRILIN.IoC;
@@ -114,7 +114,7 @@ namespace BRITEZA.XTrend.Modules
             // The old control is dropped and a fresh one built, so no curves from the previous
             // chart remain.
             jPanel2.Controls.Remove(britezaGraphControl1);
-            britezaGraphControl1 = new BRITEZAGraphControl();
+            britezaGraphControl1 = new ZedGraphControl();
             britezaGraphControl1.AutoSize = true;
             britezaGraphControl1.Dock = DockStyle.Fill;
             britezaGraphControl1.Location = new System.Drawing.Point(0, 0);
@@ -300,7 +300,7 @@ namespace BRITEZA.XTrend.Modules
         public void LoadZedGraph()
         {
             jPanel2.Controls.Remove(britezaGraphControl1);
-            britezaGraphControl1 = new BRITEZAGraphControl();
+            britezaGraphControl1 = new ZedGraphControl();
             britezaGraphControl1.AutoSize = true;
             britezaGraphControl1.Dock = DockStyle.Fill;
             britezaGraphControl1.Location = new System.Drawing.Point(0, 0);

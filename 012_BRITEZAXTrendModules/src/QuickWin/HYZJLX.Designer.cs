@@ -44,7 +44,7 @@ namespace BRITEZA.XTrend.Modules.QuickWin
             this.rbtxd = new System.Windows.Forms.RadioButton();
             this.rbthy = new System.Windows.Forms.RadioButton();
             this.cobSel = new System.Windows.Forms.ComboBox();
-            this.britezaGraphControl1 = new BRITEZA.Graph.BRITEZAGraphControl();
+            this.britezaGraphControl1 = new ZedGraph.ZedGraphControl();
             this.panel1.SuspendLayout();
             this.groupBox2.SuspendLayout();
             this.panel2.SuspendLayout();
@@ -251,7 +251,7 @@ namespace BRITEZA.XTrend.Modules.QuickWin
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.RadioButton rbtxd;
         private System.Windows.Forms.RadioButton rbthy;
-        private BRITEZA.Graph.BRITEZAGraphControl britezaGraphControl1;
+        private ZedGraph.ZedGraphControl britezaGraphControl1;
         private System.Windows.Forms.ComboBox cobSel;
         private System.Windows.Forms.RadioButton rbtqzgxd;
         private System.Windows.Forms.RadioButton rbtqzg;

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using BRITEZA.Graph;
+using ZedGraph;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using BRITEZA.XTrend.Data;

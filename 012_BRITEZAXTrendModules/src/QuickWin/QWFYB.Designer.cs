@@ -47,7 +47,7 @@ namespace BRITEZA.XTrend.Modules.QuickWin
             this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.label1 = new System.Windows.Forms.Label();
             this.timer2 = new System.Windows.Forms.Timer(this.components);
-            this.jView = new BRITEZA.XTrend.Modules.QuickWin.JDataGridView();
+            this.jView = new BRITEZA.XTrend.Modules.JDataGridView();
             this.Column1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column3 = new System.Windows.Forms.DataGridViewTextBoxColumn();

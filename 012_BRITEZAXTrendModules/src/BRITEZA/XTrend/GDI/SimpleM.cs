@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 
-using BRITEZA.Graph;
+using ZedGraph;
 using BRITEZA.XTrend.Common;
 
 namespace BRITEZA.XTrend.GDI

@@ -1,0 +1,195 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using System.Xml.Xsl;
+
+namespace BRITEZA.XTrend.Controls
+{
+    /// <summary>
+    /// XML 浏览器：取回 XML（如 RSS），按 XSLT 转成 HTML 后交给内嵌的浏览器显示
+    /// </summary>
+    public class JXMLBrowser : UserControl
+    {
+        /// <summary>
+        /// 页面里的链接要打开时触发；Cancel 为 true 时浏览器不打开它
+        /// </summary>
+        public event EventHandler<WebBrowserExtendedNavigatingEventArgs> BeforeNewWindow;
+
+        /// <summary>
+        /// 下载进度
+        /// </summary>
+        public event WebBrowserProgressChangedEventHandler ProgressChanged;
+
+        private WebBrowser webBrowser;
+        private WebClient webClient;
+        private string documentText = string.Empty;
+        private bool navigatingSelf = false;
+
+        public JXMLBrowser()
+        {
+            this.webBrowser = new WebBrowser();
+            this.SuspendLayout();
+            this.webBrowser.Dock = DockStyle.Fill;
+            this.webBrowser.Name = "webBrowser";
+            this.webBrowser.IsWebBrowserContextMenuEnabled = false;
+            this.webBrowser.Navigating += new WebBrowserNavigatingEventHandler(this.webBrowser_Navigating);
+            this.webBrowser.NewWindow += new CancelEventHandler(this.webBrowser_NewWindow);
+            this.Controls.Add(this.webBrowser);
+            this.Name = "JXMLBrowser";
+            this.ResumeLayout(false);
+        }
+
+        /// <summary>
+        /// 是否显示滚动条
+        /// </summary>
+        public bool ScrollBarsEnabled
+        {
+            get { return this.webBrowser.ScrollBarsEnabled; }
+            set { this.webBrowser.ScrollBarsEnabled = value; }
+        }
+
+        /// <summary>
+        /// 最近交给浏览器的 HTML（由 XML 和 XSLT 转换而来）
+        /// </summary>
+        public string DocumentText
+        {
+            get { return documentText; }
+        }
+
+        /// <summary>
+        /// 直接浏览网页
+        /// </summary>
+        public void Navigate(string url)
+        {
+            this.CancelDownload();
+            this.navigatingSelf = true;
+            this.webBrowser.Navigate(url);
+        }
+
+        /// <summary>
+        /// 异步取回 url 的 XML，用 xslt 文件转换成 HTML 后显示
+        /// </summary>
+        public void Navigate(string url, string xslt)
+        {
+            this.CancelDownload();
+            WebClient client = new WebClient();
+            client.Encoding = Encoding.UTF8;
+            client.DownloadProgressChanged += delegate(object sender, DownloadProgressChangedEventArgs e)
+            {
+                this.OnProgressChanged(e.BytesReceived, Math.Max(e.TotalBytesToReceive, e.BytesReceived));
+            };
+            client.DownloadStringCompleted += delegate(object sender, DownloadStringCompletedEventArgs e)
+            {
+                // A later Navigate or Clear has replaced this download.
+                if (e.Cancelled || client != this.webClient)
+                {
+                    return;
+                }
+                this.webClient = null;
+                client.Dispose();
+                string html;
+                try
+                {
+                    if (e.Error != null)
+                    {
+                        throw e.Error;
+                    }
+                    html = Transform(e.Result, xslt);
+                }
+                catch (Exception ex)
+                {
+                    html = string.Format("<html><body>{0}</body></html>", System.Web.HttpUtility.HtmlEncode(ex.Message));
+                }
+                this.SetDocument(html);
+                this.OnProgressChanged(1, 1);
+            };
+            this.webClient = client;
+            this.OnProgressChanged(0, 1);
+            client.DownloadStringAsync(new Uri(url));
+        }
+
+        /// <summary>
+        /// 清空页面
+        /// </summary>
+        public void Clear()
+        {
+            this.CancelDownload();
+            this.SetDocument(string.Empty);
+        }
+
+        /// <summary>
+        /// 按 XSLT 文件把 XML 转成 HTML
+        /// </summary>
+        public static string Transform(string xml, string xslt)
+        {
+            XslCompiledTransform transform = new XslCompiledTransform();
+            transform.Load(xslt);
+            XmlReaderSettings settings = new XmlReaderSettings();
+            settings.DtdProcessing = DtdProcessing.Ignore;
+            settings.XmlResolver = null;
+            using (XmlReader reader = XmlReader.Create(new StringReader(xml), settings))
+            using (StringWriter writer = new StringWriter())
+            {
+                transform.Transform(reader, null, writer);
+                return writer.ToString();
+            }
+        }
+
+        private void SetDocument(string html)
+        {
+            this.documentText = html;
+            this.navigatingSelf = true;
+            this.webBrowser.DocumentText = html;
+        }
+
+        private void CancelDownload()
+        {
+            if (this.webClient != null)
+            {
+                WebClient client = this.webClient;
+                this.webClient = null;
+                client.CancelAsync();
+            }
+        }
+
+        private void OnProgressChanged(long current, long maximum)
+        {
+            if (this.ProgressChanged != null)
+            {
+                this.ProgressChanged(this, new WebBrowserProgressChangedEventArgs(current, maximum));
+            }
+        }
+
+        private bool OnBeforeNewWindow(string url)
+        {
+            WebBrowserExtendedNavigatingEventArgs args = new WebBrowserExtendedNavigatingEventArgs(url);
+            if (this.BeforeNewWindow != null)
+            {
+                this.BeforeNewWindow(this, args);
+            }
+            return args.Cancel;
+        }
+
+        private void webBrowser_Navigating(object sender, WebBrowserNavigatingEventArgs e)
+        {
+            // The page set by this control navigates the browser too; only a link the user
+            // follows goes to BeforeNewWindow.
+            if (this.navigatingSelf || e.Url == null || e.Url.Scheme == "about")
+            {
+                this.navigatingSelf = false;
+                return;
+            }
+            e.Cancel = this.OnBeforeNewWindow(e.Url.ToString());
+        }
+
+        private void webBrowser_NewWindow(object sender, CancelEventArgs e)
+        {
+            // The status text holds the link under the mouse, which is the one being opened.
+            e.Cancel = this.OnBeforeNewWindow(this.webBrowser.StatusText);
+        }
+    }
+}
