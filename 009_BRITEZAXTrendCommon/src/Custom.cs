@@ -224,7 +224,7 @@ namespace BRITEZA.XTrend.Common
 		/// </summary>
 		public static Icon GetFormIcon()
 		{
-			return Properties.Resources.SHico;
+			return global::BRITEZA.XTrend.GDI.Properties.Resources.SHico;
 		}
 	}
 }
