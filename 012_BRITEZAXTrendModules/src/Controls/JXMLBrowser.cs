@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Net;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Xsl;
@@ -25,7 +26,7 @@ namespace BRITEZA.XTrend.Controls
         public event WebBrowserProgressChangedEventHandler ProgressChanged;
 
         private WebBrowser webBrowser;
-        private WebClient webClient;
+        private int navigation = 0;
         private string documentText = string.Empty;
         private bool navigatingSelf = false;
 
@@ -65,51 +66,53 @@ namespace BRITEZA.XTrend.Controls
         /// </summary>
         public void Navigate(string url)
         {
-            this.CancelDownload();
+            this.navigation++;
             this.navigatingSelf = true;
             this.webBrowser.Navigate(url);
         }
 
         /// <summary>
-        /// 异步取回 url 的 XML，用 xslt 文件转换成 HTML 后显示
+        /// 在后台线程取回 url 的 XML，用 xslt 文件转换成 HTML，再回到界面线程显示
         /// </summary>
         public void Navigate(string url, string xslt)
         {
-            this.CancelDownload();
-            WebClient client = new WebClient();
-            client.Encoding = Encoding.UTF8;
-            client.DownloadProgressChanged += delegate(object sender, DownloadProgressChangedEventArgs e)
+            int navigation = ++this.navigation;
+            this.OnProgressChanged(0, 1);
+            Thread thread = new Thread(delegate()
             {
-                this.OnProgressChanged(e.BytesReceived, Math.Max(e.TotalBytesToReceive, e.BytesReceived));
-            };
-            client.DownloadStringCompleted += delegate(object sender, DownloadStringCompletedEventArgs e)
-            {
-                // A later Navigate or Clear has replaced this download.
-                if (e.Cancelled || client != this.webClient)
-                {
-                    return;
-                }
-                this.webClient = null;
-                client.Dispose();
                 string html;
                 try
                 {
-                    if (e.Error != null)
+                    using (WebClient client = new WebClient())
                     {
-                        throw e.Error;
+                        client.Encoding = Encoding.UTF8;
+                        html = Transform(client.DownloadString(url), xslt);
                     }
-                    html = Transform(e.Result, xslt);
                 }
                 catch (Exception ex)
                 {
                     html = string.Format("<html><body>{0}</body></html>", System.Web.HttpUtility.HtmlEncode(ex.Message));
                 }
-                this.SetDocument(html);
-                this.OnProgressChanged(1, 1);
-            };
-            this.webClient = client;
-            this.OnProgressChanged(0, 1);
-            client.DownloadStringAsync(new Uri(url));
+                MethodInvoker show = delegate
+                {
+                    // A later Navigate or Clear has replaced this page.
+                    if (navigation == this.navigation)
+                    {
+                        this.SetDocument(html);
+                        this.OnProgressChanged(1, 1);
+                    }
+                };
+                if (this.InvokeRequired)
+                {
+                    this.BeginInvoke(show);
+                }
+                else
+                {
+                    show();
+                }
+            });
+            thread.IsBackground = true;
+            thread.Start();
         }
 
         /// <summary>
@@ -117,7 +120,7 @@ namespace BRITEZA.XTrend.Controls
         /// </summary>
         public void Clear()
         {
-            this.CancelDownload();
+            this.navigation++;
             this.SetDocument(string.Empty);
         }
 
@@ -144,16 +147,6 @@ namespace BRITEZA.XTrend.Controls
             this.documentText = html;
             this.navigatingSelf = true;
             this.webBrowser.DocumentText = html;
-        }
-
-        private void CancelDownload()
-        {
-            if (this.webClient != null)
-            {
-                WebClient client = this.webClient;
-                this.webClient = null;
-                client.CancelAsync();
-            }
         }
 
         private void OnProgressChanged(long current, long maximum)

@@ -5,6 +5,7 @@ using Xunit;
 
 namespace XTrend.Tests.Controls
 {
+    [Collection("WinForms")]
     public class GridTests
     {
         [Fact]

@@ -10,6 +10,7 @@ using Xunit;
 
 namespace XTrend.Tests.Controls
 {
+    [Collection("WinForms")]
     public class XmlBrowserTests
     {
         [Fact]
@@ -25,11 +26,12 @@ namespace XTrend.Tests.Controls
   <xsl:template match='/'><html><body><xsl:for-each select='rss/channel/item'><a href='{link}'><xsl:value-of select='title'/></a></xsl:for-each></body></html></xsl:template>
 </xsl:stylesheet>");
 
-            // The views navigate from the UI thread, whose context gets the download's completion.
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             using (HttpListener listener = new HttpListener())
+            using (Form form = new Form())
             using (JXMLBrowser browser = new JXMLBrowser())
             {
+                form.Controls.Add(browser);
+                form.Show();
                 listener.Prefixes.Add(prefix);
                 listener.Start();
                 string query = null;
