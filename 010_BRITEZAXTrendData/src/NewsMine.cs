@@ -65,7 +65,7 @@ namespace BRITEZA.XTrend.Data
                 eOrS == ExchangeOrStock.Exchange ? "E" : "S", Uri.EscapeDataString(securityID));
             try
             {
-                WebClient web = new WebClient();
+                JWebClient web = new JWebClient();
                 web.Encoding = Encoding.UTF8;
                 XmlDocument doc = new XmlDocument();
                 doc.XmlResolver = null;
