@@ -8,6 +8,7 @@ namespace XTrend.Tests.Data
     /// <summary>
     /// The local cache of static info, as the Flash command loads it (Data\&lt;exchange&gt;\StaticInfo.db).
     /// </summary>
+    [Collection("Data")]
     public class LocalDATests
     {
         [Fact]
@@ -58,6 +59,49 @@ namespace XTrend.Tests.Data
             finally
             {
                 LocalDA.ClearDB(path);
+            }
+        }
+
+        [Fact]
+        public void KLinesSavedLocallyAreReadBackAndMinuteSavesAppend()
+        {
+            SecurityData sd = new SecurityData(Const.ExchangeOfSZA, "000002");
+            KLineData day = new KLineData();
+            day.SecurityExchange = sd.SecurityExchange;
+            day.SecurityID = sd.SecurityID;
+            day.Add(new KLineDataItem { TradeDate = 20240103, OpenPx = 10, HighPx = 11, LowPx = 9.5f, LastPx = 10.5f, TradeQty = 1000, TradeValue = 10500 });
+            day.Add(new KLineDataItem { TradeDate = 20240102, OpenPx = 9, HighPx = 10, LowPx = 8.5f, LastPx = 10, TradeQty = 800, TradeValue = 8000 });
+
+            KLineData m5 = day.Clone();
+            m5.ResetItems(new[] {
+                new KLineDataItem { TradeDate = 20240105, TradeTime = 935, OpenPx = 10, HighPx = 10.2f, LowPx = 9.9f, LastPx = 10.1f, TradeQty = 50 },
+                new KLineDataItem { TradeDate = 20240105, TradeTime = 940, OpenPx = 10.1f, HighPx = 10.3f, LowPx = 10, LastPx = 10.2f, TradeQty = 60 } });
+            KLineData m5Later = m5.Clone();
+            m5Later.ResetItems(new[] {
+                new KLineDataItem { TradeDate = 20240105, TradeTime = 940, OpenPx = 10.1f, HighPx = 10.4f, LowPx = 10, LastPx = 10.3f, TradeQty = 70 },
+                new KLineDataItem { TradeDate = 20240105, TradeTime = 945, OpenPx = 10.3f, HighPx = 10.5f, LowPx = 10.2f, LastPx = 10.4f, TradeQty = 40 } });
+            try
+            {
+                KLineDataManager.SaveKLineData(day, 1);
+                KLineDataManager.SaveKLineData(m5, 2);
+                KLineDataManager.SaveKLineData(m5Later, 2);
+
+                KLineData readDay = KLineDataManager.ReadKLineData(sd, 1);
+                Assert.Equal("000002", readDay.SecurityID);
+                Assert.Equal(Const.ExchangeOfSZA, readDay.SecurityExchange);
+                Assert.Equal(new[] { 20240102, 20240103 }, new[] { readDay[0].TradeDate, readDay[1].TradeDate });
+                Assert.Equal(10500f, readDay[1].TradeValue);
+
+                // The second minute save is appended; the bar saved later wins for 09:40.
+                KLineData readM5 = KLineDataManager.ReadKLineData(sd, 2);
+                Assert.Equal(new[] { 935, 940, 945 }, new[] { readM5[0].TradeTime, readM5[1].TradeTime, readM5[2].TradeTime });
+                Assert.Equal(10.3f, readM5[1].LastPx);
+                Assert.Null(KLineDataManager.ReadKLineData(new SecurityData(Const.ExchangeOfSZA, "000003"), 1));
+            }
+            finally
+            {
+                LocalDA.ClearDB(string.Format("Data\\{0}\\DayKLine\\000002.db", Const.ExchangeOfSZA));
+                LocalDA.ClearDB(string.Format("Data\\{0}\\MinuteKLine\\000002.db", Const.ExchangeOfSZA));
             }
         }
     }
