@@ -52,6 +52,6 @@ namespace BRITEZA.XTrend.Modules
 
         #endregion
 
-        private JPanel guidePanel;
+        private BRITEZA.XTrend.Controls.JPanel guidePanel;
     }
 }
