@@ -163,10 +163,10 @@ namespace BRITEZA.RENRILIN.FS.SLNCore
 					}
 					if(lexer.CurrentToken.kind==TokenType.ID)
 					{
-						string id = lexer.CurrentToken.val;
-						// The period name is compared exactly and in lower case. IDs from the
-						// lexer are already upper case, so none of these branches match a lexed
-						// ID, and the period is left as it was.
+						// The lexer upper-cases every ID, so the name is lowered before it is
+						// compared with the period names below. An unknown name leaves the period
+						// as it was.
+						string id = lexer.CurrentToken.val.ToLower();
 						if(id=="m5")
 						    Globals.CurrentFileContent.SLNPeriods = KLineDatePeriods.M5;//4
 						else if(id=="m10")

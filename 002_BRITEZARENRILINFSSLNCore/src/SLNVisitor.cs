@@ -29,6 +29,7 @@ namespace BRITEZA.RENRILIN.FS.SLNCore
             if (Globals.SymTable.ContainsKey(sln))
             {
                 FileContent fc = Globals.SymTable[sln];
+                Globals.kdp = fc.SLNPeriods;
 
                 List<bool> lb = getSLNResults(fc.Node);
                 return lb;
@@ -82,7 +83,7 @@ namespace BRITEZA.RENRILIN.FS.SLNCore
             string dd = Assembly.GetExecutingAssembly().Location;
             // Gives the folder that contains the assembly; scripts are then looked for in
             // system/sln under it.
-            dd = dd.Substring(0, dd.LastIndexOf("\\"));
+            dd = dd.Substring(0, dd.LastIndexOf(Path.DirectorySeparatorChar));
             string dir_sln = dd + "/system/sln";
             List<string> ls = new List<string>();
             if (Directory.Exists(dir_sln))

@@ -108,7 +108,7 @@ namespace BRITEZA.XTrend.FS.Core
             idx = idx.ToUpper();
             if (Globals.NsToIDXTable.ContainsKey(ns) && Globals.NsToIDXTable[ns].ContainsKey(idx))
             {
-                Func func = Globals.NsToIDXTable[ns][idx];
+                FileContent func = Globals.NsToIDXTable[ns][idx];
                 return func.ParaList.Count;
             }
             return -1;

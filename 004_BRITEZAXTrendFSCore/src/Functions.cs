@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using XTrend.StockService;
 using BRITEZA.RENRILIN;
 
 namespace BRITEZA.XTrend.FS.Core

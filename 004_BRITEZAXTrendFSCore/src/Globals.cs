@@ -506,7 +506,7 @@ namespace BRITEZA.XTrend.FS.Core
         /// <summary>
         /// K线周期
         /// </summary>
-        public static KLineDatePeriods kdp=KLineDatePeriods.DAY;
+        public static KLineDatePeriods kdp=KLineDatePeriods.Day;
 
         /// <summary>
         /// K线总天数

@@ -57,6 +57,9 @@ namespace BRITEZA.XTrend.FS.Core
 						List<object> tempList = i.Value.TempValList;
 						// A fresh list made for a null slot is never stored back on the slot.
 						if (tempList == null) tempList = new List<object>();
+						// Values left by an earlier call that returned from the cache are dropped, so
+						// each slot holds exactly TotalDay entries.
+						tempList.Clear();
 						double obj = 0;
 						for (int j = 0; j < Globals.TotalDay; j++)
 						{
