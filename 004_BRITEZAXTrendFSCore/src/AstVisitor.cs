@@ -375,7 +375,7 @@ namespace BRITEZA.XTrend.FS.Core
 		}
 
 		/// <summary>
-		/// 序列后移 n 根K线：第 i 根取原第 i-n 根，前 n 根为 0/false/""
+		/// 序列后移 n 根K线：第 i 根取原第 i-n 根，移出范围的为 0/false
 		/// </summary>
 		internal static object Shift(object v, int n)
 		{
@@ -383,9 +383,9 @@ namespace BRITEZA.XTrend.FS.Core
 			if (n == 0 || src == null) return v;
 			Array ret = Array.CreateInstance(src.GetType().GetElementType(), src.Length);
 			if (n > 0)
-				Array.Copy(src, 0, ret, n, Math.Max(0, src.Length - n));
-			if (ret is string[])
-				for (int i = 0; i < n && i < src.Length; i++) ret.SetValue("", i);
+				Array.Copy(src, 0, ret, Math.Min(n, src.Length), Math.Max(0, src.Length - n));
+			else
+				Array.Copy(src, Math.Min(-n, src.Length), ret, 0, Math.Max(0, src.Length + n));
 			return ret;
 		}
 
