@@ -5,6 +5,7 @@ namespace BRITEZA.XTrend.FS.ClientData
     using BRITEZA.XTrend.FS.DataInterface;
     using BRITEZA.XTrend.Common;
     using BRITEZA.XTrend.Data;
+    using KLineDatePeriods = BRITEZA.XTrend.FS.DataInterface.KLineDatePeriods;
 
 
     /// <summary>
