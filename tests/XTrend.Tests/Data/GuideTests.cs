@@ -9,7 +9,6 @@ namespace XTrend.Tests.Data
     /// <summary>
     /// Guides are found by their pane and loaded with the parameters the user saved.
     /// </summary>
-    [Collection("Data")]
     public class GuideTests
     {
         [Fact]

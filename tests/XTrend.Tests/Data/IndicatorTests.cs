@@ -8,7 +8,6 @@ namespace XTrend.Tests.Data
     /// The K-line chart's indicators on six daily bars; expected values are worked out by hand
     /// from the textbook definitions (EMA seeded with the first value, SMA(N,1) = (X + (N-1)·Y)/N).
     /// </summary>
-    [Collection("Data")]
     public class IndicatorTests
     {
         static readonly float[] Close = { 10f, 11f, 12f, 11.5f, 12.5f, 13f };

@@ -7,7 +7,6 @@ namespace XTrend.Tests.Data
     /// The K-line periods and the price adjustment for bonus events, through JData and KData as
     /// the K-line chart uses them.
     /// </summary>
-    [Collection("Data")]
     public class KDataTests
     {
         static KLineDataItem Bar(int date, float open, float high, float low, float close, float qty)

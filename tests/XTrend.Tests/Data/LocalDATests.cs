@@ -8,7 +8,6 @@ namespace XTrend.Tests.Data
     /// <summary>
     /// The local cache of static info, as the Flash command loads it (Data\&lt;exchange&gt;\StaticInfo.db).
     /// </summary>
-    [Collection("Data")]
     public class LocalDATests
     {
         [Fact]

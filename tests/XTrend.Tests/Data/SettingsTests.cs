@@ -11,7 +11,6 @@ namespace XTrend.Tests.Data
     /// <summary>
     /// XTrendConfig and CustomConfig keep their values in BRITEZA.config beside the program.
     /// </summary>
-    [Collection("Data")]
     public class SettingsTests
     {
         static string ConfigFile

@@ -6,7 +6,6 @@ namespace XTrend.Tests.Data
     /// <summary>
     /// A view entered through a Target takes the Target's parameters into its properties.
     /// </summary>
-    [Collection("Data")]
     public class TargetTests
     {
         public class ResearchView
