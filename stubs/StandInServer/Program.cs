@@ -31,6 +31,7 @@ namespace StandInServer
         public static IDictionary<string, int> Start(string data, Settings settings)
         {
             Dictionary<string, int> ports = new Dictionary<string, int>();
+            ports["QuoteServerPort"] = Quote.QuoteServer.Start(data, Quote.QuoteCommands.Create, settings.Port("QuoteServerPort"));
             return ports;
         }
     }

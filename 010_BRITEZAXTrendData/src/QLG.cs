@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace BRITEZA.XTrend.Data
+{
+    /// <summary>
+    /// 群龙股（50042）：主力活跃度排行。
+    /// </summary>
+    public class QLG
+    {
+        public byte securityExchange { get; set; }
+        public int date { get; set; }
+        public byte sortcol { get; set; }
+        public byte sort { get; set; }
+        public int offset { get; set; }
+        public int count { get; set; }
+        public QLGItems[] items { get; set; }
+    }
+
+    /// <summary>
+    /// 群龙股的一只证券。
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+    public struct QLGItems
+    {
+        /// <summary>交易所</summary>
+        public byte SecurityExchange { get; set; }
+        /// <summary>证券代码</summary>
+        [field: MarshalAs(UnmanagedType.ByValTStr, SizeConst = 6)]
+        public string SecurityID { get; set; }
+        /// <summary>证券名称</summary>
+        [field: MarshalAs(UnmanagedType.ByValTStr, SizeConst = 8)]
+        public string SecurityName { get; set; }
+        /// <summary>主力活跃度：主力成交额 / 成交额（%）</summary>
+        public float ZLHYD { get; set; }
+        /// <summary>主力成交额（元）</summary>
+        public float ZLCJE { get; set; }
+        /// <summary>现价</summary>
+        public float NewPrice { get; set; }
+        /// <summary>涨跌幅（%）</summary>
+        public float ZDF { get; set; }
+        /// <summary>成交量（手）</summary>
+        public float CJL { get; set; }
+        /// <summary>时间 HHMMSS</summary>
+        public int TradeDate { get; set; }
+    }
+}

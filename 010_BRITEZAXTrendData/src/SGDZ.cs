@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace BRITEZA.XTrend.Data
+{
+    /// <summary>
+    /// 个股动真（50043）：外盘活跃度排行。
+    /// </summary>
+    public class SGDZ
+    {
+        public byte securityExchange { get; set; }
+        public int date { get; set; }
+        public byte sortcol { get; set; }
+        public byte sort { get; set; }
+        public int offset { get; set; }
+        public int count { get; set; }
+        public SGDZItems[] items { get; set; }
+    }
+
+    /// <summary>
+    /// 个股动真的一只证券。
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+    public struct SGDZItems
+    {
+        /// <summary>交易所</summary>
+        public byte SecurityExchange { get; set; }
+        /// <summary>证券代码</summary>
+        [field: MarshalAs(UnmanagedType.ByValTStr, SizeConst = 6)]
+        public string SecurityID { get; set; }
+        /// <summary>证券名称</summary>
+        [field: MarshalAs(UnmanagedType.ByValTStr, SizeConst = 8)]
+        public string SecurityName { get; set; }
+        /// <summary>外盘活跃度：外盘 / 成交量（%）</summary>
+        public float WPHYD { get; set; }
+        /// <summary>主力成交额（元）</summary>
+        public float ZLCJE { get; set; }
+        /// <summary>主力增仓：主力净买入（元）</summary>
+        public float ZLZC { get; set; }
+        /// <summary>现价</summary>
+        public float NewPrice { get; set; }
+        /// <summary>涨跌幅（%）</summary>
+        public float ZDF { get; set; }
+        /// <summary>成交量（手）</summary>
+        public float CJL { get; set; }
+        /// <summary>时间 HHMMSS</summary>
+        public int TradeDate { get; set; }
+    }
+}

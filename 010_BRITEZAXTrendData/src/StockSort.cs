@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace BRITEZA.XTrend.Data
+{
+    /// <summary>
+    /// 异动个股排序（50025）。
+    /// </summary>
+    public class StockSort
+    {
+        public byte SecurityExchange { get; set; }
+        public string MarketTypeID { get; set; }
+        public short SortRow { get; set; }
+        public byte SortOrder { get; set; }
+        public int Offset { get; set; }
+        public int Count { get; set; }
+        public StockSortItem[] Items { get; set; }
+    }
+
+    /// <summary>
+    /// 异动排序的一只证券。
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+    public struct StockSortItem
+    {
+        /// <summary>交易所</summary>
+        public byte SecurityExchange { get; set; }
+        /// <summary>证券代码</summary>
+        [field: MarshalAs(UnmanagedType.ByValTStr, SizeConst = 6)]
+        public string SecurityID { get; set; }
+        /// <summary>现价</summary>
+        public float NewPrice { get; set; }
+        /// <summary>涨跌幅（%）</summary>
+        public float ZDF { get; set; }
+        /// <summary>排序的数值</summary>
+        public float Value { get; set; }
+    }
+}
