@@ -32,6 +32,7 @@ namespace StandInServer
         {
             Dictionary<string, int> ports = new Dictionary<string, int>();
             ports["QuoteServerPort"] = Quote.QuoteServer.Start(data, Quote.QuoteCommands.Create, settings.Port("QuoteServerPort"));
+            ports["QuickWinServerPort"] = Quote.QuoteServer.Start(data, Quote.QuickWinCommands.Create, settings.Port("QuickWinServerPort"));
             return ports;
         }
     }

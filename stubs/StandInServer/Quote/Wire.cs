@@ -47,6 +47,12 @@ namespace StandInServer.Quote
 
         public byte[] ToArray() { w.Flush(); return ms.ToArray(); }
 
+        /// <summary>Member values by name, for records built up at run time.</summary>
+        public class Values : Dictionary<string, object>
+        {
+            public Values(IDictionary<string, object> values) : base(values) { }
+        }
+
         /// <summary>
         /// The bytes of a T whose fields (or properties) are set from the same-named members of
         /// values (an anonymous object); names match ignoring case and leading underscores.
@@ -56,11 +62,13 @@ namespace StandInServer.Quote
             Type type = typeof(T);
             object record = Activator.CreateInstance(type);
             FieldInfo[] fields = type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            foreach (PropertyInfo p in values.GetType().GetProperties())
+            IDictionary<string, object> named = values as IDictionary<string, object>
+                ?? values.GetType().GetProperties().ToDictionary(p => p.Name, p => p.GetValue(values, null));
+            foreach (KeyValuePair<string, object> p in named)
             {
-                object v = p.GetValue(values, null);
-                PropertyInfo target = type.GetProperty(p.Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.IgnoreCase);
-                FieldInfo field = fields.FirstOrDefault(f => Norm(f.Name) == Norm(p.Name));
+                object v = p.Value;
+                PropertyInfo target = type.GetProperty(p.Key, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.IgnoreCase);
+                FieldInfo field = fields.FirstOrDefault(f => Norm(f.Name) == Norm(p.Key));
                 if (field != null)
                 {
                     field.SetValue(record, Convert(v, field.FieldType));
@@ -71,7 +79,7 @@ namespace StandInServer.Quote
                 }
                 else
                 {
-                    throw new MissingMemberException(type.Name, p.Name);
+                    throw new MissingMemberException(type.Name, p.Key);
                 }
             }
             int size = Marshal.SizeOf(type);
@@ -101,7 +109,8 @@ namespace StandInServer.Quote
 
         private static string Norm(string name)
         {
-            return name.TrimStart('_').Replace("m_", "").ToLowerInvariant();
+            if (name.StartsWith("m_")) name = name.Substring(2);
+            return name.TrimStart('_').ToLowerInvariant();
         }
 
         private static object Convert(object v, Type t)
