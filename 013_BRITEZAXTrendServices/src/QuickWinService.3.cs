@@ -250,7 +250,7 @@ namespace BRITEZA.XTrend.Services
 
             if (packetData.Header.Command == QW_JC_COMMAND)
             {
-                if (this.QW_JC_RESPONSE != null)
+                if (this.QWJC_RESPONSE != null)
                 {
                     var response = new QWJCData();
 
@@ -277,7 +277,7 @@ namespace BRITEZA.XTrend.Services
                             response.Items = Data.Common.GetObjects<DJCStockSortItem>(packetData.Body, offset, response.Count);
                         }
 
-                        QW_JC_RESPONSE(this, new ResponseEventArgs<QWJCData>(response, isSuccess));
+                        QWJC_RESPONSE(this, new ResponseEventArgs<QWJCData>(response, isSuccess));
                     }
                 }
             }

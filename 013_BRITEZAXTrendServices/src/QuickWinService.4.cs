@@ -53,7 +53,7 @@ namespace BRITEZA.XTrend.Services
             if (packetData.Header.Command != QUICKWIN_46_COMMAND)
                 return;
 
-            if (this.QUICKWIN_46_SCHEDULE != null)
+            if (this.QUICKWIN_46_RESPONSE != null)
             {
                 OrgTotalFundTrendHistoryData data = new OrgTotalFundTrendHistoryData();
 
@@ -79,7 +79,7 @@ namespace BRITEZA.XTrend.Services
                         data.Items = Data.Common.GetObjects<OrgTotalFundDataItem>(packetData.Body, index, count);
                     }
 
-                    this.QUICKWIN_46_SCHEDULE(this, new ResponseEventArgs<OrgTotalFundTrendHistoryData>(data, result));
+                    this.QUICKWIN_46_RESPONSE(this, new ResponseEventArgs<OrgTotalFundTrendHistoryData>(data, result));
                 }
             }
         }
@@ -127,7 +127,7 @@ namespace BRITEZA.XTrend.Services
                 return;
             if (packetData.Header.Command != QUICKWIN_25_COMMAND)
                 return;
-            if (null != this.QUICKWIN_25_SCHEDULE)
+            if (null != this.QUICKWIN_25_RESPONSE)
             {
                 StockSort stocksort = new StockSort();
                 bool result = (packetData.ResponseCode != 204);
@@ -148,7 +148,7 @@ namespace BRITEZA.XTrend.Services
                         // comes from the server and is passed through unchecked.
                         StockSortItem[] items = Data.Common.GetObjects<StockSortItem>(packetData.Body, index, stocksort.Count); stocksort.Items = items;
                     }
-                    this.QUICKWIN_25_SCHEDULE(this, new ResponseEventArgs<StockSort>(stocksort, result));
+                    this.QUICKWIN_25_RESPONSE(this, new ResponseEventArgs<StockSort>(stocksort, result));
                 }
             }
         }
@@ -189,7 +189,7 @@ namespace BRITEZA.XTrend.Services
 
             if (packetData.Header.Command != QUICKWIN_26_COMMAND)
                 return;
-            if (null != this.QUICKWIN_26_SCHEDULE)
+            if (null != this.QUICKWIN_26_RESPONSE)
             {
                 StockHistorySort stocksort = new StockHistorySort();
                 bool result = (packetData.ResponseCode != 204);
@@ -207,7 +207,7 @@ namespace BRITEZA.XTrend.Services
                     {
                         StockSortItem[] items = Data.Common.GetObjects<StockSortItem>(packetData.Body, index, stocksort.Count); stocksort.Items = items;
                     }
-                    this.QUICKWIN_26_SCHEDULE(this, new ResponseEventArgs<StockHistorySort>(stocksort, result));
+                    this.QUICKWIN_26_RESPONSE(this, new ResponseEventArgs<StockHistorySort>(stocksort, result));
                 }
             }
         }
@@ -247,7 +247,7 @@ namespace BRITEZA.XTrend.Services
                 return;
             if (packetData.Header.Command != QUICKWIN_27_COMMAND)
                 return;
-            if (null != this.QUICKWIN_27_SCHEDULE)
+            if (null != this.QUICKWIN_27_RESPONSE)
             {
                 
                 MarketSort marketort = new MarketSort();
@@ -266,7 +266,7 @@ namespace BRITEZA.XTrend.Services
                     {
                         MarketSortItem[] items = Data.Common.GetObjects<MarketSortItem>(packetData.Body, index, marketort.Count); marketort.Items = items;
                     }
-                    this.QUICKWIN_27_SCHEDULE(this, new ResponseEventArgs<MarketSort>(marketort, result));
+                    this.QUICKWIN_27_RESPONSE(this, new ResponseEventArgs<MarketSort>(marketort, result));
                 }
             }
         }
@@ -305,7 +305,7 @@ namespace BRITEZA.XTrend.Services
             if (packetData.Header.Command != QUICKWIN_17_COMMAND)
                 return;
 
-            if (this.QUICKWIN_17_SCHEDULE != null)
+            if (this.QUICKWIN_17_RESPONSE != null)
             {
                 DDYData data = new DDYData();
 
@@ -334,7 +334,7 @@ namespace BRITEZA.XTrend.Services
 
                 // This event is raised outside the result check, so a 204 reply still fires it,
                 // with an empty DDYData and result false.
-                this.QUICKWIN_17_SCHEDULE(this, new ResponseEventArgs<DDYData>(data, result));
+                this.QUICKWIN_17_RESPONSE(this, new ResponseEventArgs<DDYData>(data, result));
             }
         }
 
@@ -354,7 +354,7 @@ namespace BRITEZA.XTrend.Services
             if (packetData.Header.Command != QUICKWIN_18_COMMAND)
                 return;
 
-            if (this.QUICKWIN_18_SCHEDULE != null)
+            if (this.QUICKWIN_18_RESPONSE != null)
             {
                 DDZData data = new DDZData();
 
@@ -380,7 +380,7 @@ namespace BRITEZA.XTrend.Services
 
                 // Like 50017, a 204 reply still raises this event, with empty data and result
                 // false. Most other handlers here stay silent on 204.
-                this.QUICKWIN_18_SCHEDULE(this, new ResponseEventArgs<DDZData>(data, result));
+                this.QUICKWIN_18_RESPONSE(this, new ResponseEventArgs<DDZData>(data, result));
             }
         }
 
@@ -425,7 +425,7 @@ namespace BRITEZA.XTrend.Services
             if (packetData.Header.Command != QUICKWIN_19_COMMAND)
                 return;
 
-            if (this.QUICKWIN_19_SCHEDULE != null)
+            if (this.QUICKWIN_19_RESPONSE != null)
             {
                 IndexFundHistoryData data = new IndexFundHistoryData();
 
@@ -448,7 +448,7 @@ namespace BRITEZA.XTrend.Services
                         data.Items = Data.Common.GetObjects<IndexFundHistoryDataItem>(packetData.Body, index, count);
                     }
 
-                    this.QUICKWIN_19_SCHEDULE(this, new ResponseEventArgs<IndexFundHistoryData>(data, result));
+                    this.QUICKWIN_19_RESPONSE(this, new ResponseEventArgs<IndexFundHistoryData>(data, result));
                 }
             }
         }
@@ -467,7 +467,7 @@ namespace BRITEZA.XTrend.Services
             if (packetData.Header.Command != QUICKWIN_20_COMMAND)
                 return;
 
-            if (this.QUICKWIN_20_SCHEDULE != null)
+            if (this.QUICKWIN_20_RESPONSE != null)
             {
                 IndustryFundHistoryData data = new IndustryFundHistoryData();
 
@@ -490,7 +490,7 @@ namespace BRITEZA.XTrend.Services
                         data.Items = Data.Common.GetObjects<IndustryFundHistoryDataItem>(packetData.Body, index, count);
                     }
 
-                    this.QUICKWIN_20_SCHEDULE(this, new ResponseEventArgs<IndustryFundHistoryData>(data, result));
+                    this.QUICKWIN_20_RESPONSE(this, new ResponseEventArgs<IndustryFundHistoryData>(data, result));
                 }
             }
         }
@@ -537,7 +537,7 @@ namespace BRITEZA.XTrend.Services
             if (packetData.Header.Command != QUICKWIN_21_COMMAND)
                 return;
 
-            if (this.QUICKWIN_21_SCHEDULE != null)
+            if (this.QUICKWIN_21_RESPONSE != null)
             {
                 bool result = (packetData.ResponseCode != 204);
                 if (result)
@@ -564,7 +564,7 @@ namespace BRITEZA.XTrend.Services
                         data.Items = Data.Common.GetObjects<StockFundHistoryDataItem>(packetData.Body, index, count);
                     }
 
-                    this.QUICKWIN_21_SCHEDULE(this, new ResponseEventArgs<StockFundHistoryData>(data, result));
+                    this.QUICKWIN_21_RESPONSE(this, new ResponseEventArgs<StockFundHistoryData>(data, result));
                 }
             }
         }
@@ -614,7 +614,7 @@ namespace BRITEZA.XTrend.Services
             if (packetData.Header.Command != QUICKWIN_22_COMMAND)
                 return;
 
-            if (this.QUICKWIN_22_SCHEDULE != null)
+            if (this.QUICKWIN_22_RESPONSE != null)
             {
                 bool result = (packetData.ResponseCode != 204);
                 if (result)
@@ -641,7 +641,7 @@ namespace BRITEZA.XTrend.Services
                         data.Items = Data.Common.GetObjects<FundCompareHistoryDataItem>(packetData.Body, index, count);
                     }
 
-                    this.QUICKWIN_22_SCHEDULE(this, new ResponseEventArgs<FundCompareHistoryData>(data, result));
+                    this.QUICKWIN_22_RESPONSE(this, new ResponseEventArgs<FundCompareHistoryData>(data, result));
                 }
             }
         }
@@ -660,7 +660,7 @@ namespace BRITEZA.XTrend.Services
             if (packetData.Header.Command != QUICKWIN_23_COMMAND)
                 return;
 
-            if (this.QUICKWIN_23_SCHEDULE != null)
+            if (this.QUICKWIN_23_RESPONSE != null)
             {
                 bool result = (packetData.ResponseCode != 204);
                 if (result)
@@ -683,7 +683,7 @@ namespace BRITEZA.XTrend.Services
                         data.Items = Data.Common.GetObjects<OrgFundCompareHistoryDataItem>(packetData.Body, index, count);
                     }
 
-                    this.QUICKWIN_23_SCHEDULE(this, new ResponseEventArgs<OrgFundCompareHistoryData>(data, result));
+                    this.QUICKWIN_23_RESPONSE(this, new ResponseEventArgs<OrgFundCompareHistoryData>(data, result));
                 }
             }
         }
@@ -702,7 +702,7 @@ namespace BRITEZA.XTrend.Services
             if (packetData.Header.Command != QUICKWIN_24_COMMAND)
                 return;
 
-            if (this.QUICKWIN_24_SCHEDULE != null)
+            if (this.QUICKWIN_24_RESPONSE != null)
             {
                 bool result = (packetData.ResponseCode != 204);
                 if (result)
@@ -725,7 +725,7 @@ namespace BRITEZA.XTrend.Services
                         data.Items = Data.Common.GetObjects<FundUnusualHistoryDataItem>(packetData.Body, index, count);
                     }
 
-                    this.QUICKWIN_24_SCHEDULE(this, new ResponseEventArgs<FundUnusualHistoryData>(data, result));
+                    this.QUICKWIN_24_RESPONSE(this, new ResponseEventArgs<FundUnusualHistoryData>(data, result));
                 }
             }
         }

@@ -5,7 +5,6 @@ using System.Text;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Core.Data;
-using BRITEZA.XTrend.Core.Interface;
 
 using BRITEZA.RENRILIN.MVC;
 
@@ -18,7 +17,7 @@ namespace BRITEZA.XTrend.Services
         /// <summary>
         /// Decodes the reply to the day-range market ranking request. The fixed header is 10 bytes:
         /// exchange (1), day count (1), offset (4), count (4). After it come Count items, which are
-        /// raised to OnQUICKWIN_28 subscribers.
+        /// raised to QUICKWIN_28_RESPONSE subscribers.
         /// </summary>
         private void QUICKWIN_28(object xtrend, Packet packetData)
         {
@@ -37,7 +36,7 @@ namespace BRITEZA.XTrend.Services
                 return;
 
             // Without a subscriber the body is never parsed, so no decoding work is done.
-            if (null != this.OnQUICKWIN_28)
+            if (null != this.QUICKWIN_28_RESPONSE)
             {
                 MarketHistorySort packet = new MarketHistorySort();
                 // This is always true here, because 204 replies have already returned. The flag is
@@ -65,7 +64,7 @@ namespace BRITEZA.XTrend.Services
                         MarketSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<MarketSortItem>(packetData.Body, offset, packet.Count);
                         packet.Items = items;
                     }
-                    this.OnQUICKWIN_28(this, new ResponseEventArgs<MarketHistorySort>(packet, state));
+                    this.QUICKWIN_28_RESPONSE(this, new ResponseEventArgs<MarketHistorySort>(packet, state));
                 }
             }
         }
@@ -125,7 +124,7 @@ namespace BRITEZA.XTrend.Services
             if (packetData.Header.Command != QUICKWIN_29_COMMAND)
                 return;
 
-            if (null != this.OnQUICKWIN_29)
+            if (null != this.QUICKWIN_29_RESPONSE)
             {
                 ZLDStockSort packet = new ZLDStockSort();
                 bool state = (packetData.ResponseCode != 204);
@@ -150,7 +149,7 @@ namespace BRITEZA.XTrend.Services
                         ZLDStockSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZLDStockSortItem>(packetData.Body, offset, packet.Count);
                         packet.Items = items;
                     }
-                    this.OnQUICKWIN_29(this, new ResponseEventArgs<ZLDStockSort>(packet, state));
+                    this.QUICKWIN_29_RESPONSE(this, new ResponseEventArgs<ZLDStockSort>(packet, state));
                 }
             }
         }
@@ -194,7 +193,7 @@ namespace BRITEZA.XTrend.Services
             if (packetData.Header.Command != QUICKWIN_30_COMMAND)
                 return;
 
-            if (null != this.OnQUICKWIN_30)
+            if (null != this.QUICKWIN_30_RESPONSE)
             {
                 ZLDStockHistorySort packet = new ZLDStockHistorySort();
                 bool state = (packetData.ResponseCode != 204);
@@ -216,7 +215,7 @@ namespace BRITEZA.XTrend.Services
                         ZLDStockSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZLDStockSortItem>(packetData.Body, offset, packet.Count);
                         packet.Items = items;
                     }
-                    this.OnQUICKWIN_30(this, new ResponseEventArgs<ZLDStockHistorySort>(packet, state));
+                    this.QUICKWIN_30_RESPONSE(this, new ResponseEventArgs<ZLDStockHistorySort>(packet, state));
                 }
             }
         }
@@ -256,7 +255,7 @@ namespace BRITEZA.XTrend.Services
             if (packetData.Header.Command != QUICKWIN_31_COMMAND)
                 return;
 
-            if (null != this.OnQUICKWIN_31)
+            if (null != this.QUICKWIN_31_RESPONSE)
             {
                 ZLDMarketSort packet = new ZLDMarketSort();
                 bool state = (packetData.ResponseCode != 204);
@@ -276,7 +275,7 @@ namespace BRITEZA.XTrend.Services
                         ZLDMarketSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZLDMarketSortItem>(packetData.Body, offset, packet.Count);
                         packet.Items = items;
                     }
-                    this.OnQUICKWIN_31(this, new ResponseEventArgs<ZLDMarketSort>(packet, state));
+                    this.QUICKWIN_31_RESPONSE(this, new ResponseEventArgs<ZLDMarketSort>(packet, state));
                 }
             }
         }
@@ -315,7 +314,7 @@ namespace BRITEZA.XTrend.Services
             if (packetData.Header.Command != QUICKWIN_32_COMMAND)
                 return;
 
-            if (null != this.OnQUICKWIN_32)
+            if (null != this.QUICKWIN_32_RESPONSE)
             {
                 ZLDMarketHistorySort packet = new ZLDMarketHistorySort();
                 bool state = (packetData.ResponseCode != 204);
@@ -334,7 +333,7 @@ namespace BRITEZA.XTrend.Services
                         ZLDMarketSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZLDMarketSortItem>(packetData.Body, offset, packet.Count);
                         packet.Items = items;
                     }
-                    this.OnQUICKWIN_32(this, new ResponseEventArgs<ZLDMarketHistorySort>(packet, state));
+                    this.QUICKWIN_32_RESPONSE(this, new ResponseEventArgs<ZLDMarketHistorySort>(packet, state));
                 }
             }
         }
@@ -382,7 +381,7 @@ namespace BRITEZA.XTrend.Services
             if (packetData.Header.Command != QUICKWIN_34_COMMAND)
                 return;
 
-            if (null != this.OnQUICKWIN_34)
+            if (null != this.QUICKWIN_34_RESPONSE)
             {
                 ZZJStockHistorySort packet = new ZZJStockHistorySort();
                 bool state = (packetData.ResponseCode != 204);
@@ -402,7 +401,7 @@ namespace BRITEZA.XTrend.Services
                         ZZJStockSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZZJStockSortItem>(packetData.Body, offset, packet.Count);
                         packet.Items = items;
                     }
-                    this.OnQUICKWIN_34(this, new ResponseEventArgs<ZZJStockHistorySort>(packet, state));
+                    this.QUICKWIN_34_RESPONSE(this, new ResponseEventArgs<ZZJStockHistorySort>(packet, state));
                 }
             }
         }
@@ -447,7 +446,7 @@ namespace BRITEZA.XTrend.Services
             if (packetData.Header.Command != QUICKWIN_36_COMMAND)
                 return;
 
-            if (null != this.OnQUICKWIN_36)
+            if (null != this.QUICKWIN_36_RESPONSE)
             {
                 ZZJMarketHistorySort packet = new ZZJMarketHistorySort();
                 bool state = (packetData.ResponseCode != 204);
@@ -466,7 +465,7 @@ namespace BRITEZA.XTrend.Services
                         ZZJMarketSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZZJMarketSortItem>(packetData.Body, offset, packet.Count);
                         packet.Items = items;
                     }
-                    this.OnQUICKWIN_36(this, new ResponseEventArgs<ZZJMarketHistorySort>(packet, state));
+                    this.QUICKWIN_36_RESPONSE(this, new ResponseEventArgs<ZZJMarketHistorySort>(packet, state));
                 }
             }
         }
@@ -506,7 +505,7 @@ namespace BRITEZA.XTrend.Services
             if (packetData.Header.Command != QUICKWIN_37_COMMAND)
                 return;
 
-            if (null != this.OnQUICKWIN_37)
+            if (null != this.QUICKWIN_37_RESPONSE)
             {
                 ZLZJStockSort packet = new ZLZJStockSort();
                 bool state = (packetData.ResponseCode != 204);
@@ -526,7 +525,7 @@ namespace BRITEZA.XTrend.Services
                         ZLZJStockSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZLZJStockSortItem>(packetData.Body, offset, packet.Count);
                         packet.Items = items;
                     }
-                    this.OnQUICKWIN_37(this, new ResponseEventArgs<ZLZJStockSort>(packet, state));
+                    this.QUICKWIN_37_RESPONSE(this, new ResponseEventArgs<ZLZJStockSort>(packet, state));
                 }
             }
         }
@@ -572,7 +571,7 @@ namespace BRITEZA.XTrend.Services
             if (packetData.Header.Command != QUICKWIN_39_COMMAND)
                 return;
 
-            if (null != this.OnQUICKWIN_39)
+            if (null != this.QUICKWIN_39_RESPONSE)
             {
                 ZZJJCSort packet = new ZZJJCSort();
                 bool state = (packetData.ResponseCode != 204);
@@ -592,7 +591,7 @@ namespace BRITEZA.XTrend.Services
                         ZZJJCSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZZJJCSortItem>(packetData.Body, offset, packet.Count);
                         packet.Items = items;
                     }
-                    this.OnQUICKWIN_39(this, new ResponseEventArgs<ZZJJCSort>(packet, state));
+                    this.QUICKWIN_39_RESPONSE(this, new ResponseEventArgs<ZZJJCSort>(packet, state));
                 }
             }
         }
@@ -650,7 +649,7 @@ namespace BRITEZA.XTrend.Services
 
             try
             {
-                if (null != this.OnQUICKWIN_41)
+                if (null != this.QUICKWIN_41_RESPONSE)
                 {
                     JJFY packet = new JJFY();
                     bool state = (packetData.ResponseCode != 204);
@@ -672,7 +671,7 @@ namespace BRITEZA.XTrend.Services
                             JJFYItems[] items = BRITEZA.XTrend.Data.Common.GetObjects<JJFYItems>(packetData.Body, offset, packet.count);
                             packet.items = items;
                         }
-                        this.OnQUICKWIN_41(this, new ResponseEventArgs<JJFY>(packet, state));
+                        this.QUICKWIN_41_RESPONSE(this, new ResponseEventArgs<JJFY>(packet, state));
                     }
                 }
             }
@@ -717,7 +716,7 @@ namespace BRITEZA.XTrend.Services
 
             try
             {
-                if (null != this.OnQUICKWIN_42)
+                if (null != this.QUICKWIN_42_RESPONSE)
                 {
                     QLG packet = new QLG();
                     bool state = (packetData.ResponseCode != 204);
@@ -738,7 +737,7 @@ namespace BRITEZA.XTrend.Services
                             QLGItems[] items = BRITEZA.XTrend.Data.Common.GetObjects<QLGItems>(packetData.Body, offset, packet.count);
                             packet.items = items;
                         }
-                        this.OnQUICKWIN_42(this, new ResponseEventArgs<QLG>(packet, state));
+                        this.QUICKWIN_42_RESPONSE(this, new ResponseEventArgs<QLG>(packet, state));
                     }
                 }
             }
@@ -780,7 +779,7 @@ namespace BRITEZA.XTrend.Services
             if (packetData.Header.Command != QUICKWIN_43_COMMAND)
                 return;
 
-            if (null != this.OnQUICKWIN_43)
+            if (null != this.QUICKWIN_43_RESPONSE)
             {
                 SGDZ packet = new SGDZ();
                 bool state = (packetData.ResponseCode != 204);
@@ -801,7 +800,7 @@ namespace BRITEZA.XTrend.Services
                         SGDZItems[] items = BRITEZA.XTrend.Data.Common.GetObjects<SGDZItems>(packetData.Body, offset, packet.count);
                         packet.items = items;
                     }
-                    this.OnQUICKWIN_43(this, new ResponseEventArgs<SGDZ>(packet, state));
+                    this.QUICKWIN_43_RESPONSE(this, new ResponseEventArgs<SGDZ>(packet, state));
                 }
             }
         }
@@ -841,7 +840,7 @@ namespace BRITEZA.XTrend.Services
             if (packetData.Header.Command != QUICKWIN_44_COMMAND)
                 return;
 
-            if (null != this.OnQUICKWIN_44)
+            if (null != this.QUICKWIN_44_RESPONSE)
             {
                 YJD packet = new YJD();
                 bool state = (packetData.ResponseCode != 204);
@@ -863,7 +862,7 @@ namespace BRITEZA.XTrend.Services
                         YJDItems[] items = BRITEZA.XTrend.Data.Common.GetObjects<YJDItems>(packetData.Body, offset, packet.count);
                         packet.items = items;
                     }
-                    this.OnQUICKWIN_44(this, new ResponseEventArgs<YJD>(packet, state));
+                    this.QUICKWIN_44_RESPONSE(this, new ResponseEventArgs<YJD>(packet, state));
                 }
             }
         }

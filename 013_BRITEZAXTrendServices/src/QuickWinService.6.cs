@@ -8,7 +8,6 @@ using  BRITEZA.RENRILIN.MVC;
 using BRITEZA.XTrend.Core.Data;
 using BRITEZA.RENRILIN.Remoting;
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.Core.Remoting;
 namespace BRITEZA.XTrend.Services
 {    
     using BRITEZA.XTrend.Common;
@@ -19,6 +18,22 @@ namespace BRITEZA.XTrend.Services
         #region IQuickWin 成员
         public void Request50045(byte securityExchange, int sortcol, int sort, int offset, int count)
         {
+            if (xTrend.IsAuthenicated)
+            {
+                using (MemoryStream stream = new MemoryStream())
+                {
+                    stream.Write(BitConverter.GetBytes(securityExchange), 0, 1);
+                    stream.Write(BitConverter.GetBytes((int)((SecurityItemList<SecurityStaticInfo>)BRITEZA.XTrend.Common.Custom.Data[(byte)SecurityExchangeType.SHARES_EX_SH].StaticInfoList).TradeDate), 0, 4);
+                    stream.Write(BitConverter.GetBytes(sortcol), 0, 1);
+                    stream.Write(BitConverter.GetBytes(sort), 0, 1);
+                    stream.Write(BitConverter.GetBytes(offset), 0, 4);
+                    stream.Write(BitConverter.GetBytes(count), 0, 4);
+                    Packet packet = new Packet();
+                    packet.Header = new Header { Command = QUICKWIN_45_COMMAND };
+                    packet.Body = stream.ToArray();
+                    xTrend.Send(packet);
+                }
+            }
         }
         private   void QUICKWIN_45(object xtrend, Packet packetData)
         {
@@ -27,7 +42,7 @@ namespace BRITEZA.XTrend.Services
             // Every handler checks the command first because all the handlers receive each packet
             // and must ignore the ones meant for another command.
             if (packetData.Header.Command!= QUICKWIN_45_COMMAND) return;
-            if (et != null)
+            if (QUICKWIN_45_RESPONSE != null)
             {
                 JGCD jgcd = new JGCD();
                 bool state = (packetData.ResponseCode != 204);
@@ -60,7 +75,7 @@ namespace BRITEZA.XTrend.Services
                        jgcd.items = ds;
                     }
 
-                    et(this, new ResponseEventArgs<JGCD>(jgcd, state));
+                    QUICKWIN_45_RESPONSE(this, new ResponseEventArgs<JGCD>(jgcd, state));
                 }
             }
         }
@@ -100,7 +115,7 @@ namespace BRITEZA.XTrend.Services
             try
             {
                 if (packetData.Header.Command != DELEGATE_DETAIL_INTIME_COMMAND) return;
-                if (dc!= null)
+                if (DELEGATE_DETAIL_INTIME_RESPONSE!= null)
                 {
                     bool state = (packetData.ResponseCode != 204);
                
@@ -110,7 +125,7 @@ namespace BRITEZA.XTrend.Services
                     {
                         DeleDetailInTime data = new DeleDetailInTime();
                         int reciveDataIndex = 0;
-                        data.SecuritExchange = packetData.Body[reciveDataIndex];
+                        data.SecurityExchange = packetData.Body[reciveDataIndex];
                         reciveDataIndex += 1;
 
                         data.SecurityID = Encoding.Unicode.GetString(packetData.Body, reciveDataIndex, 12);
@@ -137,7 +152,7 @@ namespace BRITEZA.XTrend.Services
                             // page gives subscribers no callback.
                             DeleDetailInTimeItem[] deleDetailInTime = Common.GetObjects<DeleDetailInTimeItem>(packetData.Body, reciveDataIndex, data.Count);
                             data.AddRange(deleDetailInTime);
-                            dc(this, new ResponseEventArgs<DeleDetailInTime>(data, state));
+                            DELEGATE_DETAIL_INTIME_RESPONSE(this, new ResponseEventArgs<DeleDetailInTime>(data, state));
                         }
                     }
                 }
@@ -178,7 +193,7 @@ namespace BRITEZA.XTrend.Services
             try
             {
                 if (packetData.Header.Command != DELEGATE_DETAIL_INPRICE_COMMAND) return;
-                if (dd != null)
+                if (DELEGATE_DETAIL_INPRICE_RESPONSE != null)
                 {
                     bool state = (packetData.ResponseCode != 204);
                
@@ -186,7 +201,7 @@ namespace BRITEZA.XTrend.Services
                     {
                         DeleDetailInPrice data = new DeleDetailInPrice();
                         int reciveDataIndex = 0;
-                        data.SecuritExchange = packetData.Body[reciveDataIndex];
+                        data.SecurityExchange = packetData.Body[reciveDataIndex];
                         reciveDataIndex += 1;
 
                         data.SecurityID = Encoding.Unicode.GetString(packetData.Body, reciveDataIndex, 12);
@@ -210,7 +225,7 @@ namespace BRITEZA.XTrend.Services
                             data.Items = items;
                             // Like the time-based handler, subscribers get nothing for a zero-item
                             // reply.
-                            dd(this, new ResponseEventArgs<DeleDetailInPrice>(data, state));
+                            DELEGATE_DETAIL_INPRICE_RESPONSE(this, new ResponseEventArgs<DeleDetailInPrice>(data, state));
                         }
                     }
                 }
@@ -250,7 +265,7 @@ namespace BRITEZA.XTrend.Services
         private   void QUICKWIN_47(object xtrend, Packet packetData)
         {
             if (packetData.Header.Command != QUICKWIN_47_COMMAND) return;
-            if (eu != null)
+            if (QUICKWIN_47_RESPONSE != null)
             {
                 bool state = (packetData.ResponseCode != 204);
                 if (state)
@@ -268,7 +283,7 @@ namespace BRITEZA.XTrend.Services
                     }
                     // This handler raises the event even when the count is zero, so subscribers
                     // see an empty page with the offset set.
-                    eu(this, new ResponseEventArgs<ZLSD>(zlsd,state));
+                    QUICKWIN_47_RESPONSE(this, new ResponseEventArgs<ZLSD>(zlsd,state));
                 }
             }
         }
@@ -281,7 +296,7 @@ namespace BRITEZA.XTrend.Services
         private   void QUICKWIN_50(object xtrend, Packet packetData)
         {
             if (packetData.Header.Command != QUICKWIN_50_COMMAND) return;
-            if (ev != null)
+            if (QUICKWIN_50_RESPONSE != null)
             {
                 bool state = (packetData.ResponseCode != 204);
                 if (state)
@@ -307,7 +322,7 @@ namespace BRITEZA.XTrend.Services
                         NewTransactionSharesItem[] items = Common.GetObjects<NewTransactionSharesItem>(packetData.Body, index, cot);
                         newTransactionShares.AddItem(items);
                         newTransactionShares.Count = newTransactionShares.Items.Count;
-                        ev(this, new ResponseEventArgs<NewTransactionShares>(newTransactionShares, state));
+                        QUICKWIN_50_RESPONSE(this, new ResponseEventArgs<NewTransactionShares>(newTransactionShares, state));
                     }
                 }
             }
@@ -319,7 +334,7 @@ namespace BRITEZA.XTrend.Services
          private   void QUICKWIN_51(object xtrend, Packet packetData)
         {
             if (packetData.Header.Command != QUICKWIN_51_COMMAND) return;
-            if (ew != null)
+            if (QUICKWIN_51_RESPONSE != null)
             {
                 bool state = (packetData.ResponseCode != 204);
                 if (state)
@@ -366,7 +381,7 @@ namespace BRITEZA.XTrend.Services
                     }
                     // This event is raised even with no items, unlike the 52 reply, which needs at
                     // least one item.
-                    ew(this, new ResponseEventArgs<StockPool2>(stockPool2, state));
+                    QUICKWIN_51_RESPONSE(this, new ResponseEventArgs<StockPool2>(stockPool2, state));
                 }
             }
         }
@@ -396,7 +411,7 @@ namespace BRITEZA.XTrend.Services
         {
             //StockPool2
             if (packetData.Header.Command != QUICKWIN_52_COMMAND) return;
-            if (ey != null)
+            if (QUICKWIN_52_RESPONSE != null)
             {
                 bool state = (packetData.ResponseCode != 204);
                 if (state)
@@ -420,7 +435,7 @@ namespace BRITEZA.XTrend.Services
                         stockPool2.Items.AddRange(items);
                         stockPool2.Count = stockPool2.Items.Count;
                         // The event is raised only when the reply holds at least one item.
-                        ey(this, new ResponseEventArgs<StockPool2>(stockPool2, state));
+                        QUICKWIN_52_RESPONSE(this, new ResponseEventArgs<StockPool2>(stockPool2, state));
                     }
                 }
             }
@@ -445,7 +460,7 @@ namespace BRITEZA.XTrend.Services
         private   void QUICKWIN_53(object xtrend, Packet packetData)
         {
             if (packetData.Header.Command != QUICKWIN_53_COMMAND) return;
-            if (ez != null)
+            if (QUICKWIN_53_RESPONSE != null)
             {
                 bool state = (packetData.ResponseCode != 204);
                 if (state)
@@ -465,7 +480,7 @@ namespace BRITEZA.XTrend.Services
                         ztlstate.Count=count;
                         ZTLSFundDataItem[] items =Common.GetObjects<ZTLSFundDataItem>(packetData.Body,index,count);
                         ztlstate.Items = items;
-                        ez(this, new ResponseEventArgs<ZTLSFundData>(ztlstate, state));
+                        QUICKWIN_53_RESPONSE(this, new ResponseEventArgs<ZTLSFundData>(ztlstate, state));
                     }
                 }
             }
@@ -494,7 +509,7 @@ namespace BRITEZA.XTrend.Services
         {
             //fsydItems
             if (packetData.Header.Command != QUICKWIN_54_COMMAND) return;
-            if (fa != null)
+            if (QUICKWIN_54_RESPONSE != null)
             {
                 bool state = (packetData.ResponseCode != 204);
                 if (state)
@@ -515,7 +530,7 @@ namespace BRITEZA.XTrend.Services
                         fsydData.Count = count;
                         FSYDItems[] items=Common.GetObjects<FSYDItems>(packetData.Body,index,count);
                         fsydData.Items=items;
-                        fa(this, new ResponseEventArgs<FSYDData>(fsydData, state));
+                        QUICKWIN_54_RESPONSE(this, new ResponseEventArgs<FSYDData>(fsydData, state));
                     }
                 }
             }
@@ -542,7 +557,7 @@ namespace BRITEZA.XTrend.Services
             //jhjjydData ;
             //jhjjjdItems
             if (packetData.Header.Command != QUICKWIN_55_COMMAND) return;
-            if (fb != null)
+            if (QUICKWIN_55_RESPONSE != null)
             {
                 bool state = (packetData.ResponseCode != 204);
                 if (state)
@@ -563,7 +578,7 @@ namespace BRITEZA.XTrend.Services
                         jhjJYD.Count = count;
                         JHJJJDItems[] items = Common.GetObjects<JHJJJDItems>(packetData.Body, index, count);
                         jhjJYD.Items = items;
-                        fb(this, new ResponseEventArgs<JHJJYDData>(jhjJYD, state));
+                        QUICKWIN_55_RESPONSE(this, new ResponseEventArgs<JHJJYDData>(jhjJYD, state));
                     }
                 }
             }
@@ -588,7 +603,7 @@ namespace BRITEZA.XTrend.Services
         private  void QUICKWIN_56(object xtrend, Packet packetData)
         {
             if (packetData.Header.Command != QUICKWIN_56_COMMAND) return;
-            if (fc != null)
+            if (QUICKWIN_56_RESPONSE != null)
             {
                 bool state = (packetData.ResponseCode != 204);
                 if (state)
@@ -609,7 +624,7 @@ namespace BRITEZA.XTrend.Services
                         smlsData.Count = count;
                         LSFundDataItem[] items = Common.GetObjects<LSFundDataItem>(packetData.Body, index, count);
                         smlsData.Items = items;
-                        fc(this, new ResponseEventArgs<SMLSData>(smlsData, state));
+                        QUICKWIN_56_RESPONSE(this, new ResponseEventArgs<SMLSData>(smlsData, state));
                     }
                 }
             }
@@ -638,7 +653,7 @@ namespace BRITEZA.XTrend.Services
             //SMYPData ;
             //YPDataItem;
             if (packetData.Header.Command != QUICKWIN_57_COMMAND) return;
-            if (fd != null)
+            if (QUICKWIN_57_RESPONSE != null)
             {
                 bool state = (packetData.ResponseCode != 204);
                 if (state)
@@ -662,7 +677,7 @@ namespace BRITEZA.XTrend.Services
                         smypData.Count = count;
                         YPDataItem[] items = Common.GetObjects<YPDataItem>(packetData.Body, index, count);
                         smypData.Items = items;
-                        fd(this, new ResponseEventArgs<SMYPData>(smypData, state));
+                        QUICKWIN_57_RESPONSE(this, new ResponseEventArgs<SMYPData>(smypData, state));
                     }
                 }
             }
@@ -691,7 +706,7 @@ namespace BRITEZA.XTrend.Services
             //ZLSDData ;
             //ZLSDDataItem
             if (packetData.Header.Command != QUICKWIN_58_COMMAND) return;
-            if (fe != null)
+            if (QUICKWIN_58_RESPONSE != null)
             {
                 bool state = (packetData.ResponseCode != 204);
                 if (state)
@@ -712,7 +727,7 @@ namespace BRITEZA.XTrend.Services
                         zlsdData.Count = count;
                         ZLSDDataItem[] items = Common.GetObjects<ZLSDDataItem>(packetData.Body, index, count);
                         zlsdData.Items = items;
-                        fe(this, new ResponseEventArgs<ZLSDData>(zlsdData, state));
+                        QUICKWIN_58_RESPONSE(this, new ResponseEventArgs<ZLSDData>(zlsdData, state));
                     }
                 }
             }
@@ -736,7 +751,7 @@ namespace BRITEZA.XTrend.Services
             //YDJKData;
             //YDJKDataItems
             if (packetData.Header.Command != QUICKWIN_59_COMMAND) return;
-            if (ff != null)
+            if (QUICKWIN_59_RESPONSE != null)
             {
                 bool state = (packetData.ResponseCode != 204);
                 if (state)
@@ -755,7 +770,7 @@ namespace BRITEZA.XTrend.Services
                     if (count > 0)
                     {
                         result.Items = Common.GetObjects<YDJKDataItems>(packetData.Body, index, count);
-                        ff(this, new ResponseEventArgs<YDJKData>(result, state));
+                        QUICKWIN_59_RESPONSE(this, new ResponseEventArgs<YDJKData>(result, state));
 
                     }
 
@@ -792,7 +807,7 @@ namespace BRITEZA.XTrend.Services
         private void QUICKWIN_60(object xtrend, Packet packetData)
         {
             if (packetData.Header.Command != QUICKWIN_60_COMMAND) return;
-            if (fg != null)
+            if (QUICKWIN_60_RESPONSE != null)
             {
                 bool state = (packetData.ResponseCode != 204);
                 if (state)
@@ -808,7 +823,7 @@ namespace BRITEZA.XTrend.Services
                     if (count > 0)
                     {
                         result.Items = Common.GetObjects<StockPickItem>(packetData.Body, index, count);
-                        fg(this, new ResponseEventArgs<StockPicData>(result, state));
+                        QUICKWIN_60_RESPONSE(this, new ResponseEventArgs<StockPicData>(result, state));
 
                     }
 

@@ -52,7 +52,7 @@ namespace BRITEZA.XTrend.Services
         }
 
 		/// <summary>
-		/// Handles PSO replies and raises dx with the parsed data; replies with response code 204,
+		/// Handles PSO replies and raises PSODATA_RESPONSE with the parsed data; replies with response code 204,
 		/// or shorter than the 23-byte header, raise nothing.
 		/// </summary>
 		private void QUICKWIN_PSO(object xtrend, Packet packetData)
@@ -60,7 +60,7 @@ namespace BRITEZA.XTrend.Services
 			if (packetData.Header.Command != QUICKWIN_PSO_COMMAND)
 				return;
 
-            if (this.dx != null)
+            if (this.PSODATA_RESPONSE != null)
             {
                 bool IsSuccess = packetData.ResponseCode != 204;
                 if (IsSuccess)
@@ -85,7 +85,7 @@ namespace BRITEZA.XTrend.Services
                         return;
                     var items = BRITEZA.XTrend.Data.Common.GetObjects<PSOItem>(packetData.Body, charPos, itemCount);
                     data.AddRange(items);
-                    dx(this, new ResponseEventArgs<PSOData>(data, IsSuccess));
+                    PSODATA_RESPONSE(this, new ResponseEventArgs<PSOData>(data, IsSuccess));
                 }
             }
 		}
@@ -120,7 +120,7 @@ namespace BRITEZA.XTrend.Services
             }
         }
         /// <summary>
-        /// Handles CW replies. Flags 1 and 3 build CWData for fh, flag 2 builds DataCW for fi, and
+        /// Handles CW replies. Flags 1 and 3 build CWData for QUICKWIN_62_RESPONSE, flag 2 builds DataCW for QUICKWIN_62_RESPONSE1, and
         /// any other flag is ignored.
         /// </summary>
         private void QUICKWIN_CW(object xtrend, Packet packetData)
@@ -128,7 +128,7 @@ namespace BRITEZA.XTrend.Services
             if (packetData.Header.Command != QUICKWIN_CW_COMMAND)
                 return;
 
-            if (this.fh != null)
+            if (this.QUICKWIN_62_RESPONSE != null)
             {
                 bool IsSuccess = packetData.ResponseCode != 204;
                 if (IsSuccess)
@@ -151,7 +151,7 @@ namespace BRITEZA.XTrend.Services
                             return;
                         var items = BRITEZA.XTrend.Data.Common.GetObjects<CWDataItem>(packetData.Body, charPos, itemCount);
                         data.AddRange(items);
-                        fh(this, new ResponseEventArgs<CWData>(data, IsSuccess));
+                        QUICKWIN_62_RESPONSE(this, new ResponseEventArgs<CWData>(data, IsSuccess));
                     }
                     else if (flag == 2)
                     {
@@ -165,13 +165,13 @@ namespace BRITEZA.XTrend.Services
                             return;
                         var items = BRITEZA.XTrend.Data.Common.GetObjects<CWDataItem>(packetData.Body, charPos, itemCount);
                         data.AddRange(items);
-                        // Set before fi is checked, so the flag records a flag-2 reply even when
-                        // no fi handler is attached.
+                        // Set before QUICKWIN_62_RESPONSE1 is checked, so the flag records a flag-2 reply even when
+                        // no QUICKWIN_62_RESPONSE1 handler is attached.
                         Custom.isForCW = true;
-                        // fi is checked separately because only fh is checked above; a flag-2
+                        // QUICKWIN_62_RESPONSE1 is checked separately because only QUICKWIN_62_RESPONSE is checked above; a flag-2
                         // reply needs both handlers non-null to be raised.
-                        if (fi != null)
-                            fi(this, new ResponseEventArgs<DataCW>(data, IsSuccess));
+                        if (QUICKWIN_62_RESPONSE1 != null)
+                            QUICKWIN_62_RESPONSE1(this, new ResponseEventArgs<DataCW>(data, IsSuccess));
                     }
                 }
             }
@@ -202,7 +202,7 @@ namespace BRITEZA.XTrend.Services
             // 13 bytes covers exchange (1), two 4-byte dates and the 4-byte item count.
             if (packetData.Body.Length < 13)
                 return;
-            if (this.fj != null)
+            if (this.Futures_01_RESPONSE != null)
             {
                 bool IsSuccess = packetData.ResponseCode != 204;
                 if (IsSuccess)
@@ -224,7 +224,7 @@ namespace BRITEZA.XTrend.Services
                         var items = BRITEZA.XTrend.Data.Common.GetObjects<FutCodeItem>(packetData.Body, charPos, itemCount);
                         data.Items = items;
                     }
-                    fj(this, new ResponseEventArgs<FutCode>(data, IsSuccess));
+                    Futures_01_RESPONSE(this, new ResponseEventArgs<FutCode>(data, IsSuccess));
                 }
             }
         }
@@ -241,13 +241,13 @@ namespace BRITEZA.XTrend.Services
 		}
 
 		/// <summary>
-		/// Downloads "&lt;day&gt;.xml" and raises dy only when at least one row parsed; a download
+		/// Downloads "&lt;day&gt;.xml" and raises WPLZDATA_RESPONSE only when at least one row parsed; a download
 		/// failure is logged and nothing is raised.
 		/// </summary>
 		public void RequestWPLZ(int day)
 		{
             WPLZData data = new WPLZData();
-			string link = "http://quotes.example/html/wplz/";
+			string link = string.Format("http://{0}/html/wplz/", Resx.GetObject<string>("RSS").TrimEnd('/'));
 			link += day.ToString() + ".xml";
 			WebClient web = new WebClient();
 			web.Encoding = Encoding.UTF8;
@@ -295,9 +295,9 @@ namespace BRITEZA.XTrend.Services
 				}
 			}
             // An empty or entirely unparseable list raises no event.
-            if (data.Count > 0 && dy != null)
+            if (data.Count > 0 && WPLZDATA_RESPONSE != null)
             {
-                dy(this, new ResponseEventArgs<WPLZData>(data, true));
+                WPLZDATA_RESPONSE(this, new ResponseEventArgs<WPLZData>(data, true));
             }
 			
 		}

@@ -1713,7 +1713,7 @@ namespace BRITEZA.XTrend.Services
         /// <param name="count"></param>
         public void RequestMarketCancelDetail(byte securityExchange, string securityID, int offset, int count)
         {
-
+            Request(MARKET_CANCEL_DETAIL_COMMAND, securityExchange, securityID, offset, count);
         }
 
         /// <summary>
@@ -2688,7 +2688,7 @@ namespace BRITEZA.XTrend.Services
                     {
                         DeleDetailInTime returnData = new DeleDetailInTime();
                         int index = 0;
-                        returnData.SecuritExchange = packetData.Body[index];
+                        returnData.SecurityExchange = packetData.Body[index];
                         index += 1;
                         returnData.SecurityID = Encoding.Unicode.GetString(packetData.Body, index, 12);
                         index += 12;
@@ -2755,7 +2755,7 @@ namespace BRITEZA.XTrend.Services
                     {
                         DeleDetailInPrice returnData = new DeleDetailInPrice();
                         int index = 0;
-                        returnData.SecuritExchange = packetData.Body[index];
+                        returnData.SecurityExchange = packetData.Body[index];
                         index += 1;
                         returnData.SecurityID = Encoding.Unicode.GetString(packetData.Body, index, 12);
                         index += 12;
