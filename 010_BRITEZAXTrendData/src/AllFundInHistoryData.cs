@@ -7,13 +7,9 @@ namespace BRITEZA.XTrend.Data
     /// <summary>
     /// 总资金流入历史（50014）：每日全部成交的主动买卖金额。
     /// </summary>
-    public class AllFundInHistoryData
+    public class AllFundInHistoryData : SecurityItemList<AllFundInDateHisItem>
     {
-        public byte SecurityExchange { get; set; }
-        public string SecurityID { get; set; }
-        public int Offset { get; set; }
         public bool IsGuid { get; set; }
-        public AllFundInDateHisItem[] Items { get; set; }
     }
 
     /// <summary>

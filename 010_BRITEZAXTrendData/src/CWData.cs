@@ -25,18 +25,4 @@ namespace BRITEZA.XTrend.Data
             itemList.AddRange(items);
         }
     }
-
-    /// <summary>
-    /// 一日的仓位。
-    /// </summary>
-    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
-    public struct CWDataItem
-    {
-        /// <summary>交易日</summary>
-        public int TradeDate { get; set; }
-        /// <summary>主力仓位（0-1）</summary>
-        public float CWValue { get; set; }
-        /// <summary>0 加仓，1 减仓，99 不画</summary>
-        public int CWStyle { get; set; }
-    }
 }

@@ -7,13 +7,23 @@ namespace BRITEZA.XTrend.Data
     /// <summary>
     /// DDZ 历史（50018）：每日特大单净流入占成交额的比例。
     /// </summary>
-    public class DDZData
+    public class DDZData : SecurityItemList<DDZDataItem>
     {
-        public byte SecurityExchange { get; set; }
-        public string SecurityID { get; set; }
-        public int Offset { get; set; }
         public bool IsGuid { get; set; }
-        public DDZDataItem[] Items { get; set; }
+
+        /// <summary>
+        /// DDZ 彩色线：每日一根，值为 DDZ，颜色序号 0 为正、1 为负、2 为零。
+        /// </summary>
+        public List<DDZMutiColorLineDataItem> MutiColorDataList
+        {
+            get
+            {
+                return new List<DDZMutiColorLineDataItem>(Array.ConvertAll(Items, i => new DDZMutiColorLineDataItem
+                {
+                    Value = i.DDZ, ColorIndex = i.DDZ > 0 ? 0 : i.DDZ < 0 ? 1 : 2
+                }));
+            }
+        }
     }
 
     /// <summary>

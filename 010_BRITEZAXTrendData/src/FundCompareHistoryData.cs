@@ -7,13 +7,9 @@ namespace BRITEZA.XTrend.Data
     /// <summary>
     /// 个股与行业主力资金对比历史（50022）。
     /// </summary>
-    public class FundCompareHistoryData
+    public class FundCompareHistoryData : SecurityItemList<FundCompareHistoryDataItem>
     {
-        public byte SecurityExchange { get; set; }
-        public string SecurityID { get; set; }
-        public int Offset { get; set; }
         public bool IsGuid { get; set; }
-        public FundCompareHistoryDataItem[] Items { get; set; }
     }
 
     /// <summary>

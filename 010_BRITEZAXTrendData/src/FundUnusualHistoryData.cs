@@ -7,13 +7,9 @@ namespace BRITEZA.XTrend.Data
     /// <summary>
     /// 资金异动历史（50024）：每日主力净流入与前五日平均的比值。
     /// </summary>
-    public class FundUnusualHistoryData
+    public class FundUnusualHistoryData : SecurityItemList<FundUnusualHistoryDataItem>
     {
-        public byte SecurityExchange { get; set; }
-        public string SecurityID { get; set; }
-        public int Offset { get; set; }
         public bool IsGuid { get; set; }
-        public FundUnusualHistoryDataItem[] Items { get; set; }
     }
 
     /// <summary>

@@ -7,13 +7,10 @@ namespace BRITEZA.XTrend.Data
     /// <summary>
     /// 大盘资金历史（50019）：指数成分股按资金类别的每日合计。
     /// </summary>
-    public class IndexFundHistoryData
+    public class IndexFundHistoryData : SecurityItemList<IndexFundHistoryDataItem>
     {
-        public byte SecurityExchange { get; set; }
-        public IndexFundType FundType { get; set; }
-        public int Offset { get; set; }
         public bool IsGuid { get; set; }
-        public IndexFundHistoryDataItem[] Items { get; set; }
+        public IndexFundType FundType { get; set; }
     }
 
     /// <summary>

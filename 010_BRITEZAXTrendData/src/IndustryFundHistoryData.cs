@@ -7,13 +7,10 @@ namespace BRITEZA.XTrend.Data
     /// <summary>
     /// 行业资金历史（50020）：行业内个股主力资金的每日合计。
     /// </summary>
-    public class IndustryFundHistoryData
+    public class IndustryFundHistoryData : SecurityItemList<IndustryFundHistoryDataItem>
     {
-        public byte SecurityExchange { get; set; }
-        public string IndustryCode { get; set; }
-        public int Offset { get; set; }
         public bool IsGuid { get; set; }
-        public IndustryFundHistoryDataItem[] Items { get; set; }
+        public string IndustryCode { get; set; }
     }
 
     /// <summary>

@@ -7,13 +7,9 @@ namespace BRITEZA.XTrend.Data
     /// <summary>
     /// 主力单历史（50012）：每日主力（特大单与大单）买卖金额。
     /// </summary>
-    public class MainBillHistoryData
+    public class MainBillHistoryData : SecurityItemList<MainBillDateHisItem>
     {
-        public byte SecurityExchange { get; set; }
-        public string SecurityID { get; set; }
-        public int Offset { get; set; }
         public bool IsGuid { get; set; }
-        public MainBillDateHisItem[] Items { get; set; }
     }
 
     /// <summary>

@@ -7,13 +7,9 @@ namespace BRITEZA.XTrend.Data
     /// <summary>
     /// 主力流入单一指标历史（50015）：每日主力净流入占成交额的比例。
     /// </summary>
-    public class MainFundHistoryData
+    public class MainFundHistoryData : SecurityItemList<MainFundHistoryDataItem>
     {
-        public byte SecurityExchange { get; set; }
-        public string SecurityID { get; set; }
-        public int Offset { get; set; }
         public bool IsGuid { get; set; }
-        public MainFundHistoryDataItem[] Items { get; set; }
     }
 
     /// <summary>

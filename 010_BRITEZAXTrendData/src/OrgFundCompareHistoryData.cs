@@ -7,13 +7,9 @@ namespace BRITEZA.XTrend.Data
     /// <summary>
     /// 机构主力资金对比历史（50023）：每日特大单与大单的净流入。
     /// </summary>
-    public class OrgFundCompareHistoryData
+    public class OrgFundCompareHistoryData : SecurityItemList<OrgFundCompareHistoryDataItem>
     {
-        public byte SecurityExchange { get; set; }
-        public string SecurityID { get; set; }
-        public int Offset { get; set; }
         public bool IsGuid { get; set; }
-        public OrgFundCompareHistoryDataItem[] Items { get; set; }
     }
 
     /// <summary>

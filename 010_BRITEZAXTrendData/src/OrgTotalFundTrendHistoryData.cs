@@ -7,11 +7,9 @@ namespace BRITEZA.XTrend.Data
     /// <summary>
     /// 机构资金总趋势历史（50046）：全市场每日主力净流入。
     /// </summary>
-    public class OrgTotalFundTrendHistoryData
+    public class OrgTotalFundTrendHistoryData : SecurityItemList<OrgTotalFundDataItem>
     {
-        public int Offset { get; set; }
         public bool IsGuid { get; set; }
-        public OrgTotalFundDataItem[] Items { get; set; }
     }
 
     /// <summary>

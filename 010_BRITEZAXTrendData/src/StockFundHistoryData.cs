@@ -7,14 +7,10 @@ namespace BRITEZA.XTrend.Data
     /// <summary>
     /// 个股资金历史（50021）：按单的大小分类的每日净流入。
     /// </summary>
-    public class StockFundHistoryData
+    public class StockFundHistoryData : SecurityItemList<StockFundHistoryDataItem>
     {
-        public byte SecurityExchange { get; set; }
-        public string SecurityID { get; set; }
-        public StockFundType FundType { get; set; }
-        public int Offset { get; set; }
         public bool IsGuid { get; set; }
-        public StockFundHistoryDataItem[] Items { get; set; }
+        public StockFundType FundType { get; set; }
     }
 
     /// <summary>
