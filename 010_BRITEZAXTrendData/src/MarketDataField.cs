@@ -1,10 +1,12 @@
 namespace BRITEZA.XTrend.Data
 {
 /// <summary>
-/// Numbering starts at 2, so 0 and 1 match no named field; casting them gives an unnamed value.
+/// The sort fields start at 2; PREV (0) asks for the list in its own order, page by page, and 1
+/// matches no named field.
 /// </summary>
 public enum MarketDataField
 {
+    PREV = 0,
     现价 = 2,
     开盘价 = 3,
     最高价 = 4,

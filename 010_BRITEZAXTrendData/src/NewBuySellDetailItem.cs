@@ -11,10 +11,10 @@ namespace BRITEZA.XTrend.Data
     public struct NewBuySellDetailItem
     {
         /// <summary>时间 HHMM</summary>
-        public int Time { get; set; }
+        public int TimeStamp { get; set; }
         /// <summary>主动买入金额（元）</summary>
-        public float BuyAmount { get; set; }
+        public float BuyValue { get; set; }
         /// <summary>主动卖出金额（元）</summary>
-        public float SellAmount { get; set; }
+        public float SellValue { get; set; }
     }
 }

@@ -197,7 +197,7 @@ namespace BRITEZA.XTrend.Data
     /// <summary>
     /// 资金流向（22号应答）：每分钟的买入、卖出额
     /// </summary>
-    public class NewBuySellDetail : SecurityItemList<MinuteBuySellItem>
+    public class NewBuySellDetail : SecurityItemList<NewBuySellDetailItem>
     {
     }
 

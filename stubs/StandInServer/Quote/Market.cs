@@ -50,6 +50,8 @@ namespace StandInServer.Quote
         public List<Tick> Ticks = new List<Tick>();
         public List<Order> Queue = new List<Order>();
         public List<Order> Cancels = new List<Order>();
+        public string[] Finance;
+        public List<string[]> Bonus = new List<string[]>();
         public List<Security> Members = new List<Security>();
         public float PrevClose;
     }
@@ -97,6 +99,14 @@ namespace StandInServer.Quote
             foreach (string[] r in Rows(dir, "cancels.csv"))
             {
                 m.Find(r[0], r[1]).Cancels.Add(new Order { Time = int.Parse(r[2]), Buy = r[3] == "B", Price = F(r[4]), Volume = F(r[5]) });
+            }
+            foreach (string[] r in Rows(dir, "finance.csv"))
+            {
+                m.Find(r[0], r[1]).Finance = r;
+            }
+            foreach (string[] r in Rows(dir, "bonus.csv"))
+            {
+                m.Find(r[0], r[1]).Bonus.Add(r);
             }
             foreach (string[] r in Rows(dir, "users.csv"))
             {
@@ -351,7 +361,7 @@ namespace StandInServer.Quote
         }
         #endregion
 
-        private static float F(string s)
+        public static float F(string s)
         {
             return float.Parse(s, CultureInfo.InvariantCulture);
         }

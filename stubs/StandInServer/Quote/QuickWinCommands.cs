@@ -17,6 +17,7 @@ namespace StandInServer.Quote
         public static Dictionary<int, Command> Create(Market m)
         {
             Dictionary<int, Command> c = new Dictionary<int, Command>();
+            c[8] = r => Wire.Record<MarketOverview>(new { OrigDate = m.TradeDate, OrigTime = 1500, Closed = true });
             c[54] = r => QuoteCommands.DelegateInTime(m, r);
             c[55] = r => QuoteCommands.DelegateInPrice(m, r);
             c[10001] = r =>
@@ -27,9 +28,62 @@ namespace StandInServer.Quote
                 return new Wire().Byte(ex).Byte(sortcol).Short(sort).Int(items.Count).Items<DJCStockSortItem>(items).ToArray();
             };
 
+            // 50001: the day's main (特大单 + 大单) and subsidiary (中单 + 小单) funds of a stock
+            c[50001] = r =>
+            {
+                Security s = m.Find(r.ReadByte(), QuoteCommands.Id(r));
+                if (s == null || s.IsIndex) return null;
+                Bar day = m.Today(s);
+                float[,] f = Market.Flow(s.Ticks);
+                Func<int, bool, IEnumerable<Tick>> of = (k, buy) => s.Ticks.Where(t => t.Buy == buy && (k == 0 ? Market.SizeOf(t.Amount) <= OrderSize.Large : Market.SizeOf(t.Amount) > OrderSize.Large));
+                float mainBuy = f[0, 0] + f[1, 0], mainSell = f[0, 1] + f[1, 1], subBuy = f[2, 0] + f[3, 0], subSell = f[2, 1] + f[3, 1];
+                float all = mainBuy + mainSell + subBuy + subSell;
+                return Wire.Record<KMinedRealTimeData>(new
+                {
+                    SecurityExchange = s.Exchange, SecurityID = s.Code,
+                    MainBuyRate = mainBuy / all, MainBoughtRate = of(0, true).Count() / (float)s.Ticks.Count, MainSellRate = mainSell / all, MainSoldRate = of(0, false).Count() / (float)s.Ticks.Count,
+                    SubsidiaryBuyRate = subBuy / all, SubsidiaryBoughtRate = of(1, true).Count() / (float)s.Ticks.Count, SubsidiarySellRate = subSell / all, SubsidiarySoldRate = of(1, false).Count() / (float)s.Ticks.Count,
+                    MainBuyValue = mainBuy, MainSellValue = mainSell, MainBuyMoney = mainBuy - mainSell, MainSellMoney = mainSell - mainBuy,
+                    SubsidiaryBuyValue = subBuy, SubsidiarySellValue = subSell, SubsidiaryBuyMoney = subBuy - subSell, SubsidiarySellMoney = subSell - subBuy,
+                    MainBuyVolume = of(0, true).Sum(t => t.Volume), MainSellVolume = of(0, false).Sum(t => t.Volume),
+                    SubsidiaryBuyVolume = of(1, true).Sum(t => t.Volume), SubsidiarySellVolume = of(1, false).Sum(t => t.Volume),
+                    TradeValue = day.Amount, TradedNumbers = (float)s.Ticks.Count, Hand = day.Volume, FlowInValue = mainBuy + subBuy, FlowOutValue = mainSell + subSell,
+                    MoneyFlow1 = f[0, 0] - f[0, 1], MoneyFlow2 = f[1, 0] - f[1, 1], MoneyFlow3 = f[2, 0] - f[2, 1], MoneyFlow4 = f[3, 0] - f[3, 1],
+                    MoneyFlow5 = mainBuy - mainSell, MoneyFlow6 = subBuy - subSell, MoneyFlow7 = mainBuy + subBuy - mainSell - subSell,
+                    BiggestBuyTradeValue = f[0, 0], BigBuyTradeValue = f[1, 0], MiddleBuyTradeValue = f[2, 0], SmallBuyTradeValue = f[3, 0],
+                    BiggestSellTradeValue = f[0, 1], BigSellTradeValue = f[1, 1], MiddleSellTradeValue = f[2, 1], SmallSellTradeValue = f[3, 1]
+                });
+            };
+            // 50003: R16; the day's minutes from the 1-based offset on: main and subsidiary buy and sell amounts
+            c[50003] = r =>
+            {
+                Security s = m.Find(r.ReadByte(), QuoteCommands.Id(r));
+                int date = r.ReadInt32();
+                short offset = r.ReadInt16();
+                if (s == null || s.IsIndex || (date != 0 && date != m.TradeDate)) return null;
+                var rows = s.Ticks.GroupBy(t => Market.Minute(t.Time, false)).Skip(Math.Max(0, offset - 1)).Select(g => { float[,] f = Market.Flow(g); return new
+                {
+                    TimeStamp = g.Key, MainBuyValue = f[0, 0] + f[1, 0], MainSellValue = f[0, 1] + f[1, 1], SubsidiaryBuyValue = f[2, 0] + f[3, 0], SubsidiarySellValue = f[2, 1] + f[3, 1]
+                }; }).ToList();
+                return new Wire().Byte(s.Exchange).Id(s.Code).Int(offset).Int(rows.Count).Items<MinuteMinedItem>(rows).ToArray();
+            };
+            // 50050: R (start time in the offset slot); the day's large trades of a stock, or of all ("000000")
+            c[50050] = r =>
+            {
+                byte ex = r.ReadByte();
+                string id = QuoteCommands.Id(r);
+                int start = r.ReadInt32(), count = r.ReadInt32();
+                var stocks = id == "000000" ? m.Stocks(ex).ToList() : m.Stocks(ex).Where(s => s.Code == id).ToList();
+                if (stocks.Count == 0) return null;
+                var rows = stocks.SelectMany(s => s.Ticks.Where(t => t.Time >= start && Market.SizeOf(t.Amount) <= OrderSize.Large)
+                    .Select(t => new { t.Time, SecurityExchange = s.Exchange, SecurityID = s.Code, t.Price, t.Volume })).OrderBy(x => x.Time)
+                    .Take(count < 0 ? int.MaxValue : count).ToList();
+                return new Wire().Byte(ex).Id(id).Int(rows.Count).Items<NewTransactionSharesItem>(rows).ToArray();
+            };
+
             // 50011, 50013: the day's minutes from the 1-based offset on
-            c[50011] = r => Minutes(m, r, (s, ticks, time) => new { TradeTime = time, BuyAmount = Main(ticks, true), SellAmount = Main(ticks, false) }, typeof(MainBillDateItem));
-            c[50013] = r => Minutes(m, r, (s, ticks, time) => new { TradeTime = time, NetAmount = Net(s.Ticks.Where(t => Market.Minute(t.Time, false) <= time)) }, typeof(AllFundInDateItem));
+            c[50011] = r => Minutes(m, r, (s, ticks, time) => new { TimeStamp = time, BuyValue = Main(ticks, true), SellValue = Main(ticks, false) }, typeof(MainBillDateItem));
+            c[50013] = r => Minutes(m, r, (s, ticks, time) => new { TimeStamp = time, NetAmount = Net(s.Ticks.Where(t => Market.Minute(t.Time, false) <= time)) }, typeof(AllFundInDateItem));
 
             // 50012-50018, 50023, 50024: a stock's daily history
             c[50012] = r => History(m, r, typeof(MainBillDateHisItem), (s, d, i) => Flow(d.Key.Date, Main(d.Key, d.Value)));

@@ -22,7 +22,7 @@ namespace StandInServer.Quote
                 List<Tick> page = Market.Page(s.Ticks, off, cnt);
                 w.Int(s.Ticks.Count).Int(page.Count).Items<TransactionItem>(page.Select(t => new
                 {
-                    t.Index, TradeTime = t.Time, TradePrice = t.Price, TradeQty = t.Volume, TradeType = t.Buy ? 0 : 1
+                    t.Index, TradeTime = t.Time, TradePrice = t.Price, TradeQty = t.Volume, TradeType = t.Buy ? 'B' : 'S'
                 }));
             });
             c[16] = r => Paged(m, r, (s, w, off, cnt) =>
@@ -44,7 +44,7 @@ namespace StandInServer.Quote
             {
                 var minutes = s.Ticks.GroupBy(t => Market.Minute(t.Time, false)).Select(g => new
                 {
-                    Time = g.Key, BuyAmount = g.Where(t => t.Buy).Sum(t => t.Amount), SellAmount = g.Where(t => !t.Buy).Sum(t => t.Amount)
+                    TimeStamp = g.Key, BuyValue = g.Where(t => t.Buy).Sum(t => t.Amount), SellValue = g.Where(t => !t.Buy).Sum(t => t.Amount)
                 }).ToList();
                 var page = Market.Page(minutes, off, cnt);
                 w.Int(minutes.Count).Int(page.Count).Items<NewBuySellDetailItem>(page);
@@ -74,6 +74,7 @@ namespace StandInServer.Quote
                 }
                 return IndexOverview(m, list);
             };
+            AddMarketData(m, c);
             return c;
         }
 

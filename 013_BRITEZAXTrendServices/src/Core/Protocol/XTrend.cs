@@ -16,6 +16,7 @@ using System.Text;
 using System.Threading;
 
 using BRITEZA.XTrend.Core.Data;
+using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Net;
 
 namespace BRITEZA.XTrend.Core.Protocol
@@ -139,6 +140,15 @@ namespace BRITEZA.XTrend.Core.Protocol
                     Close();
                 }
             }
+        }
+
+        public void Send(int command, SecurityData data)
+        {
+            byte[] body = new byte[13];
+            body[0] = data.SecurityExchange;
+            byte[] id = Encoding.Unicode.GetBytes(data.SecurityID ?? string.Empty);
+            Array.Copy(id, 0, body, 1, Math.Min(12, id.Length));
+            Send(command, body);
         }
 
         public void Send(int command, ExchangeData data)
