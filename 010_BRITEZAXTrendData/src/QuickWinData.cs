@@ -149,6 +149,7 @@ namespace BRITEZA.XTrend.Data
             ddx = new DDXData();
             ddy = new DDYData();
             mbmd = new MainBillMinuteData();
+            ClearFundData();
         }
 
         public void ClearCWData()
