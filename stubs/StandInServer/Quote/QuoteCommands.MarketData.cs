@@ -32,7 +32,7 @@ namespace StandInServer.Quote
                 if (list.Count == 0) return null;
                 return new Wire().Byte(ex).Int(m.TradeDate).Int(list.Count).Items<SecurityFinancialInfo>(list.Select(s =>
                 {
-                    float[] f = s.Finance.Skip(3).Select(Market.F).ToArray();
+                    float[] f = s.Finance.Skip(2).Select(Market.F).ToArray();
                     return new
                     {
                         SecurityID = s.Code, ReportDate = (int)f[0], PublicFloatShareQty = (float)s.Float, OutStandingShares = (float)s.Shares,

@@ -88,8 +88,10 @@ namespace StandInServer.Quote
                             {
                                 body = handler(new BinaryReader(new MemoryStream(request.Body), Encoding.Unicode));
                             }
-                            catch (EndOfStreamException)
+                            catch (Exception ex)
                             {
+                                // a request the data can't answer (a short body, an unknown value) gets 204
+                                Console.Error.WriteLine("command {0}: {1}", command, ex.Message);
                                 body = null;
                             }
                         }
