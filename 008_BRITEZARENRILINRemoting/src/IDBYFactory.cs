@@ -111,7 +111,7 @@ namespace BRITEZA.RENRILIN.Remoting
         /// <summary>
         /// 用户投诉因数据
         /// </summary>
-        IUserCompaintPromt GetUserComplaint();
+        IUserCompaintPromt GetUserComplaint(params string[] pars);
 
         /// <summary>
         /// level2数据实体逐笔数据与交易明细
@@ -176,6 +176,29 @@ namespace BRITEZA.RENRILIN.Remoting
         /// 新闻点评
         /// </summary>
         INewsMine GetNewsMine();
+
+        #endregion
+
+        #region 其它
+        /// <summary>
+        /// 十大精选股
+        /// </summary>
+        IStockPicking GetStockPicking();
+
+        /// <summary>
+        /// 股票池
+        /// </summary>
+        IStockPoolSelector GetStockPoolSelector();
+
+        /// <summary>
+        /// 板块与流通股本
+        /// </summary>
+        IStaticData GetStaticData();
+
+        /// <summary>
+        /// 收藏页面
+        /// </summary>
+        string GetMyFavourate(string url, string securityID);
 
         #endregion
 

@@ -7,11 +7,16 @@ namespace BRITEZA.RENRILIN.Remoting
     public interface IIntelligencePrompt
     {
         IList<ReportNode> GetAllNodes();
+        /// <summary>
+        /// 产品（1）与应用类别（10116）的全部节点
+        /// </summary>
+        IList<ReportNode> GetAllNodes(int productId, int appTypeId);
 
         ReportNode GetIntelligencePromptNode(string nodeId);
 
         //获得新股信息
         DataTable GetLimitShareList(DateTime begindate, DateTime enddate);
+        DataTable GetLimitShareList(string securityId, DateTime begindate, DateTime enddate);
         DataTable GetTraceNewStocks();
         DataTable GetTraceNewStocks_JGZD();
 

@@ -7,6 +7,10 @@ namespace BRITEZA.RENRILIN.Remoting
     public interface INewsReading
     {
         IList<NewsNode> GetAllNodes();
+        /// <summary>
+        /// 产品（1）与应用类别（10116）的全部节点
+        /// </summary>
+        IList<NewsNode> GetAllNodes(int productId, int appTypeId);
 
         NewsNode GetNewsReadingNode(string nodeId);
 

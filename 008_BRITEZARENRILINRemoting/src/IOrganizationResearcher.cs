@@ -6,6 +6,10 @@ namespace BRITEZA.RENRILIN.Remoting
     public interface IOrganizationResearcher
     {
         IList<ResearchNode> GetAllNodes();
+        /// <summary>
+        /// 产品（1）与应用类别（10116）的全部节点
+        /// </summary>
+        IList<ResearchNode> GetAllNodes(int productId, int appTypeId);
 
         ResearchNode GetResearchNode(string nodeId);
 
@@ -69,5 +73,9 @@ namespace BRITEZA.RENRILIN.Remoting
 
         DataTable GetReportInfoByResId(string resId);
         string SendEmail(string emailAddress, string[] ids, string[] titles, string[] paths);
+        /// <summary>
+        /// 机构精选个股
+        /// </summary>
+        DataTable GetAllData();
     }
 }

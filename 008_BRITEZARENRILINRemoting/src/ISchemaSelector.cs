@@ -7,6 +7,10 @@ namespace BRITEZA.RENRILIN.Remoting
     public interface ISchemaSelector
     {
         IList<SchemaNode> GetAllNodes();
+        /// <summary>
+        /// 产品（1）与应用类别（10116）的全部节点
+        /// </summary>
+        IList<SchemaNode> GetAllNodes(int productId, int appTypeId);
 
         IList<SchemaNode> GetFirstNodes();
 
@@ -27,5 +31,9 @@ namespace BRITEZA.RENRILIN.Remoting
         bool UpdateStockPoolByUser(Guid schemaId);
         bool DeleteStockPoolByUser(Guid schemaId);
         bool DeleteAllStockPoolByUser(List<Guid> ids);
+        /// <summary>
+        /// 从用户的自选股中删除一只股票
+        /// </summary>
+        bool DeleteZXG(string userId, string securityId);
     }
 }

@@ -10,6 +10,10 @@ namespace BRITEZA.RENRILIN.Remoting
         int GetTopviewCurrentDate();
         void GetTopviewMaxDate(ref int begin, ref int end);
         IList<StatisticsNode> GetAllNodes();
+        /// <summary>
+        /// 产品（1）与应用类别（10116）的全部节点
+        /// </summary>
+        IList<StatisticsNode> GetAllNodes(int productId, int appTypeId);
 
         StatisticsNode GetStatisticsNode(string nodeId);
 

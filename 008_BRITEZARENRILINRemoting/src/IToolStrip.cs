@@ -7,5 +7,9 @@ namespace BRITEZA.RENRILIN.Remoting
         IList<ToolStripNode> GetAllNodes();
 
         IList<ToolStripNode> GetNodeByGroupId(string groupId);
+        /// <summary>
+        /// 产品（1）与应用类别（10116）下某组的按钮
+        /// </summary>
+        IList<ToolStripNode> GetNodeByGroupId(string groupId, int productId, int appTypeId);
     }
 }

@@ -32,5 +32,9 @@ namespace BRITEZA.RENRILIN.Remoting
             this.exchange = exchange;
             this.securityId = securityId;
         }
+
+        public byte Exchange { get { return exchange; } }
+
+        public string SecurityID { get { return securityId; } }
     }
 }

@@ -5,6 +5,10 @@ namespace BRITEZA.RENRILIN.Remoting
         Navigation,
         Command,
         RSS,
-        View
+        View,
+        Game,
+        Doing,
+        F10,
+        Statistics
     }
 }

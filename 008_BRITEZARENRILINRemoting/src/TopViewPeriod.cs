@@ -4,6 +4,10 @@ namespace BRITEZA.RENRILIN.Remoting
     {
         Day,
         Week,
-        Month
+        Month,
+        Daily = Day,
+        Weekly = Week,
+        Monthly = Month,
+        Quarterly
     }
 }

@@ -55,7 +55,7 @@ namespace BRITEZA.XTrend.Modules {
                 RemotingService.GetStaticsAnalysis().GetTopviewMaxDate(ref begin, ref end);
                 FOO.ExecuteAsync(delegate() {
                     viewController.SetProgress(1, 2, "正在获取精锐席位数据");
-                    BRITEZA.XTrend.Services.IStaticsAnalysis sa = RemotingService.GetStaticsAnalysis();
+                    IStatisticsAnalysis sa = RemotingService.GetStaticsAnalysis();
                     dt = sa.GetEliteList(begin, end);
                 }, delegate() {
                     jDataGridView.DataSource = dt;
@@ -75,7 +75,7 @@ namespace BRITEZA.XTrend.Modules {
             tvDate = RemotingService.GetStaticsAnalysis().GetTopviewLastDate();
             FOO.ExecuteAsync(delegate() {
                 viewController.SetProgress(1, 2, "正在获取精锐席位数据");
-                BRITEZA.XTrend.Services.IStaticsAnalysis sa = RemotingService.GetStaticsAnalysis();
+                IStatisticsAnalysis sa = RemotingService.GetStaticsAnalysis();
                 // The first load covers only the single latest day, tvDate to tvDate.
                 dt = sa.GetEliteList(tvDate, tvDate);
             }, delegate() {

@@ -188,7 +188,7 @@ namespace BRITEZA.XTrend.Modules
                                                                               action =
                                                                                   delegate
                                                                                       {viewController.SetProgress(1, 2, "正在获取综合评级数据");
-                                                                                      dt = RemotingService.StaticsAnalysis.
+                                                                                      dt = RemotingService.GetStaticsAnalysis().
                                                                                       GetSumGradeList(
                                                                                           categoryItems.Exchange,
                                                                                           BRITEZA.RENRILIN.Remoting.CategoryType.
@@ -250,7 +250,7 @@ namespace BRITEZA.XTrend.Modules
                                                                                // argument e, so this fetch stays tied to the
                                                                                // category that raised the event. selectedPeriod is
                                                                                // still read from the field when the delegate runs.
-                                                                               dt = RemotingService.StaticsAnalysis.
+                                                                               dt = RemotingService.GetStaticsAnalysis().
                                                                                GetSumGradeList(
                                                                                    e.Exchange,
                                                                                    BRITEZA.RENRILIN.Remoting.CategoryType.
@@ -310,7 +310,7 @@ namespace BRITEZA.XTrend.Modules
                                                                                {
                                                                                viewController.SetProgress(1, 2, "正在获取综合评级数据"); 
                                                                                dt =
-                                                                                   RemotingService.StaticsAnalysis.
+                                                                                   RemotingService.GetStaticsAnalysis().
                                                                                        GetSumGradeList(
                                                                                            e.Exchange,
                                                                                            BRITEZA.RENRILIN.Remoting.

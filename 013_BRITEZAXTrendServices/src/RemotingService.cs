@@ -599,7 +599,7 @@ namespace BRITEZA.XTrend.Services
             byte[] buf = null;
             HistroyTLJOrder data = new HistroyTLJOrder();
 
-            Byte[] result = GetLevel2History().GetHistoryLargeOrder(securityExchange, securityId, startDate, endDate);
+            Byte[] result = GetLevel2History().GetHistroyTLJOrder(securityExchange, securityId, startDate, endDate);
             if (null == result) { return data; }
             using (MemoryStream ms = new MemoryStream(result))
             using (GZipStream rs = new GZipStream(ms, CompressionMode.Decompress, true))
@@ -696,6 +696,56 @@ namespace BRITEZA.XTrend.Services
         public IStockPicking GetStockPicking()
         {
             return factory.GetStockPicking();
+        }
+
+        public IF9 GetF9()
+        {
+            return factory.GetF9();
+        }
+
+        public IUserManager GetUserManager()
+        {
+            return factory.GetUserManager();
+        }
+
+        public IStockDataConfig GetStockDataConfig()
+        {
+            return factory.GetStockDataConfig();
+        }
+
+        public IStockGroup GetStockGroup()
+        {
+            return factory.GetStockGroup();
+        }
+
+        public IStockCaculator GetStockCaculator()
+        {
+            return factory.GetStockCaculator();
+        }
+
+        public IBondCaculator GetBondCaculator()
+        {
+            return factory.GetBondCaculator();
+        }
+
+        public IBondTermStructure GetBondTermStructure()
+        {
+            return factory.GetBondTermStructure();
+        }
+
+        public IBondPrice GetBondPrice()
+        {
+            return factory.GetBondPrice();
+        }
+
+        public IInitialStaticInfo GetInitialStaticInfo()
+        {
+            return factory.GetInitialStaticInfo();
+        }
+
+        public INewsMine GetNewsMine()
+        {
+            return factory.GetNewsMine();
         }
     }
 }

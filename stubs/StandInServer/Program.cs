@@ -31,6 +31,8 @@ namespace StandInServer
         public static IDictionary<string, int> Start(string data, Settings settings)
         {
             Dictionary<string, int> ports = new Dictionary<string, int>();
+            ports["BackEndPort"] = BackEnd.Factory.Start(data, settings.Port("BackEndPort"));
+            ports["WebPort"] = Web.WebHost.Start(data, settings.Port("WebPort"));
             return ports;
         }
     }

@@ -1,0 +1,384 @@
+// Stand-in for the web hosts the client fetches itself: the RSS feeds under pub/rss (news,
+// announcements, new shares, research reports; filtered by classid, market, stype, stockcode,
+// category, source, author, induName and pubfrom/pubto, paged by size and startIndex; the
+// channel description is the page count), the report and news pages, the 尾盘猎庄 XML
+// (html/wplz/<date>.xml) and the canal binary feeds, on 127.0.0.1. Data: stubs/data/backend.
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Data;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Xml;
+using StandInServer.BackEnd;
+
+namespace StandInServer.Web
+{
+    public class WebHost
+    {
+        private readonly Db db;
+        private readonly HttpListener listener = new HttpListener();
+
+        private WebHost(Db db)
+        {
+            this.db = db;
+        }
+
+        /// <summary>
+        /// Serves on 127.0.0.1:port (0 takes a free port); returns the port.
+        /// </summary>
+        public static int Start(string data, int port)
+        {
+            if (port == 0)
+            {
+                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+            }
+            WebHost host = new WebHost(new Db(data));
+            host.listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
+            host.listener.Start();
+            Thread thread = new Thread(host.Run);
+            thread.IsBackground = true;
+            thread.Start();
+            return port;
+        }
+
+        private void Run()
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = listener.GetContext();
+                }
+                catch (HttpListenerException)
+                {
+                    return;
+                }
+                ThreadPool.QueueUserWorkItem(delegate { Serve(context); });
+            }
+        }
+
+        private void Serve(HttpListenerContext context)
+        {
+            HttpListenerResponse response = context.Response;
+            try
+            {
+                string path = context.Request.Url.AbsolutePath;
+                NameValueCollection query = Query(context.Request.Url);
+                string host = context.Request.Url.Authority;
+                byte[] body;
+                string type;
+                if (path.StartsWith("/pub/rss/"))
+                {
+                    string media = Path.GetFileNameWithoutExtension(path);
+                    if (path.StartsWith("/pub/rss/MediaNews/")) query["classid"] = media;
+                    body = Encoding.UTF8.GetBytes(Feed(host, query));
+                    type = "text/xml; charset=utf-8";
+                }
+                else if (path == "/pub/getRes.jsp" || path == "/pub/getNews.jsp")
+                {
+                    body = Encoding.UTF8.GetBytes(Page(path == "/pub/getRes.jsp", query["rid"] ?? query["id"]));
+                    type = "text/html; charset=utf-8";
+                }
+                else if (path.StartsWith("/html/wplz/"))
+                {
+                    body = Encoding.UTF8.GetBytes(Wplz(int.Parse(Path.GetFileNameWithoutExtension(path))));
+                    type = "text/xml; charset=utf-8";
+                }
+                else if (path.Contains("/V_APOLLO_STOCKVALUE/"))
+                {
+                    body = Strategies(context.Request.Url.AbsolutePath + context.Request.Url.Query);
+                    type = "application/octet-stream";
+                }
+                else if (path.Contains("/V_BS_THEMISFINRK/"))
+                {
+                    body = Encoding.UTF8.GetBytes(FinanceRating(context.Request.Url.AbsolutePath + context.Request.Url.Query));
+                    type = "text/plain; charset=utf-8";
+                }
+                else
+                {
+                    response.StatusCode = 404;
+                    response.Close();
+                    return;
+                }
+                response.ContentType = type;
+                response.ContentLength64 = body.Length;
+                response.OutputStream.Write(body, 0, body.Length);
+                response.Close();
+            }
+            catch (Exception ex)
+            {
+                Console.Error.WriteLine("web: " + ex);
+                response.StatusCode = 500;
+                response.Close();
+            }
+        }
+
+        /// <summary>
+        /// The query of a URL, also when it comes after the path with '&' and no '?' (as the
+        /// canal feeds write it); decoded as UTF-8.
+        /// </summary>
+        private static NameValueCollection Query(Uri url)
+        {
+            NameValueCollection query = new NameValueCollection();
+            string text = url.Query.TrimStart('?');
+            foreach (string pair in text.Split('&'))
+            {
+                int eq = pair.IndexOf('=');
+                if (eq > 0) query[Uri.UnescapeDataString(pair.Substring(0, eq))] = Uri.UnescapeDataString(pair.Substring(eq + 1).Replace('+', ' '));
+            }
+            return query;
+        }
+
+        #region RSS
+        private class Item
+        {
+            public string Title, Link, Description, Category, Author, Guid, Enclosure;
+            public int Length;
+            public DateTime Date;
+        }
+
+        private static DateTime? ParseDate(string text)
+        {
+            DateTime date;
+            return DateTime.TryParse(text, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out date) ? date : (DateTime?)null;
+        }
+
+        /// <summary>
+        /// Research classes: 74 latest (all), 75 晨会纪要, 76 公司研究, 77 行业研究, 78 投资策略,
+        /// 79 宏观研究, 80 基金研究, 81 债券研究, 82 港股研究, 83 权证研究, 84 股指期货; 129 the
+        /// report download list.
+        /// </summary>
+        private static readonly Dictionary<int, string> ResearchClasses = new Dictionary<int, string>
+        {
+            { 74, null }, { 75, "晨会纪要" }, { 76, "公司研究" }, { 77, "行业研究" }, { 78, "投资策略" }, { 79, "宏观研究" },
+            { 80, "基金研究" }, { 81, "债券研究" }, { 82, "港股研究" }, { 83, "权证研究" }, { 84, "股指期货" }, { 129, null }
+        };
+
+        private IEnumerable<Item> Items(string host, NameValueCollection query)
+        {
+            int classId;
+            int.TryParse(query["classid"], out classId);
+            if (ResearchClasses.ContainsKey(classId))
+            {
+                string category = ResearchClasses[classId];
+                IEnumerable<Item> company = db.Rows("reports").Select(r =>
+                {
+                    Security s = db.Find((byte)(int)r["exchange"], (string)r["code"]);
+                    return new { Row = r, Category = (string)r["category"], Code = s.Code, Industry = s.Industry };
+                }).Concat(db.Rows("research").Select(r => new { Row = r, Category = (string)r["category"], Code = "", Industry = (string)r["industry"] }))
+                    .Where(x => (category == null || x.Category == category)
+                        && Matches(query["source"], (string)x.Row["org"]) && Matches(query["author"], (string)x.Row["analyst"])
+                        && Matches(query["stockcode"], x.Code) && Matches(query["induName"], x.Industry) && Matches(query["rid"], (string)x.Row["id"]))
+                    .Select(x => new Item
+                    {
+                        Title = (string)x.Row["title"],
+                        Link = string.Format("http://{0}/pub/getRes.jsp?rid={1}", host, x.Row["id"]),
+                        Description = (string)x.Row["summary"],
+                        Enclosure = string.Format("http://{0}{1}", host, x.Row["path"]),
+                        Length = (int)x.Row["size"] * 1024,
+                        Category = x.Category,
+                        Date = (DateTime)x.Row["date"],
+                        Guid = (string)x.Row["org"],
+                        Author = (string)x.Row["analyst"]
+                    });
+                return company;
+            }
+            int market;
+            int.TryParse(query["market"], out market);
+            // market=2 is the Shanghai market and market=1 Shenzhen, as the client's URLs have it.
+            int exchange = market == 2 ? 1 : market == 1 ? 2 : 0;
+            return db.Rows("news").Where(r => (int)r["classid"] == classId && (exchange == 0 || (int)r["exchange"] == exchange)
+                    && Matches(query["stype"], (string)r["stype"]) && Matches(query["stockcode"], (string)r["code"]) && Matches(query["category"], (string)r["category"]))
+                .Select(r => new Item
+                {
+                    Title = (string)r["title"],
+                    Link = string.Format("http://{0}/pub/getNews.jsp?id={1}", host, r["id"]),
+                    Description = (string)r["description"],
+                    Category = (string)r["category"],
+                    Date = (DateTime)r["date"],
+                    Guid = r["id"].ToString(),
+                    Author = (string)r["author"]
+                });
+        }
+
+        private static bool Matches(string wanted, string value)
+        {
+            return string.IsNullOrEmpty(wanted) || wanted == value;
+        }
+
+        /// <summary>
+        /// The channel's description holds the number of pages of size items; startIndex counts
+        /// from 1.
+        /// </summary>
+        private string Feed(string host, NameValueCollection query)
+        {
+            DateTime? from = ParseDate(query["pubfrom"]), to = ParseDate(query["pubto"]);
+            List<Item> items = Items(host, query).Where(i => (from == null || i.Date >= from) && (to == null || i.Date <= to)).OrderByDescending(i => i.Date).ToList();
+            int size, start;
+            if (!int.TryParse(query["size"], out size) || size <= 0) size = 20;
+            if (!int.TryParse(query["startIndex"], out start) || start <= 0) start = 1;
+            StringBuilder text = new StringBuilder();
+            using (XmlWriter xml = XmlWriter.Create(text, new XmlWriterSettings { Indent = true }))
+            {
+                xml.WriteStartElement("rss");
+                xml.WriteAttributeString("version", "2.0");
+                xml.WriteStartElement("channel");
+                xml.WriteElementString("title", query["classid"] ?? "");
+                xml.WriteElementString("link", string.Format("http://{0}/pub/rss/", host));
+                xml.WriteElementString("description", ((items.Count + size - 1) / size).ToString());
+                xml.WriteElementString("totalCount", items.Count.ToString());
+                foreach (Item item in items.Skip(start - 1).Take(size))
+                {
+                    xml.WriteStartElement("item");
+                    xml.WriteElementString("title", item.Title);
+                    xml.WriteElementString("link", item.Link);
+                    xml.WriteElementString("description", item.Description);
+                    xml.WriteStartElement("enclosure");
+                    xml.WriteAttributeString("url", item.Enclosure ?? "");
+                    xml.WriteAttributeString("length", item.Length.ToString());
+                    xml.WriteAttributeString("type", "application/pdf");
+                    xml.WriteEndElement();
+                    xml.WriteElementString("category", item.Category);
+                    xml.WriteElementString("pubDate", item.Date.ToString("yyyy-MM-dd HH:mm:ss"));
+                    xml.WriteElementString("guid", item.Guid);
+                    xml.WriteElementString("author", item.Author);
+                    xml.WriteEndElement();
+                }
+                xml.WriteEndElement();
+                xml.WriteEndElement();
+            }
+            return text.ToString().Replace("encoding=\"utf-16\"", "encoding=\"utf-8\"");
+        }
+
+        /// <summary>
+        /// A report's summary (getRes.jsp?rid=) or a news item (getNews.jsp?id=) as a page.
+        /// </summary>
+        private string Page(bool report, string id)
+        {
+            DataRow row = report
+                ? db.Rows("reports").Concat(db.Rows("research")).FirstOrDefault(r => (string)r["id"] == id)
+                : db.Rows("news").FirstOrDefault(r => r["id"].ToString() == id);
+            if (row == null) return "<html><body>没有找到该内容</body></html>";
+            string title = (string)row["title"], text = (string)row[report ? "summary" : "description"];
+            string by = report ? string.Format("{0} {1}", row["org"], row["analyst"]) : (string)row["author"];
+            return string.Format("<html><head><meta charset=\"utf-8\"><title>{0}</title></head><body><h3>{0}</h3><p>{1} {2:yyyy-MM-dd}</p><p>{3}</p></body></html>",
+                System.Security.SecurityElement.Escape(title), System.Security.SecurityElement.Escape(by), row["date"], System.Security.SecurityElement.Escape(text));
+        }
+        #endregion
+
+        /// <summary>
+        /// 尾盘猎庄 of a trade date (yyyymmdd; the latest list on or before it): one ROW per share.
+        /// </summary>
+        private string Wplz(int day)
+        {
+            List<DataRow> rows = db.Rows("wplz").ToList();
+            int date = rows.Select(r => (int)r["date"]).Where(d => d <= day).DefaultIfEmpty(0).Max();
+            StringBuilder text = new StringBuilder();
+            using (XmlWriter xml = XmlWriter.Create(text))
+            {
+                xml.WriteStartElement("WPLZ");
+                foreach (DataRow r in rows.Where(r => (int)r["date"] == date))
+                {
+                    Security s = db.Find((byte)(int)r["exchange"], (string)r["code"]);
+                    List<DataRow> quotes = db.QuotesOf(s);
+                    DataRow q = quotes.First(x => (int)x["date"] == date);
+                    xml.WriteStartElement("ROW");
+                    xml.WriteElementString("DATE", date.ToString());
+                    xml.WriteElementString("STOCKCODE", s.Code);
+                    xml.WriteElementString("SLMB", s.Name);
+                    xml.WriteElementString("CJJG", r["price"].ToString());
+                    xml.WriteElementString("ZLLR", Math.Round(((double)q["mainbuy"] - (double)q["mainsell"]) * 10000).ToString());
+                    xml.WriteElementString("JSMPJ", r["tech"].ToString());
+                    xml.WriteElementString("JBMPJ", r["base"].ToString());
+                    xml.WriteElementString("ZJMPJ", r["fund"].ToString());
+                    xml.WriteElementString("CWPJ", r["finance"].ToString());
+                    xml.WriteEndElement();
+                }
+                xml.WriteEndElement();
+            }
+            return text.ToString().Replace("encoding=\"utf-16\"", "encoding=\"utf-8\"");
+        }
+
+        #region canal
+        /// <summary>
+        /// The canal options after the resource: field=…&amp;filter-NAME-type=value&amp;sort=…&amp;limit=….
+        /// </summary>
+        private static Dictionary<string, string> CanalFilters(string url)
+        {
+            Dictionary<string, string> filters = new Dictionary<string, string>();
+            foreach (string part in Uri.UnescapeDataString(url).Split('&').Skip(1))
+            {
+                int eq = part.IndexOf('=');
+                if (eq > 0 && part.StartsWith("filter-"))
+                {
+                    string name = part.Substring(7, eq - 7);
+                    filters[name.Contains("-") ? name.Substring(0, name.LastIndexOf('-')) : name] = part.Substring(eq + 1);
+                }
+            }
+            return filters;
+        }
+
+        /// <summary>
+        /// V_APOLLO_STOCKVALUE: the signals of a strategy formula, gzip of: Int64 length, Int32
+        /// rows, Int64 reserved, then per row Int32 formula, Int32 circle, the value
+        /// "formula=time,price" and the market digit with the code.
+        /// </summary>
+        private byte[] Strategies(string url)
+        {
+            Dictionary<string, string> filters = CanalFilters(url);
+            List<DataRow> rows = db.Rows("strategies").Where(r => (!filters.ContainsKey("FORMULAID") || r["formula"].ToString() == filters["FORMULAID"])
+                && (!filters.ContainsKey("CIRCLE") || r["circle"].ToString() == filters["CIRCLE"])).OrderBy(r => (string)r["code"]).ToList();
+            MemoryStream raw = new MemoryStream();
+            BinaryWriter writer = new BinaryWriter(raw);
+            writer.Write(0L);
+            writer.Write(rows.Count);
+            writer.Write(0L);
+            foreach (DataRow r in rows)
+            {
+                writer.Write((int)r["formula"]);
+                writer.Write((int)r["circle"]);
+                writer.Write(string.Format("{0}={1},{2}", r["formula"], r["time"], r["price"]));
+                writer.Write(r["exchange"].ToString() + r["code"]);
+            }
+            writer.Flush();
+            raw.Position = 0;
+            writer.Write(raw.Length);
+            return Gzip(raw.ToArray());
+        }
+
+        /// <summary>
+        /// V_BS_THEMISFINRK: the finance rating (RAFINLVL, 01-05) of a share, from its return on
+        /// equity in the last reported year.
+        /// </summary>
+        private string FinanceRating(string url)
+        {
+            Dictionary<string, string> filters = CanalFilters(url);
+            string code = filters.ContainsKey("STKCODE") ? filters["STKCODE"] : "";
+            DataRow year = db.Rows("profits").Where(r => (string)r["code"] == code && !(bool)r["forecast"]).OrderBy(r => (int)r["year"]).LastOrDefault();
+            if (year == null) return "{}";
+            int level = Math.Max(1, Math.Min(5, (int)((double)year["roe"] / 5)));
+            return string.Format("{{\"RAFINLVL\":{0:00}}}", level);
+        }
+
+        private static byte[] Gzip(byte[] data)
+        {
+            MemoryStream output = new MemoryStream();
+            using (GZipStream zip = new GZipStream(output, CompressionMode.Compress, true))
+            {
+                zip.Write(data, 0, data.Length);
+            }
+            return output.ToArray();
+        }
+        #endregion
+    }
+}
