@@ -5,7 +5,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using System.IO.Compression;
 using System.Linq;
+using System.Text;
 using BRITEZA.RENRILIN.Remoting;
 
 namespace StandInServer.BackEnd
@@ -175,10 +178,129 @@ namespace StandInServer.BackEnd
             return table;
         }
 
-        public byte[] GetRDBK(byte securityExchange) { throw NotServed(); }
-        public byte[] GetL2DeepHistoryVolumeData(byte securityExchange, string securityID, int offset, int count) { throw NotServed(); }
-        public byte[] GetL2DeepHistoryVolumeIntervalData(byte securityExchange, string securityID, int offset, int count) { throw NotServed(); }
-        public byte[] GetL2DeepHistoryValueData(byte securityExchange, string securityID, int offset, int count) { throw NotServed(); }
+        #region 二进制应答
+        /// <summary>
+        /// The GZip of a reply built by write (its trailer holds the raw length).
+        /// </summary>
+        private static byte[] Zip(Action<BinaryWriter> write)
+        {
+            MemoryStream raw = new MemoryStream();
+            BinaryWriter writer = new BinaryWriter(raw, Encoding.Unicode);
+            write(writer);
+            writer.Flush();
+            MemoryStream zipped = new MemoryStream();
+            using (GZipStream zip = new GZipStream(zipped, CompressionMode.Compress, true))
+            {
+                raw.WriteTo(zip);
+            }
+            return zipped.ToArray();
+        }
+
+        /// <summary>
+        /// A text of a fixed number of UTF-16 characters, padded with \0.
+        /// </summary>
+        private static void WriteText(BinaryWriter writer, string text, int chars)
+        {
+            writer.Write(Encoding.Unicode.GetBytes((text ?? "").PadRight(chars, '\0').Substring(0, chars)));
+        }
+
+        /// <summary>
+        /// 热点板块: per industry and concept plate of the exchange the main net inflow of the last
+        /// trade day (万元), largest first. Body: exchange, TradeDate, count, items of GroupID,
+        /// GroupName (16 characters), Value.
+        /// </summary>
+        public byte[] GetRDBK(byte securityExchange)
+        {
+            int day = db.LastTradeDate;
+            List<KeyValuePair<string, List<Security>>> plates = Market(securityExchange).GroupBy(s => s.Industry).Select(g => new KeyValuePair<string, List<Security>>(g.Key, g.ToList()))
+                .Concat(db.Rows("plates").Where(r => (string)r["kind"] == "概念").GroupBy(r => (string)r["plate"]).Select(g => new KeyValuePair<string, List<Security>>(g.Key, db.Select(securityExchange, CategoryType.Board, g.Key))))
+                .Where(p => p.Value.Count > 0).ToList();
+            List<double> values = plates.Select(p => R(p.Value.Sum(s => NetIn(s, new[] { day })))).ToList();
+            List<int> order = Enumerable.Range(0, plates.Count).OrderByDescending(i => values[i]).ToList();
+            return Zip(w =>
+            {
+                w.Write(securityExchange);
+                w.Write(day);
+                w.Write(plates.Count);
+                foreach (int i in order)
+                {
+                    w.Write(i + 1);
+                    WriteText(w, plates[i].Key, 16);
+                    w.Write((float)values[i]);
+                }
+            });
+        }
+
+        /// <summary>
+        /// A share's daily items, oldest first: the days before the last offset ones, the last
+        /// count of them (all for -1). Body: exchange, the code (6 UTF-16 characters), offset,
+        /// count, the items.
+        /// </summary>
+        private byte[] History(byte securityExchange, string securityID, int offset, int count, Action<BinaryWriter, DataRow> item)
+        {
+            Security s = db.Find(securityExchange, securityID);
+            List<DataRow> rows = s == null ? new List<DataRow>() : db.QuotesOf(s);
+            rows = rows.Take(Math.Max(0, rows.Count - Math.Max(0, offset))).ToList();
+            if (count >= 0) rows = rows.Skip(Math.Max(0, rows.Count - count)).ToList();
+            return Zip(w =>
+            {
+                w.Write(securityExchange);
+                WriteText(w, securityID, 6);
+                w.Write(offset);
+                w.Write(rows.Count);
+                foreach (DataRow r in rows)
+                {
+                    w.Write((int)r["date"]);
+                    item(w, r);
+                }
+            });
+        }
+
+        private static void WriteFloats(BinaryWriter writer, params double[] values)
+        {
+            foreach (double value in values) writer.Write((float)value);
+        }
+
+        /// <summary>
+        /// Buying and selling by order size in yuan: 特大 (huge), 大 (main less huge), 中 (the rest),
+        /// 小 (small).
+        /// </summary>
+        public byte[] GetL2DeepHistoryVolumeData(byte securityExchange, string securityID, int offset, int count)
+        {
+            return History(securityExchange, securityID, offset, count, (w, r) => WriteFloats(w,
+                D(r, "hugebuy") * 1e4, (D(r, "mainbuy") - D(r, "hugebuy")) * 1e4, (D(r, "buy") - D(r, "mainbuy") - D(r, "smallbuy")) * 1e4, D(r, "smallbuy") * 1e4,
+                D(r, "hugesell") * 1e4, (D(r, "mainsell") - D(r, "hugesell")) * 1e4, (D(r, "sell") - D(r, "mainsell") - D(r, "smallsell")) * 1e4, D(r, "smallsell") * 1e4));
+        }
+
+        /// <summary>
+        /// The net money flow (yuan) in seven price bands from the day's low to its high.
+        /// </summary>
+        public byte[] GetL2DeepHistoryVolumeIntervalData(byte securityExchange, string securityID, int offset, int count)
+        {
+            return History(securityExchange, securityID, offset, count, (w, r) => WriteFloats(w, Enumerable.Range(1, 7).Select(i => D(r, "flow" + i) * 1e4).ToArray()));
+        }
+
+        /// <summary>
+        /// Main force (large orders) and subsidiary (the rest) trading: the Rate fields are shares
+        /// of the turnover, active (Buy, Sell) and passive (Bought, Sold) in the proportion of the
+        /// day's 外盘 and 内盘; Value and Money in yuan (Money the active part), Volume in shares,
+        /// then turnover, trades, hands, 外盘 and 内盘.
+        /// </summary>
+        public byte[] GetL2DeepHistoryValueData(byte securityExchange, string securityID, int offset, int count)
+        {
+            return History(securityExchange, securityID, offset, count, (w, r) =>
+            {
+                double amount = D(r, "amount"), buy = D(r, "buy"), sell = D(r, "sell"), active = buy / (buy + sell), price = amount / D(r, "volume");
+                double mainBuy = D(r, "mainbuy"), mainSell = D(r, "mainsell"), subBuy = buy - mainBuy, subSell = sell - mainSell;
+                WriteFloats(w, mainBuy * active / amount, mainBuy * (1 - active) / amount, mainSell * (1 - active) / amount, mainSell * active / amount,
+                    subBuy * active / amount, subBuy * (1 - active) / amount, subSell * (1 - active) / amount, subSell * active / amount,
+                    mainBuy * 1e4, mainSell * 1e4, mainBuy * active * 1e4, mainSell * active * 1e4,
+                    subBuy * 1e4, subSell * 1e4, subBuy * active * 1e4, subSell * active * 1e4,
+                    mainBuy / price * 1e4, mainSell / price * 1e4, subBuy / price * 1e4, subSell / price * 1e4,
+                    amount * 1e4, D(r, "trades"), D(r, "volume") * 100, buy * 1e4, sell * 1e4);
+            });
+        }
+        #endregion
 
         public byte[] GetL2DeepHistoryData(byte securityExchange, string securityID, int offset, int count) { throw NotServed(); }
         public byte[] GetL2DeepMinuteData(byte securityExchange, string securityID, int offset, int date) { throw NotServed(); }
