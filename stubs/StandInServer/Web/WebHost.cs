@@ -1,8 +1,9 @@
 // Stand-in for the web hosts the client fetches itself: the RSS feeds under pub/rss (news,
 // announcements, new shares, research reports; filtered by classid, market, stype, stockcode,
 // category, source, author, induName and pubfrom/pubto, paged by size and startIndex; the
-// channel description is the page count), the report and news pages, the 尾盘猎庄 XML
-// (html/wplz/<date>.xml) and the canal binary feeds, on 127.0.0.1. Data: stubs/data/backend.
+// channel description is the page count; no classid takes every news class), the report and
+// news pages, the 尾盘猎庄 XML (html/wplz/<date>.xml) and the canal binary feeds, on 127.0.0.1.
+// Data: stubs/data/backend.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -197,7 +198,7 @@ namespace StandInServer.Web
             int.TryParse(query["market"], out market);
             // market=2 is the Shanghai market and market=1 Shenzhen, as the client's URLs have it.
             int exchange = market == 2 ? 1 : market == 1 ? 2 : 0;
-            return db.Rows("news").Where(r => (int)r["classid"] == classId && (exchange == 0 || (int)r["exchange"] == exchange)
+            return db.Rows("news").Where(r => (classId == 0 || (int)r["classid"] == classId) && (exchange == 0 || (int)r["exchange"] == exchange)
                     && Matches(query["stype"], (string)r["stype"]) && Matches(query["stockcode"], (string)r["code"]) && Matches(query["category"], (string)r["category"]))
                 .Select(r => new Item
                 {
