@@ -223,8 +223,8 @@ namespace StandInServer.BackEnd
         }
 
         /// <summary>
-        /// The system indicator library: one script per line of formulas.csv (namespace, name,
-        /// default parameters, file in formulas/).
+        /// The system indicator library: one script per line of formulas.csv (namespace, its
+        /// results, the parameters' defaults, the file in formulas/).
         /// </summary>
         public List<IndexFileInfo> GetIndexCalcResult()
         {
@@ -233,7 +233,7 @@ namespace StandInServer.BackEnd
             {
                 IndexFileInfo info = new IndexFileInfo();
                 info.ns = (string)r["ns"];
-                info.indexs.Add((string)r["name"]);
+                info.indexs.AddRange(((string)r["results"]).Split(';'));
                 info.content = File.ReadAllText(Path.Combine(formulas, (string)r["file"]));
                 info.parasDef.AddRange(((string)r["paras"]).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(p => double.Parse(p, System.Globalization.CultureInfo.InvariantCulture)));
                 list.Add(info);
