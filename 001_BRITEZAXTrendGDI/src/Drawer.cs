@@ -13,7 +13,7 @@ namespace BRITEZA.XTrend.GDI
         /// Builds a temporary diagram for each call. It is not disposed, so its path stays until
         /// finalization.
         /// </summary>
-        public static void DrawIdenticalDiagram<T>(Graphics g, IList<float> datas, XYFrame xyFrame, XYStatus xyStatus, Color color, DrawMode drawMode) where T : IdenticalDiagram, new()
+        public static void DrawIdenticalDiagram<T>(Graphics g, IList<float> datas, XYFrame xyFrame, XYStatus xyStatus, Color color, DrawMode drawMode = DrawMode.DrawBorder) where T : IdenticalDiagram, new()
         {
             T drawing = new T();
             drawing.Draw(g, datas, xyFrame, xyStatus, color, drawMode);
@@ -23,7 +23,7 @@ namespace BRITEZA.XTrend.GDI
         /// Each call creates a new diagram that is left undisposed; TData must match what the
         /// diagram type expects.
         /// </summary>
-        public static void DrawMultiDiagram<TDiagram, TData>(Graphics g, IList<TData> datas, XYFrame xyFrame, XYStatus xyStatus, Color colorA, DrawMode drawModeA, Color colorB, DrawMode drawModeB, Color colorC, DrawMode drawModeC, float unitScale) where TDiagram : MultiDiagram<TData>, new()
+        public static void DrawMultiDiagram<TDiagram, TData>(Graphics g, IList<TData> datas, XYFrame xyFrame, XYStatus xyStatus, Color colorA, DrawMode drawModeA, Color colorB, DrawMode drawModeB, Color colorC, DrawMode drawModeC, float unitScale = 0.6f) where TDiagram : MultiDiagram<TData>, new()
         {
             TDiagram drawing = new TDiagram();
             drawing.Draw(g, datas, xyFrame, xyStatus, colorA, drawModeA, colorB, drawModeB, colorC, drawModeC, unitScale);

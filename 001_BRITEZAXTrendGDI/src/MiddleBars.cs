@@ -19,7 +19,7 @@ namespace BRITEZA.XTrend.GDI
 
 		private XYDiagram<float> xyDiagram = new XYDiagram<float>();
 
-		public void Draw(Graphics g, IList<float> datas, XYFrame xyFrame, XYStatus xyStatus, Color color, DrawMode drawMode)
+		public void Draw(Graphics g, IList<float> datas, XYFrame xyFrame, XYStatus xyStatus, Color color, DrawMode drawMode = DrawMode.Fill)
 		{
 			// Bar width is the slot width capped at 4 pixels.
 			w = xyFrame.GetSpaceX();

@@ -6,14 +6,30 @@ namespace BRITEZA.XTrend.GDI
 	using System.Drawing.Drawing2D;
 
 	/// <summary>
-	/// How each path built during a draw is rendered; CWBar is stroked with the pen just like
-	/// DrawBorder.
+	/// How each path built during a draw is rendered. The stroked modes (DrawBorder, CWBar,
+	/// COPYPEN, CopyPen, DotMode, Normal, Line, DrawEdge) draw the outline with the pen; the filled
+	/// modes (Fill, XOR, XorPen, FillMode, Bar, WHITE, SaveOneItem) paint the inside;
+	/// Transparent and blend paint the inside half see-through.
 	/// </summary>
 	public enum DrawMode
 	{
 		Fill = 0,
 		DrawBorder = 1,
 		CWBar = 2,
+		COPYPEN = 3,
+		CopyPen = COPYPEN,
+		XOR = 4,
+		XorPen = 5,
+		WHITE = 6,
+		DotMode = 7,
+		FillMode = 8,
+		Normal = 9,
+		Line = 10,
+		Bar = 11,
+		DrawEdge = 12,
+		SaveOneItem = 13,
+		Transparent = 14,
+		blend = 15,
 	}
 
 	/// <summary>
@@ -103,9 +119,22 @@ namespace BRITEZA.XTrend.GDI
 							g.DrawPath(Device.Pen, path);
 							break;
 						case DrawMode.Fill:
+						case DrawMode.XOR:
+						case DrawMode.XorPen:
+						case DrawMode.FillMode:
+						case DrawMode.Bar:
+						case DrawMode.WHITE:
+						case DrawMode.SaveOneItem:
 							g.FillPath(Device.Pen.Brush, path);
 							break;
-						case DrawMode.CWBar:
+						case DrawMode.Transparent:
+						case DrawMode.blend:
+							using (Brush brush = new SolidBrush(Color.FromArgb(128, diagramStyles[i].Color)))
+							{
+								g.FillPath(brush, path);
+							}
+							break;
+						default:
 							g.DrawPath(Device.Pen, path);
 							break;
 					}

@@ -10,6 +10,17 @@ namespace BRITEZA.XTrend.GDI
 		SplitPrepare,
 		Splitting,
 		None,
+		// 选区拖动中
+		Zone,
+		// 以下为视图设计器里写下的标记
+		Marks = 0x10,
+		Topic = 0x20,
+		VeryLong = 0x40,
+		// 同一状态的其他叫法：缩放中、分隔线拖动中、空闲（鼠标移动）、中止
+		Zooming = Zoom,
+		SplitK_V = Splitting,
+		Moving = None,
+		Stopped = None,
 	}
 
 	/// <summary>

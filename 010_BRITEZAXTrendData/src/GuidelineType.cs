@@ -1,8 +1,8 @@
 namespace BRITEZA.XTrend.Data
 {
 /// <summary>
-/// Values run 0 to 0x1E with no gaps or repeats; a new style must take a value not already used, or
-/// two styles will compare equal.
+/// Values run 0 to 0x23 with no gaps; a new style must take a value not already used, or two
+/// styles will compare equal. The names after the values are other spellings of the same styles.
 /// </summary>
 public enum GuideLineType
 {
@@ -36,6 +36,49 @@ public enum GuideLineType
     CPX = 0x1B,
     CPXDash = 0x1C,
     CWBars = 0x1D,
-    SYLLine = 0x1E
+    SYLLine = 0x1E,
+
+    // 图上另有画法、无上面对应值的线型
+    Point = 0x1F,
+    Dots = 0x20,
+    NotDots = 0x21,
+    StepDot = 0x22,
+    MACD = 0x23,
+
+    // 价格、指标区（KDiagram）用的叫法
+    KLine = KCandletick,
+    BarKLine = KAmerica,
+    Closed = KTrend,
+    KLineVol = Volumn,
+    Plot = FlexLine,
+    DashDot = DotLine,
+    Bold = BoldLine,
+    Thick = LittleBoldLine,
+    VOLSTICK = Bar,
+    VOLSTICK2 = BoldBar,
+    MIDDLEVOL = MiddleBar,
+    STICKLINE = FillBar,
+    VOLSTICK3 = HalfFillBar,
+    COLORSTICK = FillYellowBar,
+    VOLCOLORSTICK = BorderBar,
+    ADVCP1H = CP1H,
+    ADVCP2H = CP2H,
+    ADVORGANKLINE = ORG,
+    DDZ = DDZMutiColorLine,
+    PSO = PSODot,
+    ADVCPX = CPX,
+    CW = CWBars,
+
+    // 分时区（MDiagram）用的叫法
+    FlexLine201204 = BoldLine,
+    FlexLine2 = LittleBoldLine,
+    MultiBars = Bar,
+    HollowBar = BorderBar,
+    MultiBarsXQH = FillBar,
+    VLine = MiddleBar,
+
+    // 小图（SimpleKK）用的叫法
+    GLTK_LINE = FlexLine,
+    GLTK_STICK = Bar
 }
 }

@@ -25,6 +25,23 @@ namespace BRITEZA.XTrend.Data
         债券指数 = 113,
         上证指数 = CNIndex,
         Fund = CNFund,
-        Warrant = CNAWarrant
+        Warrant = CNAWarrant,
+        SMEBOARD = 14,       //中小板
+
+        // 按品种名称分类（InstrumentTypeManager）用的叫法
+        UNKNOW = Unknown,
+        STOCKA = CNAEquity,
+        STOCKB = CNBEquity,
+        INDEX = CNIndex,
+        SCIINDEX = ZZIndex,
+        WARRANTS = CNAWarrant,
+        FUND1 = CNFund,
+        GOVERNMEN = CNGovBond,
+        Bond = CNBEquity,         //沪市B股以美元计价（市盈率按汇率折算）
+        COP5 = CNEnterpriceBond,
+        FDEBENT = CNFinancalBond,
+        CDEBENT = CNConvertableBond,
+        REPOBEARINGBOND = CNRepoBond,
+        CHINEXTBOARD = CNGrowingEquity
     }
 }

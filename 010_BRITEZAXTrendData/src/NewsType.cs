@@ -13,5 +13,10 @@ public enum NewsType
     JRTS = 5,
     YZBW = 6,
     HGSJ = 7,
+
+    // 个股资讯（StockNews）用的叫法：最新公告、相关新闻动态、股票评级历史与预测
+    ZXGG = GG,
+    XGXWDT = XW,
+    GPPJLSYCSJ = YC,
 }
 }

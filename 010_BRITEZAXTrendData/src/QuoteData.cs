@@ -181,6 +181,19 @@ namespace BRITEZA.XTrend.Data
         {
             Sort(delegate(PriceDetailItem a, PriceDetailItem b) { return a.Price.CompareTo(b.Price); });
         }
+
+        /// <summary>
+        /// 自第 index 项起的 count 项（超出范围的部分不取）
+        /// </summary>
+        public IList<PriceDetailItem> GetRangeItems(int index, int count)
+        {
+            List<PriceDetailItem> range = new List<PriceDetailItem>();
+            for (int i = Math.Max(0, index); i < index + count && i < Count; i++)
+            {
+                range.Add(this[i]);
+            }
+            return range;
+        }
     }
 
     /// <summary>

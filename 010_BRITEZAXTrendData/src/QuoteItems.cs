@@ -78,7 +78,8 @@ namespace BRITEZA.XTrend.Data
 
     /// <summary>
     /// 市场概况（8号应答）：OrigDate 交易日(yyyyMMdd)、OrigTime 行情时间(hhmm)、
-    /// Closed 是否已收盘，9字节：int OrigDate、OrigTime；bool Closed。
+    /// Closed 是否已收盘，StockUpCount/StockEqualCount/StockDownCount 上涨、平盘、下跌家数，
+    /// 21字节：int OrigDate、OrigTime；bool Closed；int StockUpCount、StockEqualCount、StockDownCount。
     /// </summary>
     [Serializable]
     [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
@@ -88,6 +89,9 @@ namespace BRITEZA.XTrend.Data
         public int OrigTime { get; set; }
         [field: MarshalAs(UnmanagedType.U1)]
         public bool Closed { get; set; }
+        public int StockUpCount { get; set; }
+        public int StockEqualCount { get; set; }
+        public int StockDownCount { get; set; }
     }
 
     /// <summary>

@@ -13,6 +13,16 @@ public enum SpecialRankType : byte
     SpecialSingleBuy,
     SpecialSellTotal,
     SpecialCancelSellTotal,
-    SpecialSingleSell
+    SpecialSingleSell,
+
+    // 排名视图用的叫法
+    BiVolume = SpecialVolume,
+    BiValue = SpecialValue,
+    TradeNum = SpecialNumber,
+    DBuyOrder = SpecialBuyTotal,
+    DCancelBuyOrder = SpecialCancelBuyTotal,
+    SingleCancelBuyOrder = SpecialSingleBuy,
+    CancelBuy = SpecialSingleBuy,
+    SingleCancelSell = SpecialSingleSell
 }
 }

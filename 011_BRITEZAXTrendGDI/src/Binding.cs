@@ -1,11 +1,11 @@
 using System.Drawing;
-using BRITEZA.XTrend.Common.Custom;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Services;
 using BRITEZA.RENRILIN.Remoting;
 
 namespace BRITEZA.XTrend.GDI
 {
+    using static BRITEZA.XTrend.Common.Custom;
     /// <summary>
     /// 计算X坐标
     /// </summary>

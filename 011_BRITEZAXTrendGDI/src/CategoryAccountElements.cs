@@ -1,16 +1,15 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using BRITEZA.XTrend.Common.Custom;
-using BRITEZA.XTrend.Framework.Diagram;
-using BRITEZA.XTrend.GDI.Stock;
 using BRITEZA.XTrend.GDI;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.Data;
 using BRITEZA.RENRILIN.Remoting;
+using BRITEZA.XTrend.Common;
 
 namespace BRITEZA.XTrend.GDI
 {
+    using static BRITEZA.XTrend.Common.Custom;
     /// <summary>
     /// 账户数量。
     /// </summary>

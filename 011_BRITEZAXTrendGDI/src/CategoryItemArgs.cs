@@ -5,7 +5,6 @@ using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Services;
-using BRITEZA.RENRILIN.Remoting;
 
 namespace BRITEZA.XTrend.GDI
 {

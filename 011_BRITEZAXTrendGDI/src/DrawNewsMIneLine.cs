@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.Common.Custom;
 using System.Threading;
 using Custom = BRITEZA.XTrend.Common.Custom;
 
 
 namespace BRITEZA.XTrend.GDI
 {
+    using static BRITEZA.XTrend.Common.Custom;
     /// <summary>
     /// Draws news-marker glyphs on the daily chart, shows the hover popup and opens the news window
     /// on double-click; the security's news is fetched on a background thread the first time it is

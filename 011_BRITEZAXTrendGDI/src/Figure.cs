@@ -1,10 +1,10 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using BRITEZA.XTrend.Common;
-using BRITEZA.XTrend.Common.Custom;
 
 namespace BRITEZA.XTrend.GDI
 {
+    using static BRITEZA.XTrend.Common.Custom;
     #region 事件委托代理
     /// <summary>
     /// 选择改变委托代理

@@ -5,10 +5,11 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D; 
 
 using BRITEZA.XTrend.Data; 
-using BRITEZA.XTrend.Common.Custom; 
+using BRITEZA.XTrend.Common;
 
 namespace BRITEZA.XTrend.GDI 
 { 
+    using static BRITEZA.XTrend.Common.Custom;
     /// <summary>
     /// Draws a fixed column of finance figures, each row a label drawn left-aligned at x and its
     /// value right-aligned at x + width, with y stepping one row height after each pair.

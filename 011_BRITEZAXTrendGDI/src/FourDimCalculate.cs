@@ -1,10 +1,10 @@
 using System;
 using System.Drawing;
 using BRITEZA.XTrend.GDI;
-using BRITEZA.XTrend.Common.Custom;
 
 namespace BRITEZA.XTrend.GDI
 {
+	using static BRITEZA.XTrend.Common.Custom;
 	public class FourDimCalculate
 	{
 		private RectangleF dataBounds;

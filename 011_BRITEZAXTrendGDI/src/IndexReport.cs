@@ -2,10 +2,11 @@ using System.Drawing;
 using System.Drawing.Drawing2D; 
 
 using BRITEZA.XTrend.Data; 
-using BRITEZA.XTrend.Common.Custom; 
+using BRITEZA.XTrend.Common;
 
 namespace BRITEZA.XTrend.GDI 
 { 
+ using static BRITEZA.XTrend.Common.Custom;
  /// <summary>
  /// Draws an index summary as twelve rows, with horizontal rules drawn above some rows to group
  /// them.

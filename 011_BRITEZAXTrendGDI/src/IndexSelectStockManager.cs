@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.Common.Custom;
 
 namespace BRITEZA.XTrend.GDI
 {
+    using static BRITEZA.XTrend.Common.Custom;
     /// <summary>
     /// Screens PKeys by one indicator; a security is kept only when the indicator's latest value
     /// marks the last day as a buy.

@@ -4,12 +4,12 @@ using System.Text;
 using System.Windows.Forms;
 using BRITEZA.XTrend.GDI;
 using System.Drawing;
-using BRITEZA.XTrend.Common.Custom;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Common;
 
 namespace BRITEZA.XTrend.GDI
 {
+    using static BRITEZA.XTrend.Common.Custom;
     public class IndexTransReport : JBoundsDiagram
     {
         private bool isTotal = false;

@@ -1,8 +1,8 @@
-using BRITEZA.XTrend.Common.Custom;
 using System.Windows.Forms;
 
 namespace BRITEZA.XTrend.GDI
 {
+    using static BRITEZA.XTrend.Common.Custom;
     /// <summary>
     /// 为所有可以以XY坐标体系绘图的类提供交互基础
     /// </summary>
@@ -13,6 +13,11 @@ namespace BRITEZA.XTrend.GDI
 
         private XYStatus xyStatus = new XYStatus();
         public XYStatus XYStatus { get { return this.xyStatus; } }
+
+        /// <summary>
+        /// 当前证券所在交易所的数据。
+        /// </summary>
+        protected static BRITEZA.XTrend.Data.StockData SED { get { return Data.SED; } }
 
         /// <summary>
         /// 设置鼠标位置标记

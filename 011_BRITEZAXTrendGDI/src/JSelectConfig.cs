@@ -9,7 +9,6 @@ using BRITEZA.XTrend.Data;
 using System.Collections;
 using System.Xml;
 using BRITEZA.XTrend.Common;
-using BRITEZA.XTrend.Common.Custom.Data;
 using BRITEZA.XTrend.GDI;
 
 namespace BRITEZA.XTrend.GDI
@@ -116,7 +115,7 @@ namespace BRITEZA.XTrend.GDI
         /// </summary>
         private void jButtonConfirm_Click(object sender, EventArgs e)
         {
-            MarketOverview instrumentType = SED.MarketOverview;
+            MarketOverview instrumentType = BRITEZA.XTrend.Common.Custom.Data.SED.MarketOverview;
             // This reset and save run before the selection check, so they take effect even when
             // the warning keeps the dialog open.
             CustomConfig.DownLoadKlineFinishFlag = "0";

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using BRITEZA.XTrend.Common.Custom;
+using static BRITEZA.XTrend.Common.Custom;
 
 namespace BRITEZA.XTrend.GDI
 {

@@ -1,10 +1,10 @@
 using BRITEZA.XTrend.Controls;
 using System.Drawing;
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.Common.Custom;
 
 namespace BRITEZA.XTrend.GDI
 {
+    using static BRITEZA.XTrend.Common.Custom;
     /// <summary>
     /// 指标区坐标系统。
     /// </summary>

@@ -3,13 +3,12 @@ using System.Data;
 using System.Drawing;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Controls;
-using BRITEZA.XTrend.Common.Custom;
-using BRITEZA.XTrend.Common.Custom.Data;
 using BRITEZA.XTrend.Data;
 using System.Windows.Forms;
 using BRITEZA.RENRILIN.Remoting;
 namespace BRITEZA.XTrend.GDI
 {
+    using static BRITEZA.XTrend.Common.Custom;
     /// <summary>
     /// K线图。
     /// </summary>
@@ -251,9 +250,9 @@ namespace BRITEZA.XTrend.GDI
         /// <param name="e"></param>
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
-            // The header only counts when that pane is shown; DivStatus is tested by the letters
-            // in its enum name, so pane names must keep containing K, V or G.
-            if (kk.TrackHeader(e.X, e.Y) && DivStatus.ToString().Contains("K"))
+            // The header only counts when that pane is shown; DivStatus.Panes() names the shown
+            // panes with the letters K, V and G.
+            if (kk.TrackHeader(e.X, e.Y) && DivStatus.Panes().Contains("K"))
             {
                 if (DoubleClickDivHeader != null)
                 {
@@ -262,7 +261,7 @@ namespace BRITEZA.XTrend.GDI
                 // Returning early keeps a header double-click from also reaching the base handler.
                 return;
             }
-            else if (kv.TrackHeader(e.X, e.Y) && DivStatus.ToString().Contains("V"))
+            else if (kv.TrackHeader(e.X, e.Y) && DivStatus.Panes().Contains("V"))
             {
                 if (DoubleClickDivHeader != null)
                 {
@@ -270,7 +269,7 @@ namespace BRITEZA.XTrend.GDI
                 }
                 return;
             }
-            else if (kg.TrackHeader(e.X, e.Y) && DivStatus.ToString().Contains("G"))
+            else if (kg.TrackHeader(e.X, e.Y) && DivStatus.Panes().Contains("G"))
             {
                 if (DoubleClickDivHeader != null)
                 {
@@ -523,15 +522,15 @@ namespace BRITEZA.XTrend.GDI
         protected override void OnDrawActiveObjects(Graphics g)
         {
             footer.DrawActiveObjects(g, footerXYFrame, XYStatus);
-            if (DivStatus.ToString().Contains("K"))
+            if (DivStatus.Panes().Contains("K"))
             {
                 kk.DrawActiveObjects(g, kkXYFrame, XYStatus);
             }
-            if (DivStatus.ToString().Contains("V"))
+            if (DivStatus.Panes().Contains("V"))
             {
                 kv.DrawActiveObjects(g, kvXYFrame, XYStatus);
             }
-            if (DivStatus.ToString().Contains("G"))
+            if (DivStatus.Panes().Contains("G"))
             {
                 kg.DrawActiveObjects(g, kgXYFrame, XYStatus);
             }
@@ -601,7 +600,7 @@ namespace BRITEZA.XTrend.GDI
             footerXYFrame.SetBounds(mBounds.X, mBounds.Bottom, mBounds.Width, Style.RowHeight);
             footer.Draw(g, footerXYFrame, XYStatus);
             //绘制K线
-            if (this.DivStatus.ToString().Contains("K"))
+            if (this.DivStatus.Panes().Contains("K"))
             {
                 if (kkXYFrame == null)
                 {
@@ -620,7 +619,7 @@ namespace BRITEZA.XTrend.GDI
                 }
             }
             //绘制引导信息
-            if (this.DivStatus.ToString().Contains("G"))
+            if (this.DivStatus.Panes().Contains("G"))
             {
                 if (kgXYFrame == null)
                 {
@@ -633,7 +632,7 @@ namespace BRITEZA.XTrend.GDI
                 kg.Draw(g, kgXYFrame, XYStatus);
             }
             //绘制量
-            if (this.DivStatus.ToString().Contains("V"))
+            if (this.DivStatus.Panes().Contains("V"))
             {
                 if (kvXYFrame == null)
                 {

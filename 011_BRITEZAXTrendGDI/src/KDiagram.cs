@@ -4,15 +4,13 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.Common.Custom.Data;
-using BRITEZA.XTrend.Common.Custom;
 
-using GDIFunctions = BRITEZA.XTrend.Common.GDIFunctions;
 using CommonFunction = BRITEZA.XTrend.Common.CommonFunction;
 using BRITEZA.XTrend.Common;
 
 namespace BRITEZA.XTrend.GDI
 {
+    using static BRITEZA.XTrend.Common.Custom;
     /// <summary>
     /// The price panel base. It builds indicator data for the current security and draws each guide
     /// item in the style set by its line type. The header row shows the guide name and each item's
@@ -320,9 +318,9 @@ namespace BRITEZA.XTrend.GDI
                             case GuideLineType.CW:
                                 if (!item.ItemVisible || !guideData.Contains(item.FormulaData.Name))
                                     continue;
-                                // The bars come from QWGuideData.CW.ItemList. The name and
+                                // The bars come from QWGuideData.CwData.Items. The name and
                                 // ItemVisible only decide whether they are drawn.
-                                Drawer.DrawMultiDiagram<CWBars, CWDataItem>(g, QWGuideData.CW.ItemList, xyFrame, xyStatus,
+                                Drawer.DrawMultiDiagram<CWBars, CWDataItem>(g, QWGuideData.CwData.Items, xyFrame, xyStatus,
                                     Color.Yellow, DrawMode.WHITE, Style.KDownColor, DrawMode.WHITE, Color.Red, DrawMode.WHITE);
                                 break;
                             case GuideLineType.StepDot :

@@ -4,12 +4,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Controls;
-using BRITEZA.XTrend.Common.Custom;
 using System.Drawing.Drawing2D;
 
 namespace BRITEZA.XTrend.GDI
 {
-    public class MInfo:JStyleDiagram
+    using static BRITEZA.XTrend.Common.Custom;
+    public class MInfo:BRITEZA.XTrend.Modules.JStyleDiagram
     {
         private StockPool items;
         private YDInfo infos;

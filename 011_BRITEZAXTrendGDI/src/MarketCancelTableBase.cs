@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Text;
 using System.Drawing;
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.Common.Custom;
 
 namespace BRITEZA.XTrend.GDI
 {
+   using static BRITEZA.XTrend.Common.Custom;
    /// <summary>
    /// Scrollable table of cancelled orders for one side, chosen by SalesFlag; startIndex..endIndex
    /// is the visible window into the filtered list and currentIndex the highlighted row.

@@ -1,8 +1,7 @@
 namespace BRITEZA.XTrend.GDI
 {
-    using BRITEZA.XTrend.Common.Custom.Data;
     using System.Windows.Forms;
-    using BRITEZA.XTrend.Common.Custom;
+    using static BRITEZA.XTrend.Common.Custom;
     using BRITEZA.XTrend.Data;
 
     public partial class MarketPriceEntrustBase : JBoundsDiagram

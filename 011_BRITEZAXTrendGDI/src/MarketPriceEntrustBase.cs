@@ -6,8 +6,7 @@ namespace BRITEZA.XTrend.GDI
     using System.Collections.Generic;
     using System.Drawing;
     using System.Windows.Forms;
-    using BRITEZA.XTrend.Common.Custom;
-    using BRITEZA.XTrend.Common.Custom.Data;
+    using static BRITEZA.XTrend.Common.Custom;
     public partial class MarketPriceEntrustBase : JBoundsDiagram
     {
         /// <summary>

@@ -1,14 +1,13 @@
-using BRITEZA.XTrend.Common.Custom;
 using BRITEZA.XTrend.Data;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using BRITEZA.XTrend.Common.Custom.Data;
 using BRITEZA.XTrend.Controls;
 
 namespace BRITEZA.XTrend.GDI
 {
+    using static BRITEZA.XTrend.Common.Custom;
     /// <summary>
     /// Table view plus a scrollbar whose Value is kept equal to Diagram.StartIndex.
     /// </summary>

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using BRITEZA.XTrend.Common.Custom;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.GDI;
 
 namespace BRITEZA.XTrend.GDI
 {
+    using static BRITEZA.XTrend.Common.Custom;
     /// <summary>
     /// Twelve ranking boards in 3 columns by 4 rows, modules numbered 1..12 row by row from the top
     /// left.
@@ -125,7 +125,7 @@ namespace BRITEZA.XTrend.GDI
             }
             // focusRow is 1-based, hence Items[focusRow - 1]; a module outside 1..12 looks up
             // RankingType.UnKnown.
-            focusStockCode = BRITEZA.XTrend.Common.Custom.Data.SED.CurrentMarketData[securityExchange].MarketRanking[GetRankingTypeByModuleNum(focusModule)].Items[focusRow - 1].SecurityID;
+            focusStockCode = BRITEZA.XTrend.Common.Custom.Data[securityExchange].MarketRanking[GetRankingTypeByModuleNum(focusModule)].Items[focusRow - 1].SecurityID;
 
             PointF point = new PointF();
             float relativeBaseOnScreenY = 0f;

@@ -1,10 +1,10 @@
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.Common.Custom;
 using Custom = BRITEZA.XTrend.Common.Custom;
 
 
 namespace BRITEZA.XTrend.GDI
 {
+    using static BRITEZA.XTrend.Common.Custom;
     /// <summary>
     /// Fetches one security's news history off the UI thread and then clears the chart's marker
     /// array.

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.Common.Custom;
 using System.ComponentModel.Design;
 
 namespace BRITEZA.XTrend.GDI
 {
+    using static BRITEZA.XTrend.Common.Custom;
     public class OXDataDiagram : JBoundsDiagram
     {
         #region Ajust Defined

@@ -4,13 +4,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using BRITEZA.XTrend.Common;
-using BRITEZA.XTrend.Common.Custom;
-using BRITEZA.XTrend.Common.Custom.Data;
 using BRITEZA.XTrend.Data;
 using BRITEZA.RENRILIN.Remoting;
 
 namespace BRITEZA.XTrend.GDI
 {
+    using static BRITEZA.XTrend.Common.Custom;
     /// <summary>
     /// 详细报价图
     /// </summary>

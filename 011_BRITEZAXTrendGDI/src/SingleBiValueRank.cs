@@ -4,11 +4,10 @@ using System.Drawing;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.Common.Custom;
-using BRITEZA.XTrend.Common.Custom.Data;
 
 namespace BRITEZA.XTrend.GDI
 {
+    using static BRITEZA.XTrend.Common.Custom;
     /// <summary>
     /// Ranking panel of single trades by value: a title, a header row and one row per rank item,
     /// each row holding symbol, value and current price.

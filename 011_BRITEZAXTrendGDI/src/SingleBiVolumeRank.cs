@@ -4,11 +4,10 @@ using System.Drawing;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.Common.Custom;
-using BRITEZA.XTrend.Common.Custom.Data;
 
 namespace BRITEZA.XTrend.GDI
 {
+    using static BRITEZA.XTrend.Common.Custom;
     /// <summary>
     /// View hosting the single-trade volume ranking panel.
     /// </summary>

@@ -1,12 +1,12 @@
 using System;
 using System.Text;
 using System.Drawing;
-using BRITEZA.XTrend.Common.Custom;
 using BRITEZA.XTrend.Data;
 
 
 namespace BRITEZA.XTrend.GDI
 {
+    using static BRITEZA.XTrend.Common.Custom;
     /// <summary>
     /// Ranking panel for the largest single cancelled sell orders: a title band, a header row, then
     /// one row per rank item, each row one sixth of the height left below a 20-pixel band.

@@ -1,11 +1,10 @@
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.Common.Custom;
-using BRITEZA.XTrend.Common.Custom.Data;
 
 namespace BRITEZA.XTrend.GDI
 {
+    using static BRITEZA.XTrend.Common.Custom;
     /// <summary>
     /// View hosting the single cancelled-sell-order ranking panel.
     /// </summary>

@@ -1,12 +1,12 @@
 using System;
 using System.Text;
 using System.Drawing;
-using BRITEZA.XTrend.Common.Custom;
 using BRITEZA.XTrend.Data;
 
 
 namespace BRITEZA.XTrend.GDI
 {
+    using static BRITEZA.XTrend.Common.Custom;
     /// <summary>
     /// Hosts the trade-count ranking diagram through the generic rank view.
     /// </summary>

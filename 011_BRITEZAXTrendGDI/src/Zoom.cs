@@ -1,13 +1,13 @@
 using System.Drawing;
 using System.Windows.Forms;
-using BRITEZA.XTrend.Common.Custom;
 
 namespace BRITEZA.XTrend.GDI
 {
+    using static BRITEZA.XTrend.Common.Custom;
     /// <summary>
     /// 区域缩放
     /// </summary>
-    public class Zoom : JStyleDiagram
+    public class Zoom : BRITEZA.XTrend.Modules.JStyleDiagram
     {
         Control parent = null;
         Rectangle rect = Rectangle.Empty;

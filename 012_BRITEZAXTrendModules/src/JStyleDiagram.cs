@@ -2,7 +2,6 @@ using System.Drawing;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.GDI;
-using BRITEZA.XTrend.GDI.Stock;
 
 namespace BRITEZA.XTrend.Modules {
 	/// <summary>
