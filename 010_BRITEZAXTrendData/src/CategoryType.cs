@@ -18,7 +18,11 @@ namespace BRITEZA.XTrend.Data
         Empty = All,
         MARK = Instrument,
         INDUSTRY = StockGroup,
-        CUSTOM = Define
+        CUSTOM = Define,
+        // 分类栏（JCategory）用的叫法
+        InstrumentType = Instrument,
+        PlateType = StockGroup,
+        GroupType = Define
     }
 
     /// <summary>

@@ -103,6 +103,39 @@ namespace BRITEZA.XTrend.Data
             doc.Save(FileName);
         }
 
+        /// <summary>
+        /// 把全部自定义板块存盘
+        /// </summary>
+        public void SaveToXml()
+        {
+            Save(groups);
+        }
+
+        /// <summary>
+        /// 新增一个空板块（编号为现有最大编号加 1），返回该板块；同名板块已有时返回已有的
+        /// </summary>
+        public UserDefinedStockGroupItem AddGroup(string name)
+        {
+            UserDefinedStockGroupItem g = this[name];
+            if (g != null) return g;
+            int id = 0;
+            foreach (UserDefinedStockGroupItem each in groups)
+            {
+                id = Math.Max(id, each.ID);
+            }
+            g = new UserDefinedStockGroupItem(name, id + 1);
+            groups.Add(g);
+            return g;
+        }
+
+        /// <summary>
+        /// 删去该名称的板块
+        /// </summary>
+        public void DeleteGroup(string name)
+        {
+            groups.RemoveAll(delegate(UserDefinedStockGroupItem g) { return g.Name == name; });
+        }
+
         public void Dispose()
         {
             groups.Clear();

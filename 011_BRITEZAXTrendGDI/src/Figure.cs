@@ -76,6 +76,14 @@ namespace BRITEZA.XTrend.GDI
         /// 成交榜
         /// </summary>
         Bottom = 1,
+        /// <summary>
+        /// 竖排（工具栏靠右）
+        /// </summary>
+        East = 2,
+        /// <summary>
+        /// 横排（同 Top）
+        /// </summary>
+        Horizontal = Top,
     }
     /// <summary>
     /// 类别显示模式
