@@ -152,11 +152,7 @@ namespace BRITEZA.XTrend.GDI
         /// </summary>
         protected static string FormatVolume(float value)
         {
-            if (Math.Abs(value) >= 100000000f)
-                return (value / 100000000f).ToString("F2") + "亿";
-            if (Math.Abs(value) >= 10000f)
-                return (value / 10000f).ToString("F2") + "万";
-            return value.ToString("F0");
+            return JStyleDraw.FormatAmount(value);
         }
     }
 

@@ -144,6 +144,18 @@ namespace BRITEZA.XTrend.GDI
             }
         }
 
+        /// <summary>
+        /// 把成交额、成交量之类的大数写成带“万”“亿”的短文字。
+        /// </summary>
+        public static string FormatAmount(float value)
+        {
+            if (Math.Abs(value) >= 100000000f)
+                return (value / 100000000f).ToString("F2") + "亿";
+            if (Math.Abs(value) >= 10000f)
+                return (value / 10000f).ToString("F2") + "万";
+            return value.ToString("F0");
+        }
+
         public static void DrawLine(float x1, float y1, float x2, float y2, float width, Color color, DashStyle dashStyle, Graphics g)
         {
             using (Pen pen = new Pen(color, width))
