@@ -31,6 +31,8 @@ namespace StandInServer
         public static IDictionary<string, int> Start(string data, Settings settings)
         {
             Dictionary<string, int> ports = new Dictionary<string, int>();
+            ports["QuoteServerPort"] = Quote.QuoteServer.Start(data, Quote.QuoteCommands.Create, settings.Port("QuoteServerPort"));
+            ports["QuickWinServerPort"] = Quote.QuoteServer.Start(data, Quote.QuickWinCommands.Create, settings.Port("QuickWinServerPort"));
             return ports;
         }
     }
