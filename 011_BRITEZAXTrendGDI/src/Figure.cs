@@ -1,10 +1,10 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using BRITEZA.XTrend.Common;
-using BRITEZA.XTrend.Common.Custom;
 
 namespace BRITEZA.XTrend.GDI
 {
+    using static BRITEZA.XTrend.Common.Custom;
     #region 事件委托代理
     /// <summary>
     /// 选择改变委托代理
@@ -76,6 +76,14 @@ namespace BRITEZA.XTrend.GDI
         /// 成交榜
         /// </summary>
         Bottom = 1,
+        /// <summary>
+        /// 竖排（工具栏靠右）
+        /// </summary>
+        East = 2,
+        /// <summary>
+        /// 横排（同 Top）
+        /// </summary>
+        Horizontal = Top,
     }
     /// <summary>
     /// 类别显示模式
