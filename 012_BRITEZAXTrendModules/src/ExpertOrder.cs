@@ -33,7 +33,7 @@ namespace BRITEZA.XTrend.Modules
         private int orderType;
         private System.Windows.Forms.TableLayoutPanel jTableLayoutPanel;
         private ExpertSearchItem expertSearchItem;
-        private TransactionGridView fundGridView;
+        private ProfitGridView fundGridView;
         private JButtonToolbar jButtonToolbar;
         private int tvDate = 0;
         private int begin = 0;  //开始日期
@@ -834,7 +834,7 @@ namespace BRITEZA.XTrend.Modules
         private void InitializeComponent()
         {
             this.jTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-            this.fundGridView = new TransactionGridView();
+            this.fundGridView = new ProfitGridView();
             this.expertSearchItem = new ExpertSearchItem();
             this.jButtonToolbar = new JButtonToolbar();
             this.jTableLayoutPanel.SuspendLayout();

@@ -22,16 +22,6 @@ namespace BRITEZA.XTrend.Modules
     }
 
     /// <summary>
-    /// 导出文件类型
-    /// </summary>
-    public enum ExportFileType
-    {
-        Text = 0,
-        Excel = 1,
-        Image = 2,
-    }
-
-    /// <summary>
     /// 页面跳转目标
     /// </summary>
     public enum FN
