@@ -5,14 +5,10 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.Common.Custom;
-using BRITEZA.XTrend.Common.Themes;
+using static BRITEZA.XTrend.Common.Custom;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Services;
-using BRITEZA.XTrend.Services.BaseInfo;
 using BRITEZA.XTrend.GDI;
-using BRITEZA.XTrend.GDI.SSL;
-using BRITEZA.XTrend.GDI.Chart;
 namespace BRITEZA.XTrend.Modules
 {
    public class AnalystListView : JobView

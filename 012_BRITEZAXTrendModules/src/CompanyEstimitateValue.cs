@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using BRITEZA.XTrend.Common.Custom;
+using static BRITEZA.XTrend.Common.Custom;
 
 namespace BRITEZA.XTrend.Modules
 {

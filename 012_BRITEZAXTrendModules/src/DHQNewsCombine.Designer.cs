@@ -8,8 +8,7 @@ using BRITEZA.RENRILIN.MVC.EventBroker;
 using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.RENRILIN.IoC;
 using BRITEZA.RENRILIN.MVC;
-using BRITEZA.XTrend.Common.Config;
-using BRITEZA.XTrend.Common.Request;
+using static BRITEZA.XTrend.Common.Config;
 
 namespace BRITEZA.XTrend.Modules
 {

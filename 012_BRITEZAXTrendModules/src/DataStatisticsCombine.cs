@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.GDI;
 using BRITEZA.XTrend.Common;
-using BRITEZA.XTrend.Common.Custom;
+using static BRITEZA.XTrend.Common.Custom;
 using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.RENRILIN.IoC;
 using BRITEZA.RENRILIN.MVC.WinForms;

@@ -12,7 +12,6 @@ using BRITEZA.XTrend.Controls;
 using BRITEZA.RENRILIN.MVC;
 using BRITEZA.RENRILIN.MVC.EventBroker;
 using BRITEZA.RENRILIN.MVC.SmartParts;
-using BRITEZA.XTrend.Data.SimulatedPackage;
 
 #endregion
 

@@ -7,7 +7,7 @@ using BRITEZA.RENRILIN.MVC.EventBroker;
 using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.RENRILIN.MVC.WinForms;
 using BRITEZA.XTrend.Common;
-using BRITEZA.XTrend.Common.Custom;
+using static BRITEZA.XTrend.Common.Custom;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Services;

@@ -6,14 +6,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using BRITEZA.RENRILIN.IoC;
 using BRITEZA.RENRILIN.MVC;
-using BRITEZA.XTrend.Common.Custom;
+using static BRITEZA.XTrend.Common.Custom;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.GDI.Stock;
 using BRITEZA.XTrend.Services;
 
 namespace BRITEZA.XTrend.Modules {
-    using Data = BRITEZA.XTrend.Common.Custom.Data;
+    using static BRITEZA.XTrend.Common.Custom;
 
     /// <summary>
     /// Grid panel for security lists. Columns 0, 1 and 2 are read as security id, exchange code and

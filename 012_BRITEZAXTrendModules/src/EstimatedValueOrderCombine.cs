@@ -8,7 +8,7 @@ namespace BRITEZA.XTrend.Modules
     using BRITEZA.RENRILIN.MVC.WorkItems;
     using BRITEZA.RENRILIN.Remoting;
     using BRITEZA.XTrend.Common;
-    using BRITEZA.XTrend.Common.Custom;
+    using static BRITEZA.XTrend.Common.Custom;
     using BRITEZA.XTrend.Data;
     using BRITEZA.XTrend.GDI;
     using System;
@@ -24,7 +24,7 @@ namespace BRITEZA.XTrend.Modules
     /// through the shared dt field.
     /// </summary>
     [SmartPart, CombineInfo("统计分析 -- 基本面 -- 估值排名")]
-    public class EstimatedValueOrderCombine : JobView
+    public partial class EstimatedValueOrderCombine : JobView
     {
         #region Field
         /// <summary>

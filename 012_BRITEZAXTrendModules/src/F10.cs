@@ -9,13 +9,11 @@ using BRITEZA.RENRILIN.MVC.EventBroker;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Core;
-using BRITEZA.XTrend.Services.Operation;
 using System.IO.IsolatedStorage;
 using BRITEZA.XTrend.Services;
 using BRITEZA.XTrend.Controls;
 using System.Drawing;
 using System.Threading;
-using BRITEZA.XTrend.GDI.Stock;
 using BRITEZA.XTrend.GDI;
 using System.ComponentModel;
 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
 using BRITEZA.XTrend.Services;
-using BRITEZA.XTrend.Common.Custom;
+using static BRITEZA.XTrend.Common.Custom;
 using BRITEZA.XTrend.GDI;
 namespace BRITEZA.XTrend.Modules
 {

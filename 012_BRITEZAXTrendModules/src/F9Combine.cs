@@ -5,7 +5,6 @@ using BRITEZA.RENRILIN.MVC.WinForms;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.Services.Security;
 
 namespace BRITEZA.XTrend.Modules
 { 

@@ -2,11 +2,9 @@ using System;
 using System.Windows.Forms;
 using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.XTrend.GDI;
-using BRITEZA.XTrend.GDI.Stock;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
 using BRITEZA.RENRILIN.MVC.EventBroker;
-using BRITEZA.XTrend.Common.Stock;
 using BRITEZA.XTrend.Services;
 
 namespace BRITEZA.XTrend.Modules

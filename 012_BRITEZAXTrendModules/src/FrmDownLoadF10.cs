@@ -2,16 +2,14 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using BRITEZA.XTrend.GDI;
-using BRITEZA.XTrend.Common.Resources;
 using System.Collections.Generic;
 using BRITEZA.XTrend.Controls;
-using BRITEZA.XTrend.GDI.Stock;
 using System.ComponentModel;
 using System.Threading;
 using System.Net;
 using System.IO;
 using System.Data;
-using BRITEZA.XTrend.Common.Custom;
+using static BRITEZA.XTrend.Common.Custom;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
 

@@ -2,7 +2,7 @@ using System;
 
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Services;
-using BRITEZA.XTrend.Common.Custom;
+using static BRITEZA.XTrend.Common.Custom;
 using System.Windows.Forms;
 using BRITEZA.XTrend.Controls;
 

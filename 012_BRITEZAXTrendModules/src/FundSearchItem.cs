@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using BRITEZA.RENRILIN.MVC;
 using BRITEZA.RENRILIN.Remoting;
 using BRITEZA.XTrend.Data;
-using BRITEZA.Version;
 using BRITEZA.XTrend.Common;
 
 namespace BRITEZA.XTrend.Modules

@@ -3,20 +3,19 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using BRITEZA.RENRILIN.Framework.Services;
 using BRITEZA.RENRILIN.IoC;
 using BRITEZA.RENRILIN.MVC.EventBroker;
 using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.RENRILIN.Remoting;
 using BRITEZA.XTrend.Common;
-using BRITEZA.XTrend.Common.Custom;
+using static BRITEZA.XTrend.Common.Custom;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.GDI;
 using BRITEZA.XTrend.Modules;
 
 namespace BRITEZA.XTrend.Modules
 {
-    using Data = BRITEZA.XTrend.Common.Custom.Data;
+    using static BRITEZA.XTrend.Common.Custom;
 
     [CombineInfo("统计分析 -- 目标涨幅")]
     [SmartPart]

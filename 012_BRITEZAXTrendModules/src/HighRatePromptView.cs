@@ -9,8 +9,6 @@ using BRITEZA.RENRILIN.IoC;
 using BRITEZA.RENRILIN.MVC;
 using BRITEZA.RENRILIN.MVC.EventBroker;
 using BRITEZA.XTrend.Common;
-using BRITEZA.XTrend.Common.Xml;
-using BRITEZA.XTrend.Core.Common;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Services;
 namespace BRITEZA.XTrend.Modules

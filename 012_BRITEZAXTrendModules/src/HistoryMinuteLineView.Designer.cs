@@ -6,10 +6,9 @@ using BRITEZA.RENRILIN.MVC;
 using BRITEZA.RENRILIN.MVC.EventBroker;
 using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.RENRILIN.IoC;
-using BRITEZA.XTrend.Common.Config;
+using static BRITEZA.XTrend.Common.Config;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.GDI;
-using BRITEZA.XTrend.Common.Request;
 using BRITEZA.XTrend.Data;
 
 namespace BRITEZA.XTrend.Modules

@@ -5,7 +5,7 @@ using BRITEZA.RENRILIN.MVC;
 using BRITEZA.RENRILIN.MVC.EventBroker;
 using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.XTrend.Common;
-using BRITEZA.XTrend.Common.Config;
+using static BRITEZA.XTrend.Common.Config;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.Data;
 using System.Drawing;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using BRITEZA.RENRILIN.MVC;
 using BRITEZA.RENRILIN.Remoting;
-using BRITEZA.Version;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
 

@@ -8,9 +8,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.RENRILIN.MVC.EventBroker;
-using BRITEZA.XTrend.GDI.Chart;
 using System.Drawing;
-using BRITEZA.XTrend.GDI.Utility;
 using BRITEZA.RENRILIN.MVC;
 
 namespace BRITEZA.XTrend.Modules

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 
-using BRITEZA.RENRILIN.Shared;
 using BRITEZA.RENRILIN.IoC;
 using BRITEZA.RENRILIN.MVC;
 using BRITEZA.RENRILIN.MVC.Commands;

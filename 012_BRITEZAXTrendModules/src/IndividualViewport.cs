@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.Entity;
 using BRITEZA.XTrend.Services;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.RENRILIN.MVC.WinForms;

@@ -6,12 +6,9 @@ using BRITEZA.RENRILIN.IoC;
 using BRITEZA.RENRILIN.MVC.EventBroker;
 using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.RENRILIN.Remoting;
-using BRITEZA.XTrend.Api.Generic;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.Services.Auxiliary;
-using BRITEZA.XTrend.Services.Member;
 
 namespace BRITEZA.XTrend.Modules
 {

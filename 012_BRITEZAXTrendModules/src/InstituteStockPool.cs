@@ -9,7 +9,6 @@ using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.RENRILIN.MVC.WinForms;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.GDI.Stock;
 using BRITEZA.XTrend.GDI;
 
 namespace BRITEZA.XTrend.Modules

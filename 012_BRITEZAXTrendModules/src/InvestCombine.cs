@@ -5,12 +5,11 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using BRITEZA.XTrend.Common;
-using BRITEZA.XTrend.Common.Custom;
+using static BRITEZA.XTrend.Common.Custom;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Services;
 
-using FN = BRITEZA.XTrend.Common.Custom.FunctionNode;
 
 namespace BRITEZA.XTrend.Modules
 {

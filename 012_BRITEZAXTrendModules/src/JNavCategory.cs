@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.GDI;
-using BRITEZA.XTrend.Common.Custom;
+using static BRITEZA.XTrend.Common.Custom;
 
 namespace BRITEZA.XTrend.Modules
 {

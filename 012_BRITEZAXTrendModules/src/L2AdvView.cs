@@ -10,7 +10,6 @@ using BRITEZA.XTrend.GDI;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Services;
-using BRITEZA.XTrend.GDI.Stock;
 
 namespace BRITEZA.XTrend.Modules
 {

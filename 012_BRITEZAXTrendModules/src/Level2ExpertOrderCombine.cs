@@ -14,11 +14,10 @@ using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.GDI;
 using BRITEZA.XTrend.Services;
-using BRITEZA.XTrend.GDI.Stock;
 
 namespace BRITEZA.XTrend.Modules
 {
-    using Data = BRITEZA.XTrend.Common.Custom.Data;
+    using static BRITEZA.XTrend.Common.Custom;
 
     /// <summary>
     ///  Level2专家排序

@@ -11,7 +11,6 @@ namespace BRITEZA.XTrend.Modules
 	using BRITEZA.XTrend.Common;
 	using BRITEZA.XTrend.Controls;
 	using BRITEZA.XTrend.Data;
-	using BRITEZA.XTrend.GDI.FinanceComponent;
 	using BRITEZA.XTrend.Services;
 
 	/// <summary>

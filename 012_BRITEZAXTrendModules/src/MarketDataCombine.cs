@@ -2,7 +2,6 @@ using BRITEZA.RENRILIN.IoC;
 using BRITEZA.RENRILIN.MVC;
 using BRITEZA.RENRILIN.MVC.EventBroker;
 using BRITEZA.RENRILIN.MVC.SmartParts;
-using BRITEZA.XTrend.Commands;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.GDI;

@@ -7,11 +7,10 @@ namespace BRITEZA.XTrend.Modules
     using BRITEZA.RENRILIN.MVC.WinForms;
     using BRITEZA.RENRILIN.Remoting;
     using BRITEZA.XTrend.Common;
-    using BRITEZA.XTrend.Common.Custom;
+    using static BRITEZA.XTrend.Common.Custom;
     using BRITEZA.XTrend.Controls;
     using BRITEZA.XTrend.Data;
     using BRITEZA.XTrend.GDI;
-    using BRITEZA.XTrend.GDI.Stock;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

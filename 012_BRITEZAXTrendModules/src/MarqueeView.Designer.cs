@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using BRITEZA.XTrend.Common;
-using BRITEZA.XTrend.Common.Request;
 using BRITEZA.RENRILIN.MVC;
 using BRITEZA.RENRILIN.MVC.EventBroker;
 using BRITEZA.XTrend.Controls;

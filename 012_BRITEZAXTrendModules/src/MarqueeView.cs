@@ -4,7 +4,7 @@ using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
 using BRITEZA.RENRILIN.MVC.WinForms;
 using System.Runtime.CompilerServices;
-using BRITEZA.XTrend.Common.Config;
+using static BRITEZA.XTrend.Common.Config;
 using BRITEZA.XTrend.Core;
 
 namespace BRITEZA.XTrend.Modules

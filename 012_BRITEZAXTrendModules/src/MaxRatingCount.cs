@@ -8,7 +8,6 @@ using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.GDI;
-using BRITEZA.XTrend.Services.Remoting;
 using BRITEZA.XTrend.Modules.Properties;
 
 namespace BRITEZA.XTrend.Modules

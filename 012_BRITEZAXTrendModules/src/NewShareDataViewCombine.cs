@@ -9,7 +9,6 @@ using BRITEZA.RENRILIN.MVC.WinForms;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.GDI.Stock;
 using BRITEZA.XTrend.Services;
 using BRITEZA.XTrend.GDI;
 using System.Text;

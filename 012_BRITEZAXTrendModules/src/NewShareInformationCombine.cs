@@ -8,7 +8,6 @@ using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.GDI;
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.GDI.Stock;
 using BRITEZA.XTrend.Services;
 using BRITEZA.RENRILIN.IoC;
 using System.Data.Common;

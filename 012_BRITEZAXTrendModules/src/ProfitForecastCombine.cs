@@ -10,7 +10,6 @@ using BRITEZA.RENRILIN.MVC.EventBroker;
 using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.RENRILIN.MVC.WinForms;
 using BRITEZA.RENRILIN.Remoting;
-using BRITEZA.Version.Common;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.Data;

@@ -5,13 +5,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using BRITEZA.RENRILIN.IoC;
 using BRITEZA.RENRILIN.MVC;
-using BRITEZA.XTrend.Common.Custom;
+using static BRITEZA.XTrend.Common.Custom;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Services;
 
 namespace BRITEZA.XTrend.Modules {
-    using Data = BRITEZA.XTrend.Common.Custom.Data;
+    using static BRITEZA.XTrend.Common.Custom;
 
     /// <summary>
     /// Grid panel for profit tables. Column 0 holds the security id, and column 1 holds an exchange

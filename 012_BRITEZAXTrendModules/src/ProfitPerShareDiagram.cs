@@ -7,7 +7,6 @@ using ZedGraph;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Services;
 using System.Collections;
-using BRITEZA.XTrend.Services.PopularityStatistics;
 using BRITEZA.RENRILIN.MVC.SmartParts;
 
 namespace BRITEZA.XTrend.Modules

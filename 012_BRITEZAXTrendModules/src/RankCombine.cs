@@ -4,7 +4,7 @@ using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.GDI;
 using BRITEZA.XTrend.Services;
 using BRITEZA.RENRILIN.MVC.EventBroker;
-using BRITEZA.XTrend.Common.Custom;
+using static BRITEZA.XTrend.Common.Custom;
 using BRITEZA.RENRILIN.IoC;
 using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.RENRILIN.MVC;

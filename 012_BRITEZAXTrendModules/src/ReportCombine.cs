@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.GDI;
-using BRITEZA.XTrend.GDI.Stock;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Services;
 using BRITEZA.RENRILIN.IoC;
@@ -400,8 +399,8 @@ namespace BRITEZA.XTrend.Modules
 			}
 		} 
 
-		[TargetParameter("排序字段")]
 		private bool isInitFlag=false;
+		[TargetParameter("排序字段")]
 		public string IsInitFlag
 		{
 			get

@@ -10,7 +10,6 @@ namespace BRITEZA.XTrend.Modules
 	using BRITEZA.XTrend.Controls;
 	using BRITEZA.XTrend.Data;
 	using BRITEZA.XTrend.GDI;
-	using BRITEZA.XTrend.GDI.Stock;
 	using System.Xml.XPath;
 
 	/// <summary>

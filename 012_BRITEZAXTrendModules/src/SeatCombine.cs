@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using BRITEZA.XTrend.GDI;
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.Adapter;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.RENRILIN.MVC.EventBroker;
 

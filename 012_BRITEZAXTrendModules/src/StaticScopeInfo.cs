@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.Data.Info;
 
 namespace BRITEZA.XTrend.Modules
 {

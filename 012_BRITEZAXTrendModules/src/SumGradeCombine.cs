@@ -11,7 +11,6 @@ using BRITEZA.RENRILIN.Remoting;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.GDI;
 using System.Drawing;
-using BRITEZA.XTrend.GDI.Stock;
 using Action = BRITEZA.XTrend.Common.Action;
 using CategoryType = BRITEZA.XTrend.Data.CategoryType;
 

@@ -4,18 +4,14 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using BRITEZA.RENRILIN.Remoting;
-using BRITEZA.RENRILIN.WinForms;
 using BRITEZA.RENRILIN.IoC;
-using BRITEZA.RENRILIN.Remoting.Controls;
 using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.RENRILIN.MVC.EventBroker;
 using BRITEZA.RENRILIN.MVC;
-using BRITEZA.RENRILIN.Common;
 
 using BRITEZA.XTrend.Common;
-using BRITEZA.XTrend.Common.Custom;
+using static BRITEZA.XTrend.Common.Custom;
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.Graph;
 using BRITEZA.XTrend.GDI;
 using BRITEZA.XTrend.Services;
 using BRITEZA.XTrend.Core;

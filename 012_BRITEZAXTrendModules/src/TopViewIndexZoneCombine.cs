@@ -12,7 +12,6 @@ using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.GDI;
-using BRITEZA.XTrend.GDI.Stock;
 using BRITEZA.XTrend.Modules.Properties;
 using BRITEZA.XTrend.Services;
 

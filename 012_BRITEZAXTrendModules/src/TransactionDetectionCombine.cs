@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using BRITEZA.XTrend.GDI;
 using BRITEZA.XTrend.Data;
 using BRITEZA.RENRILIN.Remoting;
-using BRITEZA.XTrend.GDI.Stock;
 using BRITEZA.XTrend.Controls;
-using BRITEZA.XTrend.Adapter;
 using BRITEZA.RENRILIN.MVC.EventBroker;
 using BRITEZA.RENRILIN.IoC;
 

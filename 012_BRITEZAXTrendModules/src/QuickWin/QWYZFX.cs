@@ -5,7 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using BRITEZA.XTrend.Services;
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.Common.Custom;
+using static BRITEZA.XTrend.Common.Custom;
 using BRITEZA.RENRILIN.IoC;
 
 namespace BRITEZA.XTrend.Modules.QuickWin

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.Data;
-using BRITEZA.XTrend.GDI.Stock;
 using BRITEZA.XTrend.Modules;
 
 namespace BRITEZA.XTrend.Plugs
