@@ -19,10 +19,8 @@ namespace BRITEZA.XTrend.Client
     /// <summary>
     /// Starts the client: the root work item is an AppWorkItem, the main window a ShellForm.
     /// The services are added before the shell is created, so everything added later finds them.
-    /// Until AppWorkItem.cs compiles (its FNs list lives in Common's Config.cs, which waits for
-    /// the data model's Guide and xmlGuideLoad), the root is a plain WorkItem: swap in AppWorkItem then.
     /// </summary>
-    class XTrendApplication : FormShellApplication<WorkItem, ShellForm>
+    class XTrendApplication : FormShellApplication<AppWorkItem, ShellForm>
     {
         protected override void AddServices()
         {

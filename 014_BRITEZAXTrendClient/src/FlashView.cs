@@ -1,0 +1,46 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using BRITEZA.XTrend.Common;
+
+namespace BRITEZA.XTrend.Client
+{
+    /// <summary>
+    /// 启动闪屏：AppController.OnFlash 加载本地数据（Data\&lt;交易所&gt;\*.db）时显示，加载完毕后关闭。
+    /// </summary>
+    public class FlashView : Form
+    {
+        private Label lblMsg = new Label();
+
+        public FlashView()
+        {
+            this.FormBorderStyle = FormBorderStyle.None;
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.ShowInTaskbar = false;
+            this.TopMost = true;
+            this.BackgroundImage = Properties.Resources.flash;
+            this.BackgroundImageLayout = ImageLayout.Stretch;
+            this.ClientSize = new Size(400, 250);
+            this.Text = Resx.GetObject<string>("Title");
+
+            lblMsg.Dock = DockStyle.Bottom;
+            lblMsg.Height = 24;
+            lblMsg.BackColor = Color.Transparent;
+            lblMsg.TextAlign = ContentAlignment.MiddleCenter;
+            lblMsg.Text = "正在加载本地数据，请稍候...";
+            this.Controls.Add(lblMsg);
+        }
+
+        /// <summary>
+        /// 加载在界面线程上同步进行，所以显示时立即绘出，不等消息循环。
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (this.Visible)
+            {
+                this.Refresh();
+            }
+        }
+    }
+}
