@@ -3,13 +3,14 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using System.Windows.Forms;
+using BRITEZA.XTrend.Net;
 
 namespace BRITEZA.XTrend.Common
 {
     /// <summary>
     /// 行情连接与登录设置，保存在 BRITEZA.config 的 &lt;XTrend&gt; 下：
     /// HostList/Host*（服务器名称）、HostName、SocketHost、SocketPort、UserID、Password、
-    /// RememberPassword、ProxyHost、ProxyPort、ProxyUser、ProxyPassword、IsCheckUser、IsDeleteData、Log。
+    /// RememberPassword、ProxyType、ProxyHost、ProxyPort、ProxyUser、ProxyPassword、IsCheckUser、IsDeleteData、Log。
     /// </summary>
     public sealed class XTrendConfig : Config
     {
@@ -94,6 +95,19 @@ namespace BRITEZA.XTrend.Common
         {
             get { return Get("RememberPassword") == "1"; }
             set { Set("RememberPassword", value ? "1" : "0"); }
+        }
+
+        /// <summary>
+        /// 代理类型，以名称保存（None、Socks4、Socks5、Http、IEProxy）；未设置或无法识别时为 None。
+        /// </summary>
+        public static ProxyType ProxyType
+        {
+            get
+            {
+                string name = Get("ProxyType");
+                return Enum.IsDefined(typeof(ProxyType), name) ? (ProxyType)Enum.Parse(typeof(ProxyType), name) : ProxyType.None;
+            }
+            set { Set("ProxyType", value.ToString()); }
         }
 
         public static string ProxyHost

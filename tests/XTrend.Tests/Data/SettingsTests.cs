@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using BRITEZA.XTrend.Common;
+using BRITEZA.XTrend.Net;
 using Xunit;
 
 namespace XTrend.Tests.Data
@@ -38,6 +39,7 @@ namespace XTrend.Tests.Data
                 XTrendConfig.RememberPassword = true;
                 XTrendConfig.SocketHost = "127.0.0.1";
                 XTrendConfig.SocketPort = "9001";
+                XTrendConfig.ProxyType = ProxyType.Http;
                 CustomConfig.RemotingChannelType = "TCP";
                 CustomConfig.RemotingDNS = "127.0.0.1";
                 CustomConfig.RemotingPort = 9002;
@@ -50,6 +52,7 @@ namespace XTrend.Tests.Data
                 Assert.True(XTrendConfig.RememberPassword);
                 Assert.Equal("127.0.0.1", XTrendConfig.SocketHost);
                 Assert.Equal("9001", XTrendConfig.SocketPort);
+                Assert.Equal(ProxyType.Http, XTrendConfig.ProxyType);
                 Assert.Equal("TCP", CustomConfig.RemotingChannelType);
                 Assert.Equal(IPAddress.Loopback, CustomConfig.RemotingHost);
                 Assert.Equal(9002, CustomConfig.RemotingPort);
@@ -78,6 +81,7 @@ namespace XTrend.Tests.Data
                 Restart();
                 // The start-up check (ValidateRemoting) opens the settings dialog on None.
                 Assert.Equal(IPAddress.None, CustomConfig.RemotingHost);
+                Assert.Equal(ProxyType.None, XTrendConfig.ProxyType);
                 Assert.Equal(new[] { "上海服务器", "深圳服务器" }, XTrendConfig.HostList);
 
                 File.WriteAllText(ConfigFile, "<BRITEZA/>");
