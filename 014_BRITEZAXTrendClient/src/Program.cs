@@ -1,6 +1,8 @@
 using System;
 using BRITEZA.RENRILIN.MVC;
 using BRITEZA.RENRILIN.MVC.WinForms;
+using BRITEZA.XTrend.Common;
+using BRITEZA.XTrend.Services;
 
 namespace BRITEZA.XTrend.Client
 {
@@ -26,6 +28,10 @@ namespace BRITEZA.XTrend.Client
         {
             // The program's services are added here, each with RootWorkItem.Services.Add(service):
             // RemotingService, StockQuoteService, QuickWinService and the add-in container.
+
+            // 后台：<channel>://<RemotingHost>:<RemotingPort>/RENRILINFactory，通道为 "HTTP" 时用 http，否则 tcp
+            RootWorkItem.Services.Add(new RemotingService(string.Format("{0}://{1}:{2}",
+                CustomConfig.RemotingChannelType == "HTTP" ? "http" : "tcp", CustomConfig.RemotingHost, CustomConfig.RemotingPort)));
         }
     }
 }
