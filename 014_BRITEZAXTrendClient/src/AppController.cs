@@ -615,10 +615,10 @@ namespace BRITEZA.XTrend.Client
             // automatic one. SetAuthenicatedStatus sets it again once authenticated.
             Custom.Data.IsAutLogin = false;
 
-            LoginView view = base.WorkItem.Items.Get<LoginView>("_view_login");
+            LoginDJC view = base.WorkItem.Items.Get<LoginDJC>("_view_login");
             if (view == null)
             {
-                view = base.WorkItem.Items.AddNew<LoginView>("_view_login");
+                view = base.WorkItem.Items.AddNew<LoginDJC>("_view_login");
             }
             view.AppController = this;
 

@@ -11,6 +11,7 @@ namespace BRITEZA.XTrend.Client
     public class JPart : UserControl
     {
         private Label lblTitle = new Label();
+        private int links = 0;
 
         public JPart()
         {
@@ -21,6 +22,23 @@ namespace BRITEZA.XTrend.Client
             lblTitle.Padding = new Padding(8, 0, 0, 0);
             lblTitle.BackColor = Color.FromArgb(225, 235, 250);
             this.Controls.Add(lblTitle);
+        }
+
+        /// <summary>
+        /// 在标题栏下加一个链接，按加入的先后次序两列排列。
+        /// </summary>
+        protected JLink AddLink(string text, EventHandler click)
+        {
+            int index = links++;
+            JLink link = new JLink();
+            link.Text = text;
+            link.TextAlign = ContentAlignment.MiddleCenter;
+            link.Cursor = Cursors.Hand;
+            link.SetBounds(index % 2 == 0 ? 16 : 155, 45 + (index / 2) * 32, 122, 24);
+            link.Click += click;
+            this.Controls.Add(link);
+            link.BringToFront();
+            return link;
         }
 
         /// <summary>
