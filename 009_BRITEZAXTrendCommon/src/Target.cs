@@ -26,11 +26,12 @@ namespace BRITEZA.XTrend.Common
         Internal,
         Change,
         Assembly,
-        Doing,
-        Statistics,
         Game,
         F10,
         VIEW = View,
+        // 导航节点的“执行”与“统计”目标：分别即命令与视图。
+        Doing = Command,
+        Statistics = View,
         今日行情
     }
 
@@ -49,9 +50,13 @@ namespace BRITEZA.XTrend.Common
         {
         }
 
+        /// <summary>
+        /// 以类型全名建立的目标为主工作区视图（MVView）。
+        /// </summary>
         public Target(string id)
         {
             this.id = id;
+            this.type = TargetType.MVView;
         }
 
         public string ID

@@ -9,7 +9,7 @@ namespace BRITEZA.XTrend.Common
 {
     /// <summary>
     /// 行情连接与登录设置，保存在 BRITEZA.config 的 &lt;XTrend&gt; 下：
-    /// HostList/Host*（服务器名称）、HostName、SocketHost、SocketPort、UserID、Password、
+    /// HostList/Host*（服务器名称）、HostName、SocketHost、SocketPort、QuickWinHost、QuickWinPort、UserID、Password、
     /// RememberPassword、ProxyType、ProxyHost、ProxyPort、ProxyUser、ProxyPassword、IsCheckUser、IsDeleteData、Log。
     /// </summary>
     public sealed class XTrendConfig : Config
@@ -77,6 +77,19 @@ namespace BRITEZA.XTrend.Common
         {
             get { return Get("SocketPort"); }
             set { Set("SocketPort", value); }
+        }
+
+        /// <summary>
+        /// 快赢服务器的地址与端口。
+        /// </summary>
+        public static string QuickWinHost
+        {
+            get { return Get("QuickWinHost"); }
+        }
+
+        public static string QuickWinPort
+        {
+            get { return Get("QuickWinPort"); }
         }
 
         public static string UserID

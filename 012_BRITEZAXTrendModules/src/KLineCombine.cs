@@ -1909,13 +1909,13 @@ namespace BRITEZA.XTrend.Modules
 
                             switch (gugu)
                             {
-                                case StockFundType.BIG:
+                                case StockFundType.Big:
                                     buffer = "大资金";
                                     break;
-                                case StockFundType.MID:
+                                case StockFundType.Middle:
                                     buffer = "中资金";
                                     break;
-                                case StockFundType.SMALL:
+                                case StockFundType.Small:
                                     buffer = "小资金";
                                     break;
                             }

@@ -35,6 +35,10 @@ namespace BRITEZA.XTrend.Modules
         QuoteBoard = 2,
         TradeTicker = 3,
         XStk = 4,
+        /// <summary>
+        /// 指标：显示在K线图上。
+        /// </summary>
+        Guide = KLine,
     }
 
     /// <summary>

@@ -22,7 +22,7 @@ namespace BRITEZA.XTrend.Client
         /// <summary>
         /// SSO验证。返回值小于0为拒绝：-1 用户名密码不匹配，-2 无权限（未购买过），-3 权限过期，
         /// -4 已在多台机器上安装；后台连接失败时为其错误信息。通过时把用户（Identity）存入
-        /// State["Identity"]，以用户名和密码连接行情服务器，返回 "0"；行情服务器的认证结果
+        /// State["Identity"]，以用户名和密码连接行情服务器（快赢服务器用同一用户），返回 "0"；行情服务器的认证结果
         /// 由 Services/StockQuote/Authenicated 或 AuthError 通知。
         /// </summary>
         public string ConnectedCode(string userName, string password)
@@ -61,6 +61,19 @@ namespace BRITEZA.XTrend.Client
                     quote.ProxyPort = Convert.ToInt32(Custom.proxyport);
                     quote.ProxyUserName = Custom.IsCheckUser ? Custom.proxyname : string.Empty;
                     quote.ProxyPassword = Custom.IsCheckUser ? Custom.proxypasswd : string.Empty;
+                }
+
+                // 快赢服务器以同一用户登录，行情认证后连接。
+                IQuickWin quickWin = WorkItem.Services.Get<IQuickWin>();
+                quickWin.UserName = userName;
+                quickWin.Password = password;
+                quickWin.Proxy = quote.Proxy;
+                if (Custom.Proxy != 0)
+                {
+                    quickWin.ProxyHost = quote.ProxyHost;
+                    quickWin.ProxyPort = quote.ProxyPort;
+                    quickWin.ProxyUserName = quote.ProxyUserName;
+                    quickWin.ProxyPassword = quote.ProxyPassword;
                 }
                 quote.Connect();
             }

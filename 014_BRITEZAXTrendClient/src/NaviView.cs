@@ -163,13 +163,11 @@ namespace BRITEZA.XTrend.Client
             {
                 return;
             }
-            if (item.Target.Type == TargetType.Doing || item.Target.Type == TargetType.Command)
+            if (item.Target.Type == TargetType.Command)
             {
                 viewController.WorkItem.Commands[item.Target.ID].Execute();
                 return;
             }
-            // 叶节点的目标（Statistics、Game、F10 等）都是 subWorkspace 中的视图。
-            item.Target.Type = TargetType.View;
             viewController.Entry(item.Target, item.Name, "subWorkspace");
         }
     }

@@ -28,11 +28,11 @@ namespace BRITEZA.XTrend.Client
 
     /// <summary>
     /// 导航项：主菜单的菜单项或导航树的节点。Target 为点击时打开的目标（视图、命令等），
-    /// 未设置时为空目标。
+    /// 未设置时为空的命令目标。
     /// </summary>
     public class NavigationItem : NavigationItemBase
     {
-        private readonly Target target = new Target();
+        private readonly Target target = new Target() { Type = TargetType.Command };
 
         public string Name { get; set; }
 

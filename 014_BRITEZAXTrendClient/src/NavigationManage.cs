@@ -192,21 +192,21 @@ namespace BRITEZA.XTrend.Client
 
                                 switch (dataType)
                                 {
-                                    case StockFundType.BigFund:
+                                    case StockFundType.Big:
                                         node2.Name = "大资金";
                                         node2.Target.ID = "MainGuide";
                                         node2.Target.AddParameter("GuideType", "GGZJ");
                                         node2.Target.AddParameter("GuideTypeName", "Big");
                                         item1.Items.Add(node2);
                                         break;
-                                    case StockFundType.MiddleFund:
+                                    case StockFundType.Middle:
                                         node2.Name = "中资金";
                                         node2.Target.ID = "MainGuide";
                                         node2.Target.AddParameter("GuideType", "GGZJ");
                                         node2.Target.AddParameter("GuideTypeName", "Middle");
                                         item1.Items.Add(node2);
                                         break;
-                                    case StockFundType.SmallFund:
+                                    case StockFundType.Small:
                                         node2.Name = "小资金";
                                         node2.Target.ID = "MainGuide";
                                         node2.Target.AddParameter("GuideType", "GGZJ");

@@ -29,6 +29,17 @@ namespace BRITEZA.XTrend.Client
             // The program's services are added here, each with RootWorkItem.Services.Add(service):
             // RemotingService, StockQuoteService, QuickWinService and the add-in container.
 
+            // 行情：服务器地址、端口与用户在登录时设置（AccountController）
+            RootWorkItem.Services.Add(new StockQuoteService(new BRITEZA.XTrend.Core.Protocol.XTrend()));
+
+            // 快赢：用户同行情，登录行情后连接（AppController.ConnectQW）
+            int quickWinPort;
+            int.TryParse(XTrendConfig.QuickWinPort, out quickWinPort);
+            BRITEZA.XTrend.Core.Protocol.XTrend quickWin = new BRITEZA.XTrend.Core.Protocol.XTrend();
+            quickWin.Host = XTrendConfig.QuickWinHost;
+            quickWin.Port = quickWinPort;
+            RootWorkItem.Services.Add(new QuickWinService(quickWin));
+
             // 后台：<channel>://<RemotingHost>:<RemotingPort>/RENRILINFactory，通道为 "HTTP" 时用 http，否则 tcp
             RootWorkItem.Services.Add(new RemotingService(string.Format("{0}://{1}:{2}",
                 CustomConfig.RemotingChannelType == "HTTP" ? "http" : "tcp", CustomConfig.RemotingHost, CustomConfig.RemotingPort)));

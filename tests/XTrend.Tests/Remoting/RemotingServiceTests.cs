@@ -121,6 +121,9 @@ namespace XTrend.Tests.Remoting
             return date.Year * 10000 + date.Month * 100 + date.Day;
         }
 
+        // The navigation schemas the main menu opens (NavigationManage.LoadSchema).
+        private static readonly string[] Schemas = { "Statistics", "Game", "NewsReading", "Report", "OrganizationResearch", "Market" };
+
         [Fact]
         public void MenuAndNavigationNodesFormTreesWhoseLeavesCarryTargets()
         {
@@ -131,7 +134,7 @@ namespace XTrend.Tests.Remoting
                 Assert.All(nodes, n => Assert.True(n.ParentId == string.Empty || nodes.Any(p => p.NodeId == n.ParentId && !p.IsLeafNode)));
                 Assert.All(nodes.Where(n => n.IsLeafNode), n => Assert.True(n.TargetType == NavigationTargetType.Doing
                     ? !string.IsNullOrEmpty(((MainMenuNode)n).CommandName)
-                    : n.TargetId.StartsWith("BRITEZA.XTrend.Modules.") && n.TargetParameter != null));
+                    : (n.TargetId.StartsWith("BRITEZA.XTrend.Modules.") || Schemas.Contains(n.TargetId)) && n.TargetParameter != null));
             }
             IList<ToolStripNode> u = Remoting.GetToolStrip().GetNodeByGroupId("U", 1, 10116), t = Remoting.GetToolStrip().GetNodeByGroupId("T", 1, 10116);
             Assert.NotEmpty(u);
