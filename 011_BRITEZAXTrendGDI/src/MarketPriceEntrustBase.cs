@@ -20,7 +20,7 @@ namespace BRITEZA.XTrend.GDI
         /// </summary>
         private List<DeleDetailInPriceItem> dataList = new List<DeleDetailInPriceItem>();
 
-        private DeleDetailInPriceItem selectedItem = null;
+        private DeleDetailInPriceItem selectedItem;
 
         private RectangleF dataBounds;
         private float titleHeight;
