@@ -169,6 +169,14 @@ namespace BRITEZA.XTrend.Data
             return GetType().GetHashCode();
         }
 
+        /// <summary>
+        /// 图上显示的指标名：类名，如 MA、MACD
+        /// </summary>
+        public override string ToString()
+        {
+            return GetType().Name;
+        }
+
         public virtual IDictionary<string, float[]> GetValues(KLineData klineData, FloatShareItem publicFloatShare)
         {
             return new Dictionary<string, float[]>();
