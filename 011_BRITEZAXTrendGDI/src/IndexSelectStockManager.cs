@@ -26,12 +26,12 @@ namespace BRITEZA.XTrend.GDI
             GuideData guideData = null;
             // Returns null when the float-share table is absent; the caller then skips the
             // security but still reports progress.
-            if (null != PublicFloatShare.Data)
+            if (null != Data.PublicFloatShare)
             {
                 // Sets the shared cached K-line period for this security before the guide is
                 // built, so the calculation uses the requested period.
-                Data.Data[pk.SecurityExchange].KDataList[pk].Periods = period;
-                guideData = new GuideData(kLineData, PublicFloatShare.Data[pk.SecurityExchange, pk.SecurityID], guideName);
+                Data[pk.SecurityExchange].KDataList[pk].Periods = period;
+                guideData = new GuideData(kLineData, Data.PublicFloatShare[pk.SecurityExchange, pk.SecurityID], new BRITEZA.XTrend.Common.xmlGuideLoad().LoadFromXML(guideName));
             }
             return guideData;
         }

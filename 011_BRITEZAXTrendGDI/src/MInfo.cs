@@ -11,7 +11,7 @@ namespace BRITEZA.XTrend.GDI
     using static BRITEZA.XTrend.Common.Custom;
     public class MInfo:BRITEZA.XTrend.Modules.JStyleDiagram
     {
-        private StockPool items;
+        private StockPool2 items;
         private YDInfo infos;
         private FSYDData newitems;
         private YDInfo newinfos;
@@ -209,7 +209,7 @@ namespace BRITEZA.XTrend.GDI
                 listp = value;
             }
         }
-        public StockPool Items
+        public StockPool2 Items
         {
             get
             {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using BRITEZA.XTrend.Data;
 using System.Xml;
-using BRITEZA.RENRILIN.Remoting.Client;
 
 namespace BRITEZA.XTrend.GDI
 {
