@@ -170,3 +170,49 @@ namespace BRITEZA.XTrend.GDI
         public float TotalValueTraded { get; set; }
     }
 }
+
+namespace BRITEZA.XTrend.GDI
+{
+    using System.Windows.Forms;
+    using BRITEZA.XTrend.Controls;
+
+    /// <summary>
+    /// 行情表的列：ReadDatas 列出个股行的各列（名称、分类），可逐列勾选。
+    /// </summary>
+    public class JColumn : JUserControl
+    {
+        private ListView listView = new ListView();
+
+        public JColumn()
+        {
+            listView.Dock = DockStyle.Fill;
+            listView.View = View.Details;
+            listView.CheckBoxes = true;
+            listView.FullRowSelect = true;
+            listView.Columns.Add("列", 160);
+            listView.Columns.Add("分类", 80);
+            this.Controls.Add(listView);
+        }
+
+        /// <summary>
+        /// 列出全部列，均为勾选。
+        /// </summary>
+        public void ReadDatas()
+        {
+            listView.BeginUpdate();
+            listView.Items.Clear();
+            foreach (PropertyInfo property in typeof(JStockRow).GetProperties())
+            {
+                foreach (JTableColumnAttribute attribute in property.GetCustomAttributes(typeof(JTableColumnAttribute), true))
+                {
+                    ListViewItem item = new ListViewItem(attribute.ColumnName);
+                    item.SubItems.Add(attribute.CategoryType == Category.Finance ? "财务" : "行情");
+                    item.Tag = attribute;
+                    item.Checked = true;
+                    listView.Items.Add(item);
+                }
+            }
+            listView.EndUpdate();
+        }
+    }
+}

@@ -259,3 +259,47 @@ namespace BRITEZA.XTrend.GDI
         }
     }
 }
+
+namespace BRITEZA.XTrend.GDI
+{
+    /// <summary>
+    /// 系统板块树：Create 读入板块数据并列出，选中一个板块时发出 StockGroupChanged（选中的不是板块时为 null）。
+    /// </summary>
+    public class JStockGroup : JUserControl
+    {
+        private TreeView treeView = new TreeView();
+
+        /// <summary>
+        /// 选中的板块变了。
+        /// </summary>
+        public event EventHandler<JEventArgs<StockGroupItem>> StockGroupChanged;
+
+        public JStockGroup()
+        {
+            treeView.Dock = DockStyle.Fill;
+            treeView.HideSelection = false;
+            treeView.AfterSelect += delegate(object sender, TreeViewEventArgs e)
+            {
+                if (StockGroupChanged != null)
+                    StockGroupChanged(this, new JEventArgs<StockGroupItem>(e.Node == null ? null : e.Node.Tag as StockGroupItem));
+            };
+            this.Controls.Add(treeView);
+        }
+
+        /// <summary>
+        /// 读入板块数据（Data\PlateGroup.db）并建树；没有数据时树为空。
+        /// </summary>
+        public void Create()
+        {
+            treeView.BeginUpdate();
+            treeView.Nodes.Clear();
+            byte[] buffer = KLineDataManager.ReadPlateGroup(BRITEZA.XTrend.Services.ZLibCommon.Output);
+            if (buffer != null)
+            {
+                int index = 0;
+                new StockGroup(treeView.Nodes).Load(buffer, ref index);
+            }
+            treeView.EndUpdate();
+        }
+    }
+}
