@@ -205,6 +205,50 @@ namespace BRITEZA.XTrend.GDI
         }
     }
 
+    /// <summary>
+    /// 分时委托量：每分钟的委买量（Buy 为 true）或委卖量（委比委量数据），画成柱。
+    /// </summary>
+    public abstract class DelegateDetailMinute : SeriesDiagram
+    {
+        protected DelegateDetailMinute()
+        {
+            XYStatus.Count = MinuteCount;
+            XYStatus.Amount = MinuteCount;
+            XYStatus.End = MinuteCount - 1;
+        }
+
+        protected abstract bool Buy { get; }
+
+        protected override string Title { get { return Buy ? "委买量" : "委卖量"; } }
+
+        protected override IList<Series> GetSeries()
+        {
+            DelegateDetail detail = Data[Data.SecurityExchange].DelegateDetailList[Data.SecurityExchange, Data.SecurityID];
+            Series series = new Series(Buy ? "委买" : "委卖", Buy ? Style.UpColor : Style.DownColor,
+                AlignByMinute(detail.Items, i => i.TimeStamp, i => Buy ? i.BuyValue : i.SellValue, 0), true);
+            series.SameColor = true;
+            return new Series[] { series };
+        }
+    }
+
+    public class DBuyDetail : DelegateDetailMinute
+    {
+        protected override bool Buy { get { return true; } }
+    }
+
+    public class DSaleDetail : DelegateDetailMinute
+    {
+        protected override bool Buy { get { return false; } }
+    }
+
+    public class DBuyDetailView : StatusChart<DBuyDetail>
+    {
+    }
+
+    public class DSaleDetailView : StatusChart<DSaleDetail>
+    {
+    }
+
     public class TotalMoneyFlowMinuteView : StatusChart<TotalMoneyFlowMinute>
     {
     }

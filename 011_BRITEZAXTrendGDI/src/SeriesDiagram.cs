@@ -147,6 +147,10 @@ namespace BRITEZA.XTrend.GDI
             /// 画成柱（正值用上涨色、负值用下跌色）还是线（用 Color）。
             /// </summary>
             public bool IsBar;
+            /// <summary>
+            /// 柱一律用 Color，不分正负。
+            /// </summary>
+            public bool SameColor;
 
             public Series(string name, Color color, float[] values, bool isBar)
             {
@@ -182,7 +186,7 @@ namespace BRITEZA.XTrend.GDI
             foreach (Series series in seriesList)
             {
                 string text = series.Name + ": " + (index >= 0 && index < series.Values.Length && series.Values[index] != float.MinValue ? FormatAmount(series.Values[index]) : "-");
-                DrawString(text, x, titleY, StringAlignment.Near, series.IsBar ? Style.TagColor : series.Color, Style.DefaultFont, g);
+                DrawString(text, x, titleY, StringAlignment.Near, series.IsBar && !series.SameColor ? Style.TagColor : series.Color, Style.DefaultFont, g);
                 x += g.MeasureString(text, Style.DefaultFont).Width + Style.TextSpace;
             }
 
@@ -235,7 +239,7 @@ namespace BRITEZA.XTrend.GDI
                     if (series.IsBar)
                     {
                         Drawer.DrawMultiDiagram<Bars, float>(g, series.Values, xyFrame, xyStatus,
-                            Style.UpColor, DrawMode.Fill, Style.DownColor, DrawMode.Fill, Style.EqualColor, DrawMode.Fill, 0.6f);
+                            series.SameColor ? series.Color : Style.UpColor, DrawMode.Fill, series.SameColor ? series.Color : Style.DownColor, DrawMode.Fill, Style.EqualColor, DrawMode.Fill, 0.6f);
                     }
                     else
                     {
