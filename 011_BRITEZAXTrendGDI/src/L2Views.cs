@@ -15,6 +15,8 @@ namespace BRITEZA.XTrend.GDI
     /// </summary>
     public class TotalMoneyFlow : SeriesDiagram
     {
+        protected override bool AlignedToKLine { get { return true; } }
+
         protected override string Title { get { return "总资金流向"; } }
 
         protected override IList<Series> GetSeries()
@@ -31,6 +33,8 @@ namespace BRITEZA.XTrend.GDI
     /// </summary>
     public class CategoryMoneyFlow : SeriesDiagram
     {
+        protected override bool AlignedToKLine { get { return true; } }
+
         protected override string Title { get { return "分类资金流向"; } }
 
         protected override IList<Series> GetSeries()
@@ -48,6 +52,8 @@ namespace BRITEZA.XTrend.GDI
     /// </summary>
     public class CategoryTrade : SeriesDiagram
     {
+        protected override bool AlignedToKLine { get { return true; } }
+
         protected override string Title { get { return "分类成交"; } }
 
         protected override IList<Series> GetSeries()
@@ -67,6 +73,8 @@ namespace BRITEZA.XTrend.GDI
     /// </summary>
     public class CategoryQuantityTrade : SeriesDiagram
     {
+        protected override bool AlignedToKLine { get { return true; } }
+
         protected override string Title { get { return "分单成交"; } }
 
         protected override IList<Series> GetSeries()
@@ -86,6 +94,8 @@ namespace BRITEZA.XTrend.GDI
     /// </summary>
     public class CategoryInterval : CategoryBarsDiagram
     {
+        protected override bool AlignedToKLine { get { return true; } }
+
         protected override string Title { get { return "分价区间资金"; } }
 
         protected override IList<KeyValuePair<string, float>> GetItems()

@@ -14,6 +14,7 @@ namespace BRITEZA.XTrend.GDI
     public abstract class StatusDiagram : JBoundsDiagram
     {
         private XYStatus xyStatus = new XYStatus();
+        private XYStatus kLineStatus = new XYStatus();
 
         /// <summary>
         /// 数据位置。
@@ -25,11 +26,36 @@ namespace BRITEZA.XTrend.GDI
         }
 
         /// <summary>
+        /// 是否按交易日与K线对齐。
+        /// </summary>
+        protected virtual bool AlignedToKLine
+        {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// 绘制所用的数据位置：与K线对齐而还未收到K线图的位置时，为当前K线的全部（至少 20 根的宽度）。
+        /// </summary>
+        protected XYStatus DrawStatus
+        {
+            get
+            {
+                if (!AlignedToKLine || xyStatus.Count > 0)
+                    return xyStatus;
+                int count = Data.SED.CurrentKData.KLineData.Count;
+                kLineStatus.Count = count;
+                kLineStatus.Amount = count;
+                kLineStatus.End = count - 1;
+                return kLineStatus;
+            }
+        }
+
+        /// <summary>
         /// 标题行里要标出数值的数据下标：显示游标时为游标处，否则为最后一个可见数据。
         /// </summary>
         protected int LabelIndex
         {
-            get { return xyStatus.Vernier ? xyStatus.Current : xyStatus.End; }
+            get { return DrawStatus.Vernier ? DrawStatus.Current : DrawStatus.End; }
         }
 
         /// <summary>
@@ -175,7 +201,7 @@ namespace BRITEZA.XTrend.GDI
 
         protected override void OnDraw(Graphics g, RectangleF bounds)
         {
-            XYStatus xyStatus = XYStatus;
+            XYStatus xyStatus = DrawStatus;
             IList<Series> seriesList = GetSeries();
 
             float x = bounds.X + Style.TextSpace;
