@@ -11,7 +11,6 @@ using BRITEZA.RENRILIN.Remoting;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.GDI;
 using System.Drawing;
-using BRITEZA.XTrend.GDI.Stock;
 using Action = BRITEZA.XTrend.Common.Action;
 using CategoryType = BRITEZA.XTrend.Data.CategoryType;
 
@@ -188,7 +187,7 @@ namespace BRITEZA.XTrend.Modules
                                                                               action =
                                                                                   delegate
                                                                                       {viewController.SetProgress(1, 2, "正在获取综合评级数据");
-                                                                                      dt = RemotingService.StaticsAnalysis.
+                                                                                      dt = RemotingService.GetStaticsAnalysis().
                                                                                       GetSumGradeList(
                                                                                           categoryItems.Exchange,
                                                                                           BRITEZA.RENRILIN.Remoting.CategoryType.
@@ -250,7 +249,7 @@ namespace BRITEZA.XTrend.Modules
                                                                                // argument e, so this fetch stays tied to the
                                                                                // category that raised the event. selectedPeriod is
                                                                                // still read from the field when the delegate runs.
-                                                                               dt = RemotingService.StaticsAnalysis.
+                                                                               dt = RemotingService.GetStaticsAnalysis().
                                                                                GetSumGradeList(
                                                                                    e.Exchange,
                                                                                    BRITEZA.RENRILIN.Remoting.CategoryType.
@@ -310,7 +309,7 @@ namespace BRITEZA.XTrend.Modules
                                                                                {
                                                                                viewController.SetProgress(1, 2, "正在获取综合评级数据"); 
                                                                                dt =
-                                                                                   RemotingService.StaticsAnalysis.
+                                                                                   RemotingService.GetStaticsAnalysis().
                                                                                        GetSumGradeList(
                                                                                            e.Exchange,
                                                                                            BRITEZA.RENRILIN.Remoting.

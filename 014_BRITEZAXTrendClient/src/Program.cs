@@ -1,6 +1,8 @@
 using System;
 using BRITEZA.RENRILIN.MVC;
 using BRITEZA.RENRILIN.MVC.WinForms;
+using BRITEZA.XTrend.Common;
+using BRITEZA.XTrend.Services;
 
 namespace BRITEZA.XTrend.Client
 {
@@ -19,15 +21,17 @@ namespace BRITEZA.XTrend.Client
     /// <summary>
     /// Starts the client: the root work item is an AppWorkItem, the main window a ShellForm.
     /// The services are added before the shell is created, so everything added later finds them.
-    /// Until AppWorkItem.cs compiles (its FNs list lives in Common's Config.cs, which waits for
-    /// the data model's Guide and xmlGuideLoad), the root is a plain WorkItem: swap in AppWorkItem then.
     /// </summary>
-    class XTrendApplication : FormShellApplication<WorkItem, ShellForm>
+    class XTrendApplication : FormShellApplication<AppWorkItem, ShellForm>
     {
         protected override void AddServices()
         {
             // The program's services are added here, each with RootWorkItem.Services.Add(service):
             // RemotingService, StockQuoteService, QuickWinService and the add-in container.
+
+            // 后台：<channel>://<RemotingHost>:<RemotingPort>/RENRILINFactory，通道为 "HTTP" 时用 http，否则 tcp
+            RootWorkItem.Services.Add(new RemotingService(string.Format("{0}://{1}:{2}",
+                CustomConfig.RemotingChannelType == "HTTP" ? "http" : "tcp", CustomConfig.RemotingHost, CustomConfig.RemotingPort)));
         }
     }
 }

@@ -33,6 +33,8 @@ namespace StandInServer
             Dictionary<string, int> ports = new Dictionary<string, int>();
             ports["QuoteServerPort"] = Quote.QuoteServer.Start(data, Quote.QuoteCommands.Create, settings.Port("QuoteServerPort"));
             ports["QuickWinServerPort"] = Quote.QuoteServer.Start(data, Quote.QuickWinCommands.Create, settings.Port("QuickWinServerPort"));
+            ports["BackEndPort"] = BackEnd.Factory.Start(data, settings.Port("BackEndPort"));
+            ports["WebPort"] = Web.WebHost.Start(data, settings.Port("WebPort"));
             return ports;
         }
     }
