@@ -11,7 +11,7 @@ namespace BRITEZA.XTrend.Modules
     public  class GuideDataConfig
     {
         //用于将字符串转成线性图
-        private Dictionary<string, GuideLineType> d = LineTypeControl.d;
+        private Dictionary<string, GuideLineType> d = LineTypeControl.LineTypes;
 
         private Guide guide;
         public static string guideName;
