@@ -39,65 +39,6 @@ namespace BRITEZA.XTrend.Services
         public int Count { get { return count; } }
     }
 
-    public class MarketActiveShareResponseTag
-    {
-        private int activity;
-        private int offset;
-        private int count;
-
-        public MarketActiveShareResponseTag(int activity, int offset, int count)
-        {
-            this.activity = activity;
-            this.offset = offset;
-            this.count = count;
-        }
-
-        public int Activity { get { return activity; } }
-        public int Offset { get { return offset; } }
-        public int Count { get { return count; } }
-    }
-
-    public class LargeOrderResponseTag
-    {
-        private float tradedNumbers;
-        private int offset;
-        private int count;
-
-        public LargeOrderResponseTag(float tradedNumbers, int offset, int count)
-        {
-            this.tradedNumbers = tradedNumbers;
-            this.offset = offset;
-            this.count = count;
-        }
-
-        public float TradedNumbers { get { return tradedNumbers; } }
-        public int Offset { get { return offset; } }
-        public int Count { get { return count; } }
-    }
-
-    public class KLineDataResponseTag
-    {
-        private byte klineType;
-        private byte mode;
-
-        private int other;
-        private int count;
-
-        public KLineDataResponseTag(byte klineType, byte mode, int other, int count)
-        {
-            this.klineType = klineType;
-            this.mode = mode;
-
-            this.other = other;
-            this.count = count;
-        }
-
-        public byte KLineType { get { return klineType; } }
-        public byte Mode { get { return mode; } }
-
-        public int Count { get { return count; } }
-    }
-
     [Service(typeof(RemotingService))]
     public class RemotingService : IDBYFactory
     {
@@ -599,7 +540,7 @@ namespace BRITEZA.XTrend.Services
             byte[] buf = null;
             HistroyTLJOrder data = new HistroyTLJOrder();
 
-            Byte[] result = GetLevel2History().GetHistoryLargeOrder(securityExchange, securityId, startDate, endDate);
+            Byte[] result = GetLevel2History().GetHistroyTLJOrder(securityExchange, securityId, startDate, endDate);
             if (null == result) { return data; }
             using (MemoryStream ms = new MemoryStream(result))
             using (GZipStream rs = new GZipStream(ms, CompressionMode.Decompress, true))
@@ -696,6 +637,56 @@ namespace BRITEZA.XTrend.Services
         public IStockPicking GetStockPicking()
         {
             return factory.GetStockPicking();
+        }
+
+        public IF9 GetF9()
+        {
+            return factory.GetF9();
+        }
+
+        public IUserManager GetUserManager()
+        {
+            return factory.GetUserManager();
+        }
+
+        public IStockDataConfig GetStockDataConfig()
+        {
+            return factory.GetStockDataConfig();
+        }
+
+        public IStockGroup GetStockGroup()
+        {
+            return factory.GetStockGroup();
+        }
+
+        public IStockCaculator GetStockCaculator()
+        {
+            return factory.GetStockCaculator();
+        }
+
+        public IBondCaculator GetBondCaculator()
+        {
+            return factory.GetBondCaculator();
+        }
+
+        public IBondTermStructure GetBondTermStructure()
+        {
+            return factory.GetBondTermStructure();
+        }
+
+        public IBondPrice GetBondPrice()
+        {
+            return factory.GetBondPrice();
+        }
+
+        public IInitialStaticInfo GetInitialStaticInfo()
+        {
+            return factory.GetInitialStaticInfo();
+        }
+
+        public INewsMine GetNewsMine()
+        {
+            return factory.GetNewsMine();
         }
     }
 }
