@@ -22,7 +22,30 @@ namespace BRITEZA.XTrend.Data
         // 分类栏（JCategory）用的叫法
         InstrumentType = Instrument,
         PlateType = StockGroup,
-        GroupType = Define
+        GroupType = Define,
+        // 行情报价表（ReportCombine）用的叫法
+        CategoryExchange = All,
+        CategoryType = Instrument,
+        CategoryDesk = StockGroup,
+        CategoryDefine = Define,
+        CategoryZiXun = Pick,
+        // 统计界面用的叫法：品种导航（JNavCategory）选市场时为 USER_DEFINED（值为 InstrumentType），
+        // 选系统板块时为 SYSTEM_PLATE（证券由板块对话框放入 Custom.Data.SecurityList）
+        USER_DEFINED = Instrument,
+        Market = Instrument,
+        Classified = Instrument,
+        A = Instrument,
+        SecurityType = Instrument,
+        Industry = Instrument,
+        Fund = Instrument,
+        SYSTEM_PLATE = Define,
+        B = Define,
+        SelfType = Define,
+        MyStocking = Define,
+        Group = Define,
+        Board = Define,
+        Custom = Define,
+        StockPlateGroup = StockGroup
     }
 
     /// <summary>

@@ -79,6 +79,20 @@ public enum GuideLineType
 
     // 小图（SimpleKK）用的叫法
     GLTK_LINE = FlexLine,
-    GLTK_STICK = Bar
+    GLTK_STICK = Bar,
+
+    // 指标线型选择（LineTypeControl）用的叫法
+    Line = FlexLine,
+    Column = Bar,
+    Volume = Volumn,
+    MidColumn = MiddleBar,
+    Candle = KCandletick,
+    American = KAmerica,
+    BandTop = BDD,
+    OversoldRebound = CDFT,
+    BullAttack = NGCJ,
+    TradeOne = CP1H,
+    TradeTwo = CP2H,
+    InstitutionK = ORG
 }
 }

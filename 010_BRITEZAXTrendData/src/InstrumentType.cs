@@ -42,6 +42,14 @@ namespace BRITEZA.XTrend.Data
         FDEBENT = CNFinancalBond,
         CDEBENT = CNConvertableBond,
         REPOBEARINGBOND = CNRepoBond,
-        CHINEXTBOARD = CNGrowingEquity
+        CHINEXTBOARD = CNGrowingEquity,
+
+        // 行情分析界面用的叫法；这里的市场没有港股和衍生品，它们各占一个值
+        IDX = CNIndex,
+        InternalIndex = ZZIndex,
+        HKShare = 15,        //港股
+        Raise = 16,          //增发
+        TotalReturnSwap = 17,//总收益互换
+        RiskReversal = 18    //风险逆转
     }
 }

@@ -28,6 +28,9 @@ namespace BRITEZA.XTrend.Data
         Min5 = M5,
         Min15 = M15,
         Min30 = M30,
-        Min60 = M60
+        Min60 = M60,
+        // 行情分析界面用的叫法：日线周期、最短的分钟线周期
+        DayPeriod = Day,
+        Minute = M5
     }
 }

@@ -23,6 +23,14 @@ public enum SpecialRankType : byte
     DCancelBuyOrder = SpecialCancelBuyTotal,
     SingleCancelBuyOrder = SpecialSingleBuy,
     CancelBuy = SpecialSingleBuy,
-    SingleCancelSell = SpecialSingleSell
+    SingleCancelSell = SpecialSingleSell,
+
+    // Level-2 排名界面（L2RTRankView、DelegateSellRankView）用的叫法
+    ONLY_BI_VOLUME = SpecialVolume,
+    ONLY_BI_VALUE = SpecialValue,
+    ONLY_TICK_COUNT = SpecialNumber,
+    MACRO_DELEGATE_SELL = SpecialSellTotal,
+    MACRO_CANCEL_DELEGATE_SELL = SpecialCancelSellTotal,
+    ONLY_CANCEL_DELEGATE_SELL = SpecialSingleSell
 }
 }

@@ -234,7 +234,7 @@ namespace BRITEZA.XTrend.Modules
                 case AnalysisGraphicsType.TradeTip:
                     // The position tab is offered only on the day K-line period, and only for
                     // internal indices or the IDs 000001 and 399001.
-                    if (Custom.Data.SED.CurrentKData.KLineType == (int)KLineDatePeriods.DayPeriod && (Custom.Data.SED.CurrentStaticInfo.InstrumentType == InstrumentType.InternalIndex || Custom.Data.SecurityID == "000001" || Custom.Data.SecurityID == "399001"))
+                    if (Custom.Data.SED.CurrentKData.Periods == KLineDatePeriods.DayPeriod && (Custom.Data.SED.CurrentStaticInfo.InstrumentType == InstrumentType.InternalIndex || Custom.Data.SecurityID == "000001" || Custom.Data.SecurityID == "399001"))
                     {
                         this.tbIndexData.Items = new string[] { "笔", "快赢", "仓" };
                         this.tbIndexData.Items = new string[] { "笔", "快赢" };
@@ -270,14 +270,14 @@ namespace BRITEZA.XTrend.Modules
 
                     // In Qmtt mode the position tab is added only on the day period, for internal
                     // indices or the IDs 000001 and 399001.
-                    if (Custom.Data.SED.CurrentKData.KLineType == (int)KLineDatePeriods.DayPeriod && (Custom.Data.SED.CurrentStaticInfo.InstrumentType == InstrumentType.InternalIndex || Custom.Data.SecurityID == "000001" || Custom.Data.SecurityID == "399001"))
+                    if (Custom.Data.SED.CurrentKData.Periods == KLineDatePeriods.DayPeriod && (Custom.Data.SED.CurrentStaticInfo.InstrumentType == InstrumentType.InternalIndex || Custom.Data.SecurityID == "000001" || Custom.Data.SecurityID == "399001"))
                         this.tbIndexData.Items = new string[] { "笔", "仓" };
                     break;
                 case AnalysisGraphicsType.TradeTip:
                     // In trade tip mode, any period other than day leaves only the tick tab.
                     if (e.Data == KLineDatePeriods.DayPeriod)
                     {
-                        if (Custom.Data.SED.CurrentKData.KLineType == (int)KLineDatePeriods.DayPeriod && (Custom.Data.SED.CurrentStaticInfo.InstrumentType == InstrumentType.InternalIndex || Custom.Data.SecurityID == "000001" || Custom.Data.SecurityID == "399001"))
+                        if (Custom.Data.SED.CurrentKData.Periods == KLineDatePeriods.DayPeriod && (Custom.Data.SED.CurrentStaticInfo.InstrumentType == InstrumentType.InternalIndex || Custom.Data.SecurityID == "000001" || Custom.Data.SecurityID == "399001"))
                             this.tbIndexData.Items = new string[] { "笔", "快赢", "仓" };
                         else
                             this.tbIndexData.Items = new string[] { "笔" };

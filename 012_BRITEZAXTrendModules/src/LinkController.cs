@@ -78,19 +78,19 @@ namespace BRITEZA.XTrend.Modules
         {
             switch (fn)
             {
-                case BRITEZA.XTrend.Common.FN.Real:
+                case FN.Real:
                     JumpTo("Market", "Real");
                     break;
-                case BRITEZA.XTrend.Common.FN.KLine:
+                case FN.KLine:
                     JumpTo("Market", "KLine");
                     break;
-                case BRITEZA.XTrend.Common.FN.QuoteBoard:
+                case FN.QuoteBoard:
                     JumpTo("Market", "QuoteBoard");
                     break;
-                case BRITEZA.XTrend.Common.FN.TradeTicker:
+                case FN.TradeTicker:
                     JumpTo("Market", "TradeTicker");
                     break;
-                case BRITEZA.XTrend.Common.FN.XStk:
+                case FN.XStk:
                     JumpTo("Market", "XStk");
                     break;
             }
