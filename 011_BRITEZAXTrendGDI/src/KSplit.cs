@@ -10,7 +10,6 @@ namespace BRITEZA.XTrend.GDI
 
     /// <summary>
     /// K线图的窗口显示方式：显示哪些区（K线、成交量、指标）。
-    /// 两套叫法（K线图与透视K线图）指同样的五种方式。
     /// </summary>
     public enum KDivStatus
     {
@@ -34,12 +33,6 @@ namespace BRITEZA.XTrend.GDI
         /// K线＋量＋指标
         /// </summary>
         DIV_full,
-
-        OnlyHistoryPrice = DIV_3,
-        OnlyZone = DIV_helf,
-        ZoneAndHistoryPrice = DIV_KData,
-        ZoneAndVolume = DIV_KLine_or,
-        ZoneAndAll = DIV_full,
     }
 
     /// <summary>
