@@ -26,6 +26,8 @@ if [ -z "${DISPLAY:-}" ]; then
   for i in $(seq 50); do [ -s "$fd" ] && break; sleep 0.1; done
   export DISPLAY=":$(cat "$fd")"
   rm -f "$fd"
+  # a window manager, where one is installed, so that dialogs get their full size
+  if command -v openbox >/dev/null; then openbox >/dev/null 2>&1 & pids+=($!); fi
 fi
 
 cd XTrend/bin/Debug/net48
@@ -38,6 +40,7 @@ cat > BRITEZA.config <<EOF
     <RemotingPort>$backend</RemotingPort>
   </CustomManage>
   <XTrend>
+    <HostList><Host>上海服务器</Host></HostList>
     <SocketHost>127.0.0.1</SocketHost>
     <SocketPort>$quote</SocketPort>
     <QuickWinHost>127.0.0.1</QuickWinHost>

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.GDI;
+using BRITEZA.XTrend.GDI.Stock;
 
 namespace BRITEZA.XTrend.Modules
 {

@@ -31,15 +31,24 @@ namespace BRITEZA.XTrend.Client
             this.Controls.Add(lblMsg);
         }
 
-        /// <summary>
-        /// 加载在界面线程上同步进行，所以显示时立即绘出，不等消息循环。
-        /// </summary>
-        protected override void OnVisibleChanged(EventArgs e)
+        private bool painted = false;
+
+        protected override void OnPaint(PaintEventArgs e)
         {
-            base.OnVisibleChanged(e);
-            if (this.Visible)
+            base.OnPaint(e);
+            painted = true;
+        }
+
+        /// <summary>
+        /// 加载在界面线程上同步进行、不经消息循环，所以显示后先处理消息，直到闪屏绘出（至多半秒）。
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            base.SetVisibleCore(value);
+            for (int i = 0; value && !painted && i < 50; i++)
             {
-                this.Refresh();
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
             }
         }
     }

@@ -31,6 +31,8 @@ namespace BRITEZA.XTrend.Client
         public LoginDJC()
         {
             InitializeComponent();
+            // Mono 的状态栏缺省按系统方式绘制，把透明背景画成黑色，提示看不见；用 Windows 的缺省方式。
+            this.statusStrip.RenderMode = ToolStripRenderMode.ManagerRenderMode;
         }
 
         [CreateNew]

@@ -32,6 +32,7 @@ namespace BRITEZA.XTrend.Client
             this.toolStrip = new System.Windows.Forms.ToolStrip();
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.statusLabel = new System.Windows.Forms.ToolStripStatusLabel();
+            this.progressBar = new System.Windows.Forms.ToolStripProgressBar();
             this.mainWorkspace = new BRITEZA.RENRILIN.MVC.WinForms.DeckWorkspace();
             this.statusStrip.SuspendLayout();
             this.SuspendLayout();
@@ -53,7 +54,8 @@ namespace BRITEZA.XTrend.Client
             // statusStrip
             // 
             this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.statusLabel});
+            this.statusLabel,
+            this.progressBar});
             this.statusStrip.Location = new System.Drawing.Point(0, 746);
             this.statusStrip.Name = "statusStrip";
             this.statusStrip.Size = new System.Drawing.Size(1024, 22);
@@ -64,6 +66,12 @@ namespace BRITEZA.XTrend.Client
             this.statusLabel.Name = "statusLabel";
             this.statusLabel.Spring = true;
             this.statusLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // progressBar
+            // 
+            this.progressBar.Name = "progressBar";
+            this.progressBar.Size = new System.Drawing.Size(200, 16);
+            this.progressBar.Visible = false;
             // 
             // mainWorkspace
             // 
@@ -100,6 +108,7 @@ namespace BRITEZA.XTrend.Client
         private System.Windows.Forms.ToolStrip toolStrip;
         private System.Windows.Forms.StatusStrip statusStrip;
         private System.Windows.Forms.ToolStripStatusLabel statusLabel;
+        private System.Windows.Forms.ToolStripProgressBar progressBar;
         private BRITEZA.RENRILIN.MVC.WinForms.DeckWorkspace mainWorkspace;
     }
 }
