@@ -180,7 +180,7 @@ namespace BRITEZA.XTrend.Common
 
 	}
 
-	public class FOO
+	public static class FOO
 	{
 		/// <summary>
 		/// 根据c#2.0中使用的UrlEncode和UrlDecode方法重写的转换函数，用于替代之前方法中有误的自定义转换函数
@@ -288,7 +288,7 @@ namespace BRITEZA.XTrend.Common
 				x.Close();
 			}
 		}
-		public static void ExecuteAsync(Action beginAction, Action endAction, System.ComponentModel.ISynchronizeInvoke obj)
+		public static void ExecuteAsync(this Action beginAction, Action endAction, System.ComponentModel.ISynchronizeInvoke obj)
 		{
 			ExecuteAsync(beginAction, endAction, (ex) =>
 			{
@@ -301,7 +301,7 @@ namespace BRITEZA.XTrend.Common
 		/// Runs beginAction on a new thread, then endAction on the UI thread of obj;
 		/// exceptionAction is never called, so a throw in beginAction skips endAction.
 		/// </summary>
-		public static void ExecuteAsync(Action beginAction, Action endAction, Action<Exception> exceptionAction, System.ComponentModel.ISynchronizeInvoke obj)
+		public static void ExecuteAsync(this Action beginAction, Action endAction, Action<Exception> exceptionAction, System.ComponentModel.ISynchronizeInvoke obj)
 		{
 			System.Threading.ThreadStart ts = delegate
 			{

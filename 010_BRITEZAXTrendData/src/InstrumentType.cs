@@ -46,10 +46,17 @@ namespace BRITEZA.XTrend.Data
 
         // 行情分析界面用的叫法；这里的市场没有港股和衍生品，它们各占一个值
         IDX = CNIndex,
+        BND = CNGovBond,
+        CS = CNAEquity,
+        WRT = CNAWarrant,
+        WARRANT = CNAWarrant,
+        REPO = CNRepoBond,
         InternalIndex = ZZIndex,
         HKShare = 15,        //港股
         Raise = 16,          //增发
         TotalReturnSwap = 17,//总收益互换
-        RiskReversal = 18    //风险逆转
+        RiskReversal = 18,   //风险逆转
+        LOF = 19,            //上市开放式基金
+        ETF = 20             //交易型开放式指数基金
     }
 }

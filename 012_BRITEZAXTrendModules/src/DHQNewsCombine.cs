@@ -4,6 +4,7 @@ using BRITEZA.RENRILIN.IoC;
 using BRITEZA.RENRILIN.MVC.EventBroker;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
+using BRITEZA.XTrend.Controls;
 
 namespace BRITEZA.XTrend.Modules
 {

@@ -4,10 +4,10 @@ using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
 using BRITEZA.XTrend.Services;
-using static BRITEZA.XTrend.Common.Custom;
 using BRITEZA.XTrend.GDI;
 namespace BRITEZA.XTrend.Modules
 {
+    using static BRITEZA.XTrend.Common.Custom;
     public partial class F10TitleTable : JUserControl
     {
         /// <summary>

@@ -16,6 +16,7 @@ using BRITEZA.RENRILIN.Remoting;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.Data;
+using InstrumentType = BRITEZA.XTrend.Data.InstrumentType;
 using BRITEZA.XTrend.GDI;
 
 namespace BRITEZA.XTrend.Modules

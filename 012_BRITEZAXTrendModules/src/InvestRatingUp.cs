@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using BRITEZA.XTrend.Common;
+using ExchangeType = BRITEZA.XTrend.Data.Exchange;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.XTrend.Services;
 

@@ -7,6 +7,7 @@ using System.Globalization;
 using System.Windows.Forms;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
+using InstrumentType = BRITEZA.XTrend.Data.InstrumentType;
 using BRITEZA.RENRILIN.MVC;
 using BRITEZA.RENRILIN.MVC.EventBroker;
 using BRITEZA.RENRILIN.MVC.Services;
@@ -147,7 +148,7 @@ namespace BRITEZA.XTrend.Modules
                                                                                    info_.InstrumentType != InstrumentType.WARRANT &&
                                                                                    info_.InstrumentType != InstrumentType.REPO;
                                                                         });
-                    if (info == null)
+                    if (info.SecurityID == null)
                     {
                         continue;
                     }

@@ -9,6 +9,7 @@ using BRITEZA.RENRILIN.Remoting;
 
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
+using Stock = BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.GDI;
 
 using BRITEZA.RENRILIN.MVC.EventBroker;

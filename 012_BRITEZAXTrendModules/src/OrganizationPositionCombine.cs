@@ -11,6 +11,7 @@ using BRITEZA.RENRILIN.MVC.SmartParts;
 
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
+using Functions = BRITEZA.XTrend.Data.Functions;
 
 namespace BRITEZA.XTrend.Modules
 {

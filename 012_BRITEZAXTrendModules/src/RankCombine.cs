@@ -4,7 +4,6 @@ using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.GDI;
 using BRITEZA.XTrend.Services;
 using BRITEZA.RENRILIN.MVC.EventBroker;
-using static BRITEZA.XTrend.Common.Custom;
 using BRITEZA.RENRILIN.IoC;
 using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.RENRILIN.MVC;
@@ -12,6 +11,7 @@ using System.Net.NetworkInformation;
 
 namespace BRITEZA.XTrend.Modules
 {
+    using static BRITEZA.XTrend.Common.Custom;
     /// <summary>
     /// Ranking view. Exchange and security type come in as target parameters and are kept on
     /// DataChart as bytes.

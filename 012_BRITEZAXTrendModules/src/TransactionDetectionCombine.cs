@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using BRITEZA.XTrend.GDI;
 using BRITEZA.XTrend.Data;
+using Functions = BRITEZA.XTrend.Data.Functions;
 using BRITEZA.RENRILIN.Remoting;
 using BRITEZA.XTrend.Controls;
 using BRITEZA.RENRILIN.MVC.EventBroker;

@@ -1,4 +1,4 @@
-namespace BRITEZA.XTrend.Data
+namespace BRITEZA.XTrend.Common
 {
     /// <summary>
     /// 键盘精灵的一个条目。Exchange 为 1、2 时是该交易所的证券（ID 为代码），254 为指标
