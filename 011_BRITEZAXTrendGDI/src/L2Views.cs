@@ -15,6 +15,8 @@ namespace BRITEZA.XTrend.GDI
     /// </summary>
     public class TotalMoneyFlow : SeriesDiagram
     {
+        protected override bool AlignedToKLine { get { return true; } }
+
         protected override string Title { get { return "总资金流向"; } }
 
         protected override IList<Series> GetSeries()
@@ -31,6 +33,8 @@ namespace BRITEZA.XTrend.GDI
     /// </summary>
     public class CategoryMoneyFlow : SeriesDiagram
     {
+        protected override bool AlignedToKLine { get { return true; } }
+
         protected override string Title { get { return "分类资金流向"; } }
 
         protected override IList<Series> GetSeries()
@@ -48,6 +52,8 @@ namespace BRITEZA.XTrend.GDI
     /// </summary>
     public class CategoryTrade : SeriesDiagram
     {
+        protected override bool AlignedToKLine { get { return true; } }
+
         protected override string Title { get { return "分类成交"; } }
 
         protected override IList<Series> GetSeries()
@@ -67,6 +73,8 @@ namespace BRITEZA.XTrend.GDI
     /// </summary>
     public class CategoryQuantityTrade : SeriesDiagram
     {
+        protected override bool AlignedToKLine { get { return true; } }
+
         protected override string Title { get { return "分单成交"; } }
 
         protected override IList<Series> GetSeries()
@@ -86,6 +94,8 @@ namespace BRITEZA.XTrend.GDI
     /// </summary>
     public class CategoryInterval : CategoryBarsDiagram
     {
+        protected override bool AlignedToKLine { get { return true; } }
+
         protected override string Title { get { return "分价区间资金"; } }
 
         protected override IList<KeyValuePair<string, float>> GetItems()
@@ -203,6 +213,50 @@ namespace BRITEZA.XTrend.GDI
                 new Series("散户卖", Style.DefineColors[3], Accumulate(GetValues(i => i.SubsidiarySellValue), float.MinValue), false),
             };
         }
+    }
+
+    /// <summary>
+    /// 分时委托量：每分钟的委买量（Buy 为 true）或委卖量（委比委量数据），画成柱。
+    /// </summary>
+    public abstract class DelegateDetailMinute : SeriesDiagram
+    {
+        protected DelegateDetailMinute()
+        {
+            XYStatus.Count = MinuteCount;
+            XYStatus.Amount = MinuteCount;
+            XYStatus.End = MinuteCount - 1;
+        }
+
+        protected abstract bool Buy { get; }
+
+        protected override string Title { get { return Buy ? "委买量" : "委卖量"; } }
+
+        protected override IList<Series> GetSeries()
+        {
+            DelegateDetail detail = Data[Data.SecurityExchange].DelegateDetailList[Data.SecurityExchange, Data.SecurityID];
+            Series series = new Series(Buy ? "委买" : "委卖", Buy ? Style.UpColor : Style.DownColor,
+                AlignByMinute(detail.Items, i => i.TimeStamp, i => Buy ? i.BuyValue : i.SellValue, 0), true);
+            series.SameColor = true;
+            return new Series[] { series };
+        }
+    }
+
+    public class DBuyDetail : DelegateDetailMinute
+    {
+        protected override bool Buy { get { return true; } }
+    }
+
+    public class DSaleDetail : DelegateDetailMinute
+    {
+        protected override bool Buy { get { return false; } }
+    }
+
+    public class DBuyDetailView : StatusChart<DBuyDetail>
+    {
+    }
+
+    public class DSaleDetailView : StatusChart<DSaleDetail>
+    {
     }
 
     public class TotalMoneyFlowMinuteView : StatusChart<TotalMoneyFlowMinute>
