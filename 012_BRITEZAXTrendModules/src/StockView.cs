@@ -12,6 +12,17 @@ namespace BRITEZA.XTrend.Modules
         private T dataChart;
         protected T DataChart { get { return this.dataChart; } }
 
+        /// <summary>
+        /// The chart fills the whole view.
+        /// </summary>
+        public JStockView()
+        {
+            InitializeComponent();
+            this.dataChart = new T();
+            this.dataChart.Dock = DockStyle.Fill;
+            this.Controls.Add(this.dataChart);
+        }
+
         private void InitializeComponent()
         {
             this.SuspendLayout();
