@@ -1,8 +1,8 @@
 // Stand-in for the back-end's smaller services: INewsReading (macro series of macro.csv and the
 // industry chain of industry_category.csv), the TopView selectors (account classes of
-// accounts.csv by period), ISchemaNodeAnalyse (the system indicator library in formulas/ and the
-// scheme selections of selections.csv), IUserCompaintPromt (complaints kept in memory) and
-// IStockPicking (the ten picks of picking.csv against the CSI 300).
+// accounts.csv by period, ex-rights of chuquan.csv), ISchemaNodeAnalyse (the system indicator
+// library in formulas/ and the scheme selections of selections.csv), IUserCompaintPromt
+// (complaints kept in memory) and IStockPicking (the ten picks of picking.csv against the CSI 300).
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -97,6 +97,14 @@ namespace StandInServer.BackEnd
         /// </summary>
         private List<int> PeriodEnds(TopViewPeriod period)
         {
+            return Periods(period).Select(g => g.Max()).ToList();
+        }
+
+        /// <summary>
+        /// The accounts dates of each period, ascending.
+        /// </summary>
+        private List<List<int>> Periods(TopViewPeriod period)
+        {
             Func<int, int> key;
             switch (period)
             {
@@ -105,7 +113,7 @@ namespace StandInServer.BackEnd
                 case TopViewPeriod.Quarterly: key = d => d / 10000 * 10 + (d / 100 % 100 - 1) / 3; break;
                 default: key = d => d; break;
             }
-            return AccountDates.GroupBy(key).Select(g => g.Max()).ToList();
+            return AccountDates.GroupBy(key).Select(g => g.ToList()).ToList();
         }
 
         private Security Share(string stockCode)
@@ -134,24 +142,46 @@ namespace StandInServer.BackEnd
             return list;
         }
 
+        /// <summary>
+        /// The holding of each account class (in shares) at the end of each period.
+        /// </summary>
         public IList<HolderTypeStat> GetHolderTypeStatList(string stockCode, TopViewPeriod period)
         {
-            return Share(stockCode) == null ? new List<HolderTypeStat>() : PeriodEnds(period).Select(d => new HolderTypeStat()).ToList();
+            Security s = Share(stockCode);
+            if (s == null) return new List<HolderTypeStat>();
+            return PeriodEnds(period).SelectMany(d => AccountTypes.Select(t => new HolderTypeStat { HolderType = t, ReportDate = d, StockVolume = (long)(D(Account(s, t, d), "hold") * 10000) })).ToList();
         }
 
         public IList<AreaTypeStat> GetAreaTypeStat(string stockCode, TopViewPeriod period)
         {
-            return Share(stockCode) == null ? new List<AreaTypeStat>() : PeriodEnds(period).SelectMany(d => Areas.Select(a => new AreaTypeStat())).ToList();
+            Security s = Share(stockCode);
+            if (s == null) return new List<AreaTypeStat>();
+            return PeriodEnds(period).SelectMany(d => AccountTypes.Select(t => new AreaTypeStat { AreaName = t, ReportDate = d, StockVolume = (long)(D(Account(s, t, d), "hold") * 10000) })).ToList();
         }
 
         public IList<ChuQuan> GetChuQuan(string stockCode)
         {
-            return db.Rows("chuquan").Where(r => (int)r["exchange"] == 1 && (string)r["code"] == stockCode).Select(r => new ChuQuan()).ToList();
+            return db.Rows("chuquan").Where(r => (int)r["exchange"] == 1 && (string)r["code"] == stockCode).Select(r => new ChuQuan { ExDate = (int)r["date"], ShareRatio = (float)D(r, "shares") }).ToList();
         }
 
+        /// <summary>
+        /// The main accounts' (all but 普通) net buying of each period, each day at its close.
+        /// </summary>
         public IList<StockTopViewData> GetStockTopViewData(string stockCode, TopViewPeriod period)
         {
-            return Share(stockCode) == null ? new List<StockTopViewData>() : PeriodEnds(period).Select(d => new StockTopViewData()).ToList();
+            Security s = Share(stockCode);
+            if (s == null) return new List<StockTopViewData>();
+            return Periods(period).Select(g => new StockTopViewData { ReportDate = g.Max(), NetInflow = (float)NetInflow(s, MainTypes, g) }).ToList();
+        }
+
+        private static readonly string[] MainTypes = AccountTypes.Where(t => t != "普通").ToArray();
+
+        /// <summary>
+        /// Net buying (buy - sell, 万股) of the account classes on the dates, in 元 at each day's close.
+        /// </summary>
+        private double NetInflow(Security s, IEnumerable<string> types, IEnumerable<int> dates)
+        {
+            return dates.Sum(d => types.Sum(t => AccountSum(s, t, d, d, "buy") - AccountSum(s, t, d, d, "sell")) * 10000 * Close(s, d));
         }
 
         /// <summary>
@@ -173,14 +203,34 @@ namespace StandInServer.BackEnd
             return list;
         }
 
+        /// <summary>
+        /// Each account class's share of the Shanghai shares' market value at the end of each
+        /// period, and its net buying over the period.
+        /// </summary>
         public IList<IndexHolderTypeStat> GetIndexHolderTypeStat(TopViewPeriod period)
         {
-            return PeriodEnds(period).Select(d => new IndexHolderTypeStat()).ToList();
+            List<IndexHolderTypeStat> list = new List<IndexHolderTypeStat>();
+            List<Security> shares = db.Stocks.Where(s => s.Exchange == 1).ToList();
+            foreach (List<int> dates in Periods(period))
+            {
+                int date = dates.Max();
+                double total = shares.Sum(s => FloatShares(s) * Close(s, date));
+                foreach (string type in AccountTypes)
+                {
+                    double value = shares.Sum(s => D(Account(s, type, date), "hold") * Close(s, date));
+                    list.Add(new IndexHolderTypeStat { HolderType = type, ReportDate = date, StockMoneyRate = (float)R(value / total * 100), NetInflow = (float)shares.Sum(s => NetInflow(s, new[] { type }, dates)) });
+                }
+            }
+            return list;
         }
 
+        /// <summary>
+        /// The main accounts' net buying of the Shanghai shares over each period.
+        /// </summary>
         public IList<IndexTopViewData> GetIndexTopViewData(TopViewPeriod period)
         {
-            return PeriodEnds(period).Select(d => new IndexTopViewData()).ToList();
+            List<Security> shares = db.Stocks.Where(s => s.Exchange == 1).ToList();
+            return Periods(period).Select(g => new IndexTopViewData { ReportDate = g.Max(), NetInflow = (float)shares.Sum(s => NetInflow(s, MainTypes, g)) }).ToList();
         }
 
         public IList<BoardQuanjiGXDByDay> GetBoardQuanjiGXDByDayListByID(int Id) { throw NotServed(); }
