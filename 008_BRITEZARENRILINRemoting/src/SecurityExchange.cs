@@ -5,6 +5,7 @@ namespace BRITEZA.RENRILIN.Remoting
         ALL = 0x00,
         SHEx = 0x01,
         SZEx = 0x02,
-        HKEx = 0x03
+        HKEx = 0x03,
+        Shanghai = SHEx
     }
 }

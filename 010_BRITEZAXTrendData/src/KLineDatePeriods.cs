@@ -31,6 +31,12 @@ namespace BRITEZA.XTrend.Data
         Min60 = M60,
         // 行情分析界面用的叫法：日线周期、最短的分钟线周期
         DayPeriod = Day,
-        Minute = M5
+        Minute = M5,
+        // 透视界面用的叫法
+        Day1 = Day,
+        Week1 = Week,
+        Month1 = Month,
+        周线 = Week,
+        月线 = Month
     }
 }

@@ -199,6 +199,14 @@ namespace BRITEZA.XTrend.GDI
         /// </summary>
         protected abstract IList<Series> GetSeries();
 
+        /// <summary>
+        /// 标题行里数值的文字。
+        /// </summary>
+        protected virtual string FormatValue(float value)
+        {
+            return FormatAmount(value);
+        }
+
         protected override void OnDraw(Graphics g, RectangleF bounds)
         {
             XYStatus xyStatus = DrawStatus;
@@ -211,7 +219,7 @@ namespace BRITEZA.XTrend.GDI
             int index = LabelIndex;
             foreach (Series series in seriesList)
             {
-                string text = series.Name + ": " + (index >= 0 && index < series.Values.Length && series.Values[index] != float.MinValue ? FormatAmount(series.Values[index]) : "-");
+                string text = series.Name + ": " + (index >= 0 && index < series.Values.Length && series.Values[index] != float.MinValue ? FormatValue(series.Values[index]) : "-");
                 DrawString(text, x, titleY, StringAlignment.Near, series.IsBar && !series.SameColor ? Style.TagColor : series.Color, Style.DefaultFont, g);
                 x += g.MeasureString(text, Style.DefaultFont).Width + Style.TextSpace;
             }

@@ -66,8 +66,8 @@ namespace BRITEZA.XTrend.Modules
         private void GetTopViewData()
         {
             TopViewPeriod period;
-            // Only weekly, monthly and quarterly have their own data. Daily and every other period
-            // fall back to weekly.
+            // Only weekly and monthly have their own data (the K-line has no quarterly period).
+            // Daily and every other period fall back to weekly.
             switch (Custom.Data.SED.CurrentKData.Periods)
             {
                 case KLineDatePeriods.周线:
@@ -76,14 +76,11 @@ namespace BRITEZA.XTrend.Modules
                 case KLineDatePeriods.月线:
                     period = TopViewPeriod.Monthly;
                     break;
-                case KLineDatePeriods.季线:
-                    period = TopViewPeriod.Quarterly;
-                    break;
                 default:
                     period = TopViewPeriod.Weekly;
                     break;
             }
-            if (Custom.Data.SecurityExchange == (byte)Data.SecurityExchange.Shanghai && !Custom.Data.SED.CurrentStaticInfo.IsIndex)
+            if (Custom.Data.SecurityExchange == (byte)SecurityExchange.Shanghai && !Custom.Data.SED.CurrentStaticInfo.IsIndex)
             {
                 StockTopViewDataData stockTopViewDataData = new StockTopViewDataData(Custom.Data, period);
                 stockTopViewDataData.SecurityID = Custom.Data.SecurityID;
@@ -95,7 +92,7 @@ namespace BRITEZA.XTrend.Modules
                     tmpDelegate = delegate
                     {
                         stockTopViewDataData.GetStockTopViewDataLineData().Items = remoting.GetStockTopViewDataSelector().GetStockTopViewData(Custom.Data.SecurityID, period);                    
-                        Custom.Data[(byte)Data.SecurityExchange.Shanghai].StockTopViewDataList.Add(stockTopViewDataData);
+                        Custom.Data[(byte)SecurityExchange.Shanghai].StockTopViewDataList.Add(stockTopViewDataData);
                     };
                     Action tmpDelegate2 = delegate
                     {
@@ -116,7 +113,7 @@ namespace BRITEZA.XTrend.Modules
                           // This is checked again after the remote calls, so an equal entry added
                           // while they ran is not added twice.
                           if (!Custom.Data[(byte)SecurityExchange.Shanghai].HolderTypeStatDataList.Exist(holderTypeStatData))
-                              Custom.Data[(byte)Data.SecurityExchange.Shanghai].HolderTypeStatDataList.Add(holderTypeStatData);
+                              Custom.Data[(byte)SecurityExchange.Shanghai].HolderTypeStatDataList.Add(holderTypeStatData);
                       };
                     Action tmpDelegate3 = delegate
                     {
@@ -125,16 +122,17 @@ namespace BRITEZA.XTrend.Modules
                     FOO.ExecuteAsync(tmpDelegate1,tmpDelegate3,this);
                 }
             }
-            else if (Custom.Data.SecurityExchange == (byte)Data.SecurityExchange.Shanghai && Custom.Data.SecurityID == "000001")
+            else if (Custom.Data.SecurityExchange == (byte)SecurityExchange.Shanghai && Custom.Data.SecurityID == "000001")
             {
                 IndexHolderTypeStatData indexHolderTypeStatData = new IndexHolderTypeStatData(Custom.Data, period);
+                indexHolderTypeStatData.SecurityID = "000001";
                 Action tmpDelegate1 = null;
                 if (!Custom.Data[(byte)SecurityExchange.Shanghai].IndexHolderTypeStatDataList.Exist(indexHolderTypeStatData))
                 {
                     tmpDelegate1 = delegate
                     {
                         indexHolderTypeStatData.GetIndexHolderTypeStatLineData().Items = remoting.GetIndexTopViewDataSelector().GetIndexHolderTypeStat(period);
-                        Custom.Data[(byte)Data.SecurityExchange.Shanghai].IndexHolderTypeStatDataList.Add(indexHolderTypeStatData);
+                        Custom.Data[(byte)SecurityExchange.Shanghai].IndexHolderTypeStatDataList.Add(indexHolderTypeStatData);
                     };
                     Action tmpDelegate2 = delegate
                     {
@@ -144,6 +142,7 @@ namespace BRITEZA.XTrend.Modules
                 }
 
                 IndexTopViewDataData indexTopViewDataData = new IndexTopViewDataData(Custom.Data,period);
+                indexTopViewDataData.SecurityID = "000001";
                 Action tmpDelegate3 = null;
                 if (!Custom.Data[(byte)SecurityExchange.Shanghai].IndexTopViewDataList.Exist(indexTopViewDataData))
                 {

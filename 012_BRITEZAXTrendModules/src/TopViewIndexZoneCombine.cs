@@ -83,6 +83,7 @@ namespace BRITEZA.XTrend.Modules
                 }
 
                 IndexAreaTypeStatData indexAreaTypeStatData = new IndexAreaTypeStatData(Custom.Data, period);
+                indexAreaTypeStatData.SecurityID = "000001";
                 // An entry is added to the list only after its Items have been assigned, so a
                 // matching entry always carries data and needs no second fetch.
                 if (!Custom.Data[HQ].IndexAreaTypeStatDataList.Exist(indexAreaTypeStatData))
@@ -105,6 +106,7 @@ namespace BRITEZA.XTrend.Modules
                 }
 
                 IndexHolderTypeStatData indexHolderTypeStatData = new IndexHolderTypeStatData(Custom.Data, period);
+                indexHolderTypeStatData.SecurityID = "000001";
                 if (!Custom.Data[HQ].IndexHolderTypeStatDataList.Exist(indexHolderTypeStatData))
                 {
                     BRITEZA.XTrend.Common.Action action2 = delegate
