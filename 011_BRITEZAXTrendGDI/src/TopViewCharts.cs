@@ -346,7 +346,7 @@ namespace BRITEZA.XTrend.GDI
                 DrawString((i + 1) + " " + ranks[i].Key, bounds.X + Style.TextSpace, middle, StringAlignment.Near, Style.TagColor, Style.DefaultFont, g);
                 if (barWidth > 0)
                     DrawRectangle(new RectangleF(barLeft, y + 3, barWidth * Math.Min(ranks[i].Value, 100) / 100, Style.RowHeight - 6), Style.UpColor, DrawMode.Fill, g);
-                DrawString(ranks[i].Value.ToString("F2") + "%", bounds.Right - Style.TextSpace, middle, StringAlignment.Far, Style.ForeColor, Style.DefaultFont, g);
+                DrawString(ranks[i].Value.ToString("F2") + "%", bounds.Right - Style.TextSpace, middle, StringAlignment.Far, Style.TagColor, Style.DefaultFont, g);
                 DrawHLine(y + Style.RowHeight, bounds.X, bounds.Right, 1, Style.ForeColor, DashStyle.Dot, g);
             }
         }
@@ -390,7 +390,7 @@ namespace BRITEZA.XTrend.GDI
                     return;
                 DrawString(group.Key, bounds.X + Style.TextSpace, y, StringAlignment.Near, Style.TagColor, Style.DefaultFont, g);
                 DrawString(JStyleDraw.FormatAmount(flow), flowX, y, StringAlignment.Far, JStyleDraw.GetColor(flow, 0), Style.DefaultFont, g);
-                DrawString(last == null ? "-" : last.StockMoneyRate.ToString("F2"), rateX, y, StringAlignment.Far, Style.ForeColor, Style.DefaultFont, g);
+                DrawString(last == null ? "-" : last.StockMoneyRate.ToString("F2"), rateX, y, StringAlignment.Far, Style.TagColor, Style.DefaultFont, g);
                 DrawHLine(y + Style.RowHeight / 2f, bounds.X, bounds.Right, 1, Style.ForeColor, DashStyle.Dot, g);
             }
             y += Style.RowHeight;
@@ -523,7 +523,7 @@ namespace BRITEZA.XTrend.GDI
             // 当前价横线与最高、最低价
             float lastY = range == 0 ? area.Y : area.Y + (max - lastPx) / range * area.Height;
             DrawHLine(lastY, area.X, area.Right, 1, Style.ForeColor, DashStyle.Dash, g);
-            DrawString(lastPx.ToString("F" + Style.Decimals), area.Right, lastY - Style.RowHeight / 2f, StringAlignment.Far, Style.ForeColor, Style.DefaultFont, g);
+            DrawString(lastPx.ToString("F" + Style.Decimals), area.Right, lastY - Style.RowHeight / 2f, StringAlignment.Far, Style.TagColor, Style.DefaultFont, g);
             DrawString(max.ToString("F" + Style.Decimals), area.X, y, StringAlignment.Near, Style.TagColor, Style.DefaultFont, g);
             DrawString(min.ToString("F" + Style.Decimals), area.X, area.Bottom + Style.RowHeight / 2f, StringAlignment.Near, Style.TagColor, Style.DefaultFont, g);
         }
