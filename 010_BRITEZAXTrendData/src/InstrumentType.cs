@@ -57,6 +57,9 @@ namespace BRITEZA.XTrend.Data
         TotalReturnSwap = 17,//总收益互换
         RiskReversal = 18,   //风险逆转
         LOF = 19,            //上市开放式基金
-        ETF = 20             //交易型开放式指数基金
+        ETF = 20,            //交易型开放式指数基金
+        G_ZSHQ = 23,         //股指行情
+        QH_ZSHQ = 24,        //期货指数行情
+        SP_ZSHQ = 25         //商品指数行情
     }
 }

@@ -416,7 +416,7 @@ public class MinuteLineCombine : JStockView<MChart> {
 
 	}
 	[EventSubscription("topic://BRITEZA.RENRILIN.Client/Services/StockQuote/QUICKWIN_51_RESPONSE")]
-	public void OnTransactionSharesResponse(object sender, ResponseEventArgs<StockPool> e) {
+	public void OnTransactionSharesResponse(object sender, ResponseEventArgs<StockPool2> e) {
 		if (!Enabled) return;
 		if (e.Data.SecurityID == "000000") return;
 		try {
