@@ -38,5 +38,13 @@ namespace BRITEZA.XTrend.Common
         {
             return Functions.Convert(date, segmentSymbol);
         }
+
+        /// <summary>
+        /// 日期整数 yyyyMMdd 写成 yyyy-MM-dd。
+        /// </summary>
+        public static string Convert(this int date)
+        {
+            return Functions.Convert(date, "-");
+        }
     }
 }

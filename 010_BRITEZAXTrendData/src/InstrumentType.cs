@@ -60,6 +60,7 @@ namespace BRITEZA.XTrend.Data
         ETF = 20,            //交易型开放式指数基金
         G_ZSHQ = 23,         //股指行情
         QH_ZSHQ = 24,        //期货指数行情
-        SP_ZSHQ = 25         //商品指数行情
+        SP_ZSHQ = 25,        //商品指数行情
+        HKZS = 26            //港股指数
     }
 }

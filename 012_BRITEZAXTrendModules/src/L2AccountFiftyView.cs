@@ -12,6 +12,7 @@ using BRITEZA.RENRILIN.MVC.WinForms;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.GDI;
+using BRITEZA.XTrend.GDI.Stock;
 using BRITEZA.XTrend.Services;
 using BRITEZA.RENRILIN.IoC;
 #endregion
@@ -23,6 +24,7 @@ using BRITEZA.RENRILIN.MVC;
 using BRITEZA.XTrend.Common;
 using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.XTrend.Controls;
+using BRITEZA.XTrend.GDI.Stock;
 using BRITEZA.XTrend.GDI;
 using BRITEZA.XTrend.Data;
 using System.ComponentModel;

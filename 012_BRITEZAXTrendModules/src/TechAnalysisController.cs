@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.GDI;
+using BRITEZA.XTrend.GDI.Stock;
 
 namespace BRITEZA.XTrend.Modules
 {
@@ -214,7 +215,7 @@ namespace BRITEZA.XTrend.Modules
                 this.historyMinuteLineShown(this, new JEventArgs<Int32, bool>(date, false));
             }
         }
-        public void ShowPriceToTimeDlg(byte flag, float price, Form owner)
+        public DetailPriceToTime ShowPriceToTimeDlg(byte flag, float price, Form owner)
         {
             string key = "_view_dialog_detailPriceToTime";
             DetailPriceToTime view = base.WorkItem.Items.Get<DetailPriceToTime>(key);
@@ -230,6 +231,7 @@ namespace BRITEZA.XTrend.Modules
             if (owner != null)
                 view.Owner = owner;
             view.ShowDialog();
+            return view;
         }
         /// <summary>
         /// Asks subscribers whether an object is active by passing a mutable argument that starts
