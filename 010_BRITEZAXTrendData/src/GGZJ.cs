@@ -27,6 +27,19 @@ namespace BRITEZA.XTrend.Data
             set { currentFundType = value; }
         }
 
+        /// <summary>
+        /// 子类型为大、中、小单
+        /// </summary>
+        protected override int SubTypeCount
+        {
+            get { return 3; }
+        }
+
+        protected override void ApplySubType(int index)
+        {
+            currentFundType = (StockFundType)(index + (int)StockFundType.Big);
+        }
+
         public override IDictionary<string, float[]> GetValues(QuickWinGuideData guideData, KLineData klineData)
         {
             if (guideData.SFHD == null) return new Dictionary<string, float[]>();

@@ -197,6 +197,66 @@ namespace BRITEZA.XTrend.Data
             return new Dictionary<string, float[]>();
         }
 
+        private int subTypeIndex = 0;
+
+        /// <summary>
+        /// 子类型个数（如指数资金可看的几个指数）；没有子类型的指标为 0
+        /// </summary>
+        protected virtual int SubTypeCount
+        {
+            get { return 0; }
+        }
+
+        /// <summary>
+        /// 换到第 index 个子类型
+        /// </summary>
+        protected virtual void ApplySubType(int index)
+        {
+        }
+
+        public bool IsHaveSubType
+        {
+            get { return SubTypeCount > 0; }
+        }
+
+        /// <summary>
+        /// 当前子类型的序号（从 0 起）
+        /// </summary>
+        public int SubTypeIndex
+        {
+            get { return subTypeIndex; }
+            set
+            {
+                subTypeIndex = value;
+                if (value >= 0 && value < SubTypeCount)
+                {
+                    ApplySubType(value);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 往后（next &gt; 0）或往前（next &lt; 0）还有没有子类型
+        /// </summary>
+        public bool CanNextSubType(int next)
+        {
+            int index = subTypeIndex + next;
+            return index >= 0 && index < SubTypeCount;
+        }
+
+        public void NextSubType(int next)
+        {
+            SubTypeIndex = subTypeIndex + next;
+        }
+
+        /// <summary>
+        /// 从前面翻到本指标时取第一个子类型，从后面翻到时取最后一个
+        /// </summary>
+        public void SetDefaultSubType(int next)
+        {
+            SubTypeIndex = next > 0 ? 0 : SubTypeCount - 1;
+        }
+
         /// <summary>
         /// 按类型全名创建指标；类型不存在或不是指标时为 null
         /// </summary>

@@ -61,6 +61,16 @@ namespace BRITEZA.XTrend.Data
         G_ZSHQ = 23,         //股指行情
         QH_ZSHQ = 24,        //期货指数行情
         SP_ZSHQ = 25,        //商品指数行情
-        HKZS = 26            //港股指数
+        HKZS = 26,           //港股指数
+
+        // K线与个股博弈界面用的叫法：按取值编号，或泛称股票、指数
+        No2 = CNAEquity,
+        No4 = CNBEquity,
+        No6 = CNFund,
+        No13 = CNGrowingEquity,
+        No21 = GEM,
+        Stock = CNAEquity,
+        股票 = CNAEquity,
+        StockIndex = CNIndex
     }
 }

@@ -27,6 +27,19 @@ namespace BRITEZA.XTrend.Data
             set { currentFundType = value; }
         }
 
+        /// <summary>
+        /// 子类型为四个指数（SMEIndex 到 SZAIndex）
+        /// </summary>
+        protected override int SubTypeCount
+        {
+            get { return 4; }
+        }
+
+        protected override void ApplySubType(int index)
+        {
+            currentFundType = (IndexFundType)(index + (int)IndexFundType.SMEIndex);
+        }
+
         public override IDictionary<string, float[]> GetValues(QuickWinGuideData guideData, KLineData klineData)
         {
             if (guideData.IndexFHD == null) return new Dictionary<string, float[]>();

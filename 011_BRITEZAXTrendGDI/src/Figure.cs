@@ -48,6 +48,11 @@ namespace BRITEZA.XTrend.GDI
         /// 走势图
         /// </summary>
         Trend,
+
+        // K线界面（KLineCombine、KLineTopViewCombine）用的叫法
+        Candlestick = Candletick,
+        Post = Candletick,
+        US = America,
     }
     /// <summary>
     /// 描点形状
@@ -116,6 +121,12 @@ namespace BRITEZA.XTrend.GDI
         /// 百分比
         /// </summary>
         Percent,
+
+        // K线界面（KLineCombine、KLineTopViewCombine）用的叫法
+        Normal = Common,
+        Generality = Common,
+        Gold = GoldenSection,
+        P618 = GoldenSection,
     }
     #endregion
 

@@ -21,6 +21,14 @@ namespace BRITEZA.XTrend.GDI
     public class JCategory : JUserControl
     {
         /// <summary>
+        /// 品种导航条（JNavCategory.CategoryShowType）的显示方式：0 为 A股、B股和系统板块分级列出
+        /// </summary>
+        public static class CategoryShowTypes
+        {
+            public const int LevelShowMode = 0;
+        }
+
+        /// <summary>
         /// Raised with an exchange code, a category type and a type or group value.
         /// </summary>
         public event EventHandler<CategoryItemArgs> OnCategoryItemChanged;

@@ -33,6 +33,13 @@ namespace BRITEZA.XTrend.GDI
         /// K线＋量＋指标
         /// </summary>
         DIV_full,
+
+        // 大盘K线界面（KLineTopViewCombine）用的叫法
+        OnlyHistoryPrice = DIV_3,
+        OnlyZone = DIV_helf,
+        ZoneAndHistoryPrice = DIV_KData,
+        ZoneAndVolume = DIV_KLine_or,
+        ZoneAndAll = DIV_full,
     }
 
     /// <summary>

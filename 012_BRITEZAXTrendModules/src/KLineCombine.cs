@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using BRITEZA.RENRILIN.IoC;
@@ -1624,7 +1625,7 @@ namespace BRITEZA.XTrend.Modules
             #region 窗口显示菜单
             ToolStripMenuItem div = new ToolStripMenuItem("窗口显示");
             context.Items.Add(div);
-            foreach (object o in Enum.GetValues(typeof(KDivStatus)))
+            foreach (object o in Enum.GetValues(typeof(KDivStatus)).Cast<object>().Distinct())
             {
                 object kds = o;
                 string kdsname = kds.ToString();
@@ -1664,7 +1665,7 @@ namespace BRITEZA.XTrend.Modules
             #region 主图类型菜单
             ToolStripMenuItem kType = new ToolStripMenuItem("主图类型");
             context.Items.Add(kType);
-            foreach (object o in Enum.GetValues(typeof(KLineType)))
+            foreach (object o in Enum.GetValues(typeof(KLineType)).Cast<object>().Distinct())
             {
                 object kType2 = o;
                 string kTypename = kType2.ToString();
@@ -1699,7 +1700,7 @@ namespace BRITEZA.XTrend.Modules
             ToolStripMenuItem jz = new ToolStripMenuItem("坐标类型");
             context.Items.Add(jz);
 
-            foreach (object o in Enum.GetValues(typeof(CoordinateType)))
+            foreach (object o in Enum.GetValues(typeof(CoordinateType)).Cast<object>().Distinct())
             {
                 object zblx = o;
                 string zblxname = zblx.ToString();
@@ -1734,7 +1735,7 @@ namespace BRITEZA.XTrend.Modules
 
             context.Items.Add(zq);
 
-            foreach (object o in Enum.GetValues(typeof(KLineDatePeriods)))
+            foreach (object o in Enum.GetValues(typeof(KLineDatePeriods)).Cast<object>().Distinct())
             {
                 object zqlx = o;
 

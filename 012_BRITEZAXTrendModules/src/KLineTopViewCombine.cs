@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -672,7 +673,7 @@ namespace BRITEZA.XTrend.Modules
 
             // Values without a case keep their enum name as menu text. The same holds for the
             // other enum menus below.
-            foreach (object v in Enum.GetValues(typeof(KDivStatus)))
+            foreach (object v in Enum.GetValues(typeof(KDivStatus)).Cast<object>().Distinct())
             {
                 object tmp_v = v;
                 string name = tmp_v.ToString();
@@ -709,7 +710,7 @@ namespace BRITEZA.XTrend.Modules
             ToolStripMenuItem tsmi_KLineType = new ToolStripMenuItem("主图类型");
             cms.Items.Add(tsmi_KLineType);
 
-            foreach (object v in Enum.GetValues(typeof(KLineType)))
+            foreach (object v in Enum.GetValues(typeof(KLineType)).Cast<object>().Distinct())
             {
                 object tmp_v = v;
                 string name = tmp_v.ToString();
@@ -744,7 +745,7 @@ namespace BRITEZA.XTrend.Modules
             ToolStripMenuItem tsmi_CoordinateType = new ToolStripMenuItem("坐标类型");
             cms.Items.Add(tsmi_CoordinateType);
 
-            foreach (object v in Enum.GetValues(typeof(CoordinateType)))
+            foreach (object v in Enum.GetValues(typeof(CoordinateType)).Cast<object>().Distinct())
             {
                 object tmp_v = v;
                 string name = tmp_v.ToString();
@@ -779,7 +780,7 @@ namespace BRITEZA.XTrend.Modules
             ToolStripMenuItem tsmi_Periods = new ToolStripMenuItem("周期选择");
             cms.Items.Add(tsmi_Periods);
 
-            foreach (object v in Enum.GetValues(typeof(KLineDatePeriods)))
+            foreach (object v in Enum.GetValues(typeof(KLineDatePeriods)).Cast<object>().Distinct())
             {
                 object tmp_v = v;
                 // Const.KLineDatePeriodsList must hold an entry for every KLineDatePeriods value,

@@ -219,9 +219,9 @@ namespace BRITEZA.XTrend.Modules
             techAnalysisController.Entry(typeof(WareHouseView), mdWorkspace);
             // OrigDate 0 means no historical date is set, so today's date is requested instead.
             if (Custom.Data.SED.MarketOverview.OrigDate == 0)
-                quickWin.RequestCW((int)Custom.Data.SecurityExchange, Custom.Data.SecurityID, 2, -3, Functions.ConvertDateToInt(DateTime.Now));
+                quickWin.RequestCW(Custom.Data.SecurityExchange, Custom.Data.SecurityID, 2, -3, Functions.ConvertDateToInt(DateTime.Now));
             else
-                quickWin.RequestCW((int)Custom.Data.SecurityExchange, Custom.Data.SecurityID, 2, -3, Custom.Data.SED.MarketOverview.OrigDate);
+                quickWin.RequestCW(Custom.Data.SecurityExchange, Custom.Data.SecurityID, 2, -3, Custom.Data.SED.MarketOverview.OrigDate);
 
             // If the parked data belongs to the current security, show it at once rather than
             // waiting for the response.

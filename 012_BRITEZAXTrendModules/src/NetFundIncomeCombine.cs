@@ -10,6 +10,7 @@ using BRITEZA.RENRILIN.Remoting;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
 using Stock = BRITEZA.XTrend.Data;
+using Functions = BRITEZA.XTrend.Data.Functions;
 using BRITEZA.XTrend.GDI;
 
 using BRITEZA.RENRILIN.MVC.EventBroker;

@@ -8,6 +8,7 @@ using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.GDI;
 using BRITEZA.XTrend.Services;
+using KLineType = BRITEZA.XTrend.Data.KLineRequestType;
 
 
 namespace BRITEZA.XTrend.Modules
