@@ -71,13 +71,26 @@ namespace BRITEZA.XTrend.Modules.QuickWin
         #endregion
 
         #region windows消息
-        [DllImport("user32.dll", EntryPoint = "PostMessage")]
-        public static extern bool PostMessage(
+        /// <summary>
+        /// Queues the message for the window's WndProc on its UI thread, as user32's PostMessage
+        /// does; Mono has no user32, so it goes through the control's own message queue.
+        /// </summary>
+        public static bool PostMessage(
         IntPtr hWnd, // handle to destination window
         uint Msg, // message
         int wParam, // first message parameter
         int lParam // second message parameter
-        );
+        )
+        {
+            Control target = Control.FromHandle(hWnd);
+            if (target == null) return false;
+            target.BeginInvoke((MethodInvoker)delegate
+            {
+                Message m = Message.Create(hWnd, (int)Msg, (IntPtr)wParam, (IntPtr)lParam);
+                target.WindowTarget.OnMessage(ref m);
+            });
+            return true;
+        }
         #endregion
 
         #region 事件代理
