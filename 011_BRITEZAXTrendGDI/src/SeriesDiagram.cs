@@ -14,6 +14,7 @@ namespace BRITEZA.XTrend.GDI
     public abstract class StatusDiagram : JBoundsDiagram
     {
         private XYStatus xyStatus = new XYStatus();
+        private XYStatus kLineStatus = new XYStatus();
 
         /// <summary>
         /// 数据位置。
@@ -25,11 +26,36 @@ namespace BRITEZA.XTrend.GDI
         }
 
         /// <summary>
+        /// 是否按交易日与K线对齐。
+        /// </summary>
+        protected virtual bool AlignedToKLine
+        {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// 绘制所用的数据位置：与K线对齐而还未收到K线图的位置时，为当前K线的全部（至少 20 根的宽度）。
+        /// </summary>
+        protected XYStatus DrawStatus
+        {
+            get
+            {
+                if (!AlignedToKLine || xyStatus.Count > 0)
+                    return xyStatus;
+                int count = Data.SED.CurrentKData.KLineData.Count;
+                kLineStatus.Count = count;
+                kLineStatus.Amount = count;
+                kLineStatus.End = count - 1;
+                return kLineStatus;
+            }
+        }
+
+        /// <summary>
         /// 标题行里要标出数值的数据下标：显示游标时为游标处，否则为最后一个可见数据。
         /// </summary>
         protected int LabelIndex
         {
-            get { return xyStatus.Vernier ? xyStatus.Current : xyStatus.End; }
+            get { return DrawStatus.Vernier ? DrawStatus.Current : DrawStatus.End; }
         }
 
         /// <summary>
@@ -147,6 +173,10 @@ namespace BRITEZA.XTrend.GDI
             /// 画成柱（正值用上涨色、负值用下跌色）还是线（用 Color）。
             /// </summary>
             public bool IsBar;
+            /// <summary>
+            /// 柱一律用 Color，不分正负。
+            /// </summary>
+            public bool SameColor;
 
             public Series(string name, Color color, float[] values, bool isBar)
             {
@@ -169,9 +199,17 @@ namespace BRITEZA.XTrend.GDI
         /// </summary>
         protected abstract IList<Series> GetSeries();
 
+        /// <summary>
+        /// 标题行里数值的文字。
+        /// </summary>
+        protected virtual string FormatValue(float value)
+        {
+            return FormatAmount(value);
+        }
+
         protected override void OnDraw(Graphics g, RectangleF bounds)
         {
-            XYStatus xyStatus = XYStatus;
+            XYStatus xyStatus = DrawStatus;
             IList<Series> seriesList = GetSeries();
 
             float x = bounds.X + Style.TextSpace;
@@ -181,8 +219,8 @@ namespace BRITEZA.XTrend.GDI
             int index = LabelIndex;
             foreach (Series series in seriesList)
             {
-                string text = series.Name + ": " + (index >= 0 && index < series.Values.Length && series.Values[index] != float.MinValue ? FormatAmount(series.Values[index]) : "-");
-                DrawString(text, x, titleY, StringAlignment.Near, series.IsBar ? Style.TagColor : series.Color, Style.DefaultFont, g);
+                string text = series.Name + ": " + (index >= 0 && index < series.Values.Length && series.Values[index] != float.MinValue ? FormatValue(series.Values[index]) : "-");
+                DrawString(text, x, titleY, StringAlignment.Near, series.IsBar && !series.SameColor ? Style.TagColor : series.Color, Style.DefaultFont, g);
                 x += g.MeasureString(text, Style.DefaultFont).Width + Style.TextSpace;
             }
 
@@ -235,7 +273,7 @@ namespace BRITEZA.XTrend.GDI
                     if (series.IsBar)
                     {
                         Drawer.DrawMultiDiagram<Bars, float>(g, series.Values, xyFrame, xyStatus,
-                            Style.UpColor, DrawMode.Fill, Style.DownColor, DrawMode.Fill, Style.EqualColor, DrawMode.Fill, 0.6f);
+                            series.SameColor ? series.Color : Style.UpColor, DrawMode.Fill, series.SameColor ? series.Color : Style.DownColor, DrawMode.Fill, Style.EqualColor, DrawMode.Fill, 0.6f);
                     }
                     else
                     {
