@@ -46,10 +46,31 @@ namespace BRITEZA.XTrend.Data
 
         // 行情分析界面用的叫法；这里的市场没有港股和衍生品，它们各占一个值
         IDX = CNIndex,
+        BND = CNGovBond,
+        CS = CNAEquity,
+        WRT = CNAWarrant,
+        WARRANT = CNAWarrant,
+        REPO = CNRepoBond,
         InternalIndex = ZZIndex,
         HKShare = 15,        //港股
         Raise = 16,          //增发
         TotalReturnSwap = 17,//总收益互换
-        RiskReversal = 18    //风险逆转
+        RiskReversal = 18,   //风险逆转
+        LOF = 19,            //上市开放式基金
+        ETF = 20,            //交易型开放式指数基金
+        G_ZSHQ = 23,         //股指行情
+        QH_ZSHQ = 24,        //期货指数行情
+        SP_ZSHQ = 25,        //商品指数行情
+        HKZS = 26,           //港股指数
+
+        // K线与个股博弈界面用的叫法：按取值编号，或泛称股票、指数
+        No2 = CNAEquity,
+        No4 = CNBEquity,
+        No6 = CNFund,
+        No13 = CNGrowingEquity,
+        No21 = GEM,
+        Stock = CNAEquity,
+        股票 = CNAEquity,
+        StockIndex = CNIndex
     }
 }
