@@ -19,9 +19,10 @@ namespace BRITEZA.XTrend.Data
         Both,
         FundGuide,
         Time,
-        Serial,
         Volume = Volumn,
-        NormalGuide = Normal
+        NormalGuide = Normal,
+        // 主菜单的资金指标系列（NavigationManage）即资金指标
+        Serial = FundGuide
     }
 
     /// <summary>

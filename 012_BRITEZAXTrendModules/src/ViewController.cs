@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Windows.Forms;
 
 using BRITEZA.RENRILIN.MVC;
 using BRITEZA.RENRILIN.MVC.EventBroker;
@@ -84,6 +85,11 @@ namespace BRITEZA.XTrend.Modules
                     {
                         SmartPartInfo info = new SmartPartInfo(title, title);
                         workspace.Show(obj, info);
+                        // 关闭时视图被禁用（CloseActiveSmartPart），缓存的视图再显示时重新启用
+                        if (obj is Control)
+                        {
+                            ((Control)obj).Enabled = true;
+                        }
 
                         if (EntryView != null)
                         {

@@ -23,6 +23,7 @@ namespace BRITEZA.XTrend.Client
         private RemotingService remotingService;
         private bool loaded = false;
         private bool entryPending = false;
+        private bool selecting = false;
 
         public NaviView()
         {
@@ -111,7 +112,7 @@ namespace BRITEZA.XTrend.Client
                 Open(tree.SelectedNode.Tag as NavigationItem);
                 return;
             }
-            tree.SelectedNode = FindFirst(tree.Nodes);
+            Select(FindFirst(tree.Nodes));
         }
 
         /// <summary>
@@ -124,15 +125,23 @@ namespace BRITEZA.XTrend.Client
             {
                 return false;
             }
-            if (tree.SelectedNode == found[0])
-            {
-                Open(found[0].Tag as NavigationItem);
-            }
-            else
-            {
-                tree.SelectedNode = found[0];
-            }
+            Select(found[0]);
             return true;
+        }
+
+        /// <summary>
+        /// 选中并打开节点。树不可见时（导航栏隐藏）选中不引发 AfterSelect，所以在此打开。
+        /// </summary>
+        private void Select(TreeNode node)
+        {
+            if (node == null)
+            {
+                return;
+            }
+            selecting = true;
+            tree.SelectedNode = node;
+            selecting = false;
+            Open(node.Tag as NavigationItem);
         }
 
         private static TreeNode FindFirst(TreeNodeCollection nodes)
@@ -154,7 +163,10 @@ namespace BRITEZA.XTrend.Client
 
         private void tree_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            Open(e.Node.Tag as NavigationItem);
+            if (!selecting)
+            {
+                Open(e.Node.Tag as NavigationItem);
+            }
         }
 
         private void Open(NavigationItem item)

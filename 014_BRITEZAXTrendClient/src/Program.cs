@@ -1,4 +1,6 @@
 using System;
+using System.Threading;
+using System.Windows.Forms;
 using BRITEZA.RENRILIN.MVC;
 using BRITEZA.RENRILIN.MVC.WinForms;
 using BRITEZA.XTrend.Common;
@@ -28,6 +30,10 @@ namespace BRITEZA.XTrend.Client
         {
             // The program's services are added here, each with RootWorkItem.Services.Add(service):
             // RemotingService, StockQuoteService, QuickWinService and the add-in container.
+
+            // 行情与快赢的应答在建立协议对象时的同步上下文上发布；此时还没有窗体，先装上界面线程的，
+            // 视图才在界面线程上收到应答并重画
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 
             // 行情：服务器地址、端口与用户在登录时设置（AccountController）
             RootWorkItem.Services.Add(new StockQuoteService(new BRITEZA.XTrend.Core.Protocol.XTrend()));

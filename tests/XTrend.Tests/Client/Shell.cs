@@ -1,3 +1,7 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using BRITEZA.XTrend.Client;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Services;
@@ -6,7 +10,8 @@ namespace XTrend.Tests.Client
 {
     /// <summary>
     /// The root work item with the program's services on the stand-ins and its main window, as
-    /// XTrendApplication creates them before the start commands run.
+    /// XTrendApplication creates them before the start commands run; what a successful login does
+    /// next; and the main window's keys and modal dialogs.
     /// </summary>
     public static class Shell
     {
@@ -15,17 +20,114 @@ namespace XTrend.Tests.Client
             // BRITEZA.config as start.sh writes it: the back-end stand-in on 127.0.0.1
             CustomConfig.RemotingDNS = "127.0.0.1";
             CustomConfig.RemotingPort = StandIn.Ports["BackEndPort"];
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             AppWorkItem workItem = new AppWorkItem();
             workItem.Services.Add(new StockQuoteService(new BRITEZA.XTrend.Core.Protocol.XTrend()));
             workItem.Services.Add(new QuickWinService(new BRITEZA.XTrend.Core.Protocol.XTrend { Host = "127.0.0.1", Port = StandIn.Ports["QuickWinServerPort"] }));
             workItem.Services.Add(new RemotingService("tcp://" + CustomConfig.RemotingHost + ":" + CustomConfig.RemotingPort));
             workItem.Items.AddNew<ShellForm>("_shell");
+            // Resx reads VelneMex.resx from the start folder; the test host starts from the SDK's.
+            typeof(Resx).GetField("resxPath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                .SetValue(null, System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VelneMex.resx"));
             return workItem;
         }
 
         public static AppController App(AppWorkItem workItem)
         {
             return workItem.Items.Get<ShellForm>("_shell").AppController;
+        }
+
+        /// <summary>
+        /// Shows the main window, which builds its menu and tool strips as it loads.
+        /// </summary>
+        public static ShellForm Show(AppWorkItem workItem)
+        {
+            ShellForm shell = workItem.Items.Get<ShellForm>("_shell");
+            shell.WindowState = FormWindowState.Normal;
+            shell.Show();
+            Application.DoEvents();
+            return shell;
+        }
+
+        /// <summary>
+        /// Behind the licence check, what a login does next: the quote service signed in with a
+        /// user of the stand-in's data (the quick-win service takes the same user), then the init
+        /// data, until they arrived.
+        /// </summary>
+        public static void SignIn(AppWorkItem workItem)
+        {
+            IStockQuote quote = workItem.Services.Get<IStockQuote>();
+            IQuickWin quickWin = workItem.Services.Get<IQuickWin>();
+            quote.SocketHost = "127.0.0.1";
+            quote.SocketPort = StandIn.Ports["QuoteServerPort"];
+            quote.UserName = quickWin.UserName = "demo";
+            quote.Password = quickWin.Password = "demo123";
+            InitController init = workItem.Items.AddNew<InitController>("_init");
+            bool done = false;
+            init.DataResponsed += delegate { done = true; };
+            quote.Connect();
+            init.RequestInitData();
+            if (!Until(() => done)) throw new TimeoutException("init data");
+            Custom.Data.SetCurrent(1, "600000");
+        }
+
+        /// <summary>
+        /// Runs the message loop until the condition holds (false after ten seconds).
+        /// </summary>
+        public static bool Until(Func<bool> condition)
+        {
+            for (int i = 0; i < 1000 && !condition(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return condition();
+        }
+
+        /// <summary>
+        /// The first control of type T below parent.
+        /// </summary>
+        public static T Find<T>(Control parent) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                T found = child as T ?? Find<T>(child);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// A key pressed in the main window.
+        /// </summary>
+        public static void Press(Form form, Keys key)
+        {
+            Message msg = Message.Create(form.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+            form.PreProcessMessage(ref msg);
+        }
+
+        /// <summary>
+        /// Opens a modal dialog, reads it while it shows and closes it.
+        /// </summary>
+        public static T WhileModal<T>(System.Action open, Func<Form, T> read)
+        {
+            T result = default(T);
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                    if (dialog != null)
+                    {
+                        timer.Stop();
+                        result = read(dialog);
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+                open();
+            }
+            return result;
         }
     }
 }
