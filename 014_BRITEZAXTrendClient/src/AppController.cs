@@ -508,7 +508,8 @@ namespace BRITEZA.XTrend.Client
         }
         public void RequestWPLZ(int day)
         {
-            IQuickWin quoteSvs;
+            IQuickWin quoteSvs = this.WorkItem.Services.Get<IQuickWin>();
+            quoteSvs.RequestWPLZ(day);
         }
         /// <summary>
         /// Command Handle Method
@@ -1577,6 +1578,7 @@ namespace BRITEZA.XTrend.Client
         [CommandHandler("WPLZTS")]
         public void onWPLXTS(object sender, EventArgs e)
         {
+            this.Show<frmWPLZWarning>("_view_wplzts");
         }
 
         [CommandHandler("KYJCJX")]
@@ -1589,6 +1591,7 @@ namespace BRITEZA.XTrend.Client
         [CommandHandler("WPLZ")]
         public void OnWPLZView(object semder, EventArgs e)
         {
+            this.Show<QWWPLZView>("_view_wplz");
         }
 
         [CommandHandler("ShowApsGuid")]

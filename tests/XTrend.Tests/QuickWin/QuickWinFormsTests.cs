@@ -1,11 +1,10 @@
 using System;
+using System.Collections.Concurrent;
 using System.Data;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using BRITEZA.XTrend.Client;
-using BRITEZA.XTrend.Common;
-using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Services;
 using Xunit;
 using static XTrend.Tests.Quote.QuoteSession;
@@ -15,17 +14,39 @@ namespace XTrend.Tests.QuickWinTools
     [Collection("WinForms")]
     public class QuickWinFormsTests
     {
+        // Replies are posted to the test's thread, as the program's protocol object posts them to
+        // the UI thread (Mono's WinForms context would post them to the first UI thread of the run).
+        private class TestThreadContext : SynchronizationContext
+        {
+            private readonly ConcurrentQueue<Action> posted = new ConcurrentQueue<Action>();
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                posted.Enqueue(() => d(state));
+            }
+
+            public void Run()
+            {
+                Action action;
+                while (posted.TryDequeue(out action)) action();
+            }
+        }
+
+        private static TestThreadContext context;
+
         // Behind the licence check, as the program after a login: the static lists loaded, the
-        // quick-win service signed in on the UI thread, so its replies come through the message loop.
+        // quick-win service signed in on the UI thread, so its replies come through that thread.
         private static AppWorkItem SignedIn()
         {
             Assert.NotNull(Stock);
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            context = new TestThreadContext();
+            SynchronizationContext.SetSynchronizationContext(context);
             QuickWinService quickWin = new QuickWinService(new BRITEZA.XTrend.Core.Protocol.XTrend
             {
                 Host = "127.0.0.1", Port = Port("QuickWinServerPort"), UserName = "demo", Password = "demo123"
             });
             quickWin.Connect();
+            SynchronizationContext.SetSynchronizationContext(null);
             Assert.True(quickWin.IsAuthenicated);
             AppWorkItem workItem = new AppWorkItem();
             workItem.Services.Add(new RemotingService("tcp://127.0.0.1:" + StandIn.Ports["BackEndPort"]));
@@ -38,6 +59,7 @@ namespace XTrend.Tests.QuickWinTools
             DateTime end = DateTime.Now.AddSeconds(10);
             while (!done() && DateTime.Now < end)
             {
+                context.Run();
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
