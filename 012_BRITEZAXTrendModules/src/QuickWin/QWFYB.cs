@@ -197,7 +197,9 @@ namespace BRITEZA.XTrend.Modules.QuickWin
                 // the cell index that the matching OnResponse handler writes to.
                 split = datalist[i].Split(':');
                 jView.Columns.Add("col" + i.ToString(), split[0]);
-                jView.Columns[i].Width = Convert.ToInt32(split[1]);
+                // A grid column cannot be narrower than its MinimumWidth; the hidden market-type
+                // column's width 0 is raised to it.
+                jView.Columns[i].Width = Math.Max(jView.Columns[i].MinimumWidth, Convert.ToInt32(split[1]));
                 jView.Columns[i].Name = split[2].ToString();
                 if (jView.Columns[i].Name == "WPHYD" || jView.Columns[i].Name == "ZLHYD")
                 {
