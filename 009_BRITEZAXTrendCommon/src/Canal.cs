@@ -129,9 +129,9 @@ namespace BRITEZA.XTrend.Common
 		public static void GetBinaryData(DataType dType, string resourceName, int limit, string field, string[] filter, string sort, Action<Stream> action)
 		{
 			if (action == null) return;
-			// The enum name goes into the path, e.g. Quote and "600000" give
-			// ".../Quote/600000/full=4"; the options below are then joined with '&'.
-			string url = string.Format("http://canal.datafeed.example/{0}/{1}/full=4", dType, resourceName);
+			// The enum name goes into the path after the data server (Resx "Canal"), e.g. Quote and
+			// "600000" give ".../Quote/600000/full=4"; the options below are then joined with '&'.
+			string url = string.Format("{0}{1}/{2}/full=4", Resx.GetObject<string>("Canal"), dType, resourceName);
 			if (!string.IsNullOrEmpty(field))
 			{
 				url = string.Format("{0}&field={1}", url, field);
