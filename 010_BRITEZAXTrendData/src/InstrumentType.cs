@@ -62,6 +62,10 @@ namespace BRITEZA.XTrend.Data
         QH_ZSHQ = 24,        //期货指数行情
         SP_ZSHQ = 25,        //商品指数行情
         HKZS = 26,           //港股指数
+        FX = 27,             //外汇
+        CongressionalPartyInvestmentFund = 28, //合伙投资基金
+        Industry = 29,       //行业指数
+        Index = CNIndex,
 
         // K线与个股博弈界面用的叫法：按取值编号，或泛称股票、指数
         No2 = CNAEquity,

@@ -14,6 +14,7 @@ using BRITEZA.RENRILIN.MVC;
 using BRITEZA.RENRILIN.MVC.SmartParts;
 using BRITEZA.RENRILIN.MVC.EventBroker;
 using BRITEZA.RENRILIN.Remoting;
+using CategoryType = BRITEZA.XTrend.Data.CategoryType;
 
 namespace BRITEZA.XTrend.Modules
 {
