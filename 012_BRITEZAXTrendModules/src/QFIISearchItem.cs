@@ -41,6 +41,15 @@ namespace BRITEZA.XTrend.Modules
             get { return ToInt(this.dateEnd.Value); }
         }
 
+        /// <summary>
+        /// 把区间放到搜索条上（界面自己选了缺省区间时）
+        /// </summary>
+        public void SetRange(DateTime begin, DateTime end)
+        {
+            this.dateBegin.Value = begin;
+            this.dateEnd.Value = end;
+        }
+
         private static int ToInt(DateTime date)
         {
             return date.Year * 10000 + date.Month * 100 + date.Day;

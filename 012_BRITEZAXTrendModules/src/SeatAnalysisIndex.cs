@@ -42,6 +42,7 @@ namespace BRITEZA.XTrend.Modules
             {
                 // Cells 2 to 6 fill the five columns after the name in order, so the table's
                 // column order must match the grid's.
+                this.jDataGridView.Rows.Clear();
                 this.jDataGridView.Rows.Add("排名", dt.Rows[0][2], dt.Rows[0][3], dt.Rows[0][4], dt.Rows[0][5], dt.Rows[0][6]);
             }
         }

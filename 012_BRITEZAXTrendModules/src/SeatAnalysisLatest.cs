@@ -41,6 +41,14 @@ namespace BRITEZA.XTrend.Modules
 
         public void Init(DataTable dt)
         {
+            this.jDataGridView.Rows.Clear();
+            if (dt == null) return;
+            int i = 0;
+            foreach (DataRow dr in dt.Rows)
+            {
+                i++;
+                this.jDataGridView.Rows.Add(i, dr[0], dr[1], dr[2], dr[3], dr[4], dr[5]);
+            }
         }
 
         private void btnSearch_Click(object sender, EventArgs e)

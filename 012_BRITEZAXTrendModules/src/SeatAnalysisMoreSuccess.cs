@@ -28,11 +28,12 @@ namespace BRITEZA.XTrend.Modules
             if (dt == null) return;
 
             // Row numbers start at 1 and follow the table's row order.
+            this.jDataGridView.Rows.Clear();
             int i = 0;
             foreach (DataRow dr in dt.Rows)
             {
                 i++;
-                this.jDataGridView.Rows.Add(i, dr[0], dr[0], dr[0], dr[0], dr[0], dr[0]);
+                this.jDataGridView.Rows.Add(i, dr[0], dr[1], dr[2], dr[3], dr[4], dr[5]);
             }
         }
     }

@@ -9,7 +9,7 @@ using BRITEZA.RENRILIN.Remoting;
 
 namespace StandInServer.BackEnd
 {
-    public class StatisticsAnalysis : MarketServed, IStatisticsAnalysis
+    public partial class StatisticsAnalysis : MarketServed, IStatisticsAnalysis
     {
         /// <summary>
         /// Ratings and their scores (买入 5 … 卖出 1).
@@ -689,21 +689,7 @@ namespace StandInServer.BackEnd
         public DataTable GetPrivateHolderStocksList(string name) { throw NotServed(); }
         public DataTable GetPrivateHoldersHistoryStocksList(string name) { throw NotServed(); }
         public DataTable GetPrivateStocksList() { throw NotServed(); }
-        public DataTable GetWholeHoldersInformationList() { throw NotServed(); }
-        public DataTable GetLatestHoldersInformationList(int begin, int end) { throw NotServed(); }
-        public IList<string> GetHoldersList() { throw NotServed(); }
-        public DataTable GetStocksListByHolder(string holderName, int begin, int end) { throw NotServed(); }
-        public IList<string> GetStocksList() { throw NotServed(); }
-        public DataTable GetRecordsListByStockName(string name, int begin, int end, bool record) { throw NotServed(); }
-        public DataTable GetSeatsList() { throw NotServed(); }
         public DataTable GetBuySellNumBySeat(string seatName, bool flag) { throw NotServed(); }
-        public DataTable GetIndexBuySellSetBySeat(string seatName) { throw NotServed(); }
-        public DataTable GetMostStocksBySeat(string seatName) { throw NotServed(); }
-        public DataTable GetSuccessStocksBySeat(string seatName) { throw NotServed(); }
-        public DataTable GetLatestStocksBySeat(string seatName, int begin, int end) { throw NotServed(); }
-        public DataTable GetStocksBySeat(string seatName, int begin, int end) { throw NotServed(); }
-        public DataTable GetStartSeatsList() { throw NotServed(); }
-        public DataTable GetStartStocksList() { throw NotServed(); }
         public DataTable GetStockDiagramSet(int date) { throw NotServed(); }
         public DataTable GetPlateDiagramSet(int date) { throw NotServed(); }
         #endregion
