@@ -431,7 +431,7 @@ namespace BRITEZA.XTrend.Modules
         {
             FOO.ExecuteAsync(delegate
             {
-                Common.Canal.GetBinaryData (Common.Canal.DataType.userdefine, "V_APOLLO_STOCKVALUE", int.MaxValue, "", new string[] {
+                Common.Canal.GetBinaryData (Common.Canal.DataType.Custom, "V_APOLLO_STOCKVALUE", int.MaxValue, "", new string[] {
                         string.Format("FORMULAID-int={0}", FormulaID),
                         string.Format("CIRCLE-int={0}",9),
                     },

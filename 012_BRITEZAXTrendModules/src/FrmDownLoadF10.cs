@@ -9,12 +9,13 @@ using System.Threading;
 using System.Net;
 using System.IO;
 using System.Data;
-using static BRITEZA.XTrend.Common.Custom;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
 
 namespace BRITEZA.XTrend.Modules
 {
+    using static BRITEZA.XTrend.Common.Custom;
+
     public partial class FrmDownLoadF10 : FrmBRITEZA
     {
         #region Private Field

@@ -22,6 +22,7 @@ namespace BRITEZA.XTrend.Modules.QuickWin
             startgraph = frm;
             t.Interval = 500;
             t.Enabled = false;
+            t.Tick += DoTimer;
         }
         /// <summary>
         /// Flips fcolor between bcolor and dcolor to blink. If fcolor matches neither, it stays as

@@ -445,12 +445,7 @@ namespace StandInServer.BackEnd
                 case "NavInvestRatingUpView": source = GetInvestGradeAdjustmentStocks(0, "最近一月"); value = "最新评级"; break;
                 case "NavMaxRatingCountView": source = GetMostOrganizationConcernStocks("最近一月"); value = "机构关注度"; break;
                 case "NavMaxWeighPricePctView": source = GetMostUpRangeStocks("最近一月"); value = "目标涨幅"; break;
-                case "NavStarAnalystRecView":
-                    source = GetPoolStocks(null, null, "最近三月");
-                    HashSet<string> stars = new HashSet<string>(db.Rows("analysts").Where(r => (int)r["rank"] <= 3).Select(r => (string)r["name"]));
-                    foreach (DataRow r in source.Rows.Cast<DataRow>().Where(r => !stars.Contains((string)r["分析师"])).ToList()) source.Rows.Remove(r);
-                    value = "分析师";
-                    break;
+                case "NavStarAnalystRecView": source = GetStarAnalystStocks(null, null, "最近三月"); value = "分析师"; break;
                 default: throw new ArgumentException(modeName);
             }
             DataTable table = Db.NewTable(modeName, "证券代码", "证券简称", value);
@@ -459,6 +454,26 @@ namespace StandInServer.BackEnd
                 table.Rows.Add(r["证券代码"], r["证券简称"], Convert.ToString(r[value]));
             }
             return table;
+        }
+
+        /// <summary>
+        /// The star analysts: those placed third or better.
+        /// </summary>
+        public IList<string> GetStarAnalystNameList()
+        {
+            return db.Rows("analysts").Where(r => (int)r["rank"] <= 3).Select(r => (string)r["name"]).Distinct().ToList();
+        }
+
+        /// <summary>
+        /// 明星分析师推荐股票: the pool stocks of the period whose latest rating comes from a star
+        /// analyst (one analyst, or all when analyst is empty).
+        /// </summary>
+        public DataTable GetStarAnalystStocks(string analyst, string rating, string period)
+        {
+            DataTable source = GetPoolStocks(null, rating, period);
+            IList<string> stars = GetStarAnalystNameList();
+            foreach (DataRow r in source.Rows.Cast<DataRow>().Where(r => !stars.Contains((string)r["分析师"]) || (!string.IsNullOrEmpty(analyst) && (string)r["分析师"] != analyst)).ToList()) source.Rows.Remove(r);
+            return source;
         }
         #endregion
 
@@ -472,10 +487,8 @@ namespace StandInServer.BackEnd
         public DataTable GetIndustryGradeDetailList(string period) { throw NotServed(); }
         public DataTable GetEstimatedValueList(string period, string CFCode) { throw NotServed(); }
         public DataTable GetEstimatedValueList(string period) { throw NotServed(); }
-        public DataTable GetStarAnalystStocks(string analyst, string rating, string period) { throw NotServed(); }
         public DataTable GetAllMostUpRangeDetailStocks(string codelist, string period) { throw NotServed(); }
         public DataTable GetAllMostOrganizationConcernDetailStocks(string codelist, string period) { throw NotServed(); }
-        public IList<string> GetStarAnalystNameList() { throw NotServed(); }
         #endregion
     }
 }

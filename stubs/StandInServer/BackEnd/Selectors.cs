@@ -146,18 +146,19 @@ namespace StandInServer.BackEnd
 
         private static DataTable Series(Db db, Security s, DateTime beginDate, DateTime endDate)
         {
-            DataTable table = Db.NewTable("Series", "TradeDate:dt", "LClose:d");
+            DataTable table = Db.NewTable("Series", "SecurityExchange:y", "SecurityID", "Symbol", "TradeDate:dt", "LClose:d");
             if (s == null) return table;
             int begin = Db.ToInt(beginDate), end = Db.ToInt(endDate);
             foreach (DataRow row in db.QuotesOf(s).Where(r => (int)r["date"] >= begin && (int)r["date"] <= end))
             {
-                table.Rows.Add(Db.ToDate((int)row["date"]), row["close"]);
+                table.Rows.Add(s.Exchange, s.Code, s.Name, Db.ToDate((int)row["date"]), row["close"]);
             }
             return table;
         }
 
         /// <summary>
-        /// The closes of a share between the dates: TradeDate, LClose.
+        /// The closes of a share between the dates: SecurityExchange, SecurityID, Symbol, TradeDate,
+        /// LClose.
         /// </summary>
         public DataTable GetStockSet(DateTime beginDate, DateTime endDate, byte securityExchange, string securityID)
         {
