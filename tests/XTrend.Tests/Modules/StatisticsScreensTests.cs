@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using BRITEZA.XTrend.Client;
+using BRITEZA.XTrend.Modules;
+using BRITEZA.XTrend.Services;
+using Xunit;
+
+namespace XTrend.Tests.Modules
+{
+    /// <summary>
+    /// The 统计分析 screens behind the licence check, as the program shows them: built up in the
+    /// work item with the back-end service, on a shown form, filled from the stand-in.
+    /// </summary>
+    [Collection("WinForms")]
+    public class StatisticsScreensTests
+    {
+        private static T Shown<T>(Form form) where T : Control
+        {
+            AppWorkItem workItem = new AppWorkItem();
+            workItem.Services.Add(new RemotingService("tcp://127.0.0.1:" + StandIn.Ports["BackEndPort"]));
+            T screen = workItem.Items.AddNew<T>("_view_" + typeof(T).Name);
+            screen.Dock = DockStyle.Fill;
+            form.Size = new System.Drawing.Size(820, 600);
+            form.Controls.Add(screen);
+            form.Show();
+            return screen;
+        }
+
+        private static void Pump(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(done());
+        }
+
+        private static IEnumerable<T> All<T>(Control parent) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is T) yield return (T)child;
+                foreach (T found in All<T>(child)) yield return found;
+            }
+        }
+
+        private static DataGridView Grid(Control owner)
+        {
+            return All<DataGridView>(owner).Single();
+        }
+
+        [Fact]
+        public void SeatAnalysisGivesTheSeatsTradeCountsAndTheSharesItTraded()
+        {
+            // The seat with the most days on the list, from the back-end's table.
+            string[][] rows = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "backend", "seats.csv"))
+                .Skip(1).Select(l => l.Split(',')).ToArray();
+            IGrouping<string, string[]> seat = rows.GroupBy(f => f[2]).OrderByDescending(g => g.Count()).First();
+
+            using (Form form = new Form())
+            {
+                SeatCombine screen = Shown<SeatCombine>(form);
+                SeatAnalysis analysis = All<SeatAnalysis>(screen).Single();
+                ((TextBox)analysis.Controls.Find("txtSeatName", true).Single()).Text = seat.Key;
+                ((Button)analysis.Controls.Find("btnSeatSearch", true).Single()).PerformClick();
+
+                DataGridView index = Grid(All<SeatAnalysisIndex>(analysis).Single());
+                Pump(() => index.Rows.Count == 1);
+                Assert.Equal(seat.Count().ToString(), index.Rows[0].Cells[1].Value.ToString());
+                Assert.Equal(seat.Count(f => double.Parse(f[5]) > double.Parse(f[6])).ToString(), index.Rows[0].Cells[2].Value.ToString());
+
+                // Each share the seat traded once in the most-traded list, and (within the last
+                // hundred days, which the table spans) in the latest list.
+                string[] codes = seat.Select(f => f[4]).Distinct().OrderBy(c => c).ToArray();
+                SeatAnalysisMoreSuccess most = All<SeatAnalysisMoreSuccess>(analysis).First();
+                Assert.Equal(codes, Grid(most).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value.ToString()).OrderBy(c => c));
+                Assert.Equal(codes, Grid(All<SeatAnalysisLatest>(analysis).Single()).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value.ToString()).OrderBy(c => c));
+            }
+        }
+
+        [Fact]
+        public void LatestHolderPageListsTheLastThreeMonthsReportsNewestFirst()
+        {
+            using (Form form = new Form())
+            {
+                HolderDetectionCombine screen = Shown<HolderDetectionCombine>(form);
+                All<HolderDetection>(screen).Single().BringControlToFront(1);
+                LatestHolderDetection latest = All<LatestHolderDetection>(screen).Single();
+                DataGridView grid = Grid(latest);
+                Pump(() => grid.Rows.Count > 0);
+
+                QFIISearchItem bar = All<QFIISearchItem>(latest).Single();
+                int[] dates = grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToInt32(r.Cells["报告期"].Value)).ToArray();
+                Assert.Equal(dates.OrderByDescending(d => d), dates);
+                Assert.All(dates, d => Assert.InRange(d, bar.BeginDate, bar.EndDate));
+                Assert.Equal(bar.EndDate, dates[0]);
+                Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["变动类型"].Value == "新进");
+            }
+        }
+    }
+}
