@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using BRITEZA.XTrend.Client;
+using BRITEZA.XTrend.Common;
+using BRITEZA.XTrend.Data;
+using BRITEZA.XTrend.Modules;
+using BRITEZA.XTrend.Services;
+using Xunit;
+using ZedGraph;
+
+namespace XTrend.Tests.Modules
+{
+    /// <summary>
+    /// Research screens behind the licence check, built up in the work item with the back-end
+    /// service and filled from the stand-in.
+    /// </summary>
+    [Collection("WinForms")]
+    public class ResearchScreensTests
+    {
+        private static T Shown<T>(Form form) where T : Control
+        {
+            AppWorkItem workItem = new AppWorkItem();
+            workItem.Services.Add(new RemotingService("tcp://127.0.0.1:" + StandIn.Ports["BackEndPort"]));
+            T screen = workItem.Items.AddNew<T>("_view_" + typeof(T).Name);
+            screen.Dock = DockStyle.Fill;
+            form.Size = new System.Drawing.Size(820, 600);
+            form.Controls.Add(screen);
+            form.Show();
+            return screen;
+        }
+
+        private static void Pump(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(done());
+        }
+
+        [Fact]
+        public void StarAnalystPageListsOnlyTheStarAnalystsRecommendations()
+        {
+            // Star analysts are those placed third or better in the back-end's table.
+            HashSet<string> stars = new HashSet<string>(File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "backend", "analysts.csv"))
+                .Skip(1).Select(l => l.Split(',')).Where(f => int.Parse(f[2]) <= 3).Select(f => f[0]));
+            using (Form form = new Form())
+            {
+                StarAnalystRecommondStocks screen = Shown<StarAnalystRecommondStocks>(form);
+                screen.OnInitView(this, new JEventArgs<Target>(new Target(typeof(StarAnalystRecommondStocks).FullName)));
+                DataGridView grid = (DataGridView)screen.Controls.Find("StarAnalystView", true).Single();
+                Pump(() => grid.Rows.Count > 0);
+                Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.Contains((string)((DataRowView)r.DataBoundItem)["分析师"], stars));
+            }
+        }
+
+        [Fact]
+        public void YieldComparisonDrawsOneCurvePerSecurityAdded()
+        {
+            using (Form form = new Form())
+            {
+                YieldBetweenIndexesAndStocks screen = Shown<YieldBetweenIndexesAndStocks>(form);
+                Func<CurveList> curves = () => ((ZedGraphControl)screen.Controls.Find("britezaGraphControl1", true).Single()).GraphPane.CurveList;
+                screen.AddNewStock(new SecurityData(1, "600036"));
+                Pump(() => curves().Count == 1);
+                screen.AddNewStock(new SecurityData(2, "000858"));
+                Pump(() => curves().Count == 2);
+                // The same security again draws no second curve.
+                screen.AddNewStock(new SecurityData(1, "600036"));
+                Thread.Sleep(500);
+                Application.DoEvents();
+                Assert.Equal(new[] { "五粮液", "招商银行" }, curves().Select(c => c.Label.Text).OrderBy(t => t));
+                Assert.All(curves(), c => Assert.True(c.Points.Count > 0));
+            }
+        }
+    }
+}
