@@ -22,6 +22,7 @@ namespace BRITEZA.XTrend.Common.QuickWin
     {
         private static readonly string[] strategies = { "低位反转", "凤凰涅槃", "势不可挡", "飞龙在天" };
         private static readonly GuidLevel[] levels = { GuidLevel.gl_one, GuidLevel.gl_two, GuidLevel.gl_three };
+        private static readonly string[] stages = { "开盘筛选", "入选", "14:50筛选" };
 
         private List<ChartGrid> grids = new List<ChartGrid>();
         private IQuickWin quickWin = null;
@@ -57,20 +58,28 @@ namespace BRITEZA.XTrend.Common.QuickWin
             {
                 CharPanel panel = new CharPanel();
                 panel.TitleText = strategies[s];
+                // 后加的停靠在上面；Tab 次序（焦点先到的一块）与上下次序一致
                 panel.Dock = DockStyle.Top;
                 panel.Height = 300;
+                panel.TabIndex = s;
                 this.Controls.Add(panel);
                 for (int l = 0; l < levels.Length; l++)
                 {
-                    panel.AddChartItem(new ChartItem());
+                    ChartItem item = new ChartItem();
+                    item.Text = stages[l];
+                    panel.AddChartItem(item);
                     ChartGrid grid = panel[l];
                     grid.GuidLevel = levels[l];
+                    // 各表格都显示着，按时请求其股票的最新行情
+                    grid.WindowStyle = WindowStates.ws_expand;
                     grid.QWService = quickWin;
                     grid.LinkController = linkController;
                     grid.GuidID = s * levels.Length + l + 1;
                     grid.SetTimer(true);
                     grids.Add(grid);
                 }
+                // 各格按面板的宽度排开
+                panel.Refresh();
             }
         }
 

@@ -51,6 +51,7 @@ namespace XTrend.Tests.QuickWinTools
             AppWorkItem workItem = new AppWorkItem();
             workItem.Services.Add(new RemotingService("tcp://127.0.0.1:" + StandIn.Ports["BackEndPort"]));
             workItem.Services.Add(quickWin);
+            workItem.Items.AddNew<AppController>("AppController");
             return workItem;
         }
 
@@ -75,11 +76,9 @@ namespace XTrend.Tests.QuickWinTools
         public void QuickWinSortListsTheExchangesSharesByMainNetInflow()
         {
             AppWorkItem workItem = SignedIn();
-            using (QWPXfrm form = workItem.Items.AddNew<QWPXfrm>("_view_qwpx"))
+            workItem.Commands["QWSort"].Execute();
+            using (QWPXfrm form = workItem.Items.Get<QWPXfrm>("_view_qwpx"))
             {
-                form.SetStyle(1);
-                form.SetIsSelHis(true);
-                form.Show();
                 DataGridView grid = Grid(form, "dgvSort");
                 Pump(() => grid.Rows.Count > 0);
 
@@ -95,9 +94,9 @@ namespace XTrend.Tests.QuickWinTools
         public void SectorWheelPlacesEveryIndustryOfTheMarket()
         {
             AppWorkItem workItem = SignedIn();
-            using (QWLPView form = workItem.Items.AddNew<QWLPView>("_view_lp"))
+            workItem.Commands["MarketGraph"].Execute();
+            using (QWLPView form = workItem.Items.Get<QWLPView>("_view_lp"))
             {
-                form.Show();
                 Label info = (Label)form.Controls.Find("lblInfo", true).Single();
                 Pump(() => info.Text.StartsWith("统计日期"));
 
