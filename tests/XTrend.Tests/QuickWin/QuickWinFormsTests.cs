@@ -1,11 +1,10 @@
 using System;
+using System.Collections.Concurrent;
 using System.Data;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using BRITEZA.XTrend.Client;
-using BRITEZA.XTrend.Common;
-using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Services;
 using Xunit;
 using static XTrend.Tests.Quote.QuoteSession;
@@ -15,21 +14,44 @@ namespace XTrend.Tests.QuickWinTools
     [Collection("WinForms")]
     public class QuickWinFormsTests
     {
+        // Replies are posted to the test's thread, as the program's protocol object posts them to
+        // the UI thread (Mono's WinForms context would post them to the first UI thread of the run).
+        private class TestThreadContext : SynchronizationContext
+        {
+            private readonly ConcurrentQueue<Action> posted = new ConcurrentQueue<Action>();
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                posted.Enqueue(() => d(state));
+            }
+
+            public void Run()
+            {
+                Action action;
+                while (posted.TryDequeue(out action)) action();
+            }
+        }
+
+        private static TestThreadContext context;
+
         // Behind the licence check, as the program after a login: the static lists loaded, the
-        // quick-win service signed in on the UI thread, so its replies come through the message loop.
+        // quick-win service signed in on the UI thread, so its replies come through that thread.
         private static AppWorkItem SignedIn()
         {
             Assert.NotNull(Stock);
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            context = new TestThreadContext();
+            SynchronizationContext.SetSynchronizationContext(context);
             QuickWinService quickWin = new QuickWinService(new BRITEZA.XTrend.Core.Protocol.XTrend
             {
                 Host = "127.0.0.1", Port = Port("QuickWinServerPort"), UserName = "demo", Password = "demo123"
             });
             quickWin.Connect();
+            SynchronizationContext.SetSynchronizationContext(null);
             Assert.True(quickWin.IsAuthenicated);
             AppWorkItem workItem = new AppWorkItem();
             workItem.Services.Add(new RemotingService("tcp://127.0.0.1:" + StandIn.Ports["BackEndPort"]));
             workItem.Services.Add(quickWin);
+            workItem.Items.AddNew<AppController>("AppController");
             return workItem;
         }
 
@@ -38,6 +60,7 @@ namespace XTrend.Tests.QuickWinTools
             DateTime end = DateTime.Now.AddSeconds(10);
             while (!done() && DateTime.Now < end)
             {
+                context.Run();
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
@@ -53,11 +76,9 @@ namespace XTrend.Tests.QuickWinTools
         public void QuickWinSortListsTheExchangesSharesByMainNetInflow()
         {
             AppWorkItem workItem = SignedIn();
-            using (QWPXfrm form = workItem.Items.AddNew<QWPXfrm>("_view_qwpx"))
+            workItem.Commands["QWSort"].Execute();
+            using (QWPXfrm form = workItem.Items.Get<QWPXfrm>("_view_qwpx"))
             {
-                form.SetStyle(1);
-                form.SetIsSelHis(true);
-                form.Show();
                 DataGridView grid = Grid(form, "dgvSort");
                 Pump(() => grid.Rows.Count > 0);
 
@@ -73,9 +94,9 @@ namespace XTrend.Tests.QuickWinTools
         public void SectorWheelPlacesEveryIndustryOfTheMarket()
         {
             AppWorkItem workItem = SignedIn();
-            using (QWLPView form = workItem.Items.AddNew<QWLPView>("_view_lp"))
+            workItem.Commands["MarketGraph"].Execute();
+            using (QWLPView form = workItem.Items.Get<QWLPView>("_view_lp"))
             {
-                form.Show();
                 Label info = (Label)form.Controls.Find("lblInfo", true).Single();
                 Pump(() => info.Text.StartsWith("统计日期"));
 
