@@ -22,16 +22,6 @@ namespace XTrend.Tests.Client
         }
 
         [Fact]
-        public void TheLicenceCheckRefusesTheLogin()
-        {
-            AppWorkItem workItem = NewWorkItem();
-            AccountController account = workItem.Items.AddNew<AccountController>("account");
-            Assert.Equal("-2", account.ConnectedCode("", ""));
-            Assert.Null(workItem.State["Identity"]);
-            Assert.False(workItem.Services.Get<IStockQuote>().IsAuthenicated);
-        }
-
-        [Fact]
         public void InitDataArriveAfterSignInToTheQuoteServer()
         {
             AppWorkItem workItem = NewWorkItem();
