@@ -298,16 +298,31 @@ namespace BRITEZA.XTrend.Common
 
 
 		/// <summary>
-		/// Runs beginAction on a new thread, then endAction on the UI thread of obj;
-		/// exceptionAction is never called, so a throw in beginAction skips endAction.
+		/// Runs beginAction on a new thread, then endAction on the UI thread of obj; a throw in
+		/// beginAction skips endAction and goes to exceptionAction on that thread instead.
 		/// </summary>
 		public static void ExecuteAsync(this Action beginAction, Action endAction, Action<Exception> exceptionAction, System.ComponentModel.ISynchronizeInvoke obj)
 		{
 			System.Threading.ThreadStart ts = delegate
 			{
-				if (beginAction != null)
+				try
 				{
-					beginAction();
+					if (beginAction != null)
+					{
+						beginAction();
+					}
+				}
+				catch (Exception ex)
+				{
+					if (exceptionAction != null && obj.InvokeRequired)
+					{
+						obj.Invoke(exceptionAction, new object[] { ex });
+					}
+					else if (exceptionAction != null)
+					{
+						exceptionAction(ex);
+					}
+					return;
 				}
 
 				if (endAction != null)
