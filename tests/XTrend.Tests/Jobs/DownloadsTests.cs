@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BRITEZA.XTrend.Client;
+using BRITEZA.XTrend.Data;
+using BRITEZA.XTrend.Modules;
+using XTrend.Tests.Client;
+using Xunit;
+
+namespace XTrend.Tests.Jobs
+{
+    /// <summary>
+    /// Downloads and data management (jobs M; re-initialising the data at login, M.4, is in
+    /// StartAndSettingsTests): the 数据管理 dialog of the command DownLoadData.
+    /// </summary>
+    public class DownloadsTests
+    {
+        /// <summary>
+        /// Opens a modal dialog, works it with use and closes it; the message boxes it shows on the
+        /// way are answered with their default button, and their texts returned.
+        /// </summary>
+        internal static List<string> Modal(Action open, Action<Form> use)
+        {
+            List<string> told = new List<string>();
+            Form dialog = null;
+            // Two timers: a timer's tick doesn't come again while it runs (use may show a box).
+            using (Timer boxes = new Timer { Interval = 100 })
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                boxes.Tick += delegate
+                {
+                    Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                    FieldInfo text = top == null ? null : top.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text != null)
+                    {
+                        told.Add((string)text.GetValue(top));
+                        top.Close();
+                    }
+                };
+                timer.Tick += delegate
+                {
+                    Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                    if (top == null || top.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance) != null) return;
+                    timer.Stop();
+                    dialog = top;
+                    try
+                    {
+                        use(dialog);
+                    }
+                    finally
+                    {
+                        dialog.Close();
+                    }
+                };
+                boxes.Start();
+                timer.Start();
+                open();
+            }
+            return told;
+        }
+
+        private static string BaseFile(params string[] parts)
+        {
+            return Path.Combine(new[] { AppDomain.CurrentDomain.BaseDirectory }.Concat(parts).ToArray());
+        }
+
+        [Fact]
+        public void TheDayBarsOfTheWholeMarketAreDownloadedForOfflineUse()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            Shell.SignIn(workItem);
+            File.Delete(BaseFile("Data", "2", "DayKLine", "000001.db"));
+            string message = null;
+
+            Modal(() => workItem.Commands["DownLoadData"].Execute(), dialog =>
+            {
+                ((CheckBox)dialog.Controls.Find("jCheckBoxDay", true)[0]).Checked = true;
+                Button begin = (Button)dialog.Controls.Find("jButtonBegin", true)[0];
+                begin.PerformClick();
+                Assert.Equal("取消下载", begin.Text);
+                Label done = (Label)dialog.Controls.Find("jLabelMessage", true)[0];
+                Shell.Until(() => done.Text == "下载完成！");
+                message = done.Text;
+                Assert.Equal("开始下载", begin.Text);
+            });
+            Assert.Equal("下载完成！", message);
+            KLineData bars = KLineDataManager.ReadKLineData(new SecurityData(2, "000001"), 1);
+            Assert.NotEmpty(bars.Items);
+            // The progress is registered for the main window to follow.
+            Assert.NotNull(workItem.Items.Get<KLineProgress>("_view_downLoadKLineProgress"));
+        }
+
+        [Fact]
+        public void TheWatchlistsAreBackedUpAndRestored()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            string groups = BaseFile("UserStockGroup.xml");
+            string folder = Path.Combine(Path.GetTempPath(), "XTrendBackup");
+            byte[] original = File.Exists(groups) ? File.ReadAllBytes(groups) : null;
+            try
+            {
+                File.WriteAllText(groups, "<UserStockGroup><Group Name=\"银行\" /></UserStockGroup>");
+                List<string> told = Modal(() => workItem.Commands["DownLoadData"].Execute(), dialog =>
+                {
+                    StartAndSettingsTests.Click(dialog.Controls.Find("rbDataBackup", true)[0]);
+                    JDataBackup backup = Shell.Find<JDataBackup>(dialog);
+                    backup.FileName = folder;
+                    ((CheckBox)backup.Controls.Find("jCheckBoxSelect", true)[0]).Checked = true;
+                    ((Button)backup.Controls.Find("btnBackup", true)[0]).PerformClick();
+
+                    File.WriteAllText(groups, "<UserStockGroup />");
+                    StartAndSettingsTests.Click(dialog.Controls.Find("rbDataRestore", true)[0]);
+                    JDataRestore restore = Shell.Find<JDataRestore>(dialog);
+                    restore.FileName = Path.Combine(folder, "SelectStock");
+                    ((CheckBox)restore.Controls.Find("jCheckBoxSelect", true)[0]).Checked = true;
+                    ((Button)restore.Controls.Find("btnRestore", true)[0]).PerformClick();
+                });
+                Assert.Equal(new[] { "备份自选股板块数据成功. \n", "自选股数据恢复成功. \n" }, told);
+                Assert.Contains("银行", File.ReadAllText(groups));
+            }
+            finally
+            {
+                if (original != null) File.WriteAllBytes(groups, original); else File.Delete(groups);
+            }
+        }
+
+        [Fact]
+        public void NothingIsBackedUpOrCleanedWithoutAChoice()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            List<string> told = Modal(() => workItem.Commands["DownLoadData"].Execute(), dialog =>
+            {
+                JDataBackup backup = Shell.Find<JDataBackup>(dialog);
+                backup.FileName = Path.GetTempPath();
+                ((Button)backup.Controls.Find("btnBackup", true)[0]).PerformClick();
+                // (The cleaning itself restarts the program: Environment.Exit.)
+                foreach (CheckBox item in dialog.Controls.Find("jDataClean", true)[0].Controls.Find("jPanel1", true)[0].Controls.OfType<CheckBox>())
+                {
+                    item.Checked = false;
+                }
+                ((Button)dialog.Controls.Find("btnClean", true)[0]).PerformClick();
+            });
+            Assert.Equal(new[] { "请选择目录或者要备份的数据项", "请选择要清理的数据项." }, told);
+        }
+    }
+}
