@@ -36,7 +36,7 @@ namespace XTrend.Tests.Jobs
         internal static void SignIn(AppWorkItem workItem)
         {
             Shell.SignIn(workItem);
-            workItem.State["Identity"] = new Identity { UserID = "demo", UserName = "demo" };
+            workItem.State["Identity"] = new Identity { UserID = "demo", UserName = "demo", Password = "demo123" };
         }
 
         private static T Named<T>(Control parent, string name) where T : Control
