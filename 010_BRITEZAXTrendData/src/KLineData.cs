@@ -65,9 +65,12 @@ namespace BRITEZA.XTrend.Data
             get { return items.Count; }
         }
 
+        /// <summary>
+        /// 第 index 根K线；没有的（列表还空时的最后一根等）为空K线
+        /// </summary>
         public KLineDataItem this[int index]
         {
-            get { return items[index]; }
+            get { return index >= 0 && index < items.Count ? items[index] : new KLineDataItem(); }
             set { items[index] = value; }
         }
 

@@ -63,9 +63,12 @@ namespace BRITEZA.XTrend.Data
             get { return items.Count; }
         }
 
+        /// <summary>
+        /// 第 index 分钟；数据还没有到的分钟为空分钟
+        /// </summary>
         public MinuteDataItem this[int index]
         {
-            get { return items[index]; }
+            get { return index >= 0 && index < items.Count ? items[index] : new MinuteDataItem(); }
         }
 
         public void AddRange(MinuteDataItem[] newItems)

@@ -125,7 +125,9 @@ namespace BRITEZA.XTrend.GDI
             }
             // focusRow is 1-based, hence Items[focusRow - 1]; a module outside 1..12 looks up
             // RankingType.UnKnown.
-            focusStockCode = BRITEZA.XTrend.Common.Custom.Data[securityExchange].MarketRanking[GetRankingTypeByModuleNum(focusModule)].Items[focusRow - 1].SecurityID;
+            // A ranking with fewer rows than focusRow (none before the first reply) has no focused stock.
+            SingleRankingItem[] focusItems = BRITEZA.XTrend.Common.Custom.Data[securityExchange].MarketRanking[GetRankingTypeByModuleNum(focusModule)].Items;
+            focusStockCode = focusRow <= focusItems.Length ? focusItems[focusRow - 1].SecurityID : null;
 
             PointF point = new PointF();
             float relativeBaseOnScreenY = 0f;
