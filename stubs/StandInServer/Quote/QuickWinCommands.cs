@@ -32,22 +32,23 @@ namespace StandInServer.Quote
             c[50001] = r =>
             {
                 Security s = m.Find(r.ReadByte(), QuoteCommands.Id(r));
-                if (s == null || s.IsIndex) return null;
+                if (s == null) return null;
+                List<Tick> ticks = Trades(m, s);
                 Bar day = m.Today(s);
-                float[,] f = Market.Flow(s.Ticks);
-                Func<int, bool, IEnumerable<Tick>> of = (k, buy) => s.Ticks.Where(t => t.Buy == buy && (k == 0 ? Market.SizeOf(t.Amount) <= OrderSize.Large : Market.SizeOf(t.Amount) > OrderSize.Large));
+                float[,] f = Market.Flow(ticks);
+                Func<int, bool, IEnumerable<Tick>> of = (k, buy) => ticks.Where(t => t.Buy == buy && (k == 0 ? Market.SizeOf(t.Amount) <= OrderSize.Large : Market.SizeOf(t.Amount) > OrderSize.Large));
                 float mainBuy = f[0, 0] + f[1, 0], mainSell = f[0, 1] + f[1, 1], subBuy = f[2, 0] + f[3, 0], subSell = f[2, 1] + f[3, 1];
                 float all = mainBuy + mainSell + subBuy + subSell;
                 return Wire.Record<KMinedRealTimeData>(new
                 {
                     SecurityExchange = s.Exchange, SecurityID = s.Code,
-                    MainBuyRate = mainBuy / all, MainBoughtRate = of(0, true).Count() / (float)s.Ticks.Count, MainSellRate = mainSell / all, MainSoldRate = of(0, false).Count() / (float)s.Ticks.Count,
-                    SubsidiaryBuyRate = subBuy / all, SubsidiaryBoughtRate = of(1, true).Count() / (float)s.Ticks.Count, SubsidiarySellRate = subSell / all, SubsidiarySoldRate = of(1, false).Count() / (float)s.Ticks.Count,
+                    MainBuyRate = mainBuy / all, MainBoughtRate = of(0, true).Count() / (float)ticks.Count, MainSellRate = mainSell / all, MainSoldRate = of(0, false).Count() / (float)ticks.Count,
+                    SubsidiaryBuyRate = subBuy / all, SubsidiaryBoughtRate = of(1, true).Count() / (float)ticks.Count, SubsidiarySellRate = subSell / all, SubsidiarySoldRate = of(1, false).Count() / (float)ticks.Count,
                     MainBuyValue = mainBuy, MainSellValue = mainSell, MainBuyMoney = mainBuy - mainSell, MainSellMoney = mainSell - mainBuy,
                     SubsidiaryBuyValue = subBuy, SubsidiarySellValue = subSell, SubsidiaryBuyMoney = subBuy - subSell, SubsidiarySellMoney = subSell - subBuy,
                     MainBuyVolume = of(0, true).Sum(t => t.Volume), MainSellVolume = of(0, false).Sum(t => t.Volume),
                     SubsidiaryBuyVolume = of(1, true).Sum(t => t.Volume), SubsidiarySellVolume = of(1, false).Sum(t => t.Volume),
-                    TradeValue = day.Amount, TradedNumbers = (float)s.Ticks.Count, Hand = day.Volume, FlowInValue = mainBuy + subBuy, FlowOutValue = mainSell + subSell,
+                    TradeValue = day.Amount, TradedNumbers = (float)ticks.Count, Hand = day.Volume, FlowInValue = mainBuy + subBuy, FlowOutValue = mainSell + subSell,
                     MoneyFlow1 = f[0, 0] - f[0, 1], MoneyFlow2 = f[1, 0] - f[1, 1], MoneyFlow3 = f[2, 0] - f[2, 1], MoneyFlow4 = f[3, 0] - f[3, 1],
                     MoneyFlow5 = mainBuy - mainSell, MoneyFlow6 = subBuy - subSell, MoneyFlow7 = mainBuy + subBuy - mainSell - subSell,
                     BiggestBuyTradeValue = f[0, 0], BigBuyTradeValue = f[1, 0], MiddleBuyTradeValue = f[2, 0], SmallBuyTradeValue = f[3, 0],
@@ -60,8 +61,9 @@ namespace StandInServer.Quote
                 Security s = m.Find(r.ReadByte(), QuoteCommands.Id(r));
                 int date = r.ReadInt32();
                 short offset = r.ReadInt16();
-                if (s == null || s.IsIndex || (date != 0 && date != m.TradeDate)) return null;
-                var rows = s.Ticks.GroupBy(t => Market.Minute(t.Time, false)).Skip(Math.Max(0, offset - 1)).Select(g => { float[,] f = Market.Flow(g); return new
+                if (s == null || (date != 0 && date != m.TradeDate)) return null;
+                List<Tick> ticks = Trades(m, s);
+                var rows = ticks.GroupBy(t => Market.Minute(t.Time, false)).Skip(Math.Max(0, offset - 1)).Select(g => { float[,] f = Market.Flow(g); return new
                 {
                     TimeStamp = g.Key, MainBuyValue = f[0, 0] + f[1, 0], MainSellValue = f[0, 1] + f[1, 1], SubsidiaryBuyValue = f[2, 0] + f[3, 0], SubsidiarySellValue = f[2, 1] + f[3, 1]
                 }; }).ToList();
@@ -342,6 +344,14 @@ namespace StandInServer.Quote
         }
 
         /// <summary>主力 = 特大单 + 大单.</summary>
+        /// <summary>
+        /// The day's trades of a stock; of an index, those of its exchange's stocks, in time order.
+        /// </summary>
+        private static List<Tick> Trades(Market m, Security s)
+        {
+            return s.IsIndex ? m.Stocks(s.Exchange).SelectMany(x => x.Ticks).OrderBy(t => t.Time).ToList() : s.Ticks;
+        }
+
         private static Sum Main(Bar day, float[,] f)
         {
             return new Sum(f[0, 0] + f[1, 0], f[0, 1] + f[1, 1]);

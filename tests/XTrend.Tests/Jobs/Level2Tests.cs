@@ -1,0 +1,119 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using BRITEZA.XTrend.Client;
+using BRITEZA.XTrend.Common;
+using BRITEZA.XTrend.Controls;
+using BRITEZA.XTrend.Modules;
+using XTrend.Tests.Client;
+using Xunit;
+
+namespace XTrend.Tests.Jobs
+{
+    /// <summary>
+    /// Level-2 views (jobs D): behind the licence check, reached as a user reaches them and
+    /// holding what the stand-in quote server and back-end served.
+    /// </summary>
+    public class Level2Tests
+    {
+        private static AppWorkItem SignedIn()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            Shell.Show(workItem);
+            Shell.SignIn(workItem);
+            return workItem;
+        }
+
+        /// <summary>
+        /// The node of a navigation tree, as LinkController jumps to it.
+        /// </summary>
+        private static T Jump<T>(AppWorkItem workItem, string group, string item) where T : class
+        {
+            (workItem.Items.Get<LinkController>("link") ?? workItem.Items.AddNew<LinkController>("link")).JumpTo(group, item);
+            Assert.True(Shell.Until(() => workItem.Workspaces["subWorkspace"].ActiveSmartPart is T), item + " shows " + workItem.Workspaces["subWorkspace"].ActiveSmartPart);
+            return (T)workItem.Workspaces["subWorkspace"].ActiveSmartPart;
+        }
+
+        private static DataGridView Grid(Control view, string name)
+        {
+            return (DataGridView)view.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// A click on the tab-strip item at index.
+        /// </summary>
+        private static void Click(BRITEZA.XTrend.GDI.JToolbar bar, int index)
+        {
+            Assert.True(bar.Visible, "the tab strip shows");
+            System.Drawing.Rectangle item = bar.GetItemBounds(index);
+            typeof(BRITEZA.XTrend.GDI.Toolbar).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(bar, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.X + item.Width / 2, item.Y + item.Height / 2, 0) });
+        }
+
+        [Fact]
+        public void TheStripUnderTheChartListsTheOrderDetailsOfTheSecurity()
+        {
+            AppWorkItem workItem = SignedIn();
+            AnalysisCombine view = Jump<AnalysisCombine>(workItem, "Market", "Real");
+            Assert.NotNull(Shell.Find<DelegateDetailView>(view));
+            Assert.True(Shell.Until(() => Custom.Data[1].DelegateDetailList[1, "600000"].Count > 0));
+        }
+
+        [Fact]
+        public void TheQuickWinPanelsOfTheIndexShowTheMainForceAgainstTheRetailAccounts()
+        {
+            AppWorkItem workItem = SignedIn();
+            AnalysisCombine view = Jump<AnalysisCombine>(workItem, "Market", "SZZS");
+            Assert.True(Shell.Until(() => Custom.Data.SecurityID == "000001" && Shell.Find<L2AccountCompareRealView>(view) != null && Shell.Find<L2AccountCompareRealView>(view).Visible), "panel");
+            Assert.True(Shell.Until(() => Custom.Data.SED.KMinedRealTimeDataList[1, "000001"].SecurityID == "000001"), "latest");
+            Assert.True(Shell.Until(() => Custom.Data.SED.MinuteMinedDataList[1, "000001"].Items.Count > 0));
+        }
+
+        [Fact]
+        public void TheLevel2StatisticsWindowListsTheActiveIndustriesAndTheirShares()
+        {
+            AppWorkItem workItem = SignedIn();
+            workItem.Commands["L2Total"].Execute();
+            L2TotalView view = workItem.Items.Get<L2TotalView>("_view_L2Total");
+            Assert.True(view.Visible);
+            Assert.True(Shell.Until(() => Grid(view, "dgvIndustryRank").Rows.Count > 0));
+            Assert.True(Shell.Until(() => Grid(view, "dgvIndustryShareRank").Rows.Count > 0));
+            view.Close();
+        }
+
+        [Fact]
+        public void TheInTradingScanShowsTheLevel2Strip()
+        {
+            AppWorkItem workItem = SignedIn();
+            workItem.Commands["InTrading"].Execute();
+            L2ScanView view = workItem.Items.Get<L2ScanView>("_view_L2Scan");
+            Assert.True(view.Visible);
+            Assert.True(Shell.Until(() => Shell.Find<DelegateDetailView>(view) != null && Custom.Data[1].DelegateDetailList[1, "600000"].Count > 0));
+            view.Close();
+        }
+
+        [Fact]
+        public void TheExpertRankingListsTheSharesByTheirFundIndicators()
+        {
+            AppWorkItem workItem = SignedIn();
+            Level2ExpertOrderCombine view = Jump<Level2ExpertOrderCombine>(workItem, "Statistics", "S405");
+            Assert.True(Shell.Until(() => Shell.Find<JDataGridView>(view).Rows.Count > 0));
+        }
+
+        [Fact]
+        public void TheMarketDataStatisticsListTheLargeBuyOrders()
+        {
+            AppWorkItem workItem = SignedIn();
+            DataStatisticsCombine view = Jump<DataStatisticsCombine>(workItem, "Statistics", "S111");
+            Assert.True(Shell.Until(() => Shell.Find<JDataGridView>(view).Rows.Count > 0));
+        }
+
+        [Fact]
+        public void TheShareDataStatisticsListTheStocksLargeOrders()
+        {
+            AppWorkItem workItem = SignedIn();
+            ShareDataStatisticsCombine view = Jump<ShareDataStatisticsCombine>(workItem, "Statistics", "S406");
+            Assert.True(Shell.Until(() => Shell.Find<JDataGridView>(view).Rows.Count > 0));
+        }
+    }
+}
