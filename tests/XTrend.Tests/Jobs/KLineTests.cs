@@ -1,0 +1,109 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BRITEZA.RENRILIN.Remoting;
+using BRITEZA.XTrend.Client;
+using BRITEZA.XTrend.Common;
+using BRITEZA.XTrend.Data;
+using BRITEZA.XTrend.GDI;
+using BRITEZA.XTrend.Modules;
+using XTrend.Tests.Client;
+using Xunit;
+
+namespace XTrend.Tests.Jobs
+{
+    /// <summary>
+    /// K-line and indicators (jobs C): behind the licence check, the K-line chart reached as a user
+    /// reaches it, holding what the stand-in served.
+    /// </summary>
+    public class KLineTests
+    {
+        private static AppWorkItem SignedIn(out ShellForm shell)
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            shell = Shell.Show(workItem);
+            Shell.SignIn(workItem);
+            return workItem;
+        }
+
+        private static object Active(AppWorkItem workItem)
+        {
+            return workItem.Workspaces["subWorkspace"].ActiveSmartPart;
+        }
+
+        /// <summary>
+        /// The K-line chart of the Market tree, once its day bars are there.
+        /// </summary>
+        private static KChart KLine(AppWorkItem workItem)
+        {
+            (workItem.Items.Get<LinkController>("link") ?? workItem.Items.AddNew<LinkController>("link")).JumpTo("Market", "KLine");
+            Assert.True(Shell.Until(() => Active(workItem) is AnalysisCombine && Shell.Find<KLineCombine>((Control)Active(workItem)) != null));
+            Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.GetKLineData(1).Count > 0));
+            return Shell.Find<KChart>((Control)Active(workItem));
+        }
+
+        [Fact]
+        public void TheKLineChartShowsTheDayBarsAndTheWeekCommandTheWeekBars()
+        {
+            ShellForm shell;
+            AppWorkItem workItem = SignedIn(out shell);
+            KChart chart = KLine(workItem);
+            int days = Custom.Data.SED.CurrentKData.GetKLineData(1).Count;
+            Assert.Equal(days, Custom.Data.SED.CurrentKData.KLineData.Count);
+            Assert.Equal(days - 1, chart.XYStatus.End);
+
+            workItem.Commands["WeekK"].Execute();
+            Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.Periods == KLineDatePeriods.Week));
+            int weeks = Custom.Data.SED.CurrentKData.KLineData.Count;
+            Assert.InRange(weeks, days / 5, days / 4 + 2);
+            Assert.Equal(weeks - 1, chart.XYStatus.End);
+        }
+
+        [Fact]
+        public void TheTopViewKLineShowsTheSharesHolderClassesFromTheBackEnd()
+        {
+            ShellForm shell;
+            AppWorkItem workItem = SignedIn(out shell);
+            (workItem.Items.Get<LinkController>("link") ?? workItem.Items.AddNew<LinkController>("link")).JumpTo("Market", "TopView");
+            Assert.True(Shell.Until(() => Active(workItem) is KLineTopViewCombine));
+            KLineTopViewCombine view = (KLineTopViewCombine)Active(workItem);
+            Assert.IsType<MACD>(Custom.Guide.KNormalGuide);
+            Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.GetKLineData(1).Count > 0));
+            Assert.True(Shell.Find<TopViewZoneCombine>(view).Visible);
+            HolderTypeStatData probe = new HolderTypeStatData(Custom.Data, TopViewPeriod.Daily) { SecurityID = "600000" };
+            Assert.True(Shell.Until(() => Custom.Data[1].HolderTypeStatDataList.Exist(probe)));
+        }
+
+        [Fact]
+        public void AFundIndicatorOfTheMainMenuShowsOnTheKLineWithTheQuickWinData()
+        {
+            ShellForm shell;
+            AppWorkItem workItem = SignedIn(out shell);
+            KLine(workItem);
+            ToolStripMenuItem analysis = (ToolStripMenuItem)shell.MainMenuStrip.Items[2];
+            ToolStripMenuItem fund = analysis.DropDownItems.Cast<ToolStripMenuItem>().First(i => i.Text == "个股资金");
+            fund.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "大资金").PerformClick();
+
+            GGZJ guide = Assert.IsType<GGZJ>(Custom.Guide.KNormalGuide);
+            Assert.True(Shell.Until(() => Custom.QWGuideData.SFHD != null && Custom.QWGuideData.SFHD.Count > 0));
+        }
+
+        [Fact]
+        public void ADoubleClickOnTheIndicatorPanesHeaderOpensItsParameterSettings()
+        {
+            ShellForm shell;
+            AppWorkItem workItem = SignedIn(out shell);
+            KChart chart = KLine(workItem);
+            // a point of the indicator pane's header
+            object pane = typeof(KChart).GetField("kg", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(chart);
+            MethodInfo track = pane.GetType().GetMethod("TrackHeader");
+            int y = Enumerable.Range(0, chart.Height).Last(i => (bool)track.Invoke(pane, new object[] { 20, i }));
+            MethodInfo doubleClick = typeof(KChart).GetMethod("OnMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            string shown = Shell.WhileModal(() => doubleClick.Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 20, y, 0) }),
+                dialog => dialog.Text + "/" + ((TabControl)dialog.Controls.Find("tabControl1", true)[0]).SelectedIndex);
+            Assert.Equal("指标参数设置/2", shown);
+        }
+    }
+}
