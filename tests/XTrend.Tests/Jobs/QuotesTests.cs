@@ -61,6 +61,52 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void EnterOnADayOfTheKLineShowsThatDaysIntradayChart()
+        {
+            AppWorkItem workItem = SignedIn();
+            AnalysisCombine view = Jump<AnalysisCombine>(workItem, "KLine");
+            Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.KLineData.Count > 0));
+            BRITEZA.XTrend.GDI.KChart chart = Shell.Find<BRITEZA.XTrend.GDI.KChart>(view);
+            // the cursor on the last day, the trading day of the stand-in
+            Custom.Data.SED.MinuteDataList.Clear();
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(BRITEZA.XTrend.GDI.KChart).GetMethod("OnKeyDown", flags).Invoke(chart, new object[] { new KeyEventArgs(Keys.Left) });
+            int day = Custom.Data.SED.CurrentKData.KLineData[chart.XYStatus.Current].TradeDate;
+            Assert.Equal(Custom.Data.SED.MarketOverview.OrigDate, day);
+
+            string[] shown = Shell.WhileModal(() => typeof(BRITEZA.XTrend.GDI.KChart).GetMethod("OnKeyPress", flags).Invoke(chart, new object[] { new KeyPressEventArgs('\r') }),
+                dialog =>
+                {
+                    // the stand-in's one day of ticks is its trading day: the dialog's chart shows it as the live day
+                    bool loaded = Shell.Until(() => Custom.Data.SED.MinuteDataList[1, "600000"].Count > 0);
+                    return new[] { dialog.Text, Shell.Find<MinuteLineCombine>(dialog).TradeDate, loaded.ToString() };
+                });
+            Assert.Equal(new[] { "浦发银行[600000] " + day.Convert(), "0", "True" }, shown);
+        }
+
+        [Fact]
+        public void AStockPickedForTheOverlayGetsItsKLinesOnTheChart()
+        {
+            AppWorkItem workItem = SignedIn();
+            Jump<AnalysisCombine>(workItem, "KLine");
+            Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.KLineData.Count > 0));
+            Custom.SecurityPlugs.Clear();
+
+            Shell.WhileModal(() => workItem.Commands["AddStkK"].Execute(), dialog =>
+            {
+                // the list a system sector fills (the sector tree reads Data\PlateGroup.db, which the data download brings)
+                BRITEZA.XTrend.GDI.JSecurityIDsList list = (BRITEZA.XTrend.GDI.JSecurityIDsList)dialog.Controls.Find("jSecurityIDsList1", true)[0];
+                list.AddStocks(new System.Collections.Generic.List<SecurityData> { new SecurityData(1, "600036") });
+                Shell.Find<ListView>(list).Items[0].Selected = true;
+                ((Button)dialog.Controls.Find("btnOK", true)[0]).PerformClick();
+                return 0;
+            });
+            Assert.Equal("600036", Assert.Single(Custom.SecurityPlugs).SecurityID);
+            Assert.True(Shell.Until(() => Custom.Data[1].KDataList[1, "600036"].GetKLineData(1).Count > 0));
+            Custom.SecurityPlugs.Clear();
+        }
+
+        [Fact]
         public void TheTradeTickerListsTheDaysTicks()
         {
             AppWorkItem workItem = SignedIn();
