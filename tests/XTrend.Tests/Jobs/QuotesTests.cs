@@ -1,0 +1,162 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using BRITEZA.XTrend.Client;
+using BRITEZA.XTrend.Common;
+using BRITEZA.XTrend.Data;
+using BRITEZA.XTrend.Modules;
+using XTrend.Tests.Client;
+using Xunit;
+
+namespace XTrend.Tests.Jobs
+{
+    /// <summary>
+    /// Quotes and charts (jobs B): behind the licence check, each view reached as a user reaches
+    /// it and holding what the stand-in quote server served.
+    /// </summary>
+    public class QuotesTests
+    {
+        private static AppWorkItem SignedIn()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            Shell.Show(workItem);
+            Shell.SignIn(workItem);
+            return workItem;
+        }
+
+        private static object Active(AppWorkItem workItem, string workspace)
+        {
+            return workItem.Workspaces[workspace].ActiveSmartPart;
+        }
+
+        /// <summary>
+        /// The Market navigation node item, as LinkController jumps to it.
+        /// </summary>
+        private static T Jump<T>(AppWorkItem workItem, string item) where T : class
+        {
+            (workItem.Items.Get<LinkController>("link") ?? workItem.Items.AddNew<LinkController>("link")).JumpTo("Market", item);
+            Assert.True(Shell.Until(() => Active(workItem, "subWorkspace") is T), item + " shows " + Active(workItem, "subWorkspace"));
+            return (T)Active(workItem, "subWorkspace");
+        }
+
+        [Fact]
+        public void TheShanghaiABoardListsTheSharesWithTheirLiveQuotes()
+        {
+            AppWorkItem workItem = SignedIn();
+            ReportCombine view = Jump<ReportCombine>(workItem, "SHAQuote");
+            JMarketReport report = Shell.Find<JMarketReport>(view);
+            Assert.True(Shell.Until(() => report.GetSecurityIDs().Count > 0 && Custom.Data[1].MarketDataList[report.GetSecurityIDs()[0]].LastPx > 0));
+        }
+
+        [Fact]
+        public void TheIntradayChartShowsTheDaysMinuteLineAndTheBook()
+        {
+            AppWorkItem workItem = SignedIn();
+            Custom.Data.SED.MinuteDataList.Clear();
+            AnalysisCombine view = Jump<AnalysisCombine>(workItem, "Real");
+            Assert.NotNull(Shell.Find<MinuteLineCombine>(view));
+            Assert.True(Shell.Until(() => Custom.Data.SED.MinuteDataList[1, "600000"].Count > 0));
+            // the side panel's book (B.3)
+            Assert.True(Shell.Until(() => Shell.Find<MarketDataCombine>(view) != null && Custom.Data.SED.CurrentMarketData.Bids[0].Price > 0));
+        }
+
+        [Fact]
+        public void EnterOnADayOfTheKLineShowsThatDaysIntradayChart()
+        {
+            AppWorkItem workItem = SignedIn();
+            AnalysisCombine view = Jump<AnalysisCombine>(workItem, "KLine");
+            Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.KLineData.Count > 0));
+            BRITEZA.XTrend.GDI.KChart chart = Shell.Find<BRITEZA.XTrend.GDI.KChart>(view);
+            // the cursor on the last day, the trading day of the stand-in
+            Custom.Data.SED.MinuteDataList.Clear();
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(BRITEZA.XTrend.GDI.KChart).GetMethod("OnKeyDown", flags).Invoke(chart, new object[] { new KeyEventArgs(Keys.Left) });
+            int day = Custom.Data.SED.CurrentKData.KLineData[chart.XYStatus.Current].TradeDate;
+            Assert.Equal(Custom.Data.SED.MarketOverview.OrigDate, day);
+
+            string[] shown = Shell.WhileModal(() => typeof(BRITEZA.XTrend.GDI.KChart).GetMethod("OnKeyPress", flags).Invoke(chart, new object[] { new KeyPressEventArgs('\r') }),
+                dialog =>
+                {
+                    // the stand-in's one day of ticks is its trading day: the dialog's chart shows it as the live day
+                    bool loaded = Shell.Until(() => Custom.Data.SED.MinuteDataList[1, "600000"].Count > 0);
+                    return new[] { dialog.Text, Shell.Find<MinuteLineCombine>(dialog).TradeDate, loaded.ToString() };
+                });
+            Assert.Equal(new[] { "浦发银行[600000] " + day.Convert(), "0", "True" }, shown);
+        }
+
+        [Fact]
+        public void AStockPickedForTheOverlayGetsItsKLinesOnTheChart()
+        {
+            AppWorkItem workItem = SignedIn();
+            Jump<AnalysisCombine>(workItem, "KLine");
+            Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.KLineData.Count > 0));
+            Custom.SecurityPlugs.Clear();
+
+            Shell.WhileModal(() => workItem.Commands["AddStkK"].Execute(), dialog =>
+            {
+                // the list a system sector fills (the sector tree reads Data\PlateGroup.db, which the data download brings)
+                BRITEZA.XTrend.GDI.JSecurityIDsList list = (BRITEZA.XTrend.GDI.JSecurityIDsList)dialog.Controls.Find("jSecurityIDsList1", true)[0];
+                list.AddStocks(new System.Collections.Generic.List<SecurityData> { new SecurityData(1, "600036") });
+                Shell.Find<ListView>(list).Items[0].Selected = true;
+                ((Button)dialog.Controls.Find("btnOK", true)[0]).PerformClick();
+                return 0;
+            });
+            Assert.Equal("600036", Assert.Single(Custom.SecurityPlugs).SecurityID);
+            Assert.True(Shell.Until(() => Custom.Data[1].KDataList[1, "600036"].GetKLineData(1).Count > 0));
+            Custom.SecurityPlugs.Clear();
+        }
+
+        [Fact]
+        public void TheTradeTickerListsTheDaysTicks()
+        {
+            AppWorkItem workItem = SignedIn();
+            Custom.Data.SED.Transaction.Clear();
+            DetailCombine view = Jump<DetailCombine>(workItem, "TradeTicker");
+            Assert.True(Shell.Until(() => Custom.Data.SED.Transaction.Count > 0));
+        }
+
+        [Fact]
+        public void TheMultiStockViewShowsAMinuteLineInEachCell()
+        {
+            AppWorkItem workItem = SignedIn();
+            Custom.Data.SED.MinuteDataList.Clear();
+            MultiUniformCombine view = Jump<MultiUniformCombine>(workItem, "XStk");
+            Assert.NotNull(Shell.Find<SimpleRealView>(view));
+            Assert.True(Shell.Until(() => Custom.Data.SED.MinuteDataList[1, "600036"].Count > 0));
+        }
+
+        [Fact]
+        public void TheRankingBoardListsTheTopRisers()
+        {
+            AppWorkItem workItem = SignedIn();
+            Custom.Data[1].MarketRanking = null;
+            RankCombine view = Jump<RankCombine>(workItem, "SH81");
+            Assert.True(Shell.Until(() => Custom.Data[1].MarketRanking != null));
+        }
+
+        [Fact]
+        public void TheFourDimensionChartIsComputedFromTheKLines()
+        {
+            AppWorkItem workItem = SignedIn();
+            Jump<AnalysisCombine>(workItem, "KLine");
+            Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.KLineData.Count > 0));
+            FourDimCombine view = Jump<FourDimCombine>(workItem, "FourDim");
+            // the chart's signs are computed from the last day bars
+            Assert.NotNull(typeof(FourDimDataControl).GetField("calculate", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .GetValue(Shell.Find<FourDimDataControl>(view)));
+        }
+
+        [Fact]
+        public void TheOXChartIsComputedFromTheKLines()
+        {
+            AppWorkItem workItem = SignedIn();
+            Jump<AnalysisCombine>(workItem, "KLine");
+            Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.KLineData.Count > 0));
+            OXDataCombine view = Jump<OXDataCombine>(workItem, "OX");
+            BRITEZA.XTrend.GDI.OXDataDiagramControl chart = Shell.Find<BRITEZA.XTrend.GDI.OXDataDiagramControl>(view);
+            Assert.Same(Custom.Data.SED.CurrentKData.KLineData, chart.CurrentKLineData);
+            Assert.Equal("", chart.PointMessage);
+            Assert.True(chart.OffsetPrice > 0);
+        }
+    }
+}
