@@ -21,6 +21,8 @@ namespace BRITEZA.XTrend.Data
                     return ConvertTime(dateTime);
                 case DateTimeType.ShortTime:
                     return ConvertShortTime(dateTime);
+                case DateTimeType.Day:
+                    return Convert(dateTime, "-");
                 default:
                     return string.Empty;
             }

@@ -124,7 +124,8 @@ namespace BRITEZA.XTrend.Modules
 
 
            // Row numbers are 1-based (row index 0 shows "1") and are drawn after the row paints,
-           // offset 10 and 5 pixels from the row's top-left corner.
+           // offset 10 and 5 pixels from the row's top-left corner, in the grid's font where the
+           // row's inherited style holds none (Mono's).
            RowPostPaint += new System.Windows.Forms.DataGridViewRowPostPaintEventHandler((object sender, DataGridViewRowPostPaintEventArgs e) =>
            {
                if (RowHeadersVisible)
@@ -139,7 +140,7 @@ namespace BRITEZA.XTrend.Modules
 
                        string displayRowNumber = rowNumber.ToString();
 
-                       e.Graphics.DrawString(displayRowNumber, e.InheritedRowStyle.Font, v_brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                       e.Graphics.DrawString(displayRowNumber, e.InheritedRowStyle.Font ?? Font, v_brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
                    }
 
                }

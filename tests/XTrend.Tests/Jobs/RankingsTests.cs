@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using BRITEZA.XTrend.Client;
+using BRITEZA.XTrend.Modules;
+using XTrend.Tests.Client;
+using Xunit;
+
+namespace XTrend.Tests.Jobs
+{
+    /// <summary>
+    /// H. 统计分析: each screen opened from its node of the 统计分析 tree as a jump to the node
+    /// opens it, filled from the back-end stand-in.
+    /// </summary>
+    public class RankingsTests
+    {
+        internal static IEnumerable<DataGridView> Grids(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is DataGridView) yield return (DataGridView)child;
+                foreach (DataGridView found in Grids(child)) yield return found;
+            }
+        }
+
+        /// <summary>
+        /// The signed-in main window with the node of the schema opened, and its view.
+        /// </summary>
+        internal static Control Node(string schema, string nodeId)
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            Shell.Show(workItem);
+            Shell.SignIn(workItem);
+            workItem.Items.AddNew<LinkController>("link").JumpTo(schema, nodeId);
+            return (Control)workItem.Workspaces["subWorkspace"].ActiveSmartPart;
+        }
+
+        [Theory]
+        [InlineData("S103", typeof(BuySellCombine))]
+        [InlineData("S104", typeof(ClassificationAccountCombine))]
+        [InlineData("S201", typeof(EstimatedValueOrderCombine))]
+        [InlineData("S202", typeof(GoalUpRangeCombine))]
+        [InlineData("S203", typeof(ProfitForecastCombine))]
+        [InlineData("S204", typeof(SumGradeCombine))]
+        [InlineData("S301", typeof(TechniqueIndexCombine))]
+        [InlineData("S302", typeof(MarketViewCombine))]
+        [InlineData("S105", typeof(MainOrganizationCombine))]
+        [InlineData("S106", typeof(TransactionDetectionCombine))]
+        [InlineData("S107", typeof(QFIIPPlacementCombine))]
+        [InlineData("S108", typeof(PrivatePlacementCombine))]
+        [InlineData("S109", typeof(HolderDetectionCombine))]
+        
+        [InlineData("S401", typeof(NetFundIncomeCombine))]
+        [InlineData("S402", typeof(MonthFundsCombine))]
+        [InlineData("S403", typeof(OrganizationPositionCombine))]
+        public void StatisticsNodeShowsItsRanking(string node, Type view)
+        {
+            Control shown = Node("Statistics", node);
+            Assert.IsType(view, shown);
+            Assert.True(Shell.Until(() => Grids(shown).Any(g => g.Rows.Count > 0)), node);
+        }
+    }
+}
