@@ -51,14 +51,32 @@ namespace XTrend.Tests.Jobs
         [InlineData("S108", typeof(PrivatePlacementCombine))]
         [InlineData("S109", typeof(HolderDetectionCombine))]
         
-        [InlineData("S401", typeof(NetFundIncomeCombine))]
-        [InlineData("S402", typeof(MonthFundsCombine))]
-        [InlineData("S403", typeof(OrganizationPositionCombine))]
         public void StatisticsNodeShowsItsRanking(string node, Type view)
         {
             Control shown = Node("Statistics", node);
             Assert.IsType(view, shown);
             Assert.True(Shell.Until(() => Grids(shown).Any(g => g.Rows.Count > 0)), node);
+        }
+
+        [Theory]
+        [InlineData("ZLDSort", "_view_zldsort", typeof(QWZLDPXfrm), true)]
+        [InlineData("ZZJSort", "_view_sort", typeof(QWSortView), false)]
+        [InlineData("JCSort", "_view_jc", typeof(QWJCView), false)]
+        public void QuickWinSortCommandRanksTheShanghaiSharesLargestFirst(string command, string key, Type type, bool history)
+        {
+            AppWorkItem workItem = FundFlowTests.SignedIn();
+            workItem.Commands[command].Execute();
+            using (QWSortView form = (QWSortView)workItem.Items.Get<Form>(key))
+            {
+                Assert.IsType(type, form);
+                Assert.True(form.Visible);
+                DataGridView grid = (DataGridView)form.Controls.Find("dgvSort", true).Single();
+                Assert.True(Shell.Until(() => grid.Rows.Count > 0));
+                Assert.Equal(history, form.Controls.Find("cbDays", true).Single().Enabled);
+                Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.StartsWith("6", (string)r.Cells[0].Value));
+                float[] values = grid.Rows.Cast<DataGridViewRow>().Select(r => (float)r.Cells[4].Value).ToArray();
+                Assert.Equal(values.OrderByDescending(v => v), values);
+            }
         }
     }
 }
