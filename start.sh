@@ -46,6 +46,9 @@ cat > BRITEZA.config <<EOF
     <QuickWinHost>127.0.0.1</QuickWinHost>
     <QuickWinPort>$quickwin</QuickWinPort>
   </XTrend>
+  <DataManage>
+    <F10URL>http://127.0.0.1:$web/F10Data/JLF10/</F10URL>
+  </DataManage>
 </BRITEZA>
 EOF
 # RSS, Marquee, Site, Forum, ... name the web host: the stand-in's.

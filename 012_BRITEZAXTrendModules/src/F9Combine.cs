@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using BRITEZA.RENRILIN.MVC.ServiceAgents;
+using BRITEZA.RENRILIN.MVC.EventBroker;
 using BRITEZA.RENRILIN.MVC.WinForms;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Controls;
@@ -54,6 +55,19 @@ namespace BRITEZA.XTrend.Modules
             this.url = Custom.Data.SED.CurrentStaticInfo.IsIndex
                 ? this.indexUrl
                 : String.Format(this.stockUrl, Custom.Data.SecurityID);
+        }
+
+        /// <summary>
+        /// 进入视图时按目标参数定出网址并打开
+        /// </summary>
+        [EventSubscription("topic://BRITEZA.RENRILIN.Client/EntryView")]
+        public void OnEntryView(object sender, JEventArgs<Target> e)
+        {
+            if (e.Data.Affect(this))
+            {
+                OnAffect();
+                OnExecute();
+            }
         }
 
         protected void OnExecute()

@@ -2,7 +2,8 @@
 // announcements, new shares, research reports; filtered by classid, market, stype, stockcode,
 // category, source, author, induName and pubfrom/pubto, paged by size and startIndex; the
 // channel description is the page count; no classid takes every news class), the report and
-// news pages, the 尾盘猎庄 XML (html/wplz/<date>.xml) and the canal binary feeds, on 127.0.0.1.
+// news pages, the 尾盘猎庄 XML (html/wplz/<date>.xml), the canal binary feeds and the 经典F10
+// files (F10Data/JLF10/...), on 127.0.0.1.
 // Data: stubs/data/backend.
 using System;
 using System.Collections.Generic;
@@ -104,6 +105,10 @@ namespace StandInServer.Web
                 {
                     body = Encoding.UTF8.GetBytes(FinanceRating(context.Request.Url.AbsolutePath + context.Request.Url.Query));
                     type = "text/plain; charset=utf-8";
+                }
+                else if (path.StartsWith("/F10Data/JLF10/") && (body = F10(path)) != null)
+                {
+                    type = "application/octet-stream";
                 }
                 else
                 {
@@ -370,6 +375,94 @@ namespace StandInServer.Web
             int level = Math.Max(1, Math.Min(5, (int)((double)year["roe"] / 5)));
             return string.Format("{{\"RAFINLVL\":{0:00}}}", level);
         }
+
+        #region 经典F10
+        /// <summary>
+        /// 经典F10 of a share (F10Data/JLF10/sourceSHa|sourceSZa/<code>.f10 or .txt): the .f10 is
+        /// the chapter index (a 16-byte head, then one 256-byte record per chapter: title, text
+        /// file, offset and length), the .txt the chapters' texts; both zlib-compressed. Text in
+        /// the default encoding, as the client beside it reads it. Null for no such share.
+        /// </summary>
+        private byte[] F10(string path)
+        {
+            byte exchange = (byte)(path.Contains("/sourceSHa/") ? 1 : path.Contains("/sourceSZa/") ? 2 : 0);
+            string code = Path.GetFileNameWithoutExtension(path);
+            Security s = exchange == 0 ? null : db.Find(exchange, code);
+            if (s == null || s.IsIndex) return null;
+            DataRow f = db.FinanceOf(s);
+            List<KeyValuePair<string, string>> chapters = new List<KeyValuePair<string, string>>();
+            chapters.Add(new KeyValuePair<string, string>("公司概况", string.Format("证券代码：{0}\r\n证券简称：{1}\r\n上市地点：{2}\r\n所属行业：{3}\r\n", s.Code, s.Name, s.ExchangeName, s.Industry)));
+            if (f != null)
+            {
+                chapters.Add(new KeyValuePair<string, string>("股本结构", string.Format("总股本（万股）：{0}\r\n流通股（万股）：{1}\r\n", f["total"], f["float"])));
+                chapters.Add(new KeyValuePair<string, string>("财务指标", string.Format("每股收益（元）：{0}\r\n每股净资产（元）：{1}\r\n每股现金流（元）：{2}\r\n52周最高：{3}\r\n52周最低：{4}\r\n", f["eps"], f["bvps"], f["cfps"], f["high52"], f["low52"])));
+            }
+            StringBuilder bonus = new StringBuilder();
+            foreach (DataRow r in db.Rows("chuquan").Where(r => (int)r["exchange"] == s.Exchange && (string)r["code"] == s.Code).OrderByDescending(r => (int)r["date"]))
+            {
+                bonus.AppendFormat("{0}：每10股派{1}元，送转{2}股\r\n", r["date"], r["bonus"], r["shares"]);
+            }
+            chapters.Add(new KeyValuePair<string, string>("分红送配", bonus.Length == 0 ? "暂无分红送配\r\n" : bonus.ToString()));
+
+            Encoding encoding = Encoding.Default;
+            MemoryStream text = new MemoryStream(), index = new MemoryStream();
+            BinaryWriter head = new BinaryWriter(index);
+            head.Write(Fixed(encoding, "JLF10", 8));
+            head.Write((byte)'1');
+            head.Write((byte)'0');
+            head.Write((short)chapters.Count);
+            head.Write(new byte[4]);
+            foreach (KeyValuePair<string, string> chapter in chapters)
+            {
+                byte[] content = encoding.GetBytes(chapter.Value);
+                head.Write(new[] { (byte)'1', (byte)'1', (byte)(s.Exchange == 1 ? 'H' : 'Z') });
+                head.Write(db.LastTradeDate);
+                head.Write(0);
+                head.Write(Fixed(encoding, chapter.Key, 64));
+                head.Write(Fixed(encoding, s.Code + ".txt", 80));
+                head.Write((int)text.Length);
+                head.Write(content.Length);
+                head.Write(Fixed(encoding, s.Code, 36));
+                head.Write(new byte[57]);
+                text.Write(content, 0, content.Length);
+            }
+            head.Flush();
+            return Zlib(path.EndsWith(".f10") ? index.ToArray() : text.ToArray());
+        }
+
+        private static byte[] Fixed(Encoding encoding, string value, int size)
+        {
+            byte[] result = new byte[size];
+            byte[] bytes = encoding.GetBytes(value);
+            Array.Copy(bytes, result, Math.Min(size, bytes.Length));
+            return result;
+        }
+
+        /// <summary>
+        /// The data's length (four bytes), then a zlib stream: its two-byte head, the deflated
+        /// data and the Adler-32 of the data.
+        /// </summary>
+        private static byte[] Zlib(byte[] data)
+        {
+            MemoryStream output = new MemoryStream();
+            output.Write(BitConverter.GetBytes(data.Length), 0, 4);
+            output.WriteByte(0x78);
+            output.WriteByte(0x9C);
+            using (DeflateStream deflate = new DeflateStream(output, CompressionMode.Compress, true))
+            {
+                deflate.Write(data, 0, data.Length);
+            }
+            uint a = 1, b = 0;
+            foreach (byte d in data)
+            {
+                a = (a + d) % 65521;
+                b = (b + a) % 65521;
+            }
+            uint adler = (b << 16) | a;
+            output.Write(new[] { (byte)(adler >> 24), (byte)(adler >> 16), (byte)(adler >> 8), (byte)adler }, 0, 4);
+            return output.ToArray();
+        }
+        #endregion
 
         private static byte[] Gzip(byte[] data)
         {

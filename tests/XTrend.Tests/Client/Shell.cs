@@ -20,6 +20,7 @@ namespace XTrend.Tests.Client
             // BRITEZA.config as start.sh writes it: the back-end stand-in on 127.0.0.1
             CustomConfig.RemotingDNS = "127.0.0.1";
             CustomConfig.RemotingPort = StandIn.Ports["BackEndPort"];
+            DataConfig.F10URL = "http://127.0.0.1:" + StandIn.Ports["WebPort"] + "/F10Data/JLF10/";
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             AppWorkItem workItem = new AppWorkItem();
             workItem.Services.Add(new StockQuoteService(new BRITEZA.XTrend.Core.Protocol.XTrend()));

@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BRITEZA.XTrend.Client;
+using BRITEZA.XTrend.Modules;
+using BRITEZA.XTrend.Services;
+using XTrend.Tests.Client;
+using Xunit;
+
+namespace XTrend.Tests.Jobs
+{
+    /// <summary>
+    /// F. 个股资料: the classic F10 from the F10 key, F9 and 个股视点 from their tree nodes.
+    /// </summary>
+    public class CompanyDataTests
+    {
+        [Fact]
+        public void F10KeyShowsTheSharesChaptersDownloadedFromTheF10Host()
+        {
+            // A first start: no F10 files kept from an earlier day.
+            foreach (string kept in new[] { "600000.f10", "600000.txt" })
+            {
+                File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "F10", kept));
+            }
+            AppWorkItem workItem = FundFlowTests.SignedIn();
+            Shell.Press(workItem.Items.Get<ShellForm>("_shell"), Keys.F10);
+            F10TitleTable table = Shell.Find<F10TitleTable>((Control)workItem.Workspaces["subWorkspace"].ActiveSmartPart);
+            TableLayoutPanel titles = table.GetPanelTitle();
+
+            Assert.True(Shell.Until(() => titles.Controls.Count > 0));
+            Assert.Equal(new[] { "公司概况", "股本结构", "财务指标", "分红送配" }, titles.Controls.Cast<Control>().Select(c => c.Text));
+            Assert.Contains("证券简称：浦发银行", table.GetJTextBox().Text);
+        }
+
+        [Fact]
+        public void F9NodeOpensTheStockPageOfTheCurrentShare()
+        {
+            Control view = RankingsTests.Node("Market", "F9");
+            // The page the view hands its browser (which renders nothing under Mono).
+            object url = typeof(F9Combine).GetField("url", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Assert.IsType<F9Combine>(view));
+            Assert.Equal("http://127.0.0.1:18604/f9/stock.jsp?code=600000", url);
+        }
+
+        [Fact]
+        public void IndividualViewpointShowsTheSharesReportsAndRatings()
+        {
+            Control view = RankingsTests.Node("OrganizationResearch", "O112");
+            Assert.IsType<IndividualViewport>(view);
+            Assert.True(Shell.Until(() => view.Controls.Find("jLabel_secName", true).Single().Text == "浦发银行"));
+            Assert.True(Shell.Until(() => RankingsTests.Grids(view).Count(g => g.Rows.Count > 0) >= 3));
+        }
+    }
+}
