@@ -48,6 +48,7 @@ cat > BRITEZA.config <<EOF
   </XTrend>
   <DataManage>
     <F10URL>http://127.0.0.1:$web/F10Data/JLF10/</F10URL>
+    <PrivatePlacementURL>http://127.0.0.1:$web/CostEngine/PrivatePlacement/</PrivatePlacementURL>
   </DataManage>
 </BRITEZA>
 EOF

@@ -166,6 +166,15 @@ namespace BRITEZA.XTrend.Common
 			set { GetNode(DataManage, "FloatShareURL").InnerXml = value; }
 		}
 
+		/// <summary>
+		/// 私募揭密数据文件所在的目录网址
+		/// </summary>
+		public static string PrivatePlacementURL
+		{
+			get { return GetNode(DataManage, "PrivatePlacementURL").InnerXml; }
+			set { GetNode(DataManage, "PrivatePlacementURL").InnerXml = value; }
+		}
+
 		public static string DJCWebURL
 		{
 			get { return GetNode(DataManage, "DJCWEBURL").InnerXml; }

@@ -146,19 +146,21 @@ namespace BRITEZA.XTrend.Modules
         {
             WebClient client=new WebClient();
             client.Encoding = Encoding.Default;
+            // 没有设置网址时用内置的地址
+            string url = string.IsNullOrEmpty(DataConfig.PrivatePlacementURL) ? "http://203.0.113.35/CostEngine/PrivatePlacement/" : DataConfig.PrivatePlacementURL;
 
 
             string file = string.Format("{0}\\{1}", "Data", "PrivatePlacement.dat");
             file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
-            client.DownloadFile("http://203.0.113.35/CostEngine/PrivatePlacement/PrivatePlacement.dat", file);
+            client.DownloadFile(url + "PrivatePlacement.dat", file);
 
             file = string.Format("{0}\\{1}", "Data", "PrivatePlacementStock.dat");
             file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
-            client.DownloadFile("http://203.0.113.35/CostEngine/PrivatePlacement/PrivatePlacementStock.Dat", file);
+            client.DownloadFile(url + "PrivatePlacementStock.Dat", file);
 
             file = string.Format("{0}\\{1}", "Data", "PrivatePlacementStat.dat");
             file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
-            client.DownloadFile("http://203.0.113.35/CostEngine/PrivatePlacement/PrivatePlacementStat.dat", file);
+            client.DownloadFile(url + "PrivatePlacementStat.dat", file);
 
         }
 
@@ -202,19 +204,21 @@ namespace BRITEZA.XTrend.Modules
             //
             //新加的列
             //
+            // Each link column joins the grid before its link text is set: Mono's link column
+            // sets it on the grid's cells.
             DataGridViewLinkColumn colum = new DataGridViewLinkColumn();
+            fundGridView.Columns.Add(colum);
             colum.UseColumnTextForLinkValue = true;
             colum.Text = "明细";
             colum.LinkBehavior = LinkBehavior.AlwaysUnderline;
             colum.HeaderText = "个股细节";
-            fundGridView.Columns.Add(colum);
 
             colum = new DataGridViewLinkColumn();
+            fundGridView.Columns.Add(colum);
             colum.UseColumnTextForLinkValue = true;
             colum.Text = "历史明细";
             colum.LinkBehavior = LinkBehavior.AlwaysUnderline;
             colum.HeaderText = "历史";
-            fundGridView.Columns.Add(colum);
 
             fundGridView.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
         }

@@ -2,8 +2,8 @@
 // announcements, new shares, research reports; filtered by classid, market, stype, stockcode,
 // category, source, author, induName and pubfrom/pubto, paged by size and startIndex; the
 // channel description is the page count; no classid takes every news class), the report and
-// news pages, the 尾盘猎庄 XML (html/wplz/<date>.xml), the canal binary feeds and the 经典F10
-// files (F10Data/JLF10/...), on 127.0.0.1.
+// news pages, the 尾盘猎庄 XML (html/wplz/<date>.xml), the canal binary feeds, the 经典F10
+// files (F10Data/JLF10/...) and the 私募揭密 files (CostEngine/PrivatePlacement/...), on 127.0.0.1.
 // Data: stubs/data/backend.
 using System;
 using System.Collections.Generic;
@@ -105,6 +105,10 @@ namespace StandInServer.Web
                 {
                     body = Encoding.UTF8.GetBytes(FinanceRating(context.Request.Url.AbsolutePath + context.Request.Url.Query));
                     type = "text/plain; charset=utf-8";
+                }
+                else if (path.StartsWith("/CostEngine/PrivatePlacement/") && (body = PrivatePlacement(Path.GetFileNameWithoutExtension(path))) != null)
+                {
+                    type = "application/octet-stream";
                 }
                 else if (path.StartsWith("/F10Data/JLF10/") && (body = F10(path)) != null)
                 {
@@ -375,6 +379,90 @@ namespace StandInServer.Web
             int level = Math.Max(1, Math.Min(5, (int)((double)year["roe"] / 5)));
             return string.Format("{{\"RAFINLVL\":{0:00}}}", level);
         }
+
+        #region 私募揭密
+        /// <summary>
+        /// 私募揭密 (CostEngine/PrivatePlacement/*.dat) from the private funds among the top
+        /// holders (privateholders table), each file the data's length and its zlib stream:
+        /// PrivatePlacement, each fund's shares at its latest report; PrivatePlacementStock, each
+        /// share's funds; PrivatePlacementStat, each fund's reports with the change from its
+        /// previous one. Amounts in shares (the table holds 万股), values at the last close, rates
+        /// of the total shares in percent. Null for another file.
+        /// </summary>
+        private byte[] PrivatePlacement(string file)
+        {
+            List<DataRow> rows = db.Rows("privateholders").OrderBy(r => (int)r["date"]).ToList();
+            Func<DataRow, Security> share = r => db.Find((byte)(int)r["exchange"], (string)r["code"]);
+            Func<DataRow, double> amount = r => (double)r["hold"] * 10000;
+            Func<DataRow, double> rate = r => (double)r["hold"] / (double)db.FinanceOf(share(r))["total"] * 100;
+            Func<DataRow, double> money = r => amount(r) * (double)db.QuotesOf(share(r)).Last()["close"];
+            List<DataRow> latest = rows.GroupBy(r => (string)r["holder"]).SelectMany(g => g.Where(r => (int)r["date"] == g.Max(x => (int)x["date"]))).ToList();
+            Encoding encoding = Encoding.Default;
+            MemoryStream data = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(data);
+            switch (file.ToLowerInvariant())
+            {
+                case "privateplacement":
+                case "privateplacementstock":
+                    bool byFund = file.ToLowerInvariant() == "privateplacement";
+                    List<IGrouping<string, DataRow>> groups = latest.GroupBy(r => byFund ? (string)r["holder"] : share(r).Name).ToList();
+                    w.Write(groups.Count);
+                    foreach (IGrouping<string, DataRow> g in groups)
+                    {
+                        Text(w, encoding, g.Key, 50);
+                        w.Write((float)g.Sum(money));
+                        w.Write((byte)g.Count());
+                        foreach (DataRow r in g)
+                        {
+                            Text(w, encoding, share(r).Code, 6);
+                            Text(w, encoding, share(r).Name, 52);
+                            w.Write((float)amount(r));
+                            w.Write((float)rate(r));
+                            w.Write((float)money(r));
+                        }
+                    }
+                    break;
+                case "privateplacementstat":
+                    List<IGrouping<string, DataRow>> funds = rows.GroupBy(r => (string)r["holder"]).ToList();
+                    w.Write(funds.Count);
+                    foreach (IGrouping<string, DataRow> g in funds)
+                    {
+                        Text(w, encoding, g.Key, 50);
+                        w.Write(g.Count());
+                        foreach (DataRow r in g)
+                        {
+                            DataRow before = g.LastOrDefault(x => (int)x["date"] < (int)r["date"] && (string)x["code"] == (string)r["code"]);
+                            w.Write((int)r["date"]);
+                            w.Write(int.Parse(share(r).Code));
+                            Text(w, encoding, share(r).Name, 10);
+                            w.Write((byte)0);
+                            w.Write((float)amount(r));
+                            w.Write((float)rate(r));
+                            w.Write((uint)share(r).Exchange);
+                            w.Write((float)(amount(r) - (before == null ? 0 : amount(before))));
+                            w.Write((uint)(rows.Where(x => (int)x["date"] == (int)r["date"] && (string)x["code"] == (string)r["code"]).Count(x => (double)x["hold"] > (double)r["hold"]) + 1));
+                        }
+                    }
+                    break;
+                default:
+                    return null;
+            }
+            w.Flush();
+            return Zlib(data.ToArray());
+        }
+
+        /// <summary>
+        /// A text as the client reads it: its length in a byte, then a field of size bytes (the
+        /// text cut to whole characters that fit).
+        /// </summary>
+        private static void Text(BinaryWriter w, Encoding encoding, string value, int size)
+        {
+            while (encoding.GetByteCount(value) > size) value = value.Substring(0, value.Length - 1);
+            byte[] bytes = encoding.GetBytes(value);
+            w.Write((byte)bytes.Length);
+            w.Write(Fixed(encoding, value, size));
+        }
+        #endregion
 
         #region 经典F10
         /// <summary>

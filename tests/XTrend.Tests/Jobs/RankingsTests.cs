@@ -48,7 +48,6 @@ namespace XTrend.Tests.Jobs
         [InlineData("S105", typeof(MainOrganizationCombine))]
         [InlineData("S106", typeof(TransactionDetectionCombine))]
         [InlineData("S107", typeof(QFIIPPlacementCombine))]
-        [InlineData("S108", typeof(PrivatePlacementCombine))]
         [InlineData("S109", typeof(HolderDetectionCombine))]
         
         public void StatisticsNodeShowsItsRanking(string node, Type view)
@@ -56,6 +55,19 @@ namespace XTrend.Tests.Jobs
             Control shown = Node("Statistics", node);
             Assert.IsType(view, shown);
             Assert.True(Shell.Until(() => Grids(shown).Any(g => g.Rows.Count > 0)), node);
+        }
+
+        [Fact]
+        public void PrivatePlacementListsEachFundsLatestHoldingsLargestFirst()
+        {
+            Control view = Node("Statistics", "S108");
+            DataGridView grid = Grids(Assert.IsType<PrivatePlacementCombine>(view)).Single(g => g.Visible);
+            Assert.True(Shell.Until(() => grid.Rows.Count > 0));
+            // privateholders.csv: the funds' shares at their latest report
+            Assert.Equal(new[] { "泓石投资:2", "远川私募:2", "青松资产:1" },
+                grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["姓名"].Value + ":" + r.Cells["操作股票数目"].Value).OrderBy(s => s));
+            int[] money = grid.Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells["操作资金（万元）"].Value).ToArray();
+            Assert.Equal(money.OrderByDescending(m => m), money);
         }
 
         [Theory]
