@@ -58,6 +58,16 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void SeatAnalysisPageOfEliteSeatsListsTheSeatsOfTheList()
+        {
+            Control view = Node("Statistics", "S110");
+            Assert.IsType<SeatCombine>(view);
+            Shell.Find<JButtonToolbar>(view).SetCurrent(3);
+            EliteSeat elite = Shell.Find<EliteSeat>(view);
+            Assert.True(Shell.Until(() => Grids(elite).Any(g => g.Rows.Count > 0)));
+        }
+
+        [Fact]
         public void PrivatePlacementListsEachFundsLatestHoldingsLargestFirst()
         {
             Control view = Node("Statistics", "S108");
