@@ -438,7 +438,7 @@ namespace StandInServer.Web
                             w.Write((byte)0);
                             w.Write((float)amount(r));
                             w.Write((float)rate(r));
-                            w.Write((uint)share(r).Exchange);
+                            w.Write((uint)1);   // 股票类型: A股流通股, as every share of the data
                             w.Write((float)(amount(r) - (before == null ? 0 : amount(before))));
                             w.Write((uint)(rows.Where(x => (int)x["date"] == (int)r["date"] && (string)x["code"] == (string)r["code"]).Count(x => (double)x["hold"] > (double)r["hold"]) + 1));
                         }

@@ -80,6 +80,26 @@ namespace XTrend.Tests.Jobs
             Assert.Equal(money.OrderByDescending(m => m), money);
         }
 
+        [Fact]
+        public void PrivatePlacementHistoryGivesTheFundsEveryReportOfItsShares()
+        {
+            Control view = Node("Statistics", "S108");
+            DataGridView grid = Grids(view).Single(g => g.Visible);
+            Assert.True(Shell.Until(() => grid.Rows.Count > 0));
+            int row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["姓名"].Value == "远川私募").Index;
+            int column = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "历史").Index;
+            // A click on the row's 历史明细 link
+            string[][] shown = Shell.WhileModal(
+                () => typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) }),
+                dialog => Grids(dialog).Single().Rows.Cast<DataGridViewRow>()
+                    .Select(r => new[] { (string)r.Cells["股票代码"].Value, ((float)r.Cells["持股数量（股）"].Value).ToString("F0"), (string)r.Cells["股票类型"].Value }).ToArray());
+
+            // privateholders.csv: 远川私募's three reports
+            Assert.Equal(new[] { "600000:13200000", "002415:4100000", "600000:15000000" }.OrderBy(x => x), shown.Select(r => r[0] + ":" + r[1]).OrderBy(x => x));
+            Assert.All(shown, r => Assert.Equal("A股流通股", r[2]));
+        }
+
         [Theory]
         [InlineData("ZLDSort", "_view_zldsort", typeof(QWZLDPXfrm), true)]
         [InlineData("ZZJSort", "_view_sort", typeof(QWSortView), false)]
