@@ -113,6 +113,21 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void AShareInflowOfShenzhenSumsTheShenzhenShares()
+        {
+            AppWorkItem workItem = SignedIn();
+            using (AGLJJLRView form = Command<AGLJJLRView>(workItem, "AInFlow", "_view_agljjlr"))
+            {
+                System.Windows.Forms.Label label = (System.Windows.Forms.Label)form.Controls.Find("lblTotalInFlow", true).Single();
+                Assert.True(Shell.Until(() => label.Text != "累计资金流入: 0.00（亿元）"));
+                ((RadioButton)form.Controls.Find("rbShenZhen", true).Single()).PerformClick();
+                DataTable days = Level2(workItem).GetAccNetInA(2, 0, -1);
+                double total = days.Rows.Cast<DataRow>().Sum(r => (float)Convert.ToDouble(r["CurrNetIn"]) / 100000000f);
+                Assert.Equal("累计资金流入: " + total.ToString("F2") + "（亿元）", label.Text);
+            }
+        }
+
+        [Fact]
         public void IndustryFundFlowPlotsOneBarPerShanghaiIndustry()
         {
             AppWorkItem workItem = SignedIn();

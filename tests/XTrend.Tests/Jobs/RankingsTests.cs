@@ -120,5 +120,23 @@ namespace XTrend.Tests.Jobs
                 Assert.Equal(values.OrderByDescending(v => v), values);
             }
         }
+    
+        [Fact]
+        public void MainOrderSortFollowsTheChosenMarketAndPeriod()
+        {
+            AppWorkItem workItem = FundFlowTests.SignedIn();
+            workItem.Commands["ZLDSort"].Execute();
+            using (QWZLDPXfrm form = workItem.Items.Get<QWZLDPXfrm>("_view_zldsort"))
+            {
+                DataGridView grid = (DataGridView)form.Controls.Find("dgvSort", true).Single();
+                ((ComboBox)form.Controls.Find("cbMarket", true).Single()).SelectedIndex = 1;
+                ((ComboBox)form.Controls.Find("cbDays", true).Single()).SelectedIndex = 1;
+                // the five-day ranking of Shenzhen (50032)
+                Assert.True(Shell.Until(() => grid.Columns.Count == 5 && grid.Columns[4].HeaderText.EndsWith("(5日)") && grid.Rows.Count > 0));
+                Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.StartsWith("0", (string)r.Cells[0].Value));
+                float[] values = grid.Rows.Cast<DataGridViewRow>().Select(r => (float)r.Cells[4].Value).ToArray();
+                Assert.Equal(values.OrderByDescending(v => v), values);
+            }
+        }
     }
 }
