@@ -13,8 +13,20 @@ namespace XTrend.Tests.Client
     /// Behind the licence check: the main window signed in to the stand-ins as a login would leave
     /// it, and the ways a view is opened from it.
     /// </summary>
-    public class ShellTests
+    public class ShellTests : IDisposable
     {
+        /// <summary>
+        /// The main windows close after each test: a later test's message box disables every open
+        /// window, and a disabled web browser of a view left open throws under Mono.
+        /// </summary>
+        public void Dispose()
+        {
+            foreach (ShellForm shell in Application.OpenForms.OfType<ShellForm>().ToList())
+            {
+                shell.Dispose();
+            }
+        }
+
         private static object Active(AppWorkItem workItem, string workspace)
         {
             return workItem.Workspaces[workspace].ActiveSmartPart;

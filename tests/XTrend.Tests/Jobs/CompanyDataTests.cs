@@ -13,8 +13,13 @@ namespace XTrend.Tests.Jobs
     /// <summary>
     /// F. 个股资料: the classic F10 from the F10 key, F9 and 个股视点 from their tree nodes.
     /// </summary>
-    public class CompanyDataTests
+    public class CompanyDataTests : IDisposable
     {
+        public void Dispose()
+        {
+            FundFlowTests.CloseShown();
+        }
+
         [Fact]
         public void F10KeyShowsTheSharesChaptersDownloadedFromTheF10Host()
         {

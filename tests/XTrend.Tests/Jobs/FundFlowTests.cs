@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -16,14 +17,34 @@ namespace XTrend.Tests.Jobs
     /// E. 资金流向与博弈面: the 博弈面 screens from their nodes of the 统计分析 tree, the fund-flow
     /// windows from the 快赢指标 menu's commands, filled from the stand-ins.
     /// </summary>
-    public class FundFlowTests
+    public class FundFlowTests : IDisposable
     {
+        private static readonly List<Form> shown = new List<Form>();
+
         internal static AppWorkItem SignedIn()
         {
             AppWorkItem workItem = Shell.NewWorkItem();
-            Shell.Show(workItem);
+            shown.Add(Shell.Show(workItem));
             Shell.SignIn(workItem);
             return workItem;
+        }
+
+        /// <summary>
+        /// The main windows a test showed close after it: a later message box disables every open
+        /// window, and a disabled web browser (F10's, F9's) throws under Mono.
+        /// </summary>
+        internal static void CloseShown()
+        {
+            foreach (Form form in shown)
+            {
+                form.Dispose();
+            }
+            shown.Clear();
+        }
+
+        public void Dispose()
+        {
+            CloseShown();
         }
 
         /// <summary>

@@ -12,8 +12,13 @@ namespace XTrend.Tests.Jobs
     /// <summary>
     /// K. 快赢 tools: 风云看盘 and 机构研究与资金 from their commands, filled from the stand-ins.
     /// </summary>
-    public class QuickWinToolsTests
+    public class QuickWinToolsTests : IDisposable
     {
+        public void Dispose()
+        {
+            FundFlowTests.CloseShown();
+        }
+
         private static DataGridView Grid(Form form, string name)
         {
             return (DataGridView)form.Controls.Find(name, true).Single();

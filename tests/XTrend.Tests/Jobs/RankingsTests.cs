@@ -10,11 +10,17 @@ using Xunit;
 namespace XTrend.Tests.Jobs
 {
     /// <summary>
-    /// H. 统计分析: each screen opened from its node of the 统计分析 tree as a jump to the node
-    /// opens it, filled from the back-end stand-in.
+    /// H. 统计分析: each screen opened from its node of the 统计分析 tree (as a jump to the node
+    /// opens it), filled from the back-end stand-in; the quick-win sort windows from their
+    /// commands.
     /// </summary>
-    public class RankingsTests
+    public class RankingsTests : IDisposable
     {
+        public void Dispose()
+        {
+            FundFlowTests.CloseShown();
+        }
+
         internal static IEnumerable<DataGridView> Grids(Control parent)
         {
             foreach (Control child in parent.Controls)
@@ -29,9 +35,7 @@ namespace XTrend.Tests.Jobs
         /// </summary>
         internal static Control Node(string schema, string nodeId)
         {
-            AppWorkItem workItem = Shell.NewWorkItem();
-            Shell.Show(workItem);
-            Shell.SignIn(workItem);
+            AppWorkItem workItem = FundFlowTests.SignedIn();
             workItem.Items.AddNew<LinkController>("link").JumpTo(schema, nodeId);
             return (Control)workItem.Workspaces["subWorkspace"].ActiveSmartPart;
         }
@@ -49,7 +53,6 @@ namespace XTrend.Tests.Jobs
         [InlineData("S106", typeof(TransactionDetectionCombine))]
         [InlineData("S107", typeof(QFIIPPlacementCombine))]
         [InlineData("S109", typeof(HolderDetectionCombine))]
-        
         public void StatisticsNodeShowsItsRanking(string node, Type view)
         {
             Control shown = Node("Statistics", node);
@@ -58,7 +61,7 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
-        public void SeatAnalysisPageOfEliteSeatsListsTheSeatsOfTheList()
+        public void SeatAnalysisElitePageListsTheSeatsOfTheList()
         {
             Control view = Node("Statistics", "S110");
             Assert.IsType<SeatCombine>(view);
