@@ -303,9 +303,9 @@ namespace BRITEZA.XTrend.Modules
             {
                 url = e.Data.GetPropertyValue("URL");
                 // Any favourites-page URL is rebuilt from the local list, dropping the query it
-                // came with.
-                if (url.Contains("http://research.example/fxs/fxsscj.jsp?altids="))
-                    url = string.Format("http://research.example/fxs/fxsscj.jsp?altids={0}", GetFXSListString());
+                // came with, on the research host of the setting Resx "Research".
+                if (url.Contains("/fxs/fxsscj.jsp?altids="))
+                    url = string.Format("{0}fxs/fxsscj.jsp?altids={1}", Resx.GetObject<string>("Research"), GetFXSListString());
 
                 xsl = e.Data.GetPropertyValue("XSLT");
 

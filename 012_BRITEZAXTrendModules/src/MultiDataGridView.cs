@@ -139,7 +139,8 @@ namespace BRITEZA.XTrend.Modules
 
                        string displayRowNumber = rowNumber.ToString();
 
-                       e.Graphics.DrawString(displayRowNumber, e.InheritedRowStyle.Font, v_brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                       // Mono's inherited row style may hold no font; the grid's is the one it inherits.
+                       e.Graphics.DrawString(displayRowNumber, e.InheritedRowStyle.Font ?? Font, v_brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
                    }
 
                }

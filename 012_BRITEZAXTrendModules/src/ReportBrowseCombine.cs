@@ -428,9 +428,14 @@ namespace BRITEZA.XTrend.Modules
         /// <summary>
         /// 跳转方法
         /// </summary>
+        private int jumps = 0;
+
         private void JumpTo()
         {
             jWebBrowser1.Clear();
+            // A request made after this one (a tab selected on entry, then the entry's search)
+            // answers for the list; this one's late answer is dropped.
+            int jump = ++jumps;
             DataTable reportDataTable = new DataTable();
             // The table is replaced inside the background action and read only in the completion
             // callback, which binds it to the grid.
@@ -442,6 +447,7 @@ namespace BRITEZA.XTrend.Modules
                 },
                 () =>
                 { 
+                    if (jump != jumps) return;
                     ReportView.DataSource = reportDataTable;
                     
                     if (reportDataTable.Rows.Count > 0)

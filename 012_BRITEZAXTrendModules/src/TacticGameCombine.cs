@@ -204,25 +204,27 @@ namespace BRITEZA.XTrend.Modules
 
             if (e.Data.Affect(this))
             {
+                // 媒体新闻在设置的 RSS 主机上
+                string rss = Resx.GetObject<string>("RSS").TrimEnd('/');
                 switch (url)
                 {
                     case "pub/rss/rss.jsp?classid=122":
-                        searchUrl = "http://rss.example/pub/rss/MediaNews/122.xml";
+                        searchUrl = string.Format("http://{0}/pub/rss/MediaNews/122.xml", rss);
                         break;
                     case "pub/rss/rss.jsp?classid=127":
-                        searchUrl = "http://rss.example/pub/rss/MediaNews/127.xml";
+                        searchUrl = string.Format("http://{0}/pub/rss/MediaNews/127.xml", rss);
                         break;
                     case "pub/rss/rss.jsp?classid=119":
-                        searchUrl = "http://rss.example/pub/rss/MediaNews/119.xml";
+                        searchUrl = string.Format("http://{0}/pub/rss/MediaNews/119.xml", rss);
                         break;
                     case "pub/rss/rss.jsp?classid=120":
-                        searchUrl = "http://rss.example/pub/rss/MediaNews/120.xml";
+                        searchUrl = string.Format("http://{0}/pub/rss/MediaNews/120.xml", rss);
                         break;
                     case "pub/rss/rss.jsp?classid=121":
-                        searchUrl = "http://rss.example/pub/rss/MediaNews/121.xml";
+                        searchUrl = string.Format("http://{0}/pub/rss/MediaNews/121.xml", rss);
                         break;
                     default:
-                        searchUrl = "http://rss.example/pub/rss/MediaNews/120.xml";
+                        searchUrl = string.Format("http://{0}/pub/rss/MediaNews/120.xml", rss);
                         break;
                 }
 

@@ -734,7 +734,7 @@ namespace BRITEZA.XTrend.Client
         [CommandHandler("SHGG")]
         public void OnSHGG(object sender, EventArgs e)
         {
-            WebView w = new WebView("http://203.0.113.60/InformationNotice/IndexSH.aspx");
+            WebView w = new WebView(Resx.GetObject<string>("InformationNotice") + "IndexSH.aspx");
             w.Width = 726;
             w.Height = 620;
             w.Text = "上海证券交易所公告";
@@ -745,7 +745,7 @@ namespace BRITEZA.XTrend.Client
         [CommandHandler("SZGG")]
         public void OnSZGG(object sender, EventArgs e)
         {
-            WebView w = new WebView("http://203.0.113.60/InformationNotice/Index.aspx");
+            WebView w = new WebView(Resx.GetObject<string>("InformationNotice") + "Index.aspx");
             w.Width = 726;
             w.Height = 620;
             w.Text = "深圳证券交易所公告";

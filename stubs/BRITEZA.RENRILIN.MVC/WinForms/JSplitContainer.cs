@@ -1,6 +1,6 @@
 // Stand-in for BRITEZA.RENRILIN.MVC.WinForms.JSplitContainer of the application framework: a split
-// container that also tells when its splitter is clicked without being moved. Written from the
-// program's callers.
+// container that also tells when its splitter is clicked without being moved, and whose panels take
+// a height from the views (SplitterPanel refuses one). Written from the program's callers.
 using System.Windows.Forms;
 
 namespace BRITEZA.RENRILIN.MVC.WinForms
@@ -14,6 +14,22 @@ namespace BRITEZA.RENRILIN.MVC.WinForms
         /// Raised when the mouse is pressed and released on the splitter and it did not move.
         /// </summary>
         public event SplitterEventHandler SplitterClicked;
+
+        /// <summary>
+        /// The first panel, as a Panel: its Height may be set.
+        /// </summary>
+        public new Panel Panel1
+        {
+            get { return base.Panel1; }
+        }
+
+        /// <summary>
+        /// The second panel, as a Panel: its Height may be set.
+        /// </summary>
+        public new Panel Panel2
+        {
+            get { return base.Panel2; }
+        }
 
         protected override void OnMouseDown(MouseEventArgs e)
         {

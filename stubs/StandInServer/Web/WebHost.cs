@@ -1,8 +1,9 @@
 // Stand-in for the web hosts the client fetches itself: the RSS feeds under pub/rss (news,
 // announcements, new shares, research reports; filtered by classid, market, stype, stockcode,
-// category, source, author, induName and pubfrom/pubto, paged by size and startIndex; the
-// channel description is the page count; no classid takes every news class), the report and
-// news pages, the 尾盘猎庄 XML (html/wplz/<date>.xml) and the canal binary feeds, on 127.0.0.1.
+// category, source, author, induName, pubfrom/pubto and date (one day), paged by size and
+// startIndex; the channel description is the page count; no classid takes every news class), the
+// report and news pages, the newspapers' mastheads (pub/images/...jpg), the 尾盘猎庄 XML
+// (html/wplz/<date>.xml) and the canal binary feeds, on 127.0.0.1.
 // Data: stubs/data/backend.
 using System;
 using System.Collections.Generic;
@@ -89,6 +90,11 @@ namespace StandInServer.Web
                 {
                     body = Encoding.UTF8.GetBytes(Page(path == "/pub/getRes.jsp", query["rid"] ?? query["id"]));
                     type = "text/html; charset=utf-8";
+                }
+                else if (path.StartsWith("/pub/images/") && path.EndsWith(".jpg"))
+                {
+                    body = Masthead(Path.GetFileNameWithoutExtension(path));
+                    type = "image/jpeg";
                 }
                 else if (path.StartsWith("/html/wplz/"))
                 {
@@ -199,7 +205,7 @@ namespace StandInServer.Web
             // market=2 is the Shanghai market and market=1 Shenzhen, as the client's URLs have it.
             int exchange = market == 2 ? 1 : market == 1 ? 2 : 0;
             return db.Rows("news").Where(r => (classId == 0 || (int)r["classid"] == classId) && (exchange == 0 || (int)r["exchange"] == exchange)
-                    && Matches(query["stype"], (string)r["stype"]) && Matches(query["stockcode"], (string)r["code"]) && Matches(query["category"], (string)r["category"]))
+                    && Matches(query["stype"], (string)r["stype"]) && Matches(query["stockcode"], (string)r["code"]) && Matches(query["category"], (string)r["category"]) && Matches(query["source"], (string)r["author"]))
                 .Select(r => new Item
                 {
                     Title = (string)r["title"],
@@ -223,8 +229,8 @@ namespace StandInServer.Web
         /// </summary>
         private string Feed(string host, NameValueCollection query)
         {
-            DateTime? from = ParseDate(query["pubfrom"]), to = ParseDate(query["pubto"]);
-            List<Item> items = Items(host, query).Where(i => (from == null || i.Date >= from) && (to == null || i.Date <= to)).OrderByDescending(i => i.Date).ToList();
+            DateTime? from = ParseDate(query["pubfrom"]), to = ParseDate(query["pubto"]), day = ParseDate(query["date"]);
+            List<Item> items = Items(host, query).Where(i => (from == null || i.Date >= from) && (to == null || i.Date <= to) && (day == null || i.Date.Date == day)).OrderByDescending(i => i.Date).ToList();
             int size, start;
             if (!int.TryParse(query["size"], out size) || size <= 0) size = 20;
             if (!int.TryParse(query["startIndex"], out start) || start <= 0) start = 1;
@@ -276,6 +282,23 @@ namespace StandInServer.Web
                 System.Security.SecurityElement.Escape(title), System.Security.SecurityElement.Escape(by), row["date"], System.Security.SecurityElement.Escape(text));
         }
         #endregion
+
+        /// <summary>
+        /// A newspaper's masthead: its name drawn on a banner.
+        /// </summary>
+        private static byte[] Masthead(string name)
+        {
+            using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(240, 40))
+            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(image))
+            using (System.Drawing.Font font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 16))
+            using (MemoryStream jpg = new MemoryStream())
+            {
+                g.Clear(System.Drawing.Color.White);
+                g.DrawString(name, font, System.Drawing.Brushes.DarkRed, 8, 8);
+                image.Save(jpg, System.Drawing.Imaging.ImageFormat.Jpeg);
+                return jpg.ToArray();
+            }
+        }
 
         /// <summary>
         /// 尾盘猎庄 of a trade date (yyyymmdd; the latest list on or before it): one ROW per share.

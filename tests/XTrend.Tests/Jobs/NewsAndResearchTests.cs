@@ -1,0 +1,272 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using BRITEZA.XTrend.Client;
+using BRITEZA.XTrend.Common;
+using BRITEZA.XTrend.Controls;
+using BRITEZA.XTrend.Modules;
+using BRITEZA.XTrend.Services;
+using XTrend.Tests.Client;
+using Xunit;
+
+namespace XTrend.Tests.Jobs
+{
+    /// <summary>
+    /// News, reports and research (jobs G): behind the licence check, each view reached as the user
+    /// reaches it (资讯 menu, its navigation tree, a command) and holding what the stand-in served.
+    /// </summary>
+    public class NewsAndResearchTests : IDisposable
+    {
+        private AppWorkItem workItem;
+
+        /// <summary>
+        /// Closes the test's main window and quote sessions: a window left open would hold its
+        /// browsers into later tests' modal dialogs.
+        /// </summary>
+        public void Dispose()
+        {
+            if (workItem != null)
+            {
+                workItem.Services.Get<IStockQuote>().Disconnect();
+                workItem.Services.Get<IQuickWin>().Disconnect();
+                workItem.Items.Get<ShellForm>("_shell").Dispose();
+            }
+        }
+
+        /// <summary>
+        /// The signed-in main window, with the web host entries of VelneMex.resx on the stand-in's
+        /// web port as start.sh writes them, and the program's XSLTs in the start folder (the test
+        /// host's, where TemplateConfig looks).
+        /// </summary>
+        private AppWorkItem SignedIn()
+        {
+            workItem = Shell.NewWorkItem();
+            string bin = AppDomain.CurrentDomain.BaseDirectory, resx = Path.Combine(bin, "VelneMex.web.resx");
+            Directory.CreateDirectory(Path.Combine(Application.StartupPath, "XSLTs"));
+            foreach (string xsl in Directory.GetFiles(Path.Combine(bin, "XSLTs")))
+            {
+                string copy = Path.Combine(Application.StartupPath, "XSLTs", Path.GetFileName(xsl));
+                if (!File.Exists(copy) || File.ReadAllText(copy) != File.ReadAllText(xsl)) File.Copy(xsl, copy, true);
+            }
+            File.WriteAllText(resx, Regex.Replace(File.ReadAllText(Path.Combine(bin, "VelneMex.resx")),
+                @"<value>(http://)?127\.0\.0\.1(:[0-9]+)?", "<value>${1}127.0.0.1:" + StandIn.Ports["WebPort"]));
+            typeof(Resx).GetField("resxPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, resx);
+            Shell.Show(workItem);
+            Shell.SignIn(workItem);
+            return workItem;
+        }
+
+        /// <summary>
+        /// 资讯 → the menu item of a navigation tree, then its node; the view it shows.
+        /// </summary>
+        private static T Node<T>(AppWorkItem workItem, string menu, string schema, string nodeId) where T : Control
+        {
+            ToolStripMenuItem news = (ToolStripMenuItem)workItem.Items.Get<ShellForm>("_shell").MainMenuStrip.Items[5];
+            news.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == menu).PerformClick();
+            NaviView navi = workItem.Items.Get<NaviView>("_navi_" + schema);
+            Assert.True(Shell.Until(() => Shell.Find<TreeView>(navi).Nodes.Count > 0));
+            Assert.True(navi.SelectNode(nodeId));
+            return Assert.IsType<T>(workItem.Workspaces["subWorkspace"].ActiveSmartPart);
+        }
+
+        /// <summary>
+        /// What the view shows, once it shows expected: its controls' text, grid cells and the
+        /// pages its feed browsers were given.
+        /// </summary>
+        private static string Shows(Control view, string expected)
+        {
+            Shell.Until(() => Text(view).Contains(expected));
+            string text = Text(view);
+            Assert.Contains(expected, text);
+            return text;
+        }
+
+        private static string Text(Control control)
+        {
+            System.Text.StringBuilder text = new System.Text.StringBuilder(control.Text).Append('\n');
+            DataGridView grid = control as DataGridView;
+            if (grid != null)
+            {
+                foreach (DataGridViewRow row in grid.Rows)
+                    foreach (DataGridViewCell cell in row.Cells)
+                        text.Append(cell.FormattedValue).Append('\t');
+            }
+            if (control is JXMLBrowser) text.Append(((JXMLBrowser)control).DocumentText);
+            foreach (Control child in control.Controls) text.Append(Text(child));
+            return text.ToString();
+        }
+
+        private static Control Active(AppWorkItem workItem, string workspace)
+        {
+            return (Control)workItem.Workspaces[workspace].ActiveSmartPart;
+        }
+
+        [Fact]
+        public void StockNewsListsTheCurrentSharesNews()
+        {
+            SignedIn();
+            workItem.Commands["StockNews_ToolBar"].Execute();
+            string page = Shows(Assert.IsType<IndividualShareNewsCombine>(Active(workItem, "mainWorkspace")), "浦发银行获机构密集调研");
+            Assert.DoesNotContain("招商银行", page);
+        }
+
+        [Fact]
+        public void ReportBrowserListsTheCurrentSharesReports()
+        {
+            SignedIn();
+            workItem.Commands["MenuReportRes_TB"].Execute();
+            ReportBrowseCombine view = Assert.IsType<ReportBrowseCombine>(Active(workItem, "mainWorkspace"));
+            // The latest reports of every share first, then the current share's.
+            Assert.True(Shell.Until(() => Text(view).Contains("浦发银行(600000)") && !Text(view).Contains("平安银行(000001)")));
+        }
+
+        [Fact]
+        public void DownloadManagerListsTheReportsAddedForDownload()
+        {
+            SignedIn();
+            ReportDownloadInfo.AddItem(new ReportDownloadItem("浦发银行(600000)：息差企稳，维持“买入”评级", "/reports/202403/1037.pdf", "900", "1037"));
+            string shown = Shell.WhileModal(() => workItem.Commands["ReportDownLoadManage"].Execute(), dialog => Text(dialog));
+            Assert.Contains("息差企稳，维持“买入”评级", shown);
+        }
+
+        [Fact]
+        public void LatestAnnouncementsListTodaysAnnouncements()
+        {
+            SignedIn();
+            Shows(Node<LatestReportCombine>(workItem, "情报提示", "Report", "R101"), "董事会决议公告");
+        }
+
+        [Fact]
+        public void SpecialPromptsListTheComingSuspensions()
+        {
+            SignedIn();
+            Shows(Node<SpecialPromptCombine>(workItem, "情报提示", "Report", "R102"), "招商银行：停牌提示");
+        }
+
+        [Fact]
+        public void SpecialTreatmentListsTheYearsStNotices()
+        {
+            SignedIn();
+            Shows(Node<SpecialStocksCombine>(workItem, "情报提示", "Report", "R103"), "关于撤销ST的公告");
+        }
+
+        [Fact]
+        public void ShareholderMeetingsListTheComingWeeksMeetings()
+        {
+            SignedIn();
+            Shows(Node<StockHolderMettingCombine>(workItem, "情报提示", "Report", "R104"), "中国石油：年度股东大会");
+        }
+
+        [Fact]
+        public void ScheduledDisclosuresListTheReportDates()
+        {
+            SignedIn();
+            Shows(Node<ReservePublishCombine>(workItem, "情报提示", "Report", "R105"), "年度报告预约披露");
+        }
+
+        [Fact]
+        public void DividendsListTheMonthsExRightsNotices()
+        {
+            SignedIn();
+            Shows(Node<BounsCombine>(workItem, "情报提示", "Report", "R106"), "除权除息公告");
+        }
+
+        [Fact]
+        public void IssuesAndListingsListTheHalfYearsIssues()
+        {
+            SignedIn();
+            Shows(Node<PublishOnMarketCombine>(workItem, "情报提示", "Report", "R107"), "首次公开发行股票发行公告");
+        }
+
+        [Fact]
+        public void RestrictedSharesListTheUnlockSchedule()
+        {
+            SignedIn();
+            Shows(Node<LimitShareCombine>(workItem, "情报提示", "Report", "R108"), "首发原股东限售股份");
+        }
+
+        [Fact]
+        public void NewShareCentreShowsEachOfItsViews()
+        {
+            SignedIn();
+            Shows(Node<NewShareCalendarCombine>(workItem, "情报提示", "Report", "R201"), "德隆食品");
+            Shows(Node<NewShareDataViewCombine>(workItem, "情报提示", "Report", "R202"), "华信科技");
+            Shows(Node<NewShareInformationCombine>(workItem, "情报提示", "Report", "R203"), "新股提示：恒通电气");
+            Shows(Node<NewShareOnMarketListCombine>(workItem, "情报提示", "Report", "R204"), "华信科技发行上市一览");
+            Shows(Node<NewShareWaitingOnMarketList>(workItem, "情报提示", "Report", "R205"), "安和医疗");
+            Shows(Node<NewShareTrackCombine>(workItem, "情报提示", "Report", "R206"), "中科智联");
+            Shows(Node<NewSharePriceForecastCombine>(workItem, "情报提示", "Report", "R207"), "恒通电气");
+        }
+
+        [Fact]
+        public void MacroDataChartsTheSeriesWithItsNews()
+        {
+            SignedIn();
+            MacroDataCombine view = Node<MacroDataCombine>(workItem, "新闻阅读", "NewsReading", "N102");
+            Shows(view, "宏观数据：CPI同比小幅上涨");
+            ZedGraph.ZedGraphControl chart = Shell.Find<ZedGraph.ZedGraphControl>(view);
+            Assert.True(Shell.Until(() => chart.GraphPane.CurveList.Count > 0 && chart.GraphPane.CurveList[0].Points.Count > 0));
+        }
+
+        [Fact]
+        public void AnalysisCommentsListTheWeeksComments()
+        {
+            SignedIn();
+            Shows(Node<AnalyseCommentCombine>(workItem, "情报提示", "Report", "R109"), "短期震荡不改中期趋势");
+        }
+
+        [Fact]
+        public void AuthorityMediaListsTheNewspapersArticles()
+        {
+            SignedIn();
+            // Today's articles of the node's newspaper.
+            string shown = Shows(Node<AuthorityMediaReportCombine>(workItem, "新闻阅读", "NewsReading", "N202"), "中国证券报：");
+            Assert.DoesNotContain("上海证券报", shown);
+        }
+
+        [Fact]
+        public void IndustryDynamicsListTheIndustrysNews()
+        {
+            SignedIn();
+            Shows(Node<DynamicIndustryCombine>(workItem, "新闻阅读", "NewsReading", "N203"), "地产行业动态：");
+        }
+
+        [Fact]
+        public void AnalystResearchOpensTheFavouriteAnalystsPageAndBestAnalystsListTheRanked()
+        {
+            SignedIn();
+            AnalystResearch research = Node<AnalystResearch>(workItem, "机构研究", "OrganizationResearch", "O202");
+            Assert.StartsWith("http://127.0.0.1:" + StandIn.Ports["WebPort"] + "/fxs/fxsscj.jsp?altids=", research.URL);
+            string shown = Shows(Node<BestAnalyst>(workItem, "机构研究", "OrganizationResearch", "O110"), "李明");
+            Assert.Contains("中信证券", shown);
+        }
+
+        [Fact]
+        public void StrategyGameListsTheStrategyNews()
+        {
+            SignedIn();
+            Shows(Node<TacticGameCombine>(workItem, "新闻阅读", "NewsReading", "N204"), "市场策略周报");
+        }
+
+        [Fact]
+        public void ExchangeAnnouncementsOpenTheExchangesPagesOnTheSettingsHost()
+        {
+            SignedIn();
+            string web = "http://127.0.0.1:" + StandIn.Ports["WebPort"] + "/InformationNotice/";
+            Assert.Equal("上海证券交易所公告 " + web + "IndexSH.aspx", Shell.WhileModal(() => workItem.Commands["SHGG"].Execute(), d => d.Text + " " + Shell.Find<WebBrowserCombine>(d).URL));
+            Assert.Equal("深圳证券交易所公告 " + web + "Index.aspx", Shell.WhileModal(() => workItem.Commands["SZGG"].Execute(), d => d.Text + " " + Shell.Find<WebBrowserCombine>(d).URL));
+        }
+
+        [Fact]
+        public void FeedViewersRenderTheirFeeds()
+        {
+            SignedIn();
+            Shows(Node<DHQNewsCombine>(workItem, "新闻阅读", "NewsReading", "N205"), "宏观数据：");
+            Shows(Node<XmlBrowserCombine>(workItem, "新闻阅读", "NewsReading", "N206"), "短期震荡不改中期趋势");
+            Shows(Node<RssView>(workItem, "新闻阅读", "NewsReading", "N207"), "<title>浦发银行：年度报告摘要</title>");
+        }
+    }
+}
