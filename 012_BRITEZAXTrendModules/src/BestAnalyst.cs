@@ -252,7 +252,8 @@ namespace BRITEZA.XTrend.Modules
             this.jTableLayoutPanel1.BackColor = Color.FromArgb(236, 233, 216);
             this.jTableLayoutPanel1.ColumnCount = 1;
             this.jTableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            this.jTableLayoutPanel1.Controls.Add(this.BestAnalystView, 0, 2);
+            // Below its title row, where .NET moves it from the title's cell (Mono keeps both in the cell).
+            this.jTableLayoutPanel1.Controls.Add(this.BestAnalystView, 0, 3);
             this.jTableLayoutPanel1.Controls.Add(this.jPanel1, 0, 0);
             this.jTableLayoutPanel1.Controls.Add(this.BestInstituteView, 0, 1);
             this.jTableLayoutPanel1.Controls.Add(this.jPanel2, 0, 2);

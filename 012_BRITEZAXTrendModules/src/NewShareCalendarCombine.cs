@@ -151,10 +151,8 @@ namespace BRITEZA.XTrend.Modules
                                     // Checks the seven consecutive days starting at firstdatetime.
                                     for (int i = 1; i < 8; i++)
                                     {
-                                        // Matches when the first nine characters of the value's
-                                        // text equal the day's short date under the current
-                                        // culture. The text needs at least nine characters.
-                                        if (item.ItemArray.GetValue(j).ToString().Substring(0, 9) == templatedate.ToShortDateString())
+                                        // Matches when the value's day is this day.
+                                        if (Convert.ToDateTime(item.ItemArray.GetValue(j)).ToShortDateString() == templatedate.ToShortDateString())
                                         {
                                             string columnname = templatedate.DayOfWeek.ToString() + templatedate.ToLongDateString();
                                             string value = null;

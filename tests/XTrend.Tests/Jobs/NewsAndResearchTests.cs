@@ -192,7 +192,8 @@ namespace XTrend.Tests.Jobs
         public void NewShareCentreShowsEachOfItsViews()
         {
             SignedIn();
-            Shows(Node<NewShareCalendarCombine>(workItem, "情报提示", "Report", "R201"), "德隆食品");
+            // The week's subscriptions, lotteries and listings by day
+            Assert.Contains("上市", Shows(Node<NewShareCalendarCombine>(workItem, "情报提示", "Report", "R201"), "德隆食品"));
             Shows(Node<NewShareDataViewCombine>(workItem, "情报提示", "Report", "R202"), "华信科技");
             Shows(Node<NewShareInformationCombine>(workItem, "情报提示", "Report", "R203"), "新股提示：恒通电气");
             Shows(Node<NewShareOnMarketListCombine>(workItem, "情报提示", "Report", "R204"), "华信科技发行上市一览");
@@ -231,7 +232,12 @@ namespace XTrend.Tests.Jobs
         public void IndustryDynamicsListTheIndustrysNews()
         {
             SignedIn();
-            Shows(Node<DynamicIndustryCombine>(workItem, "新闻阅读", "NewsReading", "N203"), "地产行业动态：");
+            DynamicIndustryCombine view = Node<DynamicIndustryCombine>(workItem, "新闻阅读", "NewsReading", "N203");
+            Shows(view, "地产行业动态：");
+            // The upstream industries' news, then the news of the industry's companies.
+            Shows(view, "钢铁行业动态：");
+            ((JButtonToolbar)view.Controls.Find("jButtonToolbarIndustry", true)[0]).SetCurrent(2);
+            Shows(view, "地产行业公司新闻：浦发银行");
         }
 
         [Fact]
