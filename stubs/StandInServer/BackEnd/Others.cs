@@ -292,7 +292,9 @@ namespace StandInServer.BackEnd
         }
 
         /// <summary>
-        /// The shares a scheme node selected, with their gain since.
+        /// The shares a scheme node selected, with their gain since. The scheme tables code the
+        /// exchange the other way round from the quote data (1 Shenzhen, 2 Shanghai): the view
+        /// swaps it back.
         /// </summary>
         public DataTable GetSelectionResultByNodeId(string nodeid, bool isClient)
         {
@@ -301,7 +303,7 @@ namespace StandInServer.BackEnd
             {
                 Security s = db.Find((byte)(int)r["exchange"], (string)r["code"]);
                 int date = (int)r["date"];
-                table.Rows.Add(s.Code, s.Name, s.Industry, Close(s, db.LastTradeDate), Db.ToDate(date), s.Exchange, r["reason"], Change(s, db.TradeDates.First(d => d > date), db.LastTradeDate));
+                table.Rows.Add(s.Code, s.Name, s.Industry, Close(s, db.LastTradeDate), Db.ToDate(date), (byte)(3 - s.Exchange), r["reason"], Change(s, db.TradeDates.First(d => d > date), db.LastTradeDate));
             }
             return table;
         }

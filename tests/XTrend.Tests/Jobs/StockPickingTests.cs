@@ -1,0 +1,69 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BRITEZA.XTrend.Client;
+using BRITEZA.XTrend.Common;
+using BRITEZA.XTrend.Modules;
+using XTrend.Tests.Client;
+using Xunit;
+using ZedGraph;
+
+namespace XTrend.Tests.Jobs
+{
+    /// <summary>
+    /// Stock picking and pools (jobs I.1–I.10), behind the licence check, reached as a user
+    /// reaches them from the main window.
+    /// </summary>
+    public class StockPickingTests
+    {
+        /// <summary>
+        /// Signs in, opens the main menu's 资讯 item <paramref name="menu"/> and, when a node is
+        /// named, that node of its navigation tree; returns what shows in the content area.
+        /// </summary>
+        internal static object OpenNode(AppWorkItem workItem, string menu, string schema, string nodeId)
+        {
+            ShellForm shell = Shell.Show(workItem);
+            Shell.SignIn(workItem);
+            ToolStripMenuItem news = (ToolStripMenuItem)shell.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "资讯");
+            news.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == menu).PerformClick();
+            object first = null;
+            Assert.True(Shell.Until(() => (first = workItem.Workspaces["subWorkspace"].ActiveSmartPart) != null));
+            if (nodeId != null)
+            {
+                Assert.True(workItem.Items.Get<NaviView>("_navi_" + schema).SelectNode(nodeId));
+            }
+            return workItem.Workspaces["subWorkspace"].ActiveSmartPart;
+        }
+
+        internal static void ClickCell(DataGridView grid, int column, int row)
+        {
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) });
+        }
+
+        internal static ZedGraphControl Chart(Control view)
+        {
+            return Shell.Find<ZedGraphControl>(view);
+        }
+
+        [Fact]
+        public void TheCandidateLibraryListsTheSchemesPicksAndChartsATickedOneAgainstTheIndex()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            InvestCombine view = Assert.IsType<InvestCombine>(OpenNode(workItem, "投资备选", "Game", null));
+            JDataGridView grid = Shell.Find<JDataGridView>(view);
+            Assert.True(Shell.Until(() => grid.Rows.Count == 4));
+            Assert.Equal(new[] { "600036", "000858", "002415", "600519" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value).ToArray());
+
+            YieldBetweenIndexesAndStocks yield = Shell.Find<YieldBetweenIndexesAndStocks>(view);
+            ((RadioButton)yield.Controls.Find("rbHistory", true)[0]).Checked = true;
+            ClickCell(grid, 0, 0);
+            Assert.True(Shell.Until(() => Chart(yield).GraphPane.CurveList.Count == 1));
+            CurveItem curve = Chart(yield).GraphPane.CurveList[0];
+            Assert.Equal(Custom.Data[1].StaticInfoList["600036"].Symbol, curve.Label.Text);
+            Assert.Contains(Enumerable.Range(0, curve.Points.Count), i => curve.Points[i].Y != 0);
+        }
+    }
+}
