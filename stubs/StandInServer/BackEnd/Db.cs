@@ -106,6 +106,14 @@ namespace StandInServer.BackEnd
         }
 
         /// <summary>
+        /// The days the tables' dates are moved on by, so that their last trade date is recent.
+        /// </summary>
+        public int ShiftDays
+        {
+            get { return shiftDays; }
+        }
+
+        /// <summary>
         /// The last trade date on or before the given date (yyyymmdd); the first one when none is.
         /// </summary>
         public int TradeDateOnOrBefore(int date)

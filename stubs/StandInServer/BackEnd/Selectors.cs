@@ -12,7 +12,8 @@ namespace StandInServer.BackEnd
     public class SchemaSelector : MarketServed, ISchemaSelector
     {
         /// <summary>
-        /// Columns: ID, 股票代码, 股票名称, 交易所, 选入价格, 选入日期, 退出日期, 是否剔除.
+        /// Columns: ID, 股票代码, 股票名称, 交易所, 选入价格, 选入日期, 退出日期, 是否剔除. The dates
+        /// are the quote server's (not moved on): the client measures each pick against its K-lines.
         /// </summary>
         private readonly DataTable pool;
 
@@ -21,8 +22,17 @@ namespace StandInServer.BackEnd
             pool = Db.NewTable("StockPool", "ID", "用户", "股票代码", "股票名称", "交易所:y", "选入价格:d", "选入日期:dt", "退出日期:dt", "是否剔除");
             foreach (DataRow row in db.Rows("watchlist"))
             {
-                pool.Rows.Add(row["id"], row["user"], row["code"], row["name"], (byte)(int)row["exchange"], row["price"], row["selin"], row["selout"], row["removed"]);
+                pool.Rows.Add(row["id"], row["user"], row["code"], row["name"], (byte)(int)row["exchange"], row["price"],
+                    ((DateTime)row["selin"]).AddDays(-db.ShiftDays), row["selout"] is DateTime ? (object)((DateTime)row["selout"]).AddDays(-db.ShiftDays) : DBNull.Value, row["removed"]);
             }
+        }
+
+        /// <summary>
+        /// The last trade day in the quote server's calendar.
+        /// </summary>
+        private DateTime MarketToday()
+        {
+            return Db.ToDate(db.LastTradeDate).AddDays(-db.ShiftDays);
         }
 
         public IList<SchemaNode> GetAllNodes(int productId, int appTypeId)
@@ -50,7 +60,7 @@ namespace StandInServer.BackEnd
         }
 
         /// <summary>
-        /// Adds a stock to the user's list at today's price; false when it is already held.
+        /// Adds a stock to the user's list at the last price; false when it is already held.
         /// </summary>
         public bool InsertStockPoolByUser(string nodeId, string userId, string stockCode, string symbol, int marketCode)
         {
@@ -61,13 +71,13 @@ namespace StandInServer.BackEnd
                     return false;
                 }
                 Security s = db.Find((byte)marketCode, stockCode);
-                pool.Rows.Add(Guid.NewGuid().ToString(), userId, stockCode, symbol, (byte)marketCode, s == null ? 0 : Close(s, db.LastTradeDate), DateTime.Today, DBNull.Value, "否");
+                pool.Rows.Add(Guid.NewGuid().ToString(), userId, stockCode, symbol, (byte)marketCode, s == null ? 0 : Close(s, db.LastTradeDate), MarketToday(), DBNull.Value, "否");
                 return true;
             }
         }
 
         /// <summary>
-        /// 剔除: the stock leaves the list today but stays in it, marked.
+        /// 剔除: the stock leaves the list on the last trade day but stays in it, marked.
         /// </summary>
         public bool UpdateStockPoolByUser(Guid schemaId)
         {
@@ -75,7 +85,7 @@ namespace StandInServer.BackEnd
             {
                 DataRow row = pool.Rows.Cast<DataRow>().FirstOrDefault(r => new Guid((string)r["ID"]) == schemaId && (string)r["是否剔除"] != "是");
                 if (row == null) return false;
-                row["退出日期"] = DateTime.Today;
+                row["退出日期"] = MarketToday();
                 row["是否剔除"] = "是";
                 return true;
             }

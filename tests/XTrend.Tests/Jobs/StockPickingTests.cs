@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using BRITEZA.RENRILIN.Remoting;
 using BRITEZA.XTrend.Client;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Modules;
@@ -19,13 +20,24 @@ namespace XTrend.Tests.Jobs
     public class StockPickingTests
     {
         /// <summary>
+        /// Shows the main window and signs in, with the user the SSO check would have handed the
+        /// login (the stand-in's user demo, whose watchlist the back-end holds).
+        /// </summary>
+        internal static ShellForm SignIn(AppWorkItem workItem)
+        {
+            ShellForm shell = Shell.Show(workItem);
+            Shell.SignIn(workItem);
+            workItem.State["Identity"] = new Identity { UserID = "demo", UserName = "demo" };
+            return shell;
+        }
+
+        /// <summary>
         /// Signs in, opens the main menu's 资讯 item <paramref name="menu"/> and, when a node is
         /// named, that node of its navigation tree; returns what shows in the content area.
         /// </summary>
         internal static object OpenNode(AppWorkItem workItem, string menu, string schema, string nodeId)
         {
-            ShellForm shell = Shell.Show(workItem);
-            Shell.SignIn(workItem);
+            ShellForm shell = SignIn(workItem);
             ToolStripMenuItem news = (ToolStripMenuItem)shell.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "资讯");
             news.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == menu).PerformClick();
             object first = null;
@@ -64,6 +76,20 @@ namespace XTrend.Tests.Jobs
             CurveItem curve = Chart(yield).GraphPane.CurveList[0];
             Assert.Equal(Custom.Data[1].StaticInfoList["600036"].Symbol, curve.Label.Text);
             Assert.Contains(Enumerable.Range(0, curve.Points.Count), i => curve.Points[i].Y != 0);
+        }
+
+        [Fact]
+        public void TheStockGameListsTheMarketsSharesByTheirGainToTheAnalystsTarget()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            IndividualShareGameCombine view = Assert.IsType<IndividualShareGameCombine>(OpenNode(workItem, "投资备选", "Game", "G202"));
+            JDataGridView grid = Shell.Find<JDataGridView>(view);
+            Assert.True(Shell.Until(() => grid.Rows.Count > 1));
+            double[] gains = grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToDouble(r.Cells["GoalUpRange"].Value)).ToArray();
+            Assert.Equal(gains.OrderByDescending(g => g).ToArray(), gains);
+            // The shares with analysts' targets, 贵州茅台 (20.57% short of its target) first.
+            Assert.Equal("600519", grid.Rows[0].Cells[0].Value);
+            Assert.Equal(20.57, gains[0], 2);
         }
     }
 }

@@ -1,0 +1,35 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using BRITEZA.XTrend.Client;
+using BRITEZA.XTrend.Common;
+using BRITEZA.XTrend.Modules;
+using XTrend.Tests.Client;
+using Xunit;
+
+namespace XTrend.Tests.Jobs
+{
+    /// <summary>
+    /// My stocks and groups (jobs J.1–J.5), behind the licence check, reached as a user reaches
+    /// them from the main window.
+    /// </summary>
+    public class MyStocksTests
+    {
+        [Fact]
+        public void MyStocksListTheWatchlistWithEachGainSincePickedAgainstTheCsi300()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            MyInvestCombine view = Assert.IsType<MyInvestCombine>(StockPickingTests.OpenNode(workItem, "投资备选", "Game", "G201"));
+            JDataGridView grid = Shell.Find<JDataGridView>(view);
+            Assert.True(Shell.Until(() => grid.Rows.Count > 0 && !(grid.Rows[0].Cells[9].Value is DBNull)));
+            // Ordered by the day each was picked; 万科A was picked out on the last trade day.
+            Assert.Equal(new object[] { "000002", "600036", "000858" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value).ToArray());
+            Assert.Equal("是", grid.Rows[0].Cells[8].Value);
+            // 招商银行 from 27.66 (the first trade day after it was picked) to 28.75 today, against
+            // 沪深300 over the same days.
+            Assert.Equal(3.94, Convert.ToDouble(grid.Rows[1].Cells[9].Value), 2);
+            Assert.Equal(0.64, Convert.ToDouble(grid.Rows[1].Cells[10].Value), 2);
+        }
+    }
+}
