@@ -1,7 +1,7 @@
 // Stand-in for the web hosts the client fetches itself: the RSS feeds under pub/rss (news,
 // announcements, new shares, research reports; filtered by classid, market, stype, stockcode,
-// category, source, author, induName, pubfrom/pubto and date (one day), paged by size and
-// startIndex; the channel description is the page count; no classid takes every news class), the
+// category, source, author, induName, pubfrom/pubto, date (one day) and a word of the title,
+// paged by size and startIndex; the channel description is the page count; no classid takes every news class), the
 // report and news pages, the newspapers' mastheads (pub/images/...jpg), the 尾盘猎庄 XML
 // (html/wplz/<date>.xml) and the canal binary feeds, on 127.0.0.1.
 // Data: stubs/data/backend.
@@ -205,7 +205,8 @@ namespace StandInServer.Web
             // market=2 is the Shanghai market and market=1 Shenzhen, as the client's URLs have it.
             int exchange = market == 2 ? 1 : market == 1 ? 2 : 0;
             return db.Rows("news").Where(r => (classId == 0 || (int)r["classid"] == classId) && (exchange == 0 || (int)r["exchange"] == exchange)
-                    && Matches(query["stype"], (string)r["stype"]) && Matches(query["stockcode"], (string)r["code"]) && Matches(query["category"], (string)r["category"]) && Matches(query["source"], (string)r["author"]))
+                    && Matches(query["stype"], (string)r["stype"]) && Matches(query["stockcode"], (string)r["code"]) && Matches(query["category"], (string)r["category"]) && Matches(query["source"], (string)r["author"])
+                    && (string.IsNullOrEmpty(query["title"]) || ((string)r["title"]).Contains(query["title"])))
                 .Select(r => new Item
                 {
                     Title = (string)r["title"],

@@ -23,8 +23,8 @@ namespace XTrend.Tests.Jobs
         private AppWorkItem workItem;
 
         /// <summary>
-        /// Closes the test's main window and quote sessions: a window left open would hold its
-        /// browsers into later tests' modal dialogs.
+        /// Closes the test's quote sessions and, once the feeds it asked for have come in, its
+        /// main window: a window left open would hold its browsers into later tests' modal dialogs.
         /// </summary>
         public void Dispose()
         {
@@ -32,6 +32,8 @@ namespace XTrend.Tests.Jobs
             {
                 workItem.Services.Get<IStockQuote>().Disconnect();
                 workItem.Services.Get<IQuickWin>().Disconnect();
+                DateTime settled = DateTime.Now.AddMilliseconds(500);
+                Shell.Until(() => DateTime.Now > settled);
                 workItem.Items.Get<ShellForm>("_shell").Dispose();
             }
         }
@@ -105,12 +107,18 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
-        public void StockNewsListsTheCurrentSharesNews()
+        public void StockNewsListsTheCurrentSharesNewsAndSearchesThemByTitle()
         {
             SignedIn();
             workItem.Commands["StockNews_ToolBar"].Execute();
-            string page = Shows(Assert.IsType<IndividualShareNewsCombine>(Active(workItem, "mainWorkspace")), "浦发银行获机构密集调研");
+            IndividualShareNewsCombine view = Assert.IsType<IndividualShareNewsCombine>(Active(workItem, "mainWorkspace"));
+            string page = Shows(view, "浦发银行获机构密集调研");
             Assert.DoesNotContain("招商银行", page);
+
+            view.Controls.Find("txtTitle", true)[0].Text = "主力资金";
+            ((Button)view.Controls.Find("btnSearch", true)[0]).PerformClick();
+            Assert.True(Shell.Until(() => !Text(view).Contains("获机构密集调研")));
+            Assert.Contains("主力资金连续净流入", Text(view));
         }
 
         [Fact]
@@ -124,12 +132,41 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
-        public void DownloadManagerListsTheReportsAddedForDownload()
+        public void DownloadManagerMailsTheCheckedReports()
         {
             SignedIn();
-            ReportDownloadInfo.AddItem(new ReportDownloadItem("浦发银行(600000)：息差企稳，维持“买入”评级", "/reports/202403/1037.pdf", "900", "1037"));
-            string shown = Shell.WhileModal(() => workItem.Commands["ReportDownLoadManage"].Execute(), dialog => Text(dialog));
-            Assert.Contains("息差企稳，维持“买入”评级", shown);
+            ReportDownloadInfo.Clear();
+            ReportDownloadInfo.AddItem(new ReportDownloadItem("浦发银行(600000)：息差企稳，维持“买入”评级", "/reports/202403/1037.pdf", "921600", "1037"));
+            string listed = null;
+            System.Collections.Generic.List<object> messages = new System.Collections.Generic.List<object>();
+            using (Timer user = new Timer { Interval = 100 })
+            {
+                user.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (form.GetType().Name.Contains("MessageBox"))
+                        {
+                            // The message the box shows
+                            messages.AddRange(form.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(form)));
+                            form.Close();
+                        }
+                        else if (form is DownloadManager && form.Visible && listed == null)
+                        {
+                            listed = Text(form);
+                            form.Controls.Find("jTextBox_email", true)[0].Text = "user@mail.test";
+                            form.ValidateChildren();
+                            ReportDownloadInfo.ReportDownloadDataTable[0].Chk = true;
+                            ((Button)form.Controls.Find("jButton_send", true)[0]).PerformClick();
+                        }
+                    }
+                };
+                user.Start();
+                workItem.Commands["ReportDownLoadManage"].Execute();
+            }
+            Assert.Contains("息差企稳，维持“买入”评级", listed);
+            Assert.Contains("发送成功", messages);
+            Assert.Equal(0, ReportDownloadInfo.ReportDownloadDataTable.Rows.Count);
         }
 
         [Fact]
@@ -150,7 +187,12 @@ namespace XTrend.Tests.Jobs
         public void SpecialTreatmentListsTheYearsStNotices()
         {
             SignedIn();
-            Shows(Node<SpecialStocksCombine>(workItem, "情报提示", "Report", "R103"), "关于撤销ST的公告");
+            SpecialStocksCombine view = Node<SpecialStocksCombine>(workItem, "情报提示", "Report", "R103");
+            Shows(view, "关于实施ST的公告");
+            // 撤销ST
+            ((JButtonToolbar)view.Controls.Find("jButtonToolbar", true)[0]).SetCurrent(1);
+            Assert.True(Shell.Until(() => !Text(view).Contains("关于实施ST的公告")));
+            Assert.Contains("中国石油：关于撤销ST的公告", Text(view));
         }
 
         [Fact]
@@ -196,7 +238,11 @@ namespace XTrend.Tests.Jobs
             Assert.Contains("上市", Shows(Node<NewShareCalendarCombine>(workItem, "情报提示", "Report", "R201"), "德隆食品"));
             Shows(Node<NewShareDataViewCombine>(workItem, "情报提示", "Report", "R202"), "华信科技");
             Shows(Node<NewShareInformationCombine>(workItem, "情报提示", "Report", "R203"), "新股提示：恒通电气");
-            Shows(Node<NewShareOnMarketListCombine>(workItem, "情报提示", "Report", "R204"), "华信科技发行上市一览");
+            NewShareOnMarketListCombine onMarket = Node<NewShareOnMarketListCombine>(workItem, "情报提示", "Report", "R204");
+            Shows(onMarket, "华信科技发行上市一览");
+            // 新股上市预告
+            ((JButtonToolbar)onMarket.Controls.Find("jButtonToolbar", true)[0]).SetCurrent(1);
+            Shows(onMarket, "恒通电气新股上市预告");
             Shows(Node<NewShareWaitingOnMarketList>(workItem, "情报提示", "Report", "R205"), "安和医疗");
             Shows(Node<NewShareTrackCombine>(workItem, "情报提示", "Report", "R206"), "中科智联");
             Shows(Node<NewSharePriceForecastCombine>(workItem, "情报提示", "Report", "R207"), "恒通电气");
@@ -262,8 +308,20 @@ namespace XTrend.Tests.Jobs
         {
             SignedIn();
             string web = "http://127.0.0.1:" + StandIn.Ports["WebPort"] + "/InformationNotice/";
-            Assert.Equal("上海证券交易所公告 " + web + "IndexSH.aspx", Shell.WhileModal(() => workItem.Commands["SHGG"].Execute(), d => d.Text + " " + Shell.Find<WebBrowserCombine>(d).URL));
-            Assert.Equal("深圳证券交易所公告 " + web + "Index.aspx", Shell.WhileModal(() => workItem.Commands["SZGG"].Execute(), d => d.Text + " " + Shell.Find<WebBrowserCombine>(d).URL));
+            Assert.Equal("上海证券交易所公告 " + web + "IndexSH.aspx", Page(workItem.Commands["SHGG"].Execute));
+            Assert.Equal("深圳证券交易所公告 " + web + "Index.aspx", Page(workItem.Commands["SZGG"].Execute));
+        }
+
+        /// <summary>
+        /// The title and address of the web dialog a command shows.
+        /// </summary>
+        private static string Page(System.Action command)
+        {
+            Form dialog = null;
+            string shown = Shell.WhileModal(command, d => (dialog = d).Text + " " + Shell.Find<WebBrowserCombine>(d).URL);
+            // Closed, it still holds its browser, which a later modal dialog would disable.
+            dialog.Dispose();
+            return shown;
         }
 
         [Fact]
