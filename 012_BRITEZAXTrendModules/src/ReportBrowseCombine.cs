@@ -425,11 +425,11 @@ namespace BRITEZA.XTrend.Modules
             urlAll = string.Format("{0}&{1}&{2}", urlAll, "size=" + pageSize, "startIndex=" + (pageSize * pageCurrent + 1)); //加上新加改加的几个参数属性
             return urlAll;                        
         }
+        private int jumps = 0;
+
         /// <summary>
         /// 跳转方法
         /// </summary>
-        private int jumps = 0;
-
         private void JumpTo()
         {
             jWebBrowser1.Clear();
