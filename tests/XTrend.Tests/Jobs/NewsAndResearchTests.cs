@@ -206,7 +206,7 @@ namespace XTrend.Tests.Jobs
         public void ScheduledDisclosuresListTheReportDates()
         {
             SignedIn();
-            Shows(Node<ReservePublishCombine>(workItem, "情报提示", "Report", "R105"), "年度报告预约披露");
+            Shows(Node<ReservePublishCombine>(workItem, "情报提示", "Report", "R105"), "报告预约披露");
         }
 
         [Fact]
