@@ -16,11 +16,16 @@ namespace XTrend.Tests.Client
     public class ShellTests : IDisposable
     {
         /// <summary>
-        /// The main windows close after each test: a later test's message box disables every open
-        /// window, and a disabled web browser of a view left open throws under Mono.
+        /// The main windows close after each test, once the views' background loads are in (a
+        /// later test's message box disables every open window, and a disabled web browser of a
+        /// view left open throws under Mono).
         /// </summary>
         public void Dispose()
         {
+            for (DateTime end = DateTime.Now.AddSeconds(1); DateTime.Now < end; System.Threading.Thread.Sleep(20))
+            {
+                Application.DoEvents();
+            }
             foreach (ShellForm shell in Application.OpenForms.OfType<ShellForm>().ToList())
             {
                 shell.Dispose();

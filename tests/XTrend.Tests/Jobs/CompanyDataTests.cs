@@ -45,6 +45,10 @@ namespace XTrend.Tests.Jobs
             // The page the view hands its browser (which renders nothing under Mono).
             object url = typeof(F9Combine).GetField("url", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Assert.IsType<F9Combine>(view));
             Assert.Equal("http://127.0.0.1:18604/f9/stock.jsp?code=600000", url);
+            // Left disabled, as the program leaves a view it moved away from: the view's (debug)
+            // message box on a change of the current share stays quiet.
+            FundFlowTests.CloseShown();
+            view.Enabled = false;
         }
 
         [Fact]

@@ -30,11 +30,16 @@ namespace XTrend.Tests.Jobs
         }
 
         /// <summary>
-        /// The main windows a test showed close after it: a later message box disables every open
-        /// window, and a disabled web browser (F10's, F9's) throws under Mono.
+        /// The main windows a test showed close after it, once the views' background loads are in
+        /// (a later message box disables every open window, and a disabled web browser (F10's,
+        /// F9's) throws under Mono).
         /// </summary>
         internal static void CloseShown()
         {
+            for (DateTime end = DateTime.Now.AddSeconds(1); DateTime.Now < end; System.Threading.Thread.Sleep(20))
+            {
+                Application.DoEvents();
+            }
             foreach (Form form in shown)
             {
                 form.Dispose();

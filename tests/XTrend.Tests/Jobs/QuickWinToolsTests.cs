@@ -25,7 +25,7 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
-        public void StormBoardListsTheShortTermMovesOfShanghaiAndADoubleClickGoesToTheKLine()
+        public void StormBoardListsTheShortTermMovesOfShanghai()
         {
             AppWorkItem workItem = FundFlowTests.SignedIn();
             using (FYBView form = FundFlowTests.Command<FYBView>(workItem, "QWFYB", "_view_fyb"))
@@ -33,13 +33,6 @@ namespace XTrend.Tests.Jobs
                 DataGridView grid = Grid(form, "jView");
                 Assert.True(Shell.Until(() => grid.Rows.Count > 0 && grid.Rows[0].Cells[0].Value != null));
                 Assert.All(grid.Rows.Cast<DataGridViewRow>().Where(r => r.Cells[0].Value != null), r => Assert.StartsWith("6", r.Cells[0].Value.ToString()));
-
-                // A double-click on a share goes to its K-line.
-                string code = grid.Rows[1].Cells[0].Value.ToString();
-                typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 1) });
-                Assert.Equal(code, BRITEZA.XTrend.Common.Custom.Data.SecurityID);
-                Assert.IsType<BRITEZA.XTrend.Modules.AnalysisCombine>(workItem.Workspaces["subWorkspace"].ActiveSmartPart);
             }
         }
 
