@@ -65,7 +65,7 @@ namespace XTrend.Tests.Jobs
 
         private static IStatisticsAnalysis Statistics()
         {
-            return Shell.NewWorkItem().Services.Get<RemotingService>().GetStaticsAnalysis();
+            return new RemotingService("tcp://127.0.0.1:" + StandIn.Ports["BackEndPort"]).GetStaticsAnalysis();
         }
 
         private static ILevel2DeepToDig Level2(AppWorkItem workItem)
