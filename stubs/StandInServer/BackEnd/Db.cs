@@ -57,7 +57,8 @@ namespace StandInServer.BackEnd
 
         public Db(string data)
         {
-            foreach (string[] row in ReadCsv(Path.Combine(Path.Combine(data, "market"), "securities.csv")).Skip(1))
+            // the back-end's tables cover shares and indices (funds are the quote server's only)
+            foreach (string[] row in ReadCsv(Path.Combine(Path.Combine(data, "market"), "securities.csv")).Skip(1).Where(r => r[4] == "stock" || r[4] == "index"))
             {
                 Securities.Add(new Security { Exchange = byte.Parse(row[0]), Code = row[1], Name = row[2], Symbol = row[3], Kind = row[4], Industry = row.Length > 5 ? row[5] : "" });
             }

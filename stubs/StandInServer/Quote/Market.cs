@@ -45,6 +45,8 @@ namespace StandInServer.Quote
         public byte Exchange;
         public string Code, Name, Symbol, Industry, IndustryCode;
         public bool IsIndex;
+        // securities.csv's kind: index, stock or fund
+        public string Kind;
         public double Shares, Float;
         public List<Bar> History = new List<Bar>();
         public List<Tick> Ticks = new List<Tick>();
@@ -74,7 +76,7 @@ namespace StandInServer.Quote
             {
                 m.Securities.Add(new Security
                 {
-                    Exchange = byte.Parse(r[0]), Code = r[1], Name = r[2], Symbol = r[3], IsIndex = r[4] == "index",
+                    Exchange = byte.Parse(r[0]), Code = r[1], Name = r[2], Symbol = r[3], IsIndex = r[4] == "index", Kind = r[4],
                     Industry = r[5], IndustryCode = r[6],
                     Shares = r[7].Length > 0 ? double.Parse(r[7]) : 0, Float = r[8].Length > 0 ? double.Parse(r[8]) : 0
                 });
@@ -138,7 +140,7 @@ namespace StandInServer.Quote
         /// <summary>Stocks of one exchange, or of both when exchange is 0.</summary>
         public IEnumerable<Security> Stocks(byte exchange)
         {
-            return Securities.Where(s => !s.IsIndex && (exchange == 0 || s.Exchange == exchange));
+            return Securities.Where(s => s.Kind == "stock" && (exchange == 0 || s.Exchange == exchange));
         }
 
         #region 指数：由成分股按总股本加权计算

@@ -345,11 +345,11 @@ namespace StandInServer.Quote
 
         /// <summary>主力 = 特大单 + 大单.</summary>
         /// <summary>
-        /// The day's trades of a stock; of an index, those of its exchange's stocks, in time order.
+        /// The day's trades of a stock; of an index, those of its member shares, in time order.
         /// </summary>
         private static List<Tick> Trades(Market m, Security s)
         {
-            return s.IsIndex ? m.Stocks(s.Exchange).SelectMany(x => x.Ticks).OrderBy(t => t.Time).ToList() : s.Ticks;
+            return s.IsIndex ? s.Members.SelectMany(x => x.Ticks).OrderBy(t => t.Time).ToList() : s.Ticks;
         }
 
         private static Sum Main(Bar day, float[,] f)

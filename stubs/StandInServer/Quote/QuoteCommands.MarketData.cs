@@ -21,7 +21,7 @@ namespace StandInServer.Quote
                 if (list.Count == 0) return null;
                 return new Wire().Byte(ex).Int(m.TradeDate).Int(m.PrevTradeDate).Int(list.Count).Items<SecurityStaticInfo>(list.Select(s => new
                 {
-                    SecurityID = s.Code, Symbol = s.Name, InstrumentType = s.IsIndex ? InstrumentType.CNIndex : InstrumentType.CNAEquity,
+                    SecurityID = s.Code, Symbol = s.Name, InstrumentType = s.IsIndex ? InstrumentType.CNIndex : s.Kind == "fund" ? InstrumentType.CNFund : InstrumentType.CNAEquity,
                     s.IsIndex, PrevClosePx = s.PrevClose, IndustryCode = s.IndustryCode
                 })).ToArray();
             };

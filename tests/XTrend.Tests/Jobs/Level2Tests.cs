@@ -60,6 +60,18 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void TheFiftyLevelTabListsTheBookOfAShenzhenFund()
+        {
+            AppWorkItem workItem = SignedIn();
+            // the tab strip shows for Shenzhen funds, warrants and HK shares
+            Custom.Data.SetCurrent(2, "159915");
+            AnalysisCombine view = Jump<AnalysisCombine>(workItem, "Market", "Real");
+            Click((BRITEZA.XTrend.GDI.JToolbar)view.Controls.Find("jToolbar1", true)[0], 1);
+            L2AccountFiftyView fifty = Shell.Find<L2AccountFiftyView>(view);
+            Assert.True(Shell.Until(() => fifty.Visible && Grid(fifty, "jView").Rows.Count > 0));
+        }
+
+        [Fact]
         public void TheQuickWinPanelsOfTheIndexShowTheMainForceAgainstTheRetailAccounts()
         {
             AppWorkItem workItem = SignedIn();
