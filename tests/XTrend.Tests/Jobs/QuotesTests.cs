@@ -107,6 +107,23 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void ThePriceTabOfTheSidePanelListsTheVolumeAtEachPrice()
+        {
+            AppWorkItem workItem = SignedIn();
+            AnalysisCombine view = Jump<AnalysisCombine>(workItem, "Real");
+            Assert.True(Shell.Until(() => Shell.Find<MarketDataCombine>(view) != null));
+            BRITEZA.XTrend.GDI.JToolbar tabs = (BRITEZA.XTrend.GDI.JToolbar)typeof(MarketDataCombine)
+                .GetField("tbMarketData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Shell.Find<MarketDataCombine>(view));
+            Custom.Data.SED.PriceDetail.Clear();
+            // a click on 价
+            System.Drawing.Rectangle item = tabs.GetItemBounds(Array.IndexOf(tabs.Items, "价"));
+            typeof(BRITEZA.XTrend.GDI.Toolbar).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(tabs, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.X + item.Width / 2, item.Y + item.Height / 2, 0) });
+            Assert.True(Shell.Until(() => Shell.Find<TransPriceVolumnView>(view) != null && Shell.Find<TransPriceVolumnView>(view).Visible));
+            Assert.True(Shell.Until(() => Custom.Data.SED.PriceDetail.Count > 0));
+        }
+
+        [Fact]
         public void TheTradeTickerListsTheDaysTicks()
         {
             AppWorkItem workItem = SignedIn();
