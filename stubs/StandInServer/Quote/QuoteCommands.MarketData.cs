@@ -227,7 +227,8 @@ namespace StandInServer.Quote
             }
             List<Security> page = field == (byte)MarketDataField.PREV ? list.Take(count).ToList() : list.Skip(Math.Max(0, Math.Abs(offset) - 1)).Take(count).ToList();
             if (page.Count == 0) return null;
-            Wire w = new Wire().Byte(ex).Int(field).Int(offset).Byte(field).Byte(descending ? 1 : 0).Int(list.Count).Int(page.Count);
+            // the request's tag (field, offset, count, ex, category, value) as the client matches its reply to the request it sent
+            Wire w = new Wire().Byte(field).Int(offset).Int(count).Byte(ex).Byte(category).Int(value).Int(page.Count);
             foreach (Security s in page) Snapshot(w, m, s);
             return w.ToArray();
         }

@@ -37,6 +37,7 @@ namespace XTrend.Tests.Jobs
         /// </summary>
         private static KChart KLine(AppWorkItem workItem)
         {
+            Custom.Data.SED.CurrentKData.GetKLineData(1).ResetItems(new KLineDataItem[0]);
             (workItem.Items.Get<LinkController>("link") ?? workItem.Items.AddNew<LinkController>("link")).JumpTo("Market", "KLine");
             Assert.True(Shell.Until(() => Active(workItem) is AnalysisCombine && Shell.Find<KLineCombine>((Control)Active(workItem)) != null));
             Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.GetKLineData(1).Count > 0));

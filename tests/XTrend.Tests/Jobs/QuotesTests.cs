@@ -43,9 +43,29 @@ namespace XTrend.Tests.Jobs
         public void TheShanghaiABoardListsTheSharesWithTheirLiveQuotes()
         {
             AppWorkItem workItem = SignedIn();
+            Custom.Data[1].MarketDataList.Clear();
             ReportCombine view = Jump<ReportCombine>(workItem, "SHAQuote");
             JMarketReport report = Shell.Find<JMarketReport>(view);
             Assert.True(Shell.Until(() => report.GetSecurityIDs().Count > 0 && Custom.Data[1].MarketDataList[report.GetSecurityIDs()[0]].LastPx > 0));
+        }
+
+        [Fact]
+        public void ABoardReplyToAnotherRequestThanTheShownPageDoesNotReplaceItsRows()
+        {
+            AppWorkItem workItem = SignedIn();
+            ReportCombine view = Jump<ReportCombine>(workItem, "SHAQuote");
+            JMarketReport report = Shell.Find<JMarketReport>(view);
+            Assert.True(Shell.Until(() => report.GetSecurityIDs().Count > 0));
+            string[] shown = report.GetSecurityIDs().Select(s => s.SecurityID).ToArray();
+
+            // the same shares sorted by their change, as a request sent before the user sorted back
+            BRITEZA.XTrend.Services.StockQuoteService quote = (BRITEZA.XTrend.Services.StockQuoteService)workItem.Services.Get<BRITEZA.XTrend.Services.IStockQuote>();
+            string[] sorted = null;
+            quote.MULTI_SNAPSHOT_RESPONSE += (sender, e) => sorted = e.Data.Select(m => m.SecurityID).ToArray();
+            quote.RequestMarketDataList(Custom.Data, MarketDataField.涨跌幅, -1, shown.Length);
+            Assert.True(Shell.Until(() => sorted != null));
+            Assert.NotEqual(shown, sorted);
+            Assert.Equal(shown, report.GetSecurityIDs().Select(s => s.SecurityID).ToArray());
         }
 
         [Fact]
@@ -56,7 +76,7 @@ namespace XTrend.Tests.Jobs
             AnalysisCombine view = Jump<AnalysisCombine>(workItem, "Real");
             Assert.NotNull(Shell.Find<MinuteLineCombine>(view));
             Assert.True(Shell.Until(() => Custom.Data.SED.MinuteDataList[1, "600000"].Count > 0));
-            // the side panel's book (B.3)
+            // the book beside the chart
             Assert.True(Shell.Until(() => Shell.Find<MarketDataCombine>(view) != null && Custom.Data.SED.CurrentMarketData.Bids[0].Price > 0));
         }
 
