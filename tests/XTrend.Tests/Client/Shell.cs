@@ -64,8 +64,6 @@ namespace XTrend.Tests.Client
             quote.SocketPort = StandIn.Ports["QuoteServerPort"];
             quote.UserName = quickWin.UserName = "demo";
             quote.Password = quickWin.Password = "demo123";
-            // the back-end's user, as AccountController.ConnectedCode keeps it
-            workItem.State["Identity"] = new BRITEZA.RENRILIN.Remoting.Identity { UserID = "demo", UserName = "demo", Password = "demo123" };
             InitController init = workItem.Items.AddNew<InitController>("_init");
             bool done = false;
             init.DataResponsed += delegate { done = true; };

@@ -23,6 +23,8 @@ namespace XTrend.Tests.Jobs
         {
             AppWorkItem workItem = Shell.NewWorkItem();
             shell = Shell.Show(workItem);
+            // the back-end's user, as a login's AccountController.ConnectedCode keeps it
+            workItem.State["Identity"] = new BRITEZA.RENRILIN.Remoting.Identity { UserID = "demo", UserName = "demo", Password = "demo123" };
             Shell.SignIn(workItem);
             return workItem;
         }
@@ -82,6 +84,7 @@ namespace XTrend.Tests.Jobs
             ShellForm shell;
             AppWorkItem workItem = SignedIn(out shell);
             KLine(workItem);
+            Custom.QWGuideData.SFHD = null;
             ToolStripMenuItem analysis = (ToolStripMenuItem)shell.MainMenuStrip.Items[2];
             ToolStripMenuItem fund = analysis.DropDownItems.Cast<ToolStripMenuItem>().First(i => i.Text == "个股资金");
             fund.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "大资金").PerformClick();

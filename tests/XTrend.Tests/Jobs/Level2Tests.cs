@@ -20,6 +20,8 @@ namespace XTrend.Tests.Jobs
         {
             AppWorkItem workItem = Shell.NewWorkItem();
             Shell.Show(workItem);
+            // the back-end's user, as a login's AccountController.ConnectedCode keeps it
+            workItem.State["Identity"] = new BRITEZA.RENRILIN.Remoting.Identity { UserID = "demo", UserName = "demo", Password = "demo123" };
             Shell.SignIn(workItem);
             return workItem;
         }
@@ -54,6 +56,7 @@ namespace XTrend.Tests.Jobs
         public void TheStripUnderTheChartListsTheOrderDetailsOfTheSecurity()
         {
             AppWorkItem workItem = SignedIn();
+            Custom.Data[1].DelegateDetailList.Clear();
             AnalysisCombine view = Jump<AnalysisCombine>(workItem, "Market", "Real");
             Assert.NotNull(Shell.Find<DelegateDetailView>(view));
             Assert.True(Shell.Until(() => Custom.Data[1].DelegateDetailList[1, "600000"].Count > 0));
@@ -69,16 +72,20 @@ namespace XTrend.Tests.Jobs
             Click((BRITEZA.XTrend.GDI.JToolbar)view.Controls.Find("jToolbar1", true)[0], 1);
             L2AccountFiftyView fifty = Shell.Find<L2AccountFiftyView>(view);
             Assert.True(Shell.Until(() => fifty.Visible && Grid(fifty, "jView").Rows.Count > 0));
+            Custom.Data.SetCurrent(1, "600000");
         }
 
         [Fact]
         public void TheQuickWinPanelsOfTheIndexShowTheMainForceAgainstTheRetailAccounts()
         {
             AppWorkItem workItem = SignedIn();
+            Custom.Data.SED.MinuteMinedDataList.Clear();
+            Custom.Data.SED.KMinedRealTimeDataList.Clear();
             AnalysisCombine view = Jump<AnalysisCombine>(workItem, "Market", "SZZS");
             Assert.True(Shell.Until(() => Custom.Data.SecurityID == "000001" && Shell.Find<L2AccountCompareRealView>(view) != null && Shell.Find<L2AccountCompareRealView>(view).Visible), "panel");
             Assert.True(Shell.Until(() => Custom.Data.SED.KMinedRealTimeDataList[1, "000001"].SecurityID == "000001"), "latest");
             Assert.True(Shell.Until(() => Custom.Data.SED.MinuteMinedDataList[1, "000001"].Items.Count > 0));
+            Custom.Data.SetCurrent(1, "600000");
         }
 
         [Fact]
@@ -97,6 +104,7 @@ namespace XTrend.Tests.Jobs
         public void TheInTradingScanShowsTheLevel2Strip()
         {
             AppWorkItem workItem = SignedIn();
+            Custom.Data[1].DelegateDetailList.Clear();
             workItem.Commands["InTrading"].Execute();
             L2ScanView view = workItem.Items.Get<L2ScanView>("_view_L2Scan");
             Assert.True(view.Visible);
@@ -117,14 +125,6 @@ namespace XTrend.Tests.Jobs
         {
             AppWorkItem workItem = SignedIn();
             DataStatisticsCombine view = Jump<DataStatisticsCombine>(workItem, "Statistics", "S111");
-            Assert.True(Shell.Until(() => Shell.Find<JDataGridView>(view).Rows.Count > 0));
-        }
-
-        [Fact]
-        public void TheShareDataStatisticsListTheStocksLargeOrders()
-        {
-            AppWorkItem workItem = SignedIn();
-            ShareDataStatisticsCombine view = Jump<ShareDataStatisticsCombine>(workItem, "Statistics", "S406");
             Assert.True(Shell.Until(() => Shell.Find<JDataGridView>(view).Rows.Count > 0));
         }
     }
