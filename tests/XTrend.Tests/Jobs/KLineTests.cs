@@ -23,6 +23,8 @@ namespace XTrend.Tests.Jobs
         {
             AppWorkItem workItem = Shell.NewWorkItem();
             shell = Shell.Show(workItem);
+            // the back-end's user, as a login's AccountController.ConnectedCode keeps it
+            workItem.State["Identity"] = new BRITEZA.RENRILIN.Remoting.Identity { UserID = "demo", UserName = "demo", Password = "demo123" };
             Shell.SignIn(workItem);
             return workItem;
         }
@@ -37,6 +39,7 @@ namespace XTrend.Tests.Jobs
         /// </summary>
         private static KChart KLine(AppWorkItem workItem)
         {
+            Custom.Data.SED.CurrentKData.GetKLineData(1).ResetItems(new KLineDataItem[0]);
             (workItem.Items.Get<LinkController>("link") ?? workItem.Items.AddNew<LinkController>("link")).JumpTo("Market", "KLine");
             Assert.True(Shell.Until(() => Active(workItem) is AnalysisCombine && Shell.Find<KLineCombine>((Control)Active(workItem)) != null));
             Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.GetKLineData(1).Count > 0));
@@ -81,6 +84,7 @@ namespace XTrend.Tests.Jobs
             ShellForm shell;
             AppWorkItem workItem = SignedIn(out shell);
             KLine(workItem);
+            Custom.QWGuideData.SFHD = null;
             ToolStripMenuItem analysis = (ToolStripMenuItem)shell.MainMenuStrip.Items[2];
             ToolStripMenuItem fund = analysis.DropDownItems.Cast<ToolStripMenuItem>().First(i => i.Text == "个股资金");
             fund.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "大资金").PerformClick();

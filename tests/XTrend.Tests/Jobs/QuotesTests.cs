@@ -20,6 +20,8 @@ namespace XTrend.Tests.Jobs
         {
             AppWorkItem workItem = Shell.NewWorkItem();
             Shell.Show(workItem);
+            // the back-end's user, as a login's AccountController.ConnectedCode keeps it
+            workItem.State["Identity"] = new BRITEZA.RENRILIN.Remoting.Identity { UserID = "demo", UserName = "demo", Password = "demo123" };
             Shell.SignIn(workItem);
             return workItem;
         }
@@ -43,9 +45,29 @@ namespace XTrend.Tests.Jobs
         public void TheShanghaiABoardListsTheSharesWithTheirLiveQuotes()
         {
             AppWorkItem workItem = SignedIn();
+            Custom.Data[1].MarketDataList.Clear();
             ReportCombine view = Jump<ReportCombine>(workItem, "SHAQuote");
             JMarketReport report = Shell.Find<JMarketReport>(view);
             Assert.True(Shell.Until(() => report.GetSecurityIDs().Count > 0 && Custom.Data[1].MarketDataList[report.GetSecurityIDs()[0]].LastPx > 0));
+        }
+
+        [Fact]
+        public void ABoardReplyToAnotherRequestThanTheShownPageDoesNotReplaceItsRows()
+        {
+            AppWorkItem workItem = SignedIn();
+            ReportCombine view = Jump<ReportCombine>(workItem, "SHAQuote");
+            JMarketReport report = Shell.Find<JMarketReport>(view);
+            Assert.True(Shell.Until(() => report.GetSecurityIDs().Count > 0));
+            string[] shown = report.GetSecurityIDs().Select(s => s.SecurityID).ToArray();
+
+            // the same shares sorted by their change, as a request sent before the user sorted back
+            BRITEZA.XTrend.Services.StockQuoteService quote = (BRITEZA.XTrend.Services.StockQuoteService)workItem.Services.Get<BRITEZA.XTrend.Services.IStockQuote>();
+            string[] sorted = null;
+            quote.MULTI_SNAPSHOT_RESPONSE += (sender, e) => sorted = e.Data.Select(m => m.SecurityID).ToArray();
+            quote.RequestMarketDataList(Custom.Data, MarketDataField.涨跌幅, -1, shown.Length);
+            Assert.True(Shell.Until(() => sorted != null));
+            Assert.NotEqual(shown, sorted);
+            Assert.Equal(shown, report.GetSecurityIDs().Select(s => s.SecurityID).ToArray());
         }
 
         [Fact]
@@ -56,7 +78,7 @@ namespace XTrend.Tests.Jobs
             AnalysisCombine view = Jump<AnalysisCombine>(workItem, "Real");
             Assert.NotNull(Shell.Find<MinuteLineCombine>(view));
             Assert.True(Shell.Until(() => Custom.Data.SED.MinuteDataList[1, "600000"].Count > 0));
-            // the side panel's book (B.3)
+            // the book beside the chart
             Assert.True(Shell.Until(() => Shell.Find<MarketDataCombine>(view) != null && Custom.Data.SED.CurrentMarketData.Bids[0].Price > 0));
         }
 
@@ -104,6 +126,23 @@ namespace XTrend.Tests.Jobs
             Assert.Equal("600036", Assert.Single(Custom.SecurityPlugs).SecurityID);
             Assert.True(Shell.Until(() => Custom.Data[1].KDataList[1, "600036"].GetKLineData(1).Count > 0));
             Custom.SecurityPlugs.Clear();
+        }
+
+        [Fact]
+        public void ThePriceTabOfTheSidePanelListsTheVolumeAtEachPrice()
+        {
+            AppWorkItem workItem = SignedIn();
+            AnalysisCombine view = Jump<AnalysisCombine>(workItem, "Real");
+            Assert.True(Shell.Until(() => Shell.Find<MarketDataCombine>(view) != null));
+            BRITEZA.XTrend.GDI.JToolbar tabs = (BRITEZA.XTrend.GDI.JToolbar)typeof(MarketDataCombine)
+                .GetField("tbMarketData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Shell.Find<MarketDataCombine>(view));
+            Custom.Data.SED.PriceDetail.Clear();
+            // a click on 价
+            System.Drawing.Rectangle item = tabs.GetItemBounds(Array.IndexOf(tabs.Items, "价"));
+            typeof(BRITEZA.XTrend.GDI.Toolbar).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(tabs, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.X + item.Width / 2, item.Y + item.Height / 2, 0) });
+            Assert.True(Shell.Until(() => Shell.Find<TransPriceVolumnView>(view) != null && Shell.Find<TransPriceVolumnView>(view).Visible));
+            Assert.True(Shell.Until(() => Custom.Data.SED.PriceDetail.Count > 0));
         }
 
         [Fact]
