@@ -48,6 +48,7 @@ namespace XTrend.Tests.Jobs
             // 大赛观摩台 in the main window.
             MenuItem(shell, "资讯", "大赛观摩台").PerformClick();
             Assert.IsType<advGMT>(workItem.Workspaces["mainWorkspace"].ActiveSmartPart);
+            shell.Close();
         }
 
         [Fact]
@@ -61,6 +62,7 @@ namespace XTrend.Tests.Jobs
             Assert.True(Shell.Until(() => workItem.Items.Get<NaviView>("_navi_Game") != null && workItem.Items.Get<NaviView>("_navi_Game").SelectNode("G301")));
             // (Its page signs the user in with his name and password; Mono's browser loads none.)
             Assert.IsType<ADCombine>(workItem.Workspaces["subWorkspace"].ActiveSmartPart);
+            shell.Close();
         }
 
         [Fact]

@@ -136,6 +136,7 @@ namespace XTrend.Tests.Jobs
             login.Hide();
             Assert.True(TimerOf(shell).Enabled);
             login.Close();
+            shell.Close();
         }
 
         [Fact]
@@ -171,7 +172,7 @@ namespace XTrend.Tests.Jobs
         public void LogoutDropsTheQuoteConnectionAndSwapsTheLoginCommands()
         {
             AppWorkItem workItem = Shell.NewWorkItem();
-            Shell.Show(workItem);
+            ShellForm shell = Shell.Show(workItem);
             Shell.SignIn(workItem);
             Assert.True(Shell.Until(() => workItem.Commands["Logout"].Status == CommandStatus.Enabled));
 
@@ -180,6 +181,31 @@ namespace XTrend.Tests.Jobs
             Assert.False(workItem.Services.Get<IStockQuote>().IsAuthenicated);
             Assert.Equal(CommandStatus.Disabled, workItem.Commands["Logout"].Status);
             Assert.False(Custom.Data.IsAutLogin);
+            shell.Close();
+        }
+
+        [Fact]
+        public void ExitClosesTheWindowsForTheApplicationsEnd()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            ShellForm shell = Shell.Show(workItem);
+            CloseReason asked = CloseReason.None;
+            FormClosingEventHandler refuse = delegate(object sender, FormClosingEventArgs e)
+            {
+                asked = e.CloseReason;
+                e.Cancel = true;
+            };
+            using (Form last = new Form())
+            {
+                // A window opened after the main window refuses, which stops the exit before it
+                // ends the test host's message loop.
+                last.FormClosing += refuse;
+                last.Show();
+                workItem.Commands["Exit"].Execute();
+                last.FormClosing -= refuse;
+            }
+            Assert.True(shell.IsDisposed);
+            Assert.Equal(CloseReason.ApplicationExitCall, asked);
         }
 
         [Fact]
@@ -187,20 +213,31 @@ namespace XTrend.Tests.Jobs
         {
             AppWorkItem workItem = Shell.NewWorkItem();
             int port = CustomConfig.RemotingPort;
-            Shell.WhileModal(() => workItem.Commands["CommunicationSetting"].Execute(), dialog =>
+            try
             {
-                // HTTP takes port 80 unless the user writes another.
-                Named<ComboBox>(dialog, "comboChannelType").SelectedIndex = 1;
-                string defaultPort = Named<TextBox>(dialog, "txtRemotingPort").Text;
-                Named<TextBox>(dialog, "txtRemotingPort").Text = port.ToString();
-                Named<TextBox>(dialog, "txtHQport").Text = StandIn.Ports["QuoteServerPort"].ToString();
-                Named<Button>(dialog, "btnOK").PerformClick();
-                Assert.Equal("80", defaultPort);
-                return 0;
-            });
-            Assert.Equal("HTTP", CustomConfig.RemotingChannelType);
-            Assert.Equal(StandIn.Ports["QuoteServerPort"].ToString(), XTrendConfig.SocketPort);
-            CustomConfig.RemotingChannelType = "TCP";
+                string[] defaults = Shell.WhileModal(() => workItem.Commands["CommunicationSetting"].Execute(), dialog =>
+                {
+                    // A channel takes its port (TCP 443, HTTP 80) unless the user writes another.
+                    ComboBox channel = Named<ComboBox>(dialog, "comboChannelType");
+                    TextBox remotingPort = Named<TextBox>(dialog, "txtRemotingPort");
+                    channel.SelectedIndex = 0;
+                    string tcp = remotingPort.Text;
+                    channel.SelectedIndex = 1;
+                    string http = remotingPort.Text;
+                    remotingPort.Text = port.ToString();
+                    Named<TextBox>(dialog, "txtHQport").Text = StandIn.Ports["QuoteServerPort"].ToString();
+                    Named<Button>(dialog, "btnOK").PerformClick();
+                    return new[] { tcp, http };
+                });
+                Assert.Equal(new[] { "443", "80" }, defaults);
+                Assert.Equal("HTTP", CustomConfig.RemotingChannelType);
+                Assert.Equal(port, CustomConfig.RemotingPort);
+                Assert.Equal(StandIn.Ports["QuoteServerPort"].ToString(), XTrendConfig.SocketPort);
+            }
+            finally
+            {
+                CustomConfig.RemotingChannelType = "TCP";
+            }
         }
 
         [Fact]
@@ -322,7 +359,7 @@ namespace XTrend.Tests.Jobs
         public void TheNavigationPageLeadsIntoTheMacroDataAndTheFirstPageIntoTheProducts()
         {
             AppWorkItem workItem = Shell.NewWorkItem();
-            Shell.Show(workItem);
+            ShellForm shell = Shell.Show(workItem);
             Shell.SignIn(workItem);
 
             workItem.Commands["Navigation"].Execute();
@@ -334,6 +371,7 @@ namespace XTrend.Tests.Jobs
             SHHome home = Assert.IsType<SHHome>(Active(workItem, "mainWorkspace"));
             Click(home.Controls["KYGPC"]);
             Assert.IsType<advStockPool>(Active(workItem, "mainWorkspace"));
+            shell.Close();
         }
 
         [Fact]
@@ -356,6 +394,7 @@ namespace XTrend.Tests.Jobs
             Assert.True(pane.Visible);
             workItem.Commands["XSDHL"].Execute();
             Assert.False(pane.Visible);
+            shell.Close();
         }
     }
 }
