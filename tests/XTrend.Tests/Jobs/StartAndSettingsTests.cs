@@ -343,16 +343,17 @@ namespace XTrend.Tests.Jobs
             AppWorkItem workItem = Shell.NewWorkItem();
             SignIn(workItem);
             Custom.DT = DateTime.MinValue;
-            bool closed = Shell.WhileModal(() => workItem.Commands["Alternate"].Execute(), dialog =>
+            Action<Form> complain = dialog =>
             {
                 Named<TextBox>(dialog, "txtAcountName").Text = "张三";
                 Named<TextBox>(dialog, "txtPhone").Text = "021-12345678";
                 Named<TextBox>(dialog, "txtComplaitRemark").Text = "行情刷新太慢";
                 Named<Button>(dialog, "bntCommit").PerformClick();
-                return !dialog.Visible;
-            });
-            Assert.True(closed);
+            };
+            Assert.Empty(DownloadsTests.Modal(() => workItem.Commands["Alternate"].Execute(), complain));
             Assert.True((DateTime.Now - Custom.DT).TotalMinutes < 1);
+            Assert.Equal(new[] { "您的投诉正在处理中，稍后会有客服人员与您联系！谢谢！" },
+                DownloadsTests.Modal(() => workItem.Commands["Alternate"].Execute(), complain));
         }
 
         [Fact]
