@@ -1,0 +1,95 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BRITEZA.RENRILIN.Remoting;
+using BRITEZA.XTrend.Client;
+using BRITEZA.XTrend.Common;
+using BRITEZA.XTrend.Modules;
+using XTrend.Tests.Client;
+using Xunit;
+using ZedGraph;
+
+namespace XTrend.Tests.Jobs
+{
+    /// <summary>
+    /// Stock picking and pools (jobs I.1–I.10), behind the licence check, reached as a user
+    /// reaches them from the main window.
+    /// </summary>
+    public class StockPickingTests
+    {
+        /// <summary>
+        /// Shows the main window and signs in, with the user the SSO check would have handed the
+        /// login (the stand-in's user demo, whose watchlist the back-end holds).
+        /// </summary>
+        internal static ShellForm SignIn(AppWorkItem workItem)
+        {
+            ShellForm shell = Shell.Show(workItem);
+            Shell.SignIn(workItem);
+            workItem.State["Identity"] = new Identity { UserID = "demo", UserName = "demo" };
+            return shell;
+        }
+
+        /// <summary>
+        /// Signs in, opens the main menu's 资讯 item <paramref name="menu"/> and, when a node is
+        /// named, that node of its navigation tree; returns what shows in the content area.
+        /// </summary>
+        internal static object OpenNode(AppWorkItem workItem, string menu, string schema, string nodeId)
+        {
+            ShellForm shell = SignIn(workItem);
+            ToolStripMenuItem news = (ToolStripMenuItem)shell.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "资讯");
+            news.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == menu).PerformClick();
+            object first = null;
+            Assert.True(Shell.Until(() => (first = workItem.Workspaces["subWorkspace"].ActiveSmartPart) != null));
+            if (nodeId != null)
+            {
+                Assert.True(workItem.Items.Get<NaviView>("_navi_" + schema).SelectNode(nodeId));
+            }
+            return workItem.Workspaces["subWorkspace"].ActiveSmartPart;
+        }
+
+        internal static void ClickCell(DataGridView grid, int column, int row)
+        {
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) });
+        }
+
+        internal static ZedGraphControl Chart(Control view)
+        {
+            return Shell.Find<ZedGraphControl>(view);
+        }
+
+        [Fact]
+        public void TheCandidateLibraryListsTheSchemesPicksAndChartsATickedOneAgainstTheIndex()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            InvestCombine view = Assert.IsType<InvestCombine>(OpenNode(workItem, "投资备选", "Game", null));
+            JDataGridView grid = Shell.Find<JDataGridView>(view);
+            Assert.True(Shell.Until(() => grid.Rows.Count == 4));
+            Assert.Equal(new[] { "600036", "000858", "002415", "600519" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value).ToArray());
+
+            YieldBetweenIndexesAndStocks yield = Shell.Find<YieldBetweenIndexesAndStocks>(view);
+            ((RadioButton)yield.Controls.Find("rbHistory", true)[0]).Checked = true;
+            ClickCell(grid, 0, 0);
+            Assert.True(Shell.Until(() => Chart(yield).GraphPane.CurveList.Count == 1));
+            CurveItem curve = Chart(yield).GraphPane.CurveList[0];
+            Assert.Equal(Custom.Data[1].StaticInfoList["600036"].Symbol, curve.Label.Text);
+            Assert.Contains(Enumerable.Range(0, curve.Points.Count), i => curve.Points[i].Y != 0);
+        }
+
+        [Fact]
+        public void TheStockGameListsTheMarketsSharesByTheirGainToTheAnalystsTarget()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            IndividualShareGameCombine view = Assert.IsType<IndividualShareGameCombine>(OpenNode(workItem, "投资备选", "Game", "G202"));
+            JDataGridView grid = Shell.Find<JDataGridView>(view);
+            Assert.True(Shell.Until(() => grid.Rows.Count > 1));
+            double[] gains = grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToDouble(r.Cells["GoalUpRange"].Value)).ToArray();
+            Assert.Equal(gains.OrderByDescending(g => g).ToArray(), gains);
+            // The shares with analysts' targets, 贵州茅台 (20.57% short of its target) first.
+            Assert.Equal("600519", grid.Rows[0].Cells[0].Value);
+            Assert.Equal(20.57, gains[0], 2);
+        }
+    }
+}
