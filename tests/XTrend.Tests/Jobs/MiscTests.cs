@@ -56,7 +56,7 @@ namespace XTrend.Tests.Jobs
         {
             AppWorkItem workItem = Shell.NewWorkItem();
             ShellForm shell = Shell.Show(workItem);
-            StartAndSettingsTests.SignIn(workItem);
+            Shell.SignIn(workItem);
             MenuItem(shell, "资讯", "投资备选").PerformClick();
             // The tree comes in the background.
             Assert.True(Shell.Until(() => workItem.Items.Get<NaviView>("_navi_Game") != null && workItem.Items.Get<NaviView>("_navi_Game").SelectNode("G301")));

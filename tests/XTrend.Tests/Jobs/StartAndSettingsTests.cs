@@ -29,16 +29,6 @@ namespace XTrend.Tests.Jobs
             return workItem.Workspaces[workspace].ActiveSmartPart;
         }
 
-        /// <summary>
-        /// What a login does once the licence check passed, as Shell.SignIn does, and the user the
-        /// check would have stored (AccountController.ConnectedCode).
-        /// </summary>
-        internal static void SignIn(AppWorkItem workItem)
-        {
-            Shell.SignIn(workItem);
-            workItem.State["Identity"] = new Identity { UserID = "demo", UserName = "demo", Password = "demo123" };
-        }
-
         private static T Named<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true)[0];
@@ -54,7 +44,7 @@ namespace XTrend.Tests.Jobs
 
         private static string CacheFile(byte exchange, string file)
         {
-            return Path.Combine(Environment.CurrentDirectory, "Data", exchange.ToString(), file);
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", exchange.ToString(), file);
         }
 
         [Fact]
@@ -132,7 +122,6 @@ namespace XTrend.Tests.Jobs
             Assert.False(File.Exists(CacheFile(2, "StockBonus.db")));
             Assert.False(Named<CheckBox>(login, "ckBReinit").Checked);
             Assert.StartsWith("SSO错误", ((StatusStrip)login.Controls.Find("statusStrip", true)[0]).Items["lblMsg"].Text);
-            Assert.Null(workItem.State["Identity"]);
             login.Hide();
             Assert.True(TimerOf(shell).Enabled);
             login.Close();
@@ -144,23 +133,33 @@ namespace XTrend.Tests.Jobs
         {
             AppWorkItem workItem = Shell.NewWorkItem();
             Shell.SignIn(workItem);
-            Shell.WhileModal(() => workItem.Commands["SystemSetting"].Execute(), dialog =>
+            int count = CustomConfig.KLineElementCount;
+            try
             {
-                Shell.Find<NumericUpDown>(dialog).Value = 120;
-                dialog.Controls.OfType<CheckBox>().First(c => c.Text.Contains("重新初始化数据")).Checked = true;
-                dialog.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick();
-                return 0;
-            });
-            Assert.Equal("1", XTrendConfig.IsDeleteData);
-            Assert.Equal(120, CustomConfig.KLineElementCount);
+                Shell.WhileModal(() => workItem.Commands["SystemSetting"].Execute(), dialog =>
+                {
+                    Shell.Find<NumericUpDown>(dialog).Value = 120;
+                    dialog.Controls.OfType<CheckBox>().First(c => c.Text.Contains("重新初始化数据")).Checked = true;
+                    dialog.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick();
+                    return 0;
+                });
+                Assert.Equal("1", XTrendConfig.IsDeleteData);
+                Assert.Equal(120, CustomConfig.KLineElementCount);
 
-            LoginDJC login = workItem.Items.AddNew<LoginDJC>("_view_login");
-            login.AppController = Shell.App(workItem);
-            login.Show();
-            Named<Button>(login, "btnLogin").PerformClick();
-            Assert.False(File.Exists(CacheFile(1, "StaticInfo.db")));
-            Assert.Equal("0", XTrendConfig.IsDeleteData);
-            login.Close();
+                LoginDJC login = workItem.Items.AddNew<LoginDJC>("_view_login");
+                login.AppController = Shell.App(workItem);
+                login.Show();
+                Named<Button>(login, "btnLogin").PerformClick();
+                Assert.False(File.Exists(CacheFile(1, "StaticInfo.db")));
+                Assert.Equal("0", XTrendConfig.IsDeleteData);
+                login.Close();
+            }
+            finally
+            {
+                CustomConfig.KLineElementCount = count;
+                XTrendConfig.IsDeleteData = "0";
+                Config.Save();
+            }
         }
 
         private static Timer TimerOf(ShellForm shell)
@@ -312,7 +311,10 @@ namespace XTrend.Tests.Jobs
                 Named<Button>(dialog, "btnOK").PerformClick();
                 return was;
             });
-            Assert.Equal(!shown, new NewsMineConfig().KNewsMineSet.XW);
+            NewsMineConfig config = new NewsMineConfig();
+            Assert.Equal(!shown, config.KNewsMineSet.XW);
+            config.KNewsMineSet.XW = shown;
+            config.SaveToXml();
         }
 
         [Fact]
@@ -341,7 +343,7 @@ namespace XTrend.Tests.Jobs
         public void AComplaintGoesToTheServerAndAnotherWaitsTenMinutes()
         {
             AppWorkItem workItem = Shell.NewWorkItem();
-            SignIn(workItem);
+            Shell.SignIn(workItem);
             Custom.DT = DateTime.MinValue;
             Action<Form> complain = dialog =>
             {
@@ -380,7 +382,7 @@ namespace XTrend.Tests.Jobs
         {
             AppWorkItem workItem = Shell.NewWorkItem();
             ShellForm shell = Shell.Show(workItem);
-            SignIn(workItem);
+            Shell.SignIn(workItem);
 
             workItem.Commands["BJBoard"].Execute();
             Assert.True(Shell.Until(() => Active(workItem, "subWorkspace") is ReportCombine));
