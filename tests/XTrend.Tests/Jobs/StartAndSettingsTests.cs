@@ -219,6 +219,7 @@ namespace XTrend.Tests.Jobs
                     // A channel takes its port (TCP 443, HTTP 80) unless the user writes another.
                     ComboBox channel = Named<ComboBox>(dialog, "comboChannelType");
                     TextBox remotingPort = Named<TextBox>(dialog, "txtRemotingPort");
+                    channel.SelectedIndex = 1;
                     channel.SelectedIndex = 0;
                     string tcp = remotingPort.Text;
                     channel.SelectedIndex = 1;
