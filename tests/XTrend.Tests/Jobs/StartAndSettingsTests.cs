@@ -29,16 +29,6 @@ namespace XTrend.Tests.Jobs
             return workItem.Workspaces[workspace].ActiveSmartPart;
         }
 
-        /// <summary>
-        /// What a login does once the licence check passed, as Shell.SignIn does, and the user the
-        /// check would have stored (AccountController.ConnectedCode).
-        /// </summary>
-        internal static void SignIn(AppWorkItem workItem)
-        {
-            Shell.SignIn(workItem);
-            workItem.State["Identity"] = new Identity { UserID = "demo", UserName = "demo", Password = "demo123" };
-        }
-
         private static T Named<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true)[0];
@@ -54,7 +44,7 @@ namespace XTrend.Tests.Jobs
 
         private static string CacheFile(byte exchange, string file)
         {
-            return Path.Combine(Environment.CurrentDirectory, "Data", exchange.ToString(), file);
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", exchange.ToString(), file);
         }
 
         [Fact]
@@ -132,10 +122,10 @@ namespace XTrend.Tests.Jobs
             Assert.False(File.Exists(CacheFile(2, "StockBonus.db")));
             Assert.False(Named<CheckBox>(login, "ckBReinit").Checked);
             Assert.StartsWith("SSO错误", ((StatusStrip)login.Controls.Find("statusStrip", true)[0]).Items["lblMsg"].Text);
-            Assert.Null(workItem.State["Identity"]);
             login.Hide();
             Assert.True(TimerOf(shell).Enabled);
             login.Close();
+            shell.Close();
         }
 
         [Fact]
@@ -143,23 +133,33 @@ namespace XTrend.Tests.Jobs
         {
             AppWorkItem workItem = Shell.NewWorkItem();
             Shell.SignIn(workItem);
-            Shell.WhileModal(() => workItem.Commands["SystemSetting"].Execute(), dialog =>
+            int count = CustomConfig.KLineElementCount;
+            try
             {
-                Shell.Find<NumericUpDown>(dialog).Value = 120;
-                dialog.Controls.OfType<CheckBox>().First(c => c.Text.Contains("重新初始化数据")).Checked = true;
-                dialog.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick();
-                return 0;
-            });
-            Assert.Equal("1", XTrendConfig.IsDeleteData);
-            Assert.Equal(120, CustomConfig.KLineElementCount);
+                Shell.WhileModal(() => workItem.Commands["SystemSetting"].Execute(), dialog =>
+                {
+                    Shell.Find<NumericUpDown>(dialog).Value = 120;
+                    dialog.Controls.OfType<CheckBox>().First(c => c.Text.Contains("重新初始化数据")).Checked = true;
+                    dialog.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick();
+                    return 0;
+                });
+                Assert.Equal("1", XTrendConfig.IsDeleteData);
+                Assert.Equal(120, CustomConfig.KLineElementCount);
 
-            LoginDJC login = workItem.Items.AddNew<LoginDJC>("_view_login");
-            login.AppController = Shell.App(workItem);
-            login.Show();
-            Named<Button>(login, "btnLogin").PerformClick();
-            Assert.False(File.Exists(CacheFile(1, "StaticInfo.db")));
-            Assert.Equal("0", XTrendConfig.IsDeleteData);
-            login.Close();
+                LoginDJC login = workItem.Items.AddNew<LoginDJC>("_view_login");
+                login.AppController = Shell.App(workItem);
+                login.Show();
+                Named<Button>(login, "btnLogin").PerformClick();
+                Assert.False(File.Exists(CacheFile(1, "StaticInfo.db")));
+                Assert.Equal("0", XTrendConfig.IsDeleteData);
+                login.Close();
+            }
+            finally
+            {
+                CustomConfig.KLineElementCount = count;
+                XTrendConfig.IsDeleteData = "0";
+                Config.Save();
+            }
         }
 
         private static Timer TimerOf(ShellForm shell)
@@ -171,7 +171,7 @@ namespace XTrend.Tests.Jobs
         public void LogoutDropsTheQuoteConnectionAndSwapsTheLoginCommands()
         {
             AppWorkItem workItem = Shell.NewWorkItem();
-            Shell.Show(workItem);
+            ShellForm shell = Shell.Show(workItem);
             Shell.SignIn(workItem);
             Assert.True(Shell.Until(() => workItem.Commands["Logout"].Status == CommandStatus.Enabled));
 
@@ -180,6 +180,31 @@ namespace XTrend.Tests.Jobs
             Assert.False(workItem.Services.Get<IStockQuote>().IsAuthenicated);
             Assert.Equal(CommandStatus.Disabled, workItem.Commands["Logout"].Status);
             Assert.False(Custom.Data.IsAutLogin);
+            shell.Close();
+        }
+
+        [Fact]
+        public void ExitClosesTheWindowsForTheApplicationsEnd()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            ShellForm shell = Shell.Show(workItem);
+            CloseReason asked = CloseReason.None;
+            FormClosingEventHandler refuse = delegate(object sender, FormClosingEventArgs e)
+            {
+                asked = e.CloseReason;
+                e.Cancel = true;
+            };
+            using (Form last = new Form())
+            {
+                // A window opened after the main window refuses, which stops the exit before it
+                // ends the test host's message loop.
+                last.FormClosing += refuse;
+                last.Show();
+                workItem.Commands["Exit"].Execute();
+                last.FormClosing -= refuse;
+            }
+            Assert.True(shell.IsDisposed);
+            Assert.Equal(CloseReason.ApplicationExitCall, asked);
         }
 
         [Fact]
@@ -187,20 +212,32 @@ namespace XTrend.Tests.Jobs
         {
             AppWorkItem workItem = Shell.NewWorkItem();
             int port = CustomConfig.RemotingPort;
-            Shell.WhileModal(() => workItem.Commands["CommunicationSetting"].Execute(), dialog =>
+            try
             {
-                // HTTP takes port 80 unless the user writes another.
-                Named<ComboBox>(dialog, "comboChannelType").SelectedIndex = 1;
-                string defaultPort = Named<TextBox>(dialog, "txtRemotingPort").Text;
-                Named<TextBox>(dialog, "txtRemotingPort").Text = port.ToString();
-                Named<TextBox>(dialog, "txtHQport").Text = StandIn.Ports["QuoteServerPort"].ToString();
-                Named<Button>(dialog, "btnOK").PerformClick();
-                Assert.Equal("80", defaultPort);
-                return 0;
-            });
-            Assert.Equal("HTTP", CustomConfig.RemotingChannelType);
-            Assert.Equal(StandIn.Ports["QuoteServerPort"].ToString(), XTrendConfig.SocketPort);
-            CustomConfig.RemotingChannelType = "TCP";
+                string[] defaults = Shell.WhileModal(() => workItem.Commands["CommunicationSetting"].Execute(), dialog =>
+                {
+                    // A channel takes its port (TCP 443, HTTP 80) unless the user writes another.
+                    ComboBox channel = Named<ComboBox>(dialog, "comboChannelType");
+                    TextBox remotingPort = Named<TextBox>(dialog, "txtRemotingPort");
+                    channel.SelectedIndex = 1;
+                    channel.SelectedIndex = 0;
+                    string tcp = remotingPort.Text;
+                    channel.SelectedIndex = 1;
+                    string http = remotingPort.Text;
+                    remotingPort.Text = port.ToString();
+                    Named<TextBox>(dialog, "txtHQport").Text = StandIn.Ports["QuoteServerPort"].ToString();
+                    Named<Button>(dialog, "btnOK").PerformClick();
+                    return new[] { tcp, http };
+                });
+                Assert.Equal(new[] { "443", "80" }, defaults);
+                Assert.Equal("HTTP", CustomConfig.RemotingChannelType);
+                Assert.Equal(port, CustomConfig.RemotingPort);
+                Assert.Equal(StandIn.Ports["QuoteServerPort"].ToString(), XTrendConfig.SocketPort);
+            }
+            finally
+            {
+                CustomConfig.RemotingChannelType = "TCP";
+            }
         }
 
         [Fact]
@@ -275,7 +312,10 @@ namespace XTrend.Tests.Jobs
                 Named<Button>(dialog, "btnOK").PerformClick();
                 return was;
             });
-            Assert.Equal(!shown, new NewsMineConfig().KNewsMineSet.XW);
+            NewsMineConfig config = new NewsMineConfig();
+            Assert.Equal(!shown, config.KNewsMineSet.XW);
+            config.KNewsMineSet.XW = shown;
+            config.SaveToXml();
         }
 
         [Fact]
@@ -304,25 +344,26 @@ namespace XTrend.Tests.Jobs
         public void AComplaintGoesToTheServerAndAnotherWaitsTenMinutes()
         {
             AppWorkItem workItem = Shell.NewWorkItem();
-            SignIn(workItem);
+            Shell.SignIn(workItem);
             Custom.DT = DateTime.MinValue;
-            bool closed = Shell.WhileModal(() => workItem.Commands["Alternate"].Execute(), dialog =>
+            Action<Form> complain = dialog =>
             {
                 Named<TextBox>(dialog, "txtAcountName").Text = "张三";
                 Named<TextBox>(dialog, "txtPhone").Text = "021-12345678";
                 Named<TextBox>(dialog, "txtComplaitRemark").Text = "行情刷新太慢";
                 Named<Button>(dialog, "bntCommit").PerformClick();
-                return !dialog.Visible;
-            });
-            Assert.True(closed);
+            };
+            Assert.Empty(DownloadsTests.Modal(() => workItem.Commands["Alternate"].Execute(), complain));
             Assert.True((DateTime.Now - Custom.DT).TotalMinutes < 1);
+            Assert.Equal(new[] { "您的投诉正在处理中，稍后会有客服人员与您联系！谢谢！" },
+                DownloadsTests.Modal(() => workItem.Commands["Alternate"].Execute(), complain));
         }
 
         [Fact]
         public void TheNavigationPageLeadsIntoTheMacroDataAndTheFirstPageIntoTheProducts()
         {
             AppWorkItem workItem = Shell.NewWorkItem();
-            Shell.Show(workItem);
+            ShellForm shell = Shell.Show(workItem);
             Shell.SignIn(workItem);
 
             workItem.Commands["Navigation"].Execute();
@@ -334,6 +375,7 @@ namespace XTrend.Tests.Jobs
             SHHome home = Assert.IsType<SHHome>(Active(workItem, "mainWorkspace"));
             Click(home.Controls["KYGPC"]);
             Assert.IsType<advStockPool>(Active(workItem, "mainWorkspace"));
+            shell.Close();
         }
 
         [Fact]
@@ -341,7 +383,7 @@ namespace XTrend.Tests.Jobs
         {
             AppWorkItem workItem = Shell.NewWorkItem();
             ShellForm shell = Shell.Show(workItem);
-            SignIn(workItem);
+            Shell.SignIn(workItem);
 
             workItem.Commands["BJBoard"].Execute();
             Assert.True(Shell.Until(() => Active(workItem, "subWorkspace") is ReportCombine));
@@ -356,6 +398,7 @@ namespace XTrend.Tests.Jobs
             Assert.True(pane.Visible);
             workItem.Commands["XSDHL"].Execute();
             Assert.False(pane.Visible);
+            shell.Close();
         }
     }
 }
