@@ -303,6 +303,9 @@ namespace BRITEZA.XTrend.Common
 		/// </summary>
 		public static void ExecuteAsync(this Action beginAction, Action endAction, Action<Exception> exceptionAction, System.ComponentModel.ISynchronizeInvoke obj)
 		{
+			// A view fetches as it is made, before it is shown: its control has no handle yet and
+			// does not marshal. Called on the UI thread, the results go back through its context.
+			System.Threading.SynchronizationContext ui = System.Threading.SynchronizationContext.Current as WindowsFormsSynchronizationContext;
 			System.Threading.ThreadStart ts = delegate
 			{
 				try
@@ -314,7 +317,11 @@ namespace BRITEZA.XTrend.Common
 				}
 				catch (Exception ex)
 				{
-					if (exceptionAction != null && obj.InvokeRequired)
+					if (exceptionAction != null && ui != null)
+					{
+						ui.Send(delegate { exceptionAction(ex); }, null);
+					}
+					else if (exceptionAction != null && obj.InvokeRequired)
 					{
 						obj.Invoke(exceptionAction, new object[] { ex });
 					}
@@ -327,7 +334,11 @@ namespace BRITEZA.XTrend.Common
 
 				if (endAction != null)
 				{
-					if (obj.InvokeRequired)
+					if (ui != null)
+					{
+						ui.Send(delegate { endAction(); }, null);
+					}
+					else if (obj.InvokeRequired)
 					{
 						obj.Invoke(endAction, null);
 					}

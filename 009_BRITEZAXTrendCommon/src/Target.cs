@@ -22,16 +22,17 @@ namespace BRITEZA.XTrend.Common
         UserControl,
         Module,
         Main,
-        Item,
         Internal,
         Change,
-        Assembly,
         Game,
         F10,
         VIEW = View,
         // 导航节点的“执行”与“统计”目标：分别即命令与视图。
         Doing = Command,
         Statistics = View,
+        // 页面内的视图（投资机会的各栏）：按视图显示在指定的工作区中。
+        Item = View,
+        Assembly = View,
         今日行情
     }
 

@@ -120,7 +120,7 @@ namespace BRITEZA.XTrend.Modules {
                         strRowNumber = intRowNumber.ToString();
                         // The number is drawn inside the row header area, offset 10 and 5 pixels
                         // from the row's top-left corner.
-                        e.Graphics.DrawString(strRowNumber, e.InheritedRowStyle.Font, brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                        e.Graphics.DrawString(strRowNumber, e.InheritedRowStyle.Font ?? Font, brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
                     }
                 }
             });

@@ -139,7 +139,7 @@ namespace BRITEZA.XTrend.Modules
 
                        string displayRowNumber = rowNumber.ToString();
 
-                       e.Graphics.DrawString(displayRowNumber, e.InheritedRowStyle.Font, v_brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
+                       e.Graphics.DrawString(displayRowNumber, e.InheritedRowStyle.Font ?? Font, v_brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
                    }
 
                }

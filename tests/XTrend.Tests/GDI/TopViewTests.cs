@@ -37,8 +37,12 @@ namespace XTrend.Tests.GDI
                 screen.OnKLinePeriodsChanged(this, new JEventArgs<KLineDatePeriods>(KLineDatePeriods.Day));
                 HolderTypeStatData probe = new HolderTypeStatData(Custom.Data, TopViewPeriod.Week);
                 probe.SecurityID = "600000";
+                // The loaded statistics are handed back on this (the UI) thread.
                 for (int i = 0; i < 200 && !Custom.Data[1].HolderTypeStatDataList.Exist(probe); i++)
+                {
+                    System.Windows.Forms.Application.DoEvents();
                     Thread.Sleep(50);
+                }
                 Assert.True(Custom.Data[1].HolderTypeStatDataList.Exist(probe), "statistics loaded");
 
                 // The K-line: one bar on each date the statistics were taken.

@@ -14,8 +14,13 @@ namespace XTrend.Tests.Jobs
     /// My stocks and groups (jobs J.1–J.5), behind the licence check, reached as a user reaches
     /// them from the main window.
     /// </summary>
-    public class MyStocksTests
+    public class MyStocksTests : IDisposable
     {
+        public void Dispose()
+        {
+            new StockPickingTests().Dispose();
+        }
+
         [Fact]
         public void MyStocksListTheWatchlistWithEachGainSincePickedAgainstTheCsi300()
         {

@@ -17,8 +17,18 @@ namespace XTrend.Tests.Jobs
     /// Stock picking and pools (jobs I.1–I.10), behind the licence check, reached as a user
     /// reaches them from the main window.
     /// </summary>
-    public class StockPickingTests
+    public class StockPickingTests : IDisposable
     {
+        // The main windows the test opened; closed after it, so that no view of one test stays
+        // on screen under the next one's dialogs.
+        private static readonly System.Collections.Generic.List<Form> opened = new System.Collections.Generic.List<Form>();
+
+        public void Dispose()
+        {
+            opened.ForEach(f => f.Close());
+            opened.Clear();
+        }
+
         /// <summary>
         /// Shows the main window and signs in, with the user the SSO check would have handed the
         /// login (the stand-in's user demo, whose watchlist the back-end holds).
@@ -26,6 +36,7 @@ namespace XTrend.Tests.Jobs
         internal static ShellForm SignIn(AppWorkItem workItem)
         {
             ShellForm shell = Shell.Show(workItem);
+            opened.Add(shell);
             Shell.SignIn(workItem);
             workItem.State["Identity"] = new Identity { UserID = "demo", UserName = "demo" };
             return shell;
@@ -53,6 +64,11 @@ namespace XTrend.Tests.Jobs
         {
             typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) });
+        }
+
+        internal static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
         }
 
         internal static ZedGraphControl Chart(Control view)
@@ -90,6 +106,31 @@ namespace XTrend.Tests.Jobs
             // The shares with analysts' targets, 贵州茅台 (20.57% short of its target) first.
             Assert.Equal("600519", grid.Rows[0].Cells[0].Value);
             Assert.Equal(20.57, gains[0], 2);
+        }
+
+        [Fact]
+        public void InvestmentOpportunitiesShowTheOverviewWhoseMoreLinkOpensTheInstitutionsPool()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            InvestOpportunityNav nav = Assert.IsType<InvestOpportunityNav>(OpenNode(workItem, "机构研究", "OrganizationResearch", null));
+            InvestOpportunityNaviView overview = Shell.Find<InvestOpportunityNaviView>(nav);
+            NavigationDataGridView pool = (NavigationDataGridView)overview.Controls.Find("NavInstituteStockPoolView", true)[0];
+            Assert.True(Shell.Until(() => pool.DV != null && pool.DV.Count > 0));
+
+            Click(pool.Controls.Find("lnkMore", true)[0]);
+            TabControl tabs = Shell.Find<TabControl>(nav);
+            Assert.Equal("机构股票池", tabs.SelectedTab.Text);
+            InstituteStockPool poolView = Assert.IsType<InstituteStockPool>(tabs.SelectedTab.Controls[0]);
+            DataGridView grid = (DataGridView)poolView.Controls.Find("StockPoolView", true)[0];
+            // The bar starts on the last week's 买入 ratings, which the stand-in has none of; the
+            // last month's are the overview's.
+            Assert.True(Shell.Until(() => grid.DataSource != null), "bound");
+            Assert.Equal(0, grid.Rows.Count);
+            ((ComboBox)poolView.Controls.Find("jComboBox_period", true)[0]).SelectedItem = "最近一月";
+            ((Button)poolView.Controls.Find("jButton_search", true)[0]).PerformClick();
+            Assert.True(Shell.Until(() => grid.Rows.Count > 0), "searched");
+            Assert.Equal(pool.DV.Cast<DataRowView>().Select(r => r["证券代码"]).Distinct(),
+                grid.Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem)["证券代码"]).Distinct());
         }
     }
 }
