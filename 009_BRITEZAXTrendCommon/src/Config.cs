@@ -303,9 +303,11 @@ namespace BRITEZA.XTrend.Common
 		/// </summary>
 		public static void ExecuteAsync(this Action beginAction, Action endAction, Action<Exception> exceptionAction, System.ComponentModel.ISynchronizeInvoke obj)
 		{
-			// A view fetches as it is made, before it is shown: its control has no handle yet and
-			// does not marshal. Called on the UI thread, the results go back through its context.
-			System.Threading.SynchronizationContext ui = System.Threading.SynchronizationContext.Current as WindowsFormsSynchronizationContext;
+			// A view fetches as it is made, before it is shown: while neither its control nor a
+			// parent has a handle, the results go back through the context of the UI thread it was
+			// called on (Mono's InvokeRequired looks at the control alone).
+			System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current as WindowsFormsSynchronizationContext;
+			System.Threading.SynchronizationContext ui = null;
 			System.Threading.ThreadStart ts = delegate
 			{
 				try
@@ -317,6 +319,7 @@ namespace BRITEZA.XTrend.Common
 				}
 				catch (Exception ex)
 				{
+					ui = Marshal(ref obj, context);
 					if (exceptionAction != null && ui != null)
 					{
 						ui.Send(delegate { exceptionAction(ex); }, null);
@@ -332,6 +335,7 @@ namespace BRITEZA.XTrend.Common
 					return;
 				}
 
+				ui = Marshal(ref obj, context);
 				if (endAction != null)
 				{
 					if (ui != null)
@@ -349,6 +353,25 @@ namespace BRITEZA.XTrend.Common
 				}
 			};
 			new System.Threading.Thread(ts).Start();
+		}
+
+		/// <summary>
+		/// Points obj at the control itself or its nearest parent with a handle; when there is none,
+		/// gives the UI context to send to instead (null when the call came from no UI thread).
+		/// </summary>
+		private static System.Threading.SynchronizationContext Marshal(ref System.ComponentModel.ISynchronizeInvoke obj, System.Threading.SynchronizationContext context)
+		{
+			Control control = obj as Control;
+			while (control != null && !control.IsHandleCreated && control.Parent != null)
+			{
+				control = control.Parent;
+			}
+			if (control == null || control.IsHandleCreated)
+			{
+				obj = control ?? obj;
+				return null;
+			}
+			return context;
 		}
 	}
 

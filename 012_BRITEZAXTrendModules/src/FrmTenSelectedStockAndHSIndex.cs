@@ -80,7 +80,7 @@ namespace BRITEZA.XTrend.Modules
                        , this.britezaGraphControl1);
 
       // Starts independently of the data requests above, so the page may load before the chart.
-      this.jWebBrowser1.Navigate(@"http://203.0.113.10/business/page/stock/index.jsp");
+      this.jWebBrowser1.Navigate(string.Format(@"http://{0}/business/page/stock/index.jsp", BRITEZA.XTrend.Common.Resx.GetObject<string>("RSS").TrimEnd('/')));
     }
 
     /// <summary>

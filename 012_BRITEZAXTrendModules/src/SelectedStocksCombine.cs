@@ -589,7 +589,7 @@ namespace BRITEZA.XTrend.Modules
         /// <summary>
         /// Feed address. GetURLFromRSS appends the report id to it.
         /// </summary>
-        private string ReportDownload = @"http://reports.example/pub/rss/rss.jsp?classid=129";
+        private string ReportDownload = string.Format(@"http://{0}/pub/rss/rss.jsp?classid=129", BRITEZA.XTrend.Common.Resx.GetObject<string>("RSS").TrimEnd('/'));
         private bool isShowAll = true;
         private string lastlink = string.Empty;
         private Label lbInfo;

@@ -36,5 +36,32 @@ namespace XTrend.Tests.Jobs
             Assert.Equal(3.94, Convert.ToDouble(grid.Rows[1].Cells[9].Value), 2);
             Assert.Equal(0.64, Convert.ToDouble(grid.Rows[1].Cells[10].Value), 2);
         }
+
+        [Fact]
+        public void AddingTheCurrentStockPutsItOnTheServersWatchlistAndTheLocalOne()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            StockPickingTests.SignIn(workItem);
+            Custom.Data.SetCurrent(1, "601857");
+            try
+            {
+                string said = Shell.WhileModal(() => workItem.Commands["AddMyStk"].Execute(), box => (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box));
+                Assert.Equal("成功加入自选股", said);
+                Assert.Contains(Custom.Data.DefineSecurityData, s => s.SecurityID == "601857" && s.SecurityExchange == 1);
+            }
+            finally
+            {
+                workItem.Services.Get<BRITEZA.XTrend.Services.RemotingService>().GetSchemaSelector().DeleteZXG("demo", "601857");
+            }
+        }
+
+        [Fact]
+        public void F6ShowsTheWatchlistAsAQuoteBoard()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            ShellForm shell = StockPickingTests.SignIn(workItem);
+            Shell.Press(shell, Keys.F6);
+            Assert.True(Shell.Until(() => workItem.Workspaces["subWorkspace"] != null && workItem.Workspaces["subWorkspace"].ActiveSmartPart is ReportCombine));
+        }
     }
 }

@@ -19,14 +19,18 @@ namespace XTrend.Tests.Jobs
     /// </summary>
     public class StockPickingTests : IDisposable
     {
-        // The main windows the test opened; closed after it, so that no view of one test stays
-        // on screen under the next one's dialogs.
+        // The main windows and forms the test opened; closed after it, so that no view of one test
+        // stays on screen under the next one's dialogs.
         private static readonly System.Collections.Generic.List<Form> opened = new System.Collections.Generic.List<Form>();
 
         public void Dispose()
         {
             opened.ForEach(f => f.Close());
             opened.Clear();
+            // The quote board of the watch list (F6) leaves the category its own; back to the
+            // start's.
+            Custom.Data.ChangedCategory(0, BRITEZA.XTrend.Data.CategoryType.Empty, null,
+                new BRITEZA.XTrend.Data.ZLibOutputDelegate(BRITEZA.XTrend.Services.ZLibCommon.Output));
         }
 
         /// <summary>
@@ -35,6 +39,9 @@ namespace XTrend.Tests.Jobs
         /// </summary>
         internal static ShellForm SignIn(AppWorkItem workItem)
         {
+            // Main windows other tests left open: under Mono a message box disables them, and a web
+            // view in one fails as it is disabled.
+            Application.OpenForms.OfType<ShellForm>().ToList().ForEach(f => f.Close());
             ShellForm shell = Shell.Show(workItem);
             opened.Add(shell);
             Shell.SignIn(workItem);
@@ -58,6 +65,19 @@ namespace XTrend.Tests.Jobs
                 Assert.True(workItem.Items.Get<NaviView>("_navi_" + schema).SelectNode(nodeId));
             }
             return workItem.Workspaces["subWorkspace"].ActiveSmartPart;
+        }
+
+        /// <summary>
+        /// The program's web host settings (VelneMex.resx) on the stand-in's port, as start.sh
+        /// writes them beside the program.
+        /// </summary>
+        internal static void OnStandInWebHost()
+        {
+            string resx = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "XTrend.Jobs.VelneMex.resx");
+            System.IO.File.WriteAllText(resx, System.Text.RegularExpressions.Regex.Replace(
+                System.IO.File.ReadAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VelneMex.resx")),
+                @"<value>(http://)?127\.0\.0\.1(:[0-9]*)?", "<value>${1}127.0.0.1:" + StandIn.Ports["WebPort"]));
+            typeof(Resx).GetField("resxPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, resx);
         }
 
         internal static void ClickCell(DataGridView grid, int column, int row)
@@ -131,6 +151,72 @@ namespace XTrend.Tests.Jobs
             Assert.True(Shell.Until(() => grid.Rows.Count > 0), "searched");
             Assert.Equal(pool.DV.Cast<DataRowView>().Select(r => r["证券代码"]).Distinct(),
                 grid.Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem)["证券代码"]).Distinct());
+        }
+
+        [Fact]
+        public void TheSampleStocksCommandChartsTheirAverageChangeAgainstTheCsi300()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            SignIn(workItem);
+            workItem.Commands["StockPicking"].Execute();
+            FrmTenSelectedStockAndHSIndex form = Application.OpenForms.OfType<FrmTenSelectedStockAndHSIndex>().Single();
+            opened.Add(form);
+            Assert.True(Shell.Until(() => Chart(form).GraphPane.CurveList.Count == 2));
+            Assert.Equal(new[] { "样本股", "沪深300指数" }, Chart(form).GraphPane.CurveList.Select(c => c.Label.Text).ToArray());
+            Assert.All(Chart(form).GraphPane.CurveList, c => Assert.True(c.Points.Count > 0));
+        }
+
+        [Fact]
+        public void TheProductPagesShowInTheMainWindow()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            SignIn(workItem);
+            foreach (string command in new[] { "KYGPC", "PSOGPC", "XGSC", "RDJC", "CYTM", "CWFX", "GGTX" })
+            {
+                workItem.Commands[command].Execute();
+                Assert.IsAssignableFrom<advPage>(workItem.Workspaces["mainWorkspace"].ActiveSmartPart);
+            }
+        }
+
+        [Fact]
+        public void TheStockPoolCommandListsTheStocksThatEnteredThePoolToday()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            SignIn(workItem);
+            workItem.Commands["StockPool"].Execute();
+            StockPoolView form = Application.OpenForms.OfType<StockPoolView>().Single();
+            opened.Add(form);
+            DataGridView grid = (DataGridView)form.Controls.Find("dgvStockPool", true)[0];
+            Assert.True(Shell.Until(() => grid.Rows.Count > 0));
+        }
+
+        [Fact]
+        public void TheSelectedStocksPoolListsTheInstitutionsPicks()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            OnStandInWebHost();
+            SelectedStocksCombine view = Assert.IsType<SelectedStocksCombine>(OpenNode(workItem, "机构研究", "OrganizationResearch", "O111"));
+            DataGridView grid = (DataGridView)view.Controls.Find("ReportView", true)[0];
+            // The last month's buy and overweight ratings, newest first.
+            Assert.True(Shell.Until(() => grid.Rows.Count > 0));
+            Assert.Equal("600519", ((DataRowView)grid.Rows[0].DataBoundItem)["StockCode"]);
+            Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.Contains((string)((DataRowView)r.DataBoundItem)["InvestClass"], new[] { "买入", "增持" }));
+        }
+
+        [Fact]
+        public void TheQuickWinWatchWindowsOpen()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            SignIn(workItem);
+            foreach (string command in new[] { "QWJC", "QWMRSPFX", "QWZTLS", "JHYDView" })
+            {
+                workItem.Commands[command].Execute();
+            }
+            foreach (Type t in new[] { typeof(DJCQWJCView), typeof(QWSPFX), typeof(ZTLSView), typeof(JHYDView) })
+            {
+                Form form = Application.OpenForms.Cast<Form>().Single(f => f.GetType() == t);
+                opened.Add(form);
+            }
         }
     }
 }
