@@ -120,6 +120,7 @@ namespace BRITEZA.XTrend.Modules {
                         strRowNumber = intRowNumber.ToString();
                         // The number is drawn inside the row header area, offset 10 and 5 pixels
                         // from the row's top-left corner.
+                        // Mono's inherited row style may hold no font; the grid's is the one it inherits.
                         e.Graphics.DrawString(strRowNumber, e.InheritedRowStyle.Font ?? Font, brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 5);
                     }
                 }
