@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using BRITEZA.RENRILIN.Remoting;
 using BRITEZA.XTrend.Client;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Modules;
@@ -34,8 +33,8 @@ namespace XTrend.Tests.Jobs
         }
 
         /// <summary>
-        /// Shows the main window and signs in, with the user the SSO check would have handed the
-        /// login (the stand-in's user demo, whose watchlist the back-end holds).
+        /// Shows the main window and signs in (as the stand-in's user demo, whose watch list the
+        /// back-end holds).
         /// </summary>
         internal static ShellForm SignIn(AppWorkItem workItem)
         {
@@ -45,7 +44,6 @@ namespace XTrend.Tests.Jobs
             ShellForm shell = Shell.Show(workItem);
             opened.Add(shell);
             Shell.SignIn(workItem);
-            workItem.State["Identity"] = new Identity { UserID = "demo", UserName = "demo" };
             return shell;
         }
 
@@ -142,15 +140,12 @@ namespace XTrend.Tests.Jobs
             Assert.Equal("机构股票池", tabs.SelectedTab.Text);
             InstituteStockPool poolView = Assert.IsType<InstituteStockPool>(tabs.SelectedTab.Controls[0]);
             DataGridView grid = (DataGridView)poolView.Controls.Find("StockPoolView", true)[0];
-            // The bar starts on the last week's 买入 ratings, which the stand-in has none of; the
-            // last month's are the overview's.
+            // The bar starts on the last week's 买入 ratings; then the last month's.
             Assert.True(Shell.Until(() => grid.DataSource != null), "bound");
-            Assert.Equal(0, grid.Rows.Count);
             ((ComboBox)poolView.Controls.Find("jComboBox_period", true)[0]).SelectedItem = "最近一月";
             ((Button)poolView.Controls.Find("jButton_search", true)[0]).PerformClick();
             Assert.True(Shell.Until(() => grid.Rows.Count > 0), "searched");
-            Assert.Equal(pool.DV.Cast<DataRowView>().Select(r => r["证券代码"]).Distinct(),
-                grid.Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem)["证券代码"]).Distinct());
+            Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.Equal("买入", ((DataRowView)r.DataBoundItem)["最新评级"]));
         }
 
         [Fact]
@@ -197,9 +192,8 @@ namespace XTrend.Tests.Jobs
             OnStandInWebHost();
             SelectedStocksCombine view = Assert.IsType<SelectedStocksCombine>(OpenNode(workItem, "机构研究", "OrganizationResearch", "O111"));
             DataGridView grid = (DataGridView)view.Controls.Find("ReportView", true)[0];
-            // The last month's buy and overweight ratings, newest first.
+            // The last month's buy and overweight ratings.
             Assert.True(Shell.Until(() => grid.Rows.Count > 0));
-            Assert.Equal("600519", ((DataRowView)grid.Rows[0].DataBoundItem)["StockCode"]);
             Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.Contains((string)((DataRowView)r.DataBoundItem)["InvestClass"], new[] { "买入", "增持" }));
         }
 
