@@ -14,8 +14,13 @@ namespace XTrend.Tests.Jobs
     /// My stocks and groups (jobs J.1–J.5), behind the licence check, reached as a user reaches
     /// them from the main window.
     /// </summary>
-    public class MyStocksTests
+    public class MyStocksTests : IDisposable
     {
+        public void Dispose()
+        {
+            new StockPickingTests().Dispose();
+        }
+
         [Fact]
         public void MyStocksListTheWatchlistWithEachGainSincePickedAgainstTheCsi300()
         {
@@ -30,6 +35,15 @@ namespace XTrend.Tests.Jobs
             // 沪深300 over the same days.
             Assert.Equal(3.94, Convert.ToDouble(grid.Rows[1].Cells[9].Value), 2);
             Assert.Equal(0.64, Convert.ToDouble(grid.Rows[1].Cells[10].Value), 2);
+        }
+
+        [Fact]
+        public void F6ShowsTheWatchlistAsAQuoteBoard()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            ShellForm shell = StockPickingTests.SignIn(workItem);
+            Shell.Press(shell, Keys.F6);
+            Assert.True(Shell.Until(() => workItem.Workspaces["subWorkspace"] != null && workItem.Workspaces["subWorkspace"].ActiveSmartPart is ReportCombine));
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using BRITEZA.RENRILIN.Remoting;
 using BRITEZA.XTrend.Client;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Modules;
@@ -17,17 +16,34 @@ namespace XTrend.Tests.Jobs
     /// Stock picking and pools (jobs I.1–I.10), behind the licence check, reached as a user
     /// reaches them from the main window.
     /// </summary>
-    public class StockPickingTests
+    public class StockPickingTests : IDisposable
     {
+        // The main windows and forms the test opened; closed after it, so that no view of one test
+        // stays on screen under the next one's dialogs.
+        private static readonly System.Collections.Generic.List<Form> opened = new System.Collections.Generic.List<Form>();
+
+        public void Dispose()
+        {
+            opened.ForEach(f => f.Close());
+            opened.Clear();
+            // The quote board of the watch list (F6) leaves the category its own; back to the
+            // start's.
+            Custom.Data.ChangedCategory(0, BRITEZA.XTrend.Data.CategoryType.Empty, null,
+                new BRITEZA.XTrend.Data.ZLibOutputDelegate(BRITEZA.XTrend.Services.ZLibCommon.Output));
+        }
+
         /// <summary>
-        /// Shows the main window and signs in, with the user the SSO check would have handed the
-        /// login (the stand-in's user demo, whose watchlist the back-end holds).
+        /// Shows the main window and signs in (as the stand-in's user demo, whose watch list the
+        /// back-end holds).
         /// </summary>
         internal static ShellForm SignIn(AppWorkItem workItem)
         {
+            // Main windows other tests left open: under Mono a message box disables them, and a web
+            // view in one fails as it is disabled.
+            Application.OpenForms.OfType<ShellForm>().ToList().ForEach(f => f.Close());
             ShellForm shell = Shell.Show(workItem);
+            opened.Add(shell);
             Shell.SignIn(workItem);
-            workItem.State["Identity"] = new Identity { UserID = "demo", UserName = "demo" };
             return shell;
         }
 
@@ -49,10 +65,28 @@ namespace XTrend.Tests.Jobs
             return workItem.Workspaces["subWorkspace"].ActiveSmartPart;
         }
 
+        /// <summary>
+        /// The program's web host settings (VelneMex.resx) on the stand-in's port, as start.sh
+        /// writes them beside the program.
+        /// </summary>
+        internal static void OnStandInWebHost()
+        {
+            string resx = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "XTrend.Jobs.VelneMex.resx");
+            System.IO.File.WriteAllText(resx, System.Text.RegularExpressions.Regex.Replace(
+                System.IO.File.ReadAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VelneMex.resx")),
+                @"<value>(http://)?127\.0\.0\.1(:[0-9]*)?", "<value>${1}127.0.0.1:" + StandIn.Ports["WebPort"]));
+            typeof(Resx).GetField("resxPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, resx);
+        }
+
         internal static void ClickCell(DataGridView grid, int column, int row)
         {
             typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) });
+        }
+
+        internal static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
         }
 
         internal static ZedGraphControl Chart(Control view)
@@ -90,6 +124,93 @@ namespace XTrend.Tests.Jobs
             // The shares with analysts' targets, 贵州茅台 (20.57% short of its target) first.
             Assert.Equal("600519", grid.Rows[0].Cells[0].Value);
             Assert.Equal(20.57, gains[0], 2);
+        }
+
+        [Fact]
+        public void InvestmentOpportunitiesShowTheOverviewWhoseMoreLinkOpensTheInstitutionsPool()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            InvestOpportunityNav nav = Assert.IsType<InvestOpportunityNav>(OpenNode(workItem, "机构研究", "OrganizationResearch", null));
+            InvestOpportunityNaviView overview = Shell.Find<InvestOpportunityNaviView>(nav);
+            NavigationDataGridView pool = (NavigationDataGridView)overview.Controls.Find("NavInstituteStockPoolView", true)[0];
+            Assert.True(Shell.Until(() => pool.DV != null && pool.DV.Count > 0));
+
+            Click(pool.Controls.Find("lnkMore", true)[0]);
+            TabControl tabs = Shell.Find<TabControl>(nav);
+            Assert.Equal("机构股票池", tabs.SelectedTab.Text);
+            InstituteStockPool poolView = Assert.IsType<InstituteStockPool>(tabs.SelectedTab.Controls[0]);
+            DataGridView grid = (DataGridView)poolView.Controls.Find("StockPoolView", true)[0];
+            // The bar starts on the last week's 买入 ratings; then the last month's.
+            Assert.True(Shell.Until(() => grid.DataSource != null), "bound");
+            ((ComboBox)poolView.Controls.Find("jComboBox_period", true)[0]).SelectedItem = "最近一月";
+            ((Button)poolView.Controls.Find("jButton_search", true)[0]).PerformClick();
+            Assert.True(Shell.Until(() => grid.Rows.Count > 0), "searched");
+            Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.Equal("买入", ((DataRowView)r.DataBoundItem)["最新评级"]));
+        }
+
+        [Fact]
+        public void TheSampleStocksCommandChartsTheirAverageChangeAgainstTheCsi300()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            SignIn(workItem);
+            workItem.Commands["StockPicking"].Execute();
+            FrmTenSelectedStockAndHSIndex form = Application.OpenForms.OfType<FrmTenSelectedStockAndHSIndex>().Single();
+            opened.Add(form);
+            Assert.True(Shell.Until(() => Chart(form).GraphPane.CurveList.Count == 2));
+            Assert.Equal(new[] { "样本股", "沪深300指数" }, Chart(form).GraphPane.CurveList.Select(c => c.Label.Text).ToArray());
+            Assert.All(Chart(form).GraphPane.CurveList, c => Assert.True(c.Points.Count > 0));
+        }
+
+        [Fact]
+        public void TheProductPagesShowInTheMainWindow()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            SignIn(workItem);
+            foreach (string command in new[] { "KYGPC", "PSOGPC", "XGSC", "RDJC", "CYTM", "CWFX", "GGTX" })
+            {
+                workItem.Commands[command].Execute();
+                Assert.IsAssignableFrom<advPage>(workItem.Workspaces["mainWorkspace"].ActiveSmartPart);
+            }
+        }
+
+        [Fact]
+        public void TheStockPoolCommandListsTheStocksThatEnteredThePoolToday()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            SignIn(workItem);
+            workItem.Commands["StockPool"].Execute();
+            StockPoolView form = Application.OpenForms.OfType<StockPoolView>().Single();
+            opened.Add(form);
+            DataGridView grid = (DataGridView)form.Controls.Find("dgvStockPool", true)[0];
+            Assert.True(Shell.Until(() => grid.Rows.Count > 0));
+        }
+
+        [Fact]
+        public void TheSelectedStocksPoolListsTheInstitutionsPicks()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            OnStandInWebHost();
+            SelectedStocksCombine view = Assert.IsType<SelectedStocksCombine>(OpenNode(workItem, "机构研究", "OrganizationResearch", "O111"));
+            DataGridView grid = (DataGridView)view.Controls.Find("ReportView", true)[0];
+            // The last month's buy and overweight ratings.
+            Assert.True(Shell.Until(() => grid.Rows.Count > 0));
+            Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.Contains((string)((DataRowView)r.DataBoundItem)["InvestClass"], new[] { "买入", "增持" }));
+        }
+
+        [Fact]
+        public void TheQuickWinWatchWindowsOpen()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            SignIn(workItem);
+            foreach (string command in new[] { "QWJC", "QWMRSPFX", "QWZTLS", "JHYDView" })
+            {
+                workItem.Commands[command].Execute();
+            }
+            foreach (Type t in new[] { typeof(DJCQWJCView), typeof(QWSPFX), typeof(ZTLSView), typeof(JHYDView) })
+            {
+                Form form = Application.OpenForms.Cast<Form>().Single(f => f.GetType() == t);
+                opened.Add(form);
+            }
         }
     }
 }
