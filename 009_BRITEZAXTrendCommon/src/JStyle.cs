@@ -554,10 +554,14 @@ K线或时区图成交量柱线颜色
                 }
                 if (pi.PropertyType == typeof(Color[]))
                 {
-                    // A missing or empty list node gives a zero-length array, which empties the
-                    // list in the setter.
+                    // A missing or empty list node keeps the list as it is: the built-in schemes
+                    // carry no DefineColors2, and the yield chart indexes it.
                     XmlNode temp = GetNode(nodeColor, pi.Name);
                     XmlNodeList temps = temp.SelectNodes("Color");
+                    if (temps.Count == 0)
+                    {
+                        continue;
+                    }
                     Color[] colors = new Color[temps.Count];
                     for (int i = 0; i < colors.Length; i++)
                     {

@@ -18,6 +18,7 @@ namespace XTrend.Tests.Client
         public static AppWorkItem NewWorkItem()
         {
             // BRITEZA.config as start.sh writes it: the back-end stand-in on 127.0.0.1
+            CustomConfig.RemotingChannelType = "TCP";
             CustomConfig.RemotingDNS = "127.0.0.1";
             CustomConfig.RemotingPort = StandIn.Ports["BackEndPort"];
             DataConfig.F10URL = "http://127.0.0.1:" + StandIn.Ports["WebPort"] + "/F10Data/JLF10/";
@@ -64,6 +65,8 @@ namespace XTrend.Tests.Client
             quote.SocketPort = StandIn.Ports["QuoteServerPort"];
             quote.UserName = quickWin.UserName = "demo";
             quote.Password = quickWin.Password = "demo123";
+            // the back-end's user, as AccountController.ConnectedCode keeps it
+            workItem.State["Identity"] = new BRITEZA.RENRILIN.Remoting.Identity { UserID = "demo", UserName = "demo", Password = "demo123" };
             InitController init = workItem.Items.AddNew<InitController>("_init");
             bool done = false;
             init.DataResponsed += delegate { done = true; };

@@ -20,8 +20,6 @@ namespace XTrend.Tests.Jobs
         {
             AppWorkItem workItem = Shell.NewWorkItem();
             Shell.Show(workItem);
-            // the back-end's user, as a login's AccountController.ConnectedCode keeps it
-            workItem.State["Identity"] = new BRITEZA.RENRILIN.Remoting.Identity { UserID = "demo", UserName = "demo", Password = "demo123" };
             Shell.SignIn(workItem);
             return workItem;
         }

@@ -292,6 +292,8 @@ namespace XTrend.Tests.Jobs
                 JStyle black = new JStyle();
                 black.LoadFromXML(StyleConfig.GetStyle("黑色经典"));
                 Assert.Equal(black.SaveToXML(), Custom.Style.SaveToXML());
+                // the built-in schemes name no yield-chart colours: the program's stay
+                Assert.NotEmpty(Custom.Style.DefineColors2);
             }
             finally
             {
