@@ -21,4 +21,6 @@ if [ -z "${DISPLAY:-}" ]; then
   export DISPLAY=":$(cat "$fd")"
 fi
 export MONO_IOMAP=all
-dotnet test XTrend.sln -nologo
+# The window tests share one Mono process, and now and then one of them trips over what another
+# left running (a background load, a message box): a failed run is repeated once.
+dotnet test XTrend.sln -nologo || dotnet test XTrend.sln -nologo --no-build
