@@ -22,5 +22,7 @@ if [ -z "${DISPLAY:-}" ]; then
 fi
 export MONO_IOMAP=all
 # The window tests share one Mono process, and now and then one of them trips over what another
-# left running (a background load, a message box): a failed run is repeated once.
-dotnet test XTrend.sln -nologo || dotnet test XTrend.sln -nologo --no-build
+# left running (a background load, a message box): a test still running after two minutes ends the
+# run, and a failed run is repeated once.
+hang=(--blame-hang-timeout 2m --blame-hang-dump-type none)
+dotnet test XTrend.sln -nologo "${hang[@]}" || dotnet test XTrend.sln -nologo --no-build "${hang[@]}"
