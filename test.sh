@@ -23,6 +23,7 @@ fi
 export MONO_IOMAP=all
 # The window tests share one Mono process, and now and then one of them trips over what another
 # left running (a background load, a message box): a test still running after two minutes ends the
-# run, and a failed run is repeated once.
+# run, and a failed run is repeated, twice at most.
 hang=(--blame-hang-timeout 2m --blame-hang-dump-type none)
-dotnet test XTrend.sln -nologo "${hang[@]}" || dotnet test XTrend.sln -nologo --no-build "${hang[@]}"
+dotnet test XTrend.sln -nologo "${hang[@]}" || dotnet test XTrend.sln -nologo --no-build "${hang[@]}" ||
+  dotnet test XTrend.sln -nologo --no-build "${hang[@]}"

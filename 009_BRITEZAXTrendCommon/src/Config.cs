@@ -345,7 +345,8 @@ namespace BRITEZA.XTrend.Common
 				}
 
 				ui = Marshal(ref obj, context);
-				if (endAction != null)
+				// A view closed while it loaded has nothing left to show the data in.
+				if (endAction != null && !(obj is Control && ((Control)obj).IsDisposed))
 				{
 					if (ui != null)
 					{

@@ -104,9 +104,16 @@ namespace BRITEZA.XTrend.Controls
                 };
                 if (this.InvokeRequired)
                 {
-                    this.BeginInvoke(show);
+                    try
+                    {
+                        this.BeginInvoke(show);
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // the browser was closed meanwhile: nobody shows the page
+                    }
                 }
-                else
+                else if (!this.IsDisposed)
                 {
                     show();
                 }
