@@ -21,9 +21,16 @@ if [ -z "${DISPLAY:-}" ]; then
   export DISPLAY=":$(cat "$fd")"
 fi
 export MONO_IOMAP=all
-# The window tests share one Mono process, and now and then one of them trips over what another
-# left running (a background load, a message box): a test still running after two minutes ends the
-# run, and a failed run is repeated, twice at most.
+# The window tests of one process are not wholly independent: now and then one trips over what an
+# earlier one left running (a background load, a message box). So each test class runs in a process
+# of its own; a test still running after two minutes ends its run, and a failed run is repeated,
+# twice at most.
+dotnet build XTrend.sln -nologo
 hang=(--blame-hang-timeout 2m --blame-hang-dump-type none)
-dotnet test XTrend.sln -nologo "${hang[@]}" || dotnet test XTrend.sln -nologo --no-build "${hang[@]}" ||
-  dotnet test XTrend.sln -nologo --no-build "${hang[@]}"
+failed=()
+for class in $(grep -rhoP '^\s*public class \K\w+Tests\b' tests/XTrend.Tests --include=*.cs | sort -u); do
+  run() { dotnet test tests/XTrend.Tests/XTrend.Tests.csproj -nologo --no-build "${hang[@]}" --filter "FullyQualifiedName~.$class."; }
+  run || run || run || failed+=("$class")
+done
+if [ ${#failed[@]} -gt 0 ]; then echo "FAILED: ${failed[*]}"; exit 1; fi
+echo "all test classes passed"
