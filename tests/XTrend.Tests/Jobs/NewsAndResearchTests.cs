@@ -68,8 +68,8 @@ namespace XTrend.Tests.Jobs
         {
             ToolStripMenuItem news = (ToolStripMenuItem)workItem.Items.Get<ShellForm>("_shell").MainMenuStrip.Items[5];
             news.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == menu).PerformClick();
-            NaviView navi = workItem.Items.Get<NaviView>("_navi_" + schema);
-            Assert.True(Shell.Until(() => Shell.Find<TreeView>(navi).Nodes.Count > 0));
+            NaviView navi = null;
+            Assert.True(Shell.Until(() => (navi = workItem.Items.Get<NaviView>("_navi_" + schema)) != null && Shell.Find<TreeView>(navi) != null && Shell.Find<TreeView>(navi).Nodes.Count > 0));
             Assert.True(navi.SelectNode(nodeId));
             return Assert.IsType<T>(workItem.Workspaces["subWorkspace"].ActiveSmartPart);
         }
