@@ -312,11 +312,10 @@ namespace BRITEZA.XTrend.Common
 		/// </summary>
 		public static void ExecuteAsync(this Action beginAction, Action endAction, Action<Exception> exceptionAction, System.ComponentModel.ISynchronizeInvoke obj)
 		{
-			// A view fetches as it is made, before it is shown: while neither its control nor a
-			// parent has a handle, the results go back through the context of the UI thread it was
-			// called on (Mono's InvokeRequired looks at the control alone).
+			// Called on the UI thread, the results go back through its context: Mono's InvokeRequired
+			// looks at the control alone, and is false while the control has no handle or one is
+			// being made for it.
 			System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current as WindowsFormsSynchronizationContext;
-			System.Threading.SynchronizationContext ui = null;
 			System.Threading.ThreadStart ts = delegate
 			{
 				try
@@ -328,60 +327,47 @@ namespace BRITEZA.XTrend.Common
 				}
 				catch (Exception ex)
 				{
-					ui = Marshal(ref obj, context);
-					if (exceptionAction != null && ui != null)
+					if (exceptionAction != null)
 					{
-						ui.Send(delegate { exceptionAction(ex); }, null);
-					}
-					else if (exceptionAction != null && obj.InvokeRequired)
-					{
-						obj.Invoke(exceptionAction, new object[] { ex });
-					}
-					else if (exceptionAction != null)
-					{
-						exceptionAction(ex);
+						Marshal(obj, context, delegate { exceptionAction(ex); });
 					}
 					return;
 				}
 
-				ui = Marshal(ref obj, context);
 				// A view closed while it loaded has nothing left to show the data in.
 				if (endAction != null && !(obj is Control && ((Control)obj).IsDisposed))
 				{
-					if (ui != null)
-					{
-						ui.Send(delegate { endAction(); }, null);
-					}
-					else if (obj.InvokeRequired)
-					{
-						obj.Invoke(endAction, null);
-					}
-					else
-					{
-						endAction();
-					}
+					Marshal(obj, context, endAction);
 				}
 			};
 			new System.Threading.Thread(ts).Start();
 		}
 
 		/// <summary>
-		/// Points obj at the control itself or its nearest parent with a handle; when there is none,
-		/// gives the UI context to send to instead (null when the call came from no UI thread).
+		/// Runs action through the UI context when there is one, else on the thread of obj or of its
+		/// nearest parent with a handle.
 		/// </summary>
-		private static System.Threading.SynchronizationContext Marshal(ref System.ComponentModel.ISynchronizeInvoke obj, System.Threading.SynchronizationContext context)
+		private static void Marshal(System.ComponentModel.ISynchronizeInvoke obj, System.Threading.SynchronizationContext context, Action action)
 		{
+			if (context != null)
+			{
+				context.Send(delegate { action(); }, null);
+				return;
+			}
 			Control control = obj as Control;
 			while (control != null && !control.IsHandleCreated && control.Parent != null)
 			{
 				control = control.Parent;
 			}
-			if (control == null || control.IsHandleCreated)
+			obj = control ?? obj;
+			if (obj.InvokeRequired)
 			{
-				obj = control ?? obj;
-				return null;
+				obj.Invoke(action, null);
 			}
-			return context;
+			else
+			{
+				action();
+			}
 		}
 	}
 

@@ -65,6 +65,19 @@ namespace XTrend.Tests.Jobs
             return workItem.Workspaces["subWorkspace"].ActiveSmartPart;
         }
 
+        /// <summary>
+        /// The program's web host settings (VelneMex.resx) on the stand-in's port, as start.sh
+        /// writes them beside the program.
+        /// </summary>
+        internal static void OnStandInWebHost()
+        {
+            string resx = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "XTrend.Jobs.VelneMex.resx");
+            System.IO.File.WriteAllText(resx, System.Text.RegularExpressions.Regex.Replace(
+                System.IO.File.ReadAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VelneMex.resx")),
+                @"<value>(http://)?127\.0\.0\.1(:[0-9]*)?", "<value>${1}127.0.0.1:" + StandIn.Ports["WebPort"]));
+            typeof(Resx).GetField("resxPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, resx);
+        }
+
         internal static void ClickCell(DataGridView grid, int column, int row)
         {
             typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -170,6 +183,18 @@ namespace XTrend.Tests.Jobs
             opened.Add(form);
             DataGridView grid = (DataGridView)form.Controls.Find("dgvStockPool", true)[0];
             Assert.True(Shell.Until(() => grid.Rows.Count > 0));
+        }
+
+        [Fact]
+        public void TheSelectedStocksPoolListsTheInstitutionsPicks()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            OnStandInWebHost();
+            SelectedStocksCombine view = Assert.IsType<SelectedStocksCombine>(OpenNode(workItem, "机构研究", "OrganizationResearch", "O111"));
+            DataGridView grid = (DataGridView)view.Controls.Find("ReportView", true)[0];
+            // The last month's buy and overweight ratings.
+            Assert.True(Shell.Until(() => grid.Rows.Count > 0));
+            Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.Contains((string)((DataRowView)r.DataBoundItem)["InvestClass"], new[] { "买入", "增持" }));
         }
 
         [Fact]
