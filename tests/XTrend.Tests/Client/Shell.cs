@@ -77,6 +77,17 @@ namespace XTrend.Tests.Client
         }
 
         /// <summary>
+        /// A new work item, its main window shown and signed in.
+        /// </summary>
+        public static AppWorkItem SignedIn()
+        {
+            AppWorkItem workItem = NewWorkItem();
+            Show(workItem);
+            SignIn(workItem);
+            return workItem;
+        }
+
+        /// <summary>
         /// Runs the message loop until the condition holds (false after ten seconds).
         /// </summary>
         public static bool Until(Func<bool> condition)
@@ -87,6 +98,21 @@ namespace XTrend.Tests.Client
                 Thread.Sleep(10);
             }
             return condition();
+        }
+
+        /// <summary>
+        /// A screen built up in a work item of its own with the back-end service, on a shown form.
+        /// </summary>
+        public static T Shown<T>(Form form) where T : Control
+        {
+            AppWorkItem workItem = new AppWorkItem();
+            workItem.Services.Add(new RemotingService("tcp://127.0.0.1:" + StandIn.Ports["BackEndPort"]));
+            T screen = workItem.Items.AddNew<T>("_view_" + typeof(T).Name);
+            screen.Dock = DockStyle.Fill;
+            form.Size = new System.Drawing.Size(820, 600);
+            form.Controls.Add(screen);
+            form.Show();
+            return screen;
         }
 
         /// <summary>

@@ -16,14 +16,6 @@ namespace XTrend.Tests.Jobs
     /// </summary>
     public class Level2Tests
     {
-        private static AppWorkItem SignedIn()
-        {
-            AppWorkItem workItem = Shell.NewWorkItem();
-            Shell.Show(workItem);
-            Shell.SignIn(workItem);
-            return workItem;
-        }
-
         /// <summary>
         /// The node of a navigation tree, as LinkController jumps to it.
         /// </summary>
@@ -53,7 +45,7 @@ namespace XTrend.Tests.Jobs
         [Fact]
         public void TheStripUnderTheChartListsTheOrderDetailsOfTheSecurity()
         {
-            AppWorkItem workItem = SignedIn();
+            AppWorkItem workItem = Shell.SignedIn();
             Custom.Data[1].DelegateDetailList.Clear();
             AnalysisCombine view = Jump<AnalysisCombine>(workItem, "Market", "Real");
             Assert.NotNull(Shell.Find<DelegateDetailView>(view));
@@ -63,7 +55,7 @@ namespace XTrend.Tests.Jobs
         [Fact]
         public void TheFiftyLevelTabListsTheBookOfAShenzhenFund()
         {
-            AppWorkItem workItem = SignedIn();
+            AppWorkItem workItem = Shell.SignedIn();
             // the tab strip shows for Shenzhen funds, warrants and HK shares
             Custom.Data.SetCurrent(2, "159915");
             AnalysisCombine view = Jump<AnalysisCombine>(workItem, "Market", "Real");
@@ -76,7 +68,7 @@ namespace XTrend.Tests.Jobs
         [Fact]
         public void TheQuickWinPanelsOfTheIndexShowTheMainForceAgainstTheRetailAccounts()
         {
-            AppWorkItem workItem = SignedIn();
+            AppWorkItem workItem = Shell.SignedIn();
             Custom.Data.SED.MinuteMinedDataList.Clear();
             Custom.Data.SED.KMinedRealTimeDataList.Clear();
             AnalysisCombine view = Jump<AnalysisCombine>(workItem, "Market", "SZZS");
@@ -89,7 +81,7 @@ namespace XTrend.Tests.Jobs
         [Fact]
         public void TheLevel2StatisticsWindowListsTheActiveIndustriesAndTheirShares()
         {
-            AppWorkItem workItem = SignedIn();
+            AppWorkItem workItem = Shell.SignedIn();
             workItem.Commands["L2Total"].Execute();
             L2TotalView view = workItem.Items.Get<L2TotalView>("_view_L2Total");
             Assert.True(view.Visible);
@@ -101,7 +93,7 @@ namespace XTrend.Tests.Jobs
         [Fact]
         public void TheInTradingScanShowsTheLevel2Strip()
         {
-            AppWorkItem workItem = SignedIn();
+            AppWorkItem workItem = Shell.SignedIn();
             Custom.Data[1].DelegateDetailList.Clear();
             workItem.Commands["InTrading"].Execute();
             L2ScanView view = workItem.Items.Get<L2ScanView>("_view_L2Scan");
@@ -113,7 +105,7 @@ namespace XTrend.Tests.Jobs
         [Fact]
         public void TheExpertRankingListsTheSharesByTheirFundIndicators()
         {
-            AppWorkItem workItem = SignedIn();
+            AppWorkItem workItem = Shell.SignedIn();
             Level2ExpertOrderCombine view = Jump<Level2ExpertOrderCombine>(workItem, "Statistics", "S405");
             Assert.True(Shell.Until(() => Shell.Find<JDataGridView>(view).Rows.Count > 0));
         }
@@ -121,7 +113,7 @@ namespace XTrend.Tests.Jobs
         [Fact]
         public void TheMarketDataStatisticsListTheLargeBuyOrders()
         {
-            AppWorkItem workItem = SignedIn();
+            AppWorkItem workItem = Shell.SignedIn();
             DataStatisticsCombine view = Jump<DataStatisticsCombine>(workItem, "Statistics", "S111");
             Assert.True(Shell.Until(() => Shell.Find<JDataGridView>(view).Rows.Count > 0));
         }

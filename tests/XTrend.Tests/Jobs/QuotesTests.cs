@@ -16,14 +16,6 @@ namespace XTrend.Tests.Jobs
     /// </summary>
     public class QuotesTests
     {
-        private static AppWorkItem SignedIn()
-        {
-            AppWorkItem workItem = Shell.NewWorkItem();
-            Shell.Show(workItem);
-            Shell.SignIn(workItem);
-            return workItem;
-        }
-
         private static object Active(AppWorkItem workItem, string workspace)
         {
             return workItem.Workspaces[workspace].ActiveSmartPart;
@@ -42,7 +34,7 @@ namespace XTrend.Tests.Jobs
         [Fact]
         public void TheShanghaiABoardListsTheSharesWithTheirLiveQuotes()
         {
-            AppWorkItem workItem = SignedIn();
+            AppWorkItem workItem = Shell.SignedIn();
             Custom.Data[1].MarketDataList.Clear();
             ReportCombine view = Jump<ReportCombine>(workItem, "SHAQuote");
             JMarketReport report = Shell.Find<JMarketReport>(view);
@@ -52,7 +44,7 @@ namespace XTrend.Tests.Jobs
         [Fact]
         public void ABoardReplyToAnotherRequestThanTheShownPageDoesNotReplaceItsRows()
         {
-            AppWorkItem workItem = SignedIn();
+            AppWorkItem workItem = Shell.SignedIn();
             ReportCombine view = Jump<ReportCombine>(workItem, "SHAQuote");
             JMarketReport report = Shell.Find<JMarketReport>(view);
             Assert.True(Shell.Until(() => report.GetSecurityIDs().Count > 0));
@@ -71,7 +63,7 @@ namespace XTrend.Tests.Jobs
         [Fact]
         public void TheIntradayChartShowsTheDaysMinuteLineAndTheBook()
         {
-            AppWorkItem workItem = SignedIn();
+            AppWorkItem workItem = Shell.SignedIn();
             Custom.Data.SED.MinuteDataList.Clear();
             AnalysisCombine view = Jump<AnalysisCombine>(workItem, "Real");
             Assert.NotNull(Shell.Find<MinuteLineCombine>(view));
@@ -83,7 +75,7 @@ namespace XTrend.Tests.Jobs
         [Fact]
         public void EnterOnADayOfTheKLineShowsThatDaysIntradayChart()
         {
-            AppWorkItem workItem = SignedIn();
+            AppWorkItem workItem = Shell.SignedIn();
             AnalysisCombine view = Jump<AnalysisCombine>(workItem, "KLine");
             Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.KLineData.Count > 0));
             BRITEZA.XTrend.GDI.KChart chart = Shell.Find<BRITEZA.XTrend.GDI.KChart>(view);
@@ -107,7 +99,7 @@ namespace XTrend.Tests.Jobs
         [Fact]
         public void AStockPickedForTheOverlayGetsItsKLinesOnTheChart()
         {
-            AppWorkItem workItem = SignedIn();
+            AppWorkItem workItem = Shell.SignedIn();
             Jump<AnalysisCombine>(workItem, "KLine");
             Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.KLineData.Count > 0));
             Custom.SecurityPlugs.Clear();
@@ -129,7 +121,7 @@ namespace XTrend.Tests.Jobs
         [Fact]
         public void ThePriceTabOfTheSidePanelListsTheVolumeAtEachPrice()
         {
-            AppWorkItem workItem = SignedIn();
+            AppWorkItem workItem = Shell.SignedIn();
             AnalysisCombine view = Jump<AnalysisCombine>(workItem, "Real");
             Assert.True(Shell.Until(() => Shell.Find<MarketDataCombine>(view) != null));
             BRITEZA.XTrend.GDI.JToolbar tabs = (BRITEZA.XTrend.GDI.JToolbar)typeof(MarketDataCombine)
@@ -146,7 +138,7 @@ namespace XTrend.Tests.Jobs
         [Fact]
         public void TheTradeTickerListsTheDaysTicks()
         {
-            AppWorkItem workItem = SignedIn();
+            AppWorkItem workItem = Shell.SignedIn();
             Custom.Data.SED.Transaction.Clear();
             DetailCombine view = Jump<DetailCombine>(workItem, "TradeTicker");
             Assert.True(Shell.Until(() => Custom.Data.SED.Transaction.Count > 0));
@@ -155,7 +147,7 @@ namespace XTrend.Tests.Jobs
         [Fact]
         public void TheMultiStockViewShowsAMinuteLineInEachCell()
         {
-            AppWorkItem workItem = SignedIn();
+            AppWorkItem workItem = Shell.SignedIn();
             Custom.Data.SED.MinuteDataList.Clear();
             MultiUniformCombine view = Jump<MultiUniformCombine>(workItem, "XStk");
             Assert.NotNull(Shell.Find<SimpleRealView>(view));
@@ -165,7 +157,7 @@ namespace XTrend.Tests.Jobs
         [Fact]
         public void TheRankingBoardListsTheTopRisers()
         {
-            AppWorkItem workItem = SignedIn();
+            AppWorkItem workItem = Shell.SignedIn();
             Custom.Data[1].MarketRanking = null;
             RankCombine view = Jump<RankCombine>(workItem, "SH81");
             Assert.True(Shell.Until(() => Custom.Data[1].MarketRanking != null));
@@ -174,7 +166,7 @@ namespace XTrend.Tests.Jobs
         [Fact]
         public void TheFourDimensionChartIsComputedFromTheKLines()
         {
-            AppWorkItem workItem = SignedIn();
+            AppWorkItem workItem = Shell.SignedIn();
             Jump<AnalysisCombine>(workItem, "KLine");
             Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.KLineData.Count > 0));
             FourDimCombine view = Jump<FourDimCombine>(workItem, "FourDim");
@@ -186,7 +178,7 @@ namespace XTrend.Tests.Jobs
         [Fact]
         public void TheOXChartIsComputedFromTheKLines()
         {
-            AppWorkItem workItem = SignedIn();
+            AppWorkItem workItem = Shell.SignedIn();
             Jump<AnalysisCombine>(workItem, "KLine");
             Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.KLineData.Count > 0));
             OXDataCombine view = Jump<OXDataCombine>(workItem, "OX");

@@ -10,6 +10,7 @@ using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Modules;
 using BRITEZA.XTrend.Services;
+using XTrend.Tests.Client;
 using Xunit;
 using ZedGraph;
 
@@ -22,29 +23,6 @@ namespace XTrend.Tests.Modules
     [Collection("WinForms")]
     public class ResearchScreensTests
     {
-        private static T Shown<T>(Form form) where T : Control
-        {
-            AppWorkItem workItem = new AppWorkItem();
-            workItem.Services.Add(new RemotingService("tcp://127.0.0.1:" + StandIn.Ports["BackEndPort"]));
-            T screen = workItem.Items.AddNew<T>("_view_" + typeof(T).Name);
-            screen.Dock = DockStyle.Fill;
-            form.Size = new System.Drawing.Size(820, 600);
-            form.Controls.Add(screen);
-            form.Show();
-            return screen;
-        }
-
-        private static void Pump(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(done());
-        }
-
         [Fact]
         public void StarAnalystPageListsOnlyTheStarAnalystsRecommendations()
         {
@@ -53,10 +31,10 @@ namespace XTrend.Tests.Modules
                 .Skip(1).Select(l => l.Split(',')).Where(f => int.Parse(f[2]) <= 3).Select(f => f[0]));
             using (Form form = new Form())
             {
-                StarAnalystRecommondStocks screen = Shown<StarAnalystRecommondStocks>(form);
+                StarAnalystRecommondStocks screen = Shell.Shown<StarAnalystRecommondStocks>(form);
                 screen.OnInitView(this, new JEventArgs<Target>(new Target(typeof(StarAnalystRecommondStocks).FullName)));
                 DataGridView grid = (DataGridView)screen.Controls.Find("StarAnalystView", true).Single();
-                Pump(() => grid.Rows.Count > 0);
+                Assert.True(Shell.Until(() => grid.Rows.Count > 0));
                 Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.Contains((string)((DataRowView)r.DataBoundItem)["分析师"], stars));
             }
         }
@@ -66,12 +44,12 @@ namespace XTrend.Tests.Modules
         {
             using (Form form = new Form())
             {
-                YieldBetweenIndexesAndStocks screen = Shown<YieldBetweenIndexesAndStocks>(form);
+                YieldBetweenIndexesAndStocks screen = Shell.Shown<YieldBetweenIndexesAndStocks>(form);
                 Func<CurveList> curves = () => ((ZedGraphControl)screen.Controls.Find("britezaGraphControl1", true).Single()).GraphPane.CurveList;
                 screen.AddNewStock(new SecurityData(1, "600036"));
-                Pump(() => curves().Count == 1);
+                Assert.True(Shell.Until(() => curves().Count == 1));
                 screen.AddNewStock(new SecurityData(2, "000858"));
-                Pump(() => curves().Count == 2);
+                Assert.True(Shell.Until(() => curves().Count == 2));
                 // The same security again draws no second curve.
                 screen.AddNewStock(new SecurityData(1, "600036"));
                 Thread.Sleep(500);

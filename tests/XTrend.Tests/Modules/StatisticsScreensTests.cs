@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using BRITEZA.XTrend.Client;
 using BRITEZA.XTrend.Modules;
-using BRITEZA.XTrend.Services;
+using XTrend.Tests.Client;
 using Xunit;
 
 namespace XTrend.Tests.Modules
@@ -18,29 +17,6 @@ namespace XTrend.Tests.Modules
     [Collection("WinForms")]
     public class StatisticsScreensTests
     {
-        private static T Shown<T>(Form form) where T : Control
-        {
-            AppWorkItem workItem = new AppWorkItem();
-            workItem.Services.Add(new RemotingService("tcp://127.0.0.1:" + StandIn.Ports["BackEndPort"]));
-            T screen = workItem.Items.AddNew<T>("_view_" + typeof(T).Name);
-            screen.Dock = DockStyle.Fill;
-            form.Size = new System.Drawing.Size(820, 600);
-            form.Controls.Add(screen);
-            form.Show();
-            return screen;
-        }
-
-        private static void Pump(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(done());
-        }
-
         private static IEnumerable<T> All<T>(Control parent) where T : Control
         {
             foreach (Control child in parent.Controls)
@@ -65,13 +41,13 @@ namespace XTrend.Tests.Modules
 
             using (Form form = new Form())
             {
-                SeatCombine screen = Shown<SeatCombine>(form);
+                SeatCombine screen = Shell.Shown<SeatCombine>(form);
                 SeatAnalysis analysis = All<SeatAnalysis>(screen).Single();
                 ((TextBox)analysis.Controls.Find("txtSeatName", true).Single()).Text = seat.Key;
                 ((Button)analysis.Controls.Find("btnSeatSearch", true).Single()).PerformClick();
 
                 DataGridView index = Grid(All<SeatAnalysisIndex>(analysis).Single());
-                Pump(() => index.Rows.Count == 1);
+                Assert.True(Shell.Until(() => index.Rows.Count == 1));
                 Assert.Equal(seat.Count().ToString(), index.Rows[0].Cells[1].Value.ToString());
                 Assert.Equal(seat.Count(f => double.Parse(f[5]) > double.Parse(f[6])).ToString(), index.Rows[0].Cells[2].Value.ToString());
 
@@ -89,11 +65,11 @@ namespace XTrend.Tests.Modules
         {
             using (Form form = new Form())
             {
-                HolderDetectionCombine screen = Shown<HolderDetectionCombine>(form);
+                HolderDetectionCombine screen = Shell.Shown<HolderDetectionCombine>(form);
                 All<HolderDetection>(screen).Single().BringControlToFront(1);
                 LatestHolderDetection latest = All<LatestHolderDetection>(screen).Single();
                 DataGridView grid = Grid(latest);
-                Pump(() => grid.Rows.Count > 0);
+                Assert.True(Shell.Until(() => grid.Rows.Count > 0));
 
                 QFIISearchItem bar = All<QFIISearchItem>(latest).Single();
                 int[] dates = grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToInt32(r.Cells["报告期"].Value)).ToArray();
