@@ -117,5 +117,13 @@ namespace XTrend.Tests.Jobs
             DataStatisticsCombine view = Jump<DataStatisticsCombine>(workItem, "Statistics", "S111");
             Assert.True(Shell.Until(() => Shell.Find<JDataGridView>(view).Rows.Count > 0));
         }
+
+        [Fact]
+        public void TheShareDataStatisticsListTheStocksLargeOrders()
+        {
+            AppWorkItem workItem = Shell.SignedIn();
+            ShareDataStatisticsCombine view = Jump<ShareDataStatisticsCombine>(workItem, "Statistics", "S406");
+            Assert.True(Shell.Until(() => Shell.Find<JDataGridView>(view).Rows.Count > 0));
+        }
     }
 }

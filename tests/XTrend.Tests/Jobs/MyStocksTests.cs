@@ -38,6 +38,24 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void AddingTheCurrentStockPutsItOnTheServersWatchlistAndTheLocalOne()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            StockPickingTests.SignIn(workItem);
+            Custom.Data.SetCurrent(1, "601857");
+            try
+            {
+                string said = Shell.WhileModal(() => workItem.Commands["AddMyStk"].Execute(), box => (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box));
+                Assert.Equal("成功加入自选股", said);
+                Assert.Contains(Custom.Data.DefineSecurityData, s => s.SecurityID == "601857" && s.SecurityExchange == 1);
+            }
+            finally
+            {
+                workItem.Services.Get<BRITEZA.XTrend.Services.RemotingService>().GetSchemaSelector().DeleteZXG("demo", "601857");
+            }
+        }
+
+        [Fact]
         public void F6ShowsTheWatchlistAsAQuoteBoard()
         {
             AppWorkItem workItem = Shell.NewWorkItem();
