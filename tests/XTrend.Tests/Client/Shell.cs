@@ -4,7 +4,9 @@ using System.Threading;
 using System.Windows.Forms;
 using BRITEZA.XTrend.Client;
 using BRITEZA.XTrend.Common;
+using BRITEZA.XTrend.Modules;
 using BRITEZA.XTrend.Services;
+using Xunit;
 
 namespace XTrend.Tests.Client
 {
@@ -85,6 +87,41 @@ namespace XTrend.Tests.Client
             Show(workItem);
             SignIn(workItem);
             return workItem;
+        }
+
+        public static object Active(AppWorkItem workItem, string workspace)
+        {
+            return workItem.Workspaces[workspace].ActiveSmartPart;
+        }
+
+        /// <summary>
+        /// The node of a navigation tree, as LinkController jumps to it.
+        /// </summary>
+        public static T Jump<T>(AppWorkItem workItem, string group, string item) where T : class
+        {
+            (workItem.Items.Get<LinkController>("link") ?? workItem.Items.AddNew<LinkController>("link")).JumpTo(group, item);
+            Assert.True(Until(() => Active(workItem, "subWorkspace") is T), item + " shows " + Active(workItem, "subWorkspace"));
+            return (T)Active(workItem, "subWorkspace");
+        }
+
+        /// <summary>
+        /// A click on a control that has no PerformClick (a link label of the program's).
+        /// </summary>
+        public static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// VelneMex.resx as start.sh writes it: its web hosts on the stand-in's web port.
+        /// </summary>
+        public static void OnStandInWebHost()
+        {
+            string resx = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "XTrend.Tests.VelneMex.resx");
+            System.IO.File.WriteAllText(resx, System.Text.RegularExpressions.Regex.Replace(
+                System.IO.File.ReadAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VelneMex.resx")),
+                @"<value>(http://)?127\.0\.0\.1(:[0-9]+)?", "<value>${1}127.0.0.1:" + StandIn.Ports["WebPort"]));
+            typeof(Resx).GetField("resxPath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, resx);
         }
 
         /// <summary>

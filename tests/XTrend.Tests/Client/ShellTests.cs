@@ -32,11 +32,6 @@ namespace XTrend.Tests.Client
             }
         }
 
-        private static object Active(AppWorkItem workItem, string workspace)
-        {
-            return workItem.Workspaces[workspace].ActiveSmartPart;
-        }
-
         [Fact]
         public void TheMainMenuAndToolStripsAreBuiltFromTheBackEndsNodes()
         {
@@ -66,10 +61,10 @@ namespace XTrend.Tests.Client
             ToolStripMenuItem news = (ToolStripMenuItem)shell.MainMenuStrip.Items[5];
             news.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "统计分析").PerformClick();
 
-            Assert.IsType<BrowserView>(Active(workItem, "mainWorkspace"));
+            Assert.IsType<BrowserView>(Shell.Active(workItem, "mainWorkspace"));
             // The tree comes in the background; its first leaf (专家排序—股票) opens when it is there.
-            Assert.True(Shell.Until(() => Active(workItem, "subWorkspace") is ExpertOrder));
-            ExpertOrder view = (ExpertOrder)Active(workItem, "subWorkspace");
+            Assert.True(Shell.Until(() => Shell.Active(workItem, "subWorkspace") is ExpertOrder));
+            ExpertOrder view = (ExpertOrder)Shell.Active(workItem, "subWorkspace");
             ProfitGridView grid = Shell.Find<ProfitGridView>(view);
             Assert.True(Shell.Until(() => grid.DV != null && grid.DV.Count > 0));
         }
@@ -83,10 +78,10 @@ namespace XTrend.Tests.Client
 
             // MacroView's 国民生产总值
             workItem.Items.AddNew<LinkController>("link").JumpTo("Report", "GDP");
-            Assert.Equal("0", Assert.IsType<MacroDataCombine>(Active(workItem, "subWorkspace")).ViewId);
+            Assert.Equal("0", Assert.IsType<MacroDataCombine>(Shell.Active(workItem, "subWorkspace")).ViewId);
 
             Shell.Press(shell, Keys.F10);
-            F10TitleTable title = Shell.Find<F10TitleTable>(Assert.IsType<F10>(Active(workItem, "subWorkspace")));
+            F10TitleTable title = Shell.Find<F10TitleTable>(Assert.IsType<F10>(Shell.Active(workItem, "subWorkspace")));
             Assert.Equal("600000", title.SecurityId);
             Assert.Equal(Custom.Data.SED.CurrentStaticInfo.Symbol, title.SecurityExchangeName);
             Assert.NotEmpty(title.SecurityExchangeName);
@@ -100,17 +95,17 @@ namespace XTrend.Tests.Client
             Shell.SignIn(workItem);
 
             workItem.Commands["StockNews_ToolBar"].Execute();
-            IndividualShareNewsCombine news = Assert.IsType<IndividualShareNewsCombine>(Active(workItem, "mainWorkspace"));
+            IndividualShareNewsCombine news = Assert.IsType<IndividualShareNewsCombine>(Shell.Active(workItem, "mainWorkspace"));
             Assert.Equal("stockcode=600000", news.UrlSearchItem);
             // A jump to a group that is no navigation tree enters its target the same way.
             Target analyst = new Target(typeof(AnalystResearch).FullName);
             analyst.AddParameter("URL", "pub/rss/rss.jsp?classid=76");
             analyst.AddParameter("XSLT", "NULL");
             workItem.Items.AddNew<LinkController>("link").JumpTo("AnalystSche", "A001", analyst);
-            Assert.IsType<AnalystResearch>(Active(workItem, "mainWorkspace"));
+            Assert.IsType<AnalystResearch>(Shell.Active(workItem, "mainWorkspace"));
 
             Shell.Press(shell, Keys.Escape);
-            Assert.Same(news, Active(workItem, "mainWorkspace"));
+            Assert.Same(news, Shell.Active(workItem, "mainWorkspace"));
             Assert.True(news.Enabled);
         }
 

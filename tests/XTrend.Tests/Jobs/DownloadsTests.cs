@@ -105,14 +105,14 @@ namespace XTrend.Tests.Jobs
                 File.WriteAllText(groups, "<UserStockGroup><Group Name=\"银行\" /></UserStockGroup>");
                 List<string> told = Modal(() => workItem.Commands["DownLoadData"].Execute(), dialog =>
                 {
-                    StartAndSettingsTests.Click(dialog.Controls.Find("rbDataBackup", true)[0]);
+                    Shell.Click(dialog.Controls.Find("rbDataBackup", true)[0]);
                     JDataBackup backup = Shell.Find<JDataBackup>(dialog);
                     backup.FileName = folder;
                     ((CheckBox)backup.Controls.Find("jCheckBoxSelect", true)[0]).Checked = true;
                     ((Button)backup.Controls.Find("btnBackup", true)[0]).PerformClick();
 
                     File.WriteAllText(groups, "<UserStockGroup />");
-                    StartAndSettingsTests.Click(dialog.Controls.Find("rbDataRestore", true)[0]);
+                    Shell.Click(dialog.Controls.Find("rbDataRestore", true)[0]);
                     JDataRestore restore = Shell.Find<JDataRestore>(dialog);
                     restore.FileName = Path.Combine(folder, "SelectStock");
                     ((CheckBox)restore.Controls.Find("jCheckBoxSelect", true)[0]).Checked = true;

@@ -27,11 +27,6 @@ namespace XTrend.Tests.Jobs
             return workItem;
         }
 
-        private static object Active(AppWorkItem workItem)
-        {
-            return workItem.Workspaces["subWorkspace"].ActiveSmartPart;
-        }
-
         /// <summary>
         /// The K-line chart of the Market tree, once its day bars are there.
         /// </summary>
@@ -39,9 +34,9 @@ namespace XTrend.Tests.Jobs
         {
             Custom.Data.SED.CurrentKData.GetKLineData(1).ResetItems(new KLineDataItem[0]);
             (workItem.Items.Get<LinkController>("link") ?? workItem.Items.AddNew<LinkController>("link")).JumpTo("Market", "KLine");
-            Assert.True(Shell.Until(() => Active(workItem) is AnalysisCombine && Shell.Find<KLineCombine>((Control)Active(workItem)) != null));
+            Assert.True(Shell.Until(() => Shell.Active(workItem, "subWorkspace") is AnalysisCombine && Shell.Find<KLineCombine>((Control)Shell.Active(workItem, "subWorkspace")) != null));
             Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.GetKLineData(1).Count > 0));
-            return Shell.Find<KChart>((Control)Active(workItem));
+            return Shell.Find<KChart>((Control)Shell.Active(workItem, "subWorkspace"));
         }
 
         [Fact]
@@ -67,8 +62,8 @@ namespace XTrend.Tests.Jobs
             ShellForm shell;
             AppWorkItem workItem = SignedIn(out shell);
             (workItem.Items.Get<LinkController>("link") ?? workItem.Items.AddNew<LinkController>("link")).JumpTo("Market", "TopView");
-            Assert.True(Shell.Until(() => Active(workItem) is KLineTopViewCombine));
-            KLineTopViewCombine view = (KLineTopViewCombine)Active(workItem);
+            Assert.True(Shell.Until(() => Shell.Active(workItem, "subWorkspace") is KLineTopViewCombine));
+            KLineTopViewCombine view = (KLineTopViewCombine)Shell.Active(workItem, "subWorkspace");
             Assert.IsType<MACD>(Custom.Guide.KNormalGuide);
             Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.GetKLineData(1).Count > 0));
             Assert.True(Shell.Find<TopViewZoneCombine>(view).Visible);

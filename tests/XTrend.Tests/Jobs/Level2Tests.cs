@@ -19,13 +19,6 @@ namespace XTrend.Tests.Jobs
         /// <summary>
         /// The node of a navigation tree, as LinkController jumps to it.
         /// </summary>
-        private static T Jump<T>(AppWorkItem workItem, string group, string item) where T : class
-        {
-            (workItem.Items.Get<LinkController>("link") ?? workItem.Items.AddNew<LinkController>("link")).JumpTo(group, item);
-            Assert.True(Shell.Until(() => workItem.Workspaces["subWorkspace"].ActiveSmartPart is T), item + " shows " + workItem.Workspaces["subWorkspace"].ActiveSmartPart);
-            return (T)workItem.Workspaces["subWorkspace"].ActiveSmartPart;
-        }
-
         private static DataGridView Grid(Control view, string name)
         {
             return (DataGridView)view.Controls.Find(name, true)[0];
@@ -47,7 +40,7 @@ namespace XTrend.Tests.Jobs
         {
             AppWorkItem workItem = Shell.SignedIn();
             Custom.Data[1].DelegateDetailList.Clear();
-            AnalysisCombine view = Jump<AnalysisCombine>(workItem, "Market", "Real");
+            AnalysisCombine view = Shell.Jump<AnalysisCombine>(workItem, "Market", "Real");
             Assert.NotNull(Shell.Find<DelegateDetailView>(view));
             Assert.True(Shell.Until(() => Custom.Data[1].DelegateDetailList[1, "600000"].Count > 0));
         }
@@ -58,7 +51,7 @@ namespace XTrend.Tests.Jobs
             AppWorkItem workItem = Shell.SignedIn();
             // the tab strip shows for Shenzhen funds, warrants and HK shares
             Custom.Data.SetCurrent(2, "159915");
-            AnalysisCombine view = Jump<AnalysisCombine>(workItem, "Market", "Real");
+            AnalysisCombine view = Shell.Jump<AnalysisCombine>(workItem, "Market", "Real");
             Click((BRITEZA.XTrend.GDI.JToolbar)view.Controls.Find("jToolbar1", true)[0], 1);
             L2AccountFiftyView fifty = Shell.Find<L2AccountFiftyView>(view);
             Assert.True(Shell.Until(() => fifty.Visible && Grid(fifty, "jView").Rows.Count > 0));
@@ -71,7 +64,7 @@ namespace XTrend.Tests.Jobs
             AppWorkItem workItem = Shell.SignedIn();
             Custom.Data.SED.MinuteMinedDataList.Clear();
             Custom.Data.SED.KMinedRealTimeDataList.Clear();
-            AnalysisCombine view = Jump<AnalysisCombine>(workItem, "Market", "SZZS");
+            AnalysisCombine view = Shell.Jump<AnalysisCombine>(workItem, "Market", "SZZS");
             Assert.True(Shell.Until(() => Custom.Data.SecurityID == "000001" && Shell.Find<L2AccountCompareRealView>(view) != null && Shell.Find<L2AccountCompareRealView>(view).Visible), "panel");
             Assert.True(Shell.Until(() => Custom.Data.SED.KMinedRealTimeDataList[1, "000001"].SecurityID == "000001"), "latest");
             Assert.True(Shell.Until(() => Custom.Data.SED.MinuteMinedDataList[1, "000001"].Items.Count > 0));
@@ -106,7 +99,7 @@ namespace XTrend.Tests.Jobs
         public void TheExpertRankingListsTheSharesByTheirFundIndicators()
         {
             AppWorkItem workItem = Shell.SignedIn();
-            Level2ExpertOrderCombine view = Jump<Level2ExpertOrderCombine>(workItem, "Statistics", "S405");
+            Level2ExpertOrderCombine view = Shell.Jump<Level2ExpertOrderCombine>(workItem, "Statistics", "S405");
             Assert.True(Shell.Until(() => Shell.Find<JDataGridView>(view).Rows.Count > 0));
         }
 
@@ -114,7 +107,7 @@ namespace XTrend.Tests.Jobs
         public void TheMarketDataStatisticsListTheLargeBuyOrders()
         {
             AppWorkItem workItem = Shell.SignedIn();
-            DataStatisticsCombine view = Jump<DataStatisticsCombine>(workItem, "Statistics", "S111");
+            DataStatisticsCombine view = Shell.Jump<DataStatisticsCombine>(workItem, "Statistics", "S111");
             Assert.True(Shell.Until(() => Shell.Find<JDataGridView>(view).Rows.Count > 0));
         }
 
@@ -122,7 +115,7 @@ namespace XTrend.Tests.Jobs
         public void TheShareDataStatisticsListTheStocksLargeOrders()
         {
             AppWorkItem workItem = Shell.SignedIn();
-            ShareDataStatisticsCombine view = Jump<ShareDataStatisticsCombine>(workItem, "Statistics", "S406");
+            ShareDataStatisticsCombine view = Shell.Jump<ShareDataStatisticsCombine>(workItem, "Statistics", "S406");
             Assert.True(Shell.Until(() => Shell.Find<JDataGridView>(view).Rows.Count > 0));
         }
     }

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using BRITEZA.XTrend.Client;
 using BRITEZA.XTrend.Common;
@@ -46,16 +45,14 @@ namespace XTrend.Tests.Jobs
         private AppWorkItem SignedIn()
         {
             workItem = Shell.NewWorkItem();
-            string bin = AppDomain.CurrentDomain.BaseDirectory, resx = Path.Combine(bin, "VelneMex.web.resx");
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
             Directory.CreateDirectory(Path.Combine(Application.StartupPath, "XSLTs"));
             foreach (string xsl in Directory.GetFiles(Path.Combine(bin, "XSLTs")))
             {
                 string copy = Path.Combine(Application.StartupPath, "XSLTs", Path.GetFileName(xsl));
                 if (!File.Exists(copy) || File.ReadAllText(copy) != File.ReadAllText(xsl)) File.Copy(xsl, copy, true);
             }
-            File.WriteAllText(resx, Regex.Replace(File.ReadAllText(Path.Combine(bin, "VelneMex.resx")),
-                @"<value>(http://)?127\.0\.0\.1(:[0-9]+)?", "<value>${1}127.0.0.1:" + StandIn.Ports["WebPort"]));
-            typeof(Resx).GetField("resxPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, resx);
+            Shell.OnStandInWebHost();
             Shell.Show(workItem);
             Shell.SignIn(workItem);
             return workItem;
@@ -101,17 +98,12 @@ namespace XTrend.Tests.Jobs
             return text.ToString();
         }
 
-        private static Control Active(AppWorkItem workItem, string workspace)
-        {
-            return (Control)workItem.Workspaces[workspace].ActiveSmartPart;
-        }
-
         [Fact]
         public void StockNewsListsTheCurrentSharesNewsAndSearchesThemByTitle()
         {
             SignedIn();
             workItem.Commands["StockNews_ToolBar"].Execute();
-            IndividualShareNewsCombine view = Assert.IsType<IndividualShareNewsCombine>(Active(workItem, "mainWorkspace"));
+            IndividualShareNewsCombine view = Assert.IsType<IndividualShareNewsCombine>(Shell.Active(workItem, "mainWorkspace"));
             string page = Shows(view, "浦发银行获机构密集调研");
             Assert.DoesNotContain("招商银行", page);
 
@@ -126,7 +118,7 @@ namespace XTrend.Tests.Jobs
         {
             SignedIn();
             workItem.Commands["MenuReportRes_TB"].Execute();
-            ReportBrowseCombine view = Assert.IsType<ReportBrowseCombine>(Active(workItem, "mainWorkspace"));
+            ReportBrowseCombine view = Assert.IsType<ReportBrowseCombine>(Shell.Active(workItem, "mainWorkspace"));
             // The latest reports of every share first, then the current share's.
             Assert.True(Shell.Until(() => Text(view).Contains("浦发银行(600000)") && !Text(view).Contains("平安银行(000001)")));
         }

@@ -16,27 +16,12 @@ namespace XTrend.Tests.Jobs
     /// </summary>
     public class QuotesTests
     {
-        private static object Active(AppWorkItem workItem, string workspace)
-        {
-            return workItem.Workspaces[workspace].ActiveSmartPart;
-        }
-
-        /// <summary>
-        /// The Market navigation node item, as LinkController jumps to it.
-        /// </summary>
-        private static T Jump<T>(AppWorkItem workItem, string item) where T : class
-        {
-            (workItem.Items.Get<LinkController>("link") ?? workItem.Items.AddNew<LinkController>("link")).JumpTo("Market", item);
-            Assert.True(Shell.Until(() => Active(workItem, "subWorkspace") is T), item + " shows " + Active(workItem, "subWorkspace"));
-            return (T)Active(workItem, "subWorkspace");
-        }
-
         [Fact]
         public void TheShanghaiABoardListsTheSharesWithTheirLiveQuotes()
         {
             AppWorkItem workItem = Shell.SignedIn();
             Custom.Data[1].MarketDataList.Clear();
-            ReportCombine view = Jump<ReportCombine>(workItem, "SHAQuote");
+            ReportCombine view = Shell.Jump<ReportCombine>(workItem, "Market", "SHAQuote");
             JMarketReport report = Shell.Find<JMarketReport>(view);
             Assert.True(Shell.Until(() => report.GetSecurityIDs().Count > 0 && Custom.Data[1].MarketDataList[report.GetSecurityIDs()[0]].LastPx > 0));
         }
@@ -45,7 +30,7 @@ namespace XTrend.Tests.Jobs
         public void ABoardReplyToAnotherRequestThanTheShownPageDoesNotReplaceItsRows()
         {
             AppWorkItem workItem = Shell.SignedIn();
-            ReportCombine view = Jump<ReportCombine>(workItem, "SHAQuote");
+            ReportCombine view = Shell.Jump<ReportCombine>(workItem, "Market", "SHAQuote");
             JMarketReport report = Shell.Find<JMarketReport>(view);
             Assert.True(Shell.Until(() => report.GetSecurityIDs().Count > 0));
             string[] shown = report.GetSecurityIDs().Select(s => s.SecurityID).ToArray();
@@ -65,7 +50,7 @@ namespace XTrend.Tests.Jobs
         {
             AppWorkItem workItem = Shell.SignedIn();
             Custom.Data.SED.MinuteDataList.Clear();
-            AnalysisCombine view = Jump<AnalysisCombine>(workItem, "Real");
+            AnalysisCombine view = Shell.Jump<AnalysisCombine>(workItem, "Market", "Real");
             Assert.NotNull(Shell.Find<MinuteLineCombine>(view));
             Assert.True(Shell.Until(() => Custom.Data.SED.MinuteDataList[1, "600000"].Count > 0));
             // the book beside the chart
@@ -76,7 +61,7 @@ namespace XTrend.Tests.Jobs
         public void EnterOnADayOfTheKLineShowsThatDaysIntradayChart()
         {
             AppWorkItem workItem = Shell.SignedIn();
-            AnalysisCombine view = Jump<AnalysisCombine>(workItem, "KLine");
+            AnalysisCombine view = Shell.Jump<AnalysisCombine>(workItem, "Market", "KLine");
             Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.KLineData.Count > 0));
             BRITEZA.XTrend.GDI.KChart chart = Shell.Find<BRITEZA.XTrend.GDI.KChart>(view);
             // the cursor on the last day, the trading day of the stand-in
@@ -100,7 +85,7 @@ namespace XTrend.Tests.Jobs
         public void AStockPickedForTheOverlayGetsItsKLinesOnTheChart()
         {
             AppWorkItem workItem = Shell.SignedIn();
-            Jump<AnalysisCombine>(workItem, "KLine");
+            Shell.Jump<AnalysisCombine>(workItem, "Market", "KLine");
             Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.KLineData.Count > 0));
             Custom.SecurityPlugs.Clear();
 
@@ -122,7 +107,7 @@ namespace XTrend.Tests.Jobs
         public void ThePriceTabOfTheSidePanelListsTheVolumeAtEachPrice()
         {
             AppWorkItem workItem = Shell.SignedIn();
-            AnalysisCombine view = Jump<AnalysisCombine>(workItem, "Real");
+            AnalysisCombine view = Shell.Jump<AnalysisCombine>(workItem, "Market", "Real");
             Assert.True(Shell.Until(() => Shell.Find<MarketDataCombine>(view) != null));
             BRITEZA.XTrend.GDI.JToolbar tabs = (BRITEZA.XTrend.GDI.JToolbar)typeof(MarketDataCombine)
                 .GetField("tbMarketData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Shell.Find<MarketDataCombine>(view));
@@ -140,7 +125,7 @@ namespace XTrend.Tests.Jobs
         {
             AppWorkItem workItem = Shell.SignedIn();
             Custom.Data.SED.Transaction.Clear();
-            DetailCombine view = Jump<DetailCombine>(workItem, "TradeTicker");
+            DetailCombine view = Shell.Jump<DetailCombine>(workItem, "Market", "TradeTicker");
             Assert.True(Shell.Until(() => Custom.Data.SED.Transaction.Count > 0));
         }
 
@@ -149,7 +134,7 @@ namespace XTrend.Tests.Jobs
         {
             AppWorkItem workItem = Shell.SignedIn();
             Custom.Data.SED.MinuteDataList.Clear();
-            MultiUniformCombine view = Jump<MultiUniformCombine>(workItem, "XStk");
+            MultiUniformCombine view = Shell.Jump<MultiUniformCombine>(workItem, "Market", "XStk");
             Assert.NotNull(Shell.Find<SimpleRealView>(view));
             Assert.True(Shell.Until(() => Custom.Data.SED.MinuteDataList[1, "600036"].Count > 0));
         }
@@ -159,7 +144,7 @@ namespace XTrend.Tests.Jobs
         {
             AppWorkItem workItem = Shell.SignedIn();
             Custom.Data[1].MarketRanking = null;
-            RankCombine view = Jump<RankCombine>(workItem, "SH81");
+            RankCombine view = Shell.Jump<RankCombine>(workItem, "Market", "SH81");
             Assert.True(Shell.Until(() => Custom.Data[1].MarketRanking != null));
         }
 
@@ -167,9 +152,9 @@ namespace XTrend.Tests.Jobs
         public void TheFourDimensionChartIsComputedFromTheKLines()
         {
             AppWorkItem workItem = Shell.SignedIn();
-            Jump<AnalysisCombine>(workItem, "KLine");
+            Shell.Jump<AnalysisCombine>(workItem, "Market", "KLine");
             Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.KLineData.Count > 0));
-            FourDimCombine view = Jump<FourDimCombine>(workItem, "FourDim");
+            FourDimCombine view = Shell.Jump<FourDimCombine>(workItem, "Market", "FourDim");
             // the chart's signs are computed from the last day bars
             Assert.NotNull(typeof(FourDimDataControl).GetField("calculate", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .GetValue(Shell.Find<FourDimDataControl>(view)));
@@ -179,9 +164,9 @@ namespace XTrend.Tests.Jobs
         public void TheOXChartIsComputedFromTheKLines()
         {
             AppWorkItem workItem = Shell.SignedIn();
-            Jump<AnalysisCombine>(workItem, "KLine");
+            Shell.Jump<AnalysisCombine>(workItem, "Market", "KLine");
             Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.KLineData.Count > 0));
-            OXDataCombine view = Jump<OXDataCombine>(workItem, "OX");
+            OXDataCombine view = Shell.Jump<OXDataCombine>(workItem, "Market", "OX");
             BRITEZA.XTrend.GDI.OXDataDiagramControl chart = Shell.Find<BRITEZA.XTrend.GDI.OXDataDiagramControl>(view);
             Assert.Same(Custom.Data.SED.CurrentKData.KLineData, chart.CurrentKLineData);
             Assert.Equal("", chart.PointMessage);

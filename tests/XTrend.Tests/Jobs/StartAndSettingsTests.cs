@@ -24,22 +24,9 @@ namespace XTrend.Tests.Jobs
     /// </summary>
     public class StartAndSettingsTests
     {
-        private static object Active(AppWorkItem workItem, string workspace)
-        {
-            return workItem.Workspaces[workspace].ActiveSmartPart;
-        }
-
         private static T Named<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true)[0];
-        }
-
-        /// <summary>
-        /// A click on a control that has no PerformClick (a link label of the program's).
-        /// </summary>
-        internal static void Click(Control control)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
         }
 
         private static string CacheFile(byte exchange, string file)
@@ -246,7 +233,7 @@ namespace XTrend.Tests.Jobs
             AppWorkItem workItem = Shell.NewWorkItem();
             InstantMessageList.FilePath = Path.Combine(Path.GetTempPath(), "InstantMessage.xml");
             File.Delete(InstantMessageList.FilePath);
-            WebHost();
+            Shell.OnStandInWebHost();
 
             workItem.Commands["PopupMessage"].Execute();
             FrmInstantMessageAlarm alarm = Application.OpenForms.OfType<FrmInstantMessageAlarm>().Single();
@@ -262,18 +249,6 @@ namespace XTrend.Tests.Jobs
             string[] titles = Shell.WhileModal(() => workItem.Commands["ShowMessage"].Execute(),
                 dialog => Shell.Find<ListView>(dialog).Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray());
             Assert.Equal(saved.Select(m => m.Title), titles);
-        }
-
-        /// <summary>
-        /// VelneMex.resx as start.sh writes it: its web addresses on the stand-in's web port.
-        /// </summary>
-        internal static void WebHost()
-        {
-            string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VelneMex.resx");
-            string resx = Path.Combine(Path.GetTempPath(), "VelneMex.resx");
-            File.WriteAllText(resx, File.ReadAllText(shipped).Replace("http://127.0.0.1/", "http://127.0.0.1:" + StandIn.Ports["WebPort"] + "/")
-                .Replace("<value>127.0.0.1</value>", "<value>127.0.0.1:" + StandIn.Ports["WebPort"] + "</value>"));
-            typeof(Resx).GetField("resxPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, resx);
         }
 
         [Fact]
@@ -369,14 +344,14 @@ namespace XTrend.Tests.Jobs
             Shell.SignIn(workItem);
 
             workItem.Commands["Navigation"].Execute();
-            IndexNaviView navi = Assert.IsType<IndexNaviView>(Active(workItem, "mainWorkspace"));
-            Click(navi.Controls.Find("jLink2", true).First(c => c.Text == "消费者物价指数"));
-            Assert.Equal("1", Assert.IsType<MacroDataCombine>(Active(workItem, "subWorkspace")).ViewId);
+            IndexNaviView navi = Assert.IsType<IndexNaviView>(Shell.Active(workItem, "mainWorkspace"));
+            Shell.Click(navi.Controls.Find("jLink2", true).First(c => c.Text == "消费者物价指数"));
+            Assert.Equal("1", Assert.IsType<MacroDataCombine>(Shell.Active(workItem, "subWorkspace")).ViewId);
 
             workItem.Commands["FirstPage"].Execute();
-            SHHome home = Assert.IsType<SHHome>(Active(workItem, "mainWorkspace"));
-            Click(home.Controls["KYGPC"]);
-            Assert.IsType<advStockPool>(Active(workItem, "mainWorkspace"));
+            SHHome home = Assert.IsType<SHHome>(Shell.Active(workItem, "mainWorkspace"));
+            Shell.Click(home.Controls["KYGPC"]);
+            Assert.IsType<advStockPool>(Shell.Active(workItem, "mainWorkspace"));
             shell.Close();
         }
 
@@ -388,14 +363,14 @@ namespace XTrend.Tests.Jobs
             Shell.SignIn(workItem);
 
             workItem.Commands["BJBoard"].Execute();
-            Assert.True(Shell.Until(() => Active(workItem, "subWorkspace") is ReportCombine));
-            Assert.Equal("STOCKA", ((ReportCombine)Active(workItem, "subWorkspace")).CategoryValue);
+            Assert.True(Shell.Until(() => Shell.Active(workItem, "subWorkspace") is ReportCombine));
+            Assert.Equal("STOCKA", ((ReportCombine)Shell.Active(workItem, "subWorkspace")).CategoryValue);
             workItem.Commands["MyStocks"].Execute();
-            Assert.True(Shell.Until(() => ((ReportCombine)Active(workItem, "subWorkspace")).CategoryValue != "STOCKA"));
+            Assert.True(Shell.Until(() => ((ReportCombine)Shell.Active(workItem, "subWorkspace")).CategoryValue != "STOCKA"));
 
             ToolStripMenuItem news = (ToolStripMenuItem)shell.MainMenuStrip.Items[5];
             news.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "统计分析").PerformClick();
-            BrowserView browser = Assert.IsType<BrowserView>(Active(workItem, "mainWorkspace"));
+            BrowserView browser = Assert.IsType<BrowserView>(Shell.Active(workItem, "mainWorkspace"));
             Control pane = Shell.Find<SplitContainer>(browser).Panel1;
             Assert.True(pane.Visible);
             workItem.Commands["XSDHL"].Execute();

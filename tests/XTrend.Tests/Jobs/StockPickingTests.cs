@@ -65,28 +65,10 @@ namespace XTrend.Tests.Jobs
             return workItem.Workspaces["subWorkspace"].ActiveSmartPart;
         }
 
-        /// <summary>
-        /// The program's web host settings (VelneMex.resx) on the stand-in's port, as start.sh
-        /// writes them beside the program.
-        /// </summary>
-        internal static void OnStandInWebHost()
-        {
-            string resx = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "XTrend.Jobs.VelneMex.resx");
-            System.IO.File.WriteAllText(resx, System.Text.RegularExpressions.Regex.Replace(
-                System.IO.File.ReadAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VelneMex.resx")),
-                @"<value>(http://)?127\.0\.0\.1(:[0-9]*)?", "<value>${1}127.0.0.1:" + StandIn.Ports["WebPort"]));
-            typeof(Resx).GetField("resxPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, resx);
-        }
-
         internal static void ClickCell(DataGridView grid, int column, int row)
         {
             typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) });
-        }
-
-        internal static void Click(Control control)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
         }
 
         internal static ZedGraphControl Chart(Control view)
@@ -135,7 +117,7 @@ namespace XTrend.Tests.Jobs
             NavigationDataGridView pool = (NavigationDataGridView)overview.Controls.Find("NavInstituteStockPoolView", true)[0];
             Assert.True(Shell.Until(() => pool.DV != null && pool.DV.Count > 0));
 
-            Click(pool.Controls.Find("lnkMore", true)[0]);
+            Shell.Click(pool.Controls.Find("lnkMore", true)[0]);
             TabControl tabs = Shell.Find<TabControl>(nav);
             Assert.Equal("机构股票池", tabs.SelectedTab.Text);
             InstituteStockPool poolView = Assert.IsType<InstituteStockPool>(tabs.SelectedTab.Controls[0]);
@@ -189,7 +171,7 @@ namespace XTrend.Tests.Jobs
         public void TheSelectedStocksPoolListsTheInstitutionsPicks()
         {
             AppWorkItem workItem = Shell.NewWorkItem();
-            OnStandInWebHost();
+            Shell.OnStandInWebHost();
             SelectedStocksCombine view = Assert.IsType<SelectedStocksCombine>(OpenNode(workItem, "机构研究", "OrganizationResearch", "O111"));
             DataGridView grid = (DataGridView)view.Controls.Find("ReportView", true)[0];
             // The last month's buy and overweight ratings.
