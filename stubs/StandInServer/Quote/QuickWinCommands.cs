@@ -33,7 +33,7 @@ namespace StandInServer.Quote
             {
                 Security s = m.Find(r.ReadByte(), QuoteCommands.Id(r));
                 if (s == null) return null;
-                List<Tick> ticks = Trades(m, s);
+                List<Tick> ticks = Trades(s);
                 Bar day = m.Today(s);
                 float[,] f = Market.Flow(ticks);
                 Func<int, bool, IEnumerable<Tick>> of = (k, buy) => ticks.Where(t => t.Buy == buy && (k == 0 ? Market.SizeOf(t.Amount) <= OrderSize.Large : Market.SizeOf(t.Amount) > OrderSize.Large));
@@ -62,7 +62,7 @@ namespace StandInServer.Quote
                 int date = r.ReadInt32();
                 short offset = r.ReadInt16();
                 if (s == null || (date != 0 && date != m.TradeDate)) return null;
-                List<Tick> ticks = Trades(m, s);
+                List<Tick> ticks = Trades(s);
                 var rows = ticks.GroupBy(t => Market.Minute(t.Time, false)).Skip(Math.Max(0, offset - 1)).Select(g => { float[,] f = Market.Flow(g); return new
                 {
                     TimeStamp = g.Key, MainBuyValue = f[0, 0] + f[1, 0], MainSellValue = f[0, 1] + f[1, 1], SubsidiaryBuyValue = f[2, 0] + f[3, 0], SubsidiarySellValue = f[2, 1] + f[3, 1]
@@ -343,15 +343,15 @@ namespace StandInServer.Quote
             public float Turnover { get { return Buy + Sell; } }
         }
 
-        /// <summary>主力 = 特大单 + 大单.</summary>
         /// <summary>
         /// The day's trades of a stock; of an index, those of its member shares, in time order.
         /// </summary>
-        private static List<Tick> Trades(Market m, Security s)
+        private static List<Tick> Trades(Security s)
         {
             return s.IsIndex ? s.Members.SelectMany(x => x.Ticks).OrderBy(t => t.Time).ToList() : s.Ticks;
         }
 
+        /// <summary>主力 = 特大单 + 大单.</summary>
         private static Sum Main(Bar day, float[,] f)
         {
             return new Sum(f[0, 0] + f[1, 0], f[0, 1] + f[1, 1]);
