@@ -67,7 +67,8 @@ namespace XTrend.Tests.GDI
                 // Bar 26's wick starts at its own high, below the top, and its body spans open to close.
                 int x26 = xOf(26);
                 Assert.False(Enumerable.Range(x26 - 1, 3).Any(x => IsColor(bmp, x, yOf(12) - 3, Custom.Style.UpColor)), "above bar 26's high");
-                Assert.True(Enumerable.Range(x26 - 1, 3).Any(x => IsColor(bmp, x, yOf(11.8f), Custom.Style.UpColor)), "bar 26's wick");
+                // The moving-average lines cross the wick, and where they meet a pixel may go either way.
+                Assert.True(Enumerable.Range(yOf(11.9f), yOf(11.6f) - yOf(11.9f) + 1).Any(y => Enumerable.Range(x26 - 1, 3).Any(x => IsColor(bmp, x, y, Custom.Style.UpColor))), "bar 26's wick");
                 // A rising body is hollow: its sides stand 0.6 of a slot apart, its inside is empty.
                 int half = (int)Math.Round(frame.GetSpaceX() * 0.6f / 2);
                 Assert.True(Enumerable.Range(x26 - half - 1, 3).Any(x => IsColor(bmp, x, yOf(10.8f), Custom.Style.UpColor)), "bar 26's body");
