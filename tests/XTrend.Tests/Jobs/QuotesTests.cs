@@ -46,6 +46,20 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void AClickOnTheChangeHeaderSortsTheBoardHighestChangeFirst()
+        {
+            AppWorkItem workItem = Shell.SignedIn();
+            ReportCombine view = Shell.Jump<ReportCombine>(workItem, "Market", "SHAQuote");
+            JMarketReport report = Shell.Find<JMarketReport>(view);
+            Assert.True(Shell.Until(() => report.GetSecurityIDs().Count > 2));
+            Func<float[]> changes = () => report.GetSecurityIDs().Select(s => Custom.Data[1].MarketDataList[s]).Select(m => m == null ? float.NaN : (m.LastPx - Custom.Data[1].StaticInfoList[m.SecurityID].PrevClosePx) / Custom.Data[1].StaticInfoList[m.SecurityID].PrevClosePx).ToArray();
+            // the header row's 涨幅% column
+            typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(report, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 200, 30, 0) });
+            Assert.Equal(MarketDataField.涨跌幅, report.SortField);
+            Assert.True(Shell.Until(() => changes().SequenceEqual(changes().OrderByDescending(c => c)) && !changes().SequenceEqual(changes().OrderBy(c => c))));
+        }
+
+        [Fact]
         public void TheIntradayChartShowsTheDaysMinuteLineAndTheBook()
         {
             AppWorkItem workItem = Shell.SignedIn();
