@@ -76,7 +76,9 @@ namespace XTrend.Tests.Jobs
         {
             AppWorkItem workItem = Shell.SignedIn();
             AnalysisCombine view = Shell.Jump<AnalysisCombine>(workItem, "Market", "KLine");
-            Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.KLineData.Count > 0));
+            // the bars kept on disk from an earlier run come first, the trading day's bar after them
+            KLineData bars = Custom.Data.SED.CurrentKData.KLineData;
+            Assert.True(Shell.Until(() => bars.Count > 0 && bars[bars.Count - 1].TradeDate == Custom.Data.SED.MarketOverview.OrigDate));
             BRITEZA.XTrend.GDI.KChart chart = Shell.Find<BRITEZA.XTrend.GDI.KChart>(view);
             // the cursor on the last day, the trading day of the stand-in
             Custom.Data.SED.MinuteDataList.Clear();
