@@ -134,19 +134,52 @@ namespace BRITEZA.XTrend.FS
         }
 
         /// <summary>
-        /// 检查公式（不载入指标库），错误列在下方
+        /// 检查公式（不载入指标库），错误列在下方。所编命名空间按尚未载入时解析，语法树再像载入时一样检查
+        /// （引用的指标、函数参数个数），可引用指标库的其他命名空间；检查后指标库复原
         /// </summary>
         private bool Compile()
         {
             lstErrors.Items.Clear();
             Globals.TestFileContent = null;
-            IParser parser = ParserFactory.CreateParser(SupportedLanguage.FS, new StringReader(txtCode.Text), true);
-            parser.Parse();
-            foreach (Error error in parser.Errors.ErrorList)
+            SortedDictionary<string, List<FileContent>> files = new SortedDictionary<string, List<FileContent>>(Globals.SymTable);
+            SortedDictionary<string, SortedDictionary<string, FileContent>> library = new SortedDictionary<string, SortedDictionary<string, FileContent>>(Globals.NsToIDXTable);
+            Globals.SymTable.Clear();
+            Globals.NsToIDXTable.Clear();
+            try
             {
-                lstErrors.Items.Add(error.ToString());
+                IParser parser = ParserFactory.CreateParser(SupportedLanguage.FS, new StringReader(txtCode.Text), true);
+                parser.Parse();
+                Errors errors = parser.Errors;
+                if (errors.count == 0)
+                {
+                    foreach (KeyValuePair<string, SortedDictionary<string, FileContent>> ns in library)
+                    {
+                        if (!Globals.NsToIDXTable.ContainsKey(ns.Key)) Globals.NsToIDXTable.Add(ns.Key, ns.Value);
+                    }
+                    Traverse trav = new Traverse();
+                    trav.checkTrees();
+                    errors = trav.Errors;
+                }
+                foreach (Error error in errors.ErrorList)
+                {
+                    lstErrors.Items.Add(error.ToString());
+                }
+                return errors.count == 0 && Globals.TestFileContent != null;
             }
-            return parser.Errors.count == 0 && Globals.TestFileContent != null;
+            finally
+            {
+                Restore(Globals.SymTable, files);
+                Restore(Globals.NsToIDXTable, library);
+            }
+        }
+
+        private static void Restore<T>(SortedDictionary<string, T> table, SortedDictionary<string, T> saved)
+        {
+            table.Clear();
+            foreach (KeyValuePair<string, T> item in saved)
+            {
+                table.Add(item.Key, item.Value);
+            }
         }
 
         private void InitializeComponent()

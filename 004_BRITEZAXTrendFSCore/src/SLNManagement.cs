@@ -127,7 +127,17 @@ namespace BRITEZA.XTrend.FS
             if (Selected == null) return;
             lstMessages.Items.Clear();
             string stock = Custom.Data.SecurityID;
-            List<bool> results = visitor.GetSLNListResults(stock, Selected.Name);
+            List<bool> results;
+            try
+            {
+                results = visitor.GetSLNListResults(stock, Selected.Name);
+            }
+            catch (Exception ex)
+            {
+                // 引擎求值时的错误（如数据接口未提供的财务函数）与载入时的解析错误一样列在下方
+                lstMessages.Items.Add(string.Format("{0}：{1} {2}", Selected.Name, stock, ex.Message));
+                return;
+            }
             if (results == null || results.Count == 0)
             {
                 lstMessages.Items.Add(string.Format("{0}：{1} 没有结果", Selected.Name, stock));

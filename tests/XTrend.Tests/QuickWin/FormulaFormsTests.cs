@@ -6,6 +6,7 @@ using BRITEZA.XTrend.Client;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.FS;
+using BRITEZA.XTrend.FS.Core;
 using BRITEZA.XTrend.Services;
 using Xunit;
 
@@ -25,9 +26,22 @@ namespace XTrend.Tests.QuickWinTools
             return Find<ListBox>(form, name).Items.Cast<string>().ToArray();
         }
 
+        // The chart shows 600000's day K-line with these closes; the volume is 100 times the close.
+        private static void ShowChart(params float[] closes)
+        {
+            if (Custom.Data[Const.ExchangeOfSHA].StaticInfoList.IndexOf("600000") < 0)
+                Custom.Data[Const.ExchangeOfSHA].StaticInfoList.Add(new SecurityStaticInfo { SecurityID = "600000", Symbol = "浦发银行" });
+            Custom.Data.SetCurrent(Const.ExchangeOfSHA, "600000");
+            Custom.Data.SED.CurrentKData.GetKLineData(1).ResetItems(closes.Select((c, i) => new KLineDataItem
+            {
+                TradeDate = 20240102 + i, OpenPx = c, HighPx = c, LowPx = c, LastPx = c, TradeQty = 100 * c, TradeValue = 1000 * c
+            }));
+        }
+
         [Fact]
         public void IndicatorEditorListsTheLibraryAndSavesAFormulaOnceItCompiles()
         {
+            ShowChart(8, 12, 9, 15);
             AppWorkItem workItem = new AppWorkItem();
             workItem.Services.Add(new RemotingService("tcp://127.0.0.1:" + StandIn.Ports["BackEndPort"]));
             string file = Path.Combine("system", "idx", "QWT.fs");
@@ -41,16 +55,27 @@ namespace XTrend.Tests.QuickWinTools
                 Find<TextBox>(form, "txtCode").Text = "NAMESPACE QWT;\nRES X;\nPARA N;\nCODE\n  X = MA(CLOSE, N)\nEND";
                 Find<Button>(form, "btnCompile").PerformClick();
                 Assert.Equal(new[] { "行 6列 1: 缺少 分号" }, Messages(form, "lstErrors"));
+                // A name that is neither declared, an indicator nor a function fails the tree check that loading runs
+                Find<TextBox>(form, "txtCode").Text = "NAMESPACE QWT;\nRES X;\nCODE\n  X = NOSUCHFN(CLOSE);\nEND";
+                Find<Button>(form, "btnCompile").PerformClick();
+                Assert.Equal(new[] { "行 4列 7: 调用的指标不存在!" }, Messages(form, "lstErrors"));
 
+                // Compiled, saved, then edited and saved again: the library holds the last one, computed from the chart
                 Find<TextBox>(form, "txtCode").Text = "NAMESPACE QWT;\nRES X;\nPARA N;\nCODE\n  X = MA(CLOSE, N);\nEND";
-                Find<TextBox>(form, "txtParas").Text = "5";
+                Find<TextBox>(form, "txtParas").Text = "2";
+                Find<Button>(form, "btnCompile").PerformClick();
+                Assert.Equal(new[] { "编译通过" }, Messages(form, "lstErrors"));
                 Find<Button>(form, "btnSave").PerformClick();
                 try
                 {
                     Assert.True(File.Exists(file));
+                    Find<TextBox>(form, "txtCode").Text = "NAMESPACE QWT;\nRES X;\nPARA N;\nCODE\n  X = MA(CLOSE, N) * 2;\nEND";
+                    Find<Button>(form, "btnSave").PerformClick();
                     TreeNode saved = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "QWT");
                     Assert.Equal(new[] { "X" }, saved.Nodes.Cast<TreeNode>().Select(n => n.Text));
                     Assert.Contains("已保存 QWT", Messages(form, "lstErrors"));
+                    ReturnType rt;
+                    Assert.Equal(new object[] { 0.0, 20.0, 21.0, 24.0 }, IAccessorFactroy.GetIAccessor().GetResultsFromIdx("QWT", "X", 0, null, out rt));
                 }
                 finally
                 {
@@ -62,14 +87,9 @@ namespace XTrend.Tests.QuickWinTools
         [Fact]
         public void ScreeningManagerSavesASolutionAndTestsItOnTheChartsStock()
         {
-            if (Custom.Data[Const.ExchangeOfSHA].StaticInfoList.IndexOf("600000") < 0)
-                Custom.Data[Const.ExchangeOfSHA].StaticInfoList.Add(new SecurityStaticInfo { SecurityID = "600000", Symbol = "浦发银行" });
-            Custom.Data.SetCurrent(Const.ExchangeOfSHA, "600000");
-            Custom.Data.SED.CurrentKData.GetKLineData(1).ResetItems(new float[] { 8, 12, 9, 15 }.Select((c, i) => new KLineDataItem
-            {
-                TradeDate = 20240102 + i, OpenPx = c, HighPx = c, LowPx = c, LastPx = c, TradeQty = 100 * c, TradeValue = 1000 * c
-            }));
+            ShowChart(8, 12, 9, 15);
             string file = Path.Combine(Path.GetDirectoryName(typeof(SLNManagement).Assembly.Location), "system", "sln", "放量.sln");
+            string financial = Path.Combine(Path.GetDirectoryName(file), "流通.sln");
 
             using (SLNManagement form = new AppWorkItem().Items.AddNew<SLNManagement>("_view_SLNManagement"))
             {
@@ -86,10 +106,18 @@ namespace XTrend.Tests.QuickWinTools
 
                     Find<Button>(form, "btnTest").PerformClick();
                     Assert.Equal(new[] { "放量：600000 共 4 根K线，满足 2 根，最新一根满足" }, Messages(form, "lstMessages"));
+
+                    // The chart's data source leaves the financial functions out: the engine's message is listed
+                    Find<Button>(form, "btnNew").PerformClick();
+                    Find<TextBox>(form, "txtCode").Text = "NAME 流通\nPERIOD DAY\nCODE\n  FLSHARES(1, 0) > 0\nEND\n";
+                    Find<Button>(form, "btnSave").PerformClick();
+                    Find<Button>(form, "btnTest").PerformClick();
+                    Assert.StartsWith("流通：600000 FLSHARES: ", Assert.Single(Messages(form, "lstMessages")));
                 }
                 finally
                 {
                     File.Delete(file);
+                    File.Delete(financial);
                 }
             }
         }
