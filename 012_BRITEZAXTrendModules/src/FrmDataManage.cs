@@ -140,10 +140,8 @@ namespace BRITEZA.XTrend.Modules
                     case BackupFileType.Personal:
                         {
                             string path = string.Format("{0}\\{1}", System.AppDomain.CurrentDomain.BaseDirectory, "ViewConfig.xml"); ;
-                            // Files are read directly from the chosen folder, but backup writes
-                            // them into a Personal or SelectStock subfolder. The user must
-                            // therefore pick that subfolder, for example <folder>\Personal.
-                            string str3 = string.Format("{0}\\{1}", this.jDataRestore.FileName, "ViewConfig.xml");
+                            // Files are read from the Personal subfolder that backup writes.
+                            string str3 = string.Format("{0}\\{1}\\{2}", this.jDataRestore.FileName, "Personal", "ViewConfig.xml");
                             if (File.Exists(str3))
                             {
                                 // Overwrites the live file in the application directory. A copy
@@ -156,7 +154,7 @@ namespace BRITEZA.XTrend.Modules
                                 str += "没有要恢复的个性化版面设置设置数据. \n";
                             }
                             string str4 = string.Format("{0}\\{1}", System.AppDomain.CurrentDomain.BaseDirectory, "ColorScheme.xml"); ;
-                            string str5 = string.Format("{0}\\{1}", this.jDataRestore.FileName, "ColorScheme.xml");
+                            string str5 = string.Format("{0}\\{1}\\{2}", this.jDataRestore.FileName, "Personal", "ColorScheme.xml");
                             if (File.Exists(str5))
                             {
                                 File.Copy(str5, str4, true);
@@ -171,9 +169,8 @@ namespace BRITEZA.XTrend.Modules
                     case BackupFileType.SelectStock:
                         {
                             string str6 = string.Format("{0}\\{1}", System.AppDomain.CurrentDomain.BaseDirectory, "UserStockGroup.xml");
-                            // Same rule as above: the chosen folder must be the SelectStock
-                            // subfolder holding UserStockGroup.xml.
-                            string str7 = string.Format("{0}\\{1}", this.jDataRestore.FileName, "UserStockGroup.xml");
+                            // Read from the SelectStock subfolder that backup writes.
+                            string str7 = string.Format("{0}\\{1}\\{2}", this.jDataRestore.FileName, "SelectStock", "UserStockGroup.xml");
                             if (File.Exists(str7))
                             {
                                 File.Copy(str7, str6, true);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using BRITEZA.RENRILIN.MVC;
 using BRITEZA.RENRILIN.MVC.EventBroker;
 using BRITEZA.XTrend.Common;
@@ -11,6 +12,7 @@ namespace BRITEZA.XTrend.Client
     /// <summary>
     /// 初始化数据：登录行情服务器后取各交易所的代码表（静态信息）、财务数据、分红配股数据和
     /// 市场概况，存入 Custom.Data，列表并存入 Data\&lt;交易所&gt;\*.db 供下次启动时的闪屏加载；
+    /// 从后台取系统板块与个股板块对应，存为 Data\PlateGroup.db、Data\PlateGroupItem.db；
     /// 全部收到后发布 Application/InitData/DataResponsed。
     /// </summary>
     public class InitController : Controller
@@ -29,10 +31,27 @@ namespace BRITEZA.XTrend.Client
         }
 
         /// <summary>
-        /// 请求初始化数据：每个交易所的三张列表（全部数据）与市场概况。
+        /// 后台的板块数据（GZip，KLineDataManager 读）原样存入 Data\file。
+        /// </summary>
+        private static void SaveData(string file, byte[] data)
+        {
+            string path = string.Format("{0}\\{1}", "Data", file);
+            // 先写临时文件再移入：Mono 的 MONO_IOMAP 新建文件时不分大小写找目录，程序目录下另有
+            // data 目录（如替身服务器的数据）时会建到那里；换名不受此影响。
+            string temp = Path.GetTempFileName();
+            File.WriteAllBytes(temp, data);
+            LocalDA.ClearDB(path);
+            File.Move(temp, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path));
+        }
+
+        /// <summary>
+        /// 请求初始化数据：系统板块数据，每个交易所的三张列表（全部数据）与市场概况。
         /// </summary>
         public void RequestInitData()
         {
+            BRITEZA.RENRILIN.Remoting.IStaticData staticData = WorkItem.Services.Get<RemotingService>().GetStaticData();
+            SaveData("PlateGroup.db", staticData.GetPlateGroup(DateTime.Today));
+            SaveData("PlateGroupItem.db", staticData.GetPlateGroupItems(DateTime.Today));
             IStockQuote quote = WorkItem.Services.Get<IStockQuote>();
             pending = Const.Exchanges.Length * 4;
             overviewExchanges.Clear();

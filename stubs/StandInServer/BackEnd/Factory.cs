@@ -72,6 +72,7 @@ namespace StandInServer.BackEnd
         private readonly Level2DeepToDig level2DeepToDig;
         private readonly Level2History level2History;
         private readonly StockPicking stockPicking;
+        private readonly StaticData staticData;
 
         public Factory(Db db) : base(db)
         {
@@ -88,6 +89,7 @@ namespace StandInServer.BackEnd
             level2DeepToDig = new Level2DeepToDig(db);
             level2History = new Level2History(db);
             stockPicking = new StockPicking(db);
+            staticData = new StaticData(db);
         }
 
         /// <summary>
@@ -119,6 +121,8 @@ namespace StandInServer.BackEnd
         public ILevel2DeepToDig GetLevel2DeepToDig() { return level2DeepToDig; }
         public ILevel2History GetLevel2History() { return level2History; }
         public IStockPicking GetStockPicking() { return stockPicking; }
+        public IStaticData GetStaticData() { return staticData; }
+        public IStockGroup GetStockGroup() { return staticData; }
 
         public IF9 GetF9() { throw NotServed(); }
         public IUserManager GetUserManager() { throw NotServed(); }
@@ -127,7 +131,6 @@ namespace StandInServer.BackEnd
         public IUpdateTable GetUpdateTable() { throw NotServed(); }
         public IFirstPageData GetFirstPageData() { throw NotServed(); }
         public IStockDataConfig GetStockDataConfig() { throw NotServed(); }
-        public IStockGroup GetStockGroup() { throw NotServed(); }
         public IStockCaculator GetStockCaculator() { throw NotServed(); }
         public IBondCaculator GetBondCaculator() { throw NotServed(); }
         public IBondTermStructure GetBondTermStructure() { throw NotServed(); }
@@ -135,7 +138,6 @@ namespace StandInServer.BackEnd
         public IInitialStaticInfo GetInitialStaticInfo() { throw NotServed(); }
         public INewsMine GetNewsMine() { throw NotServed(); }
         public IStockPoolSelector GetStockPoolSelector() { throw NotServed(); }
-        public IStaticData GetStaticData() { throw NotServed(); }
         public string GetMyFavourate(string url, string securityID) { throw NotServed(); }
     }
 }

@@ -182,7 +182,7 @@ namespace StandInServer.BackEnd
         /// <summary>
         /// The GZip of a reply built by write (its trailer holds the raw length).
         /// </summary>
-        private static byte[] Zip(Action<BinaryWriter> write)
+        internal static byte[] Zip(Action<BinaryWriter> write)
         {
             MemoryStream raw = new MemoryStream();
             BinaryWriter writer = new BinaryWriter(raw, Encoding.Unicode);
@@ -199,7 +199,7 @@ namespace StandInServer.BackEnd
         /// <summary>
         /// A text of a fixed number of UTF-16 characters, padded with \0.
         /// </summary>
-        private static void WriteText(BinaryWriter writer, string text, int chars)
+        internal static void WriteText(BinaryWriter writer, string text, int chars)
         {
             writer.Write(Encoding.Unicode.GetBytes((text ?? "").PadRight(chars, '\0').Substring(0, chars)));
         }

@@ -94,36 +94,42 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
-        public void TheWatchlistsAreBackedUpAndRestored()
+        public void TheWatchlistsAndColourSchemeAreBackedUpAndRestoredFromTheBackupFolder()
         {
             AppWorkItem workItem = Shell.NewWorkItem();
-            string groups = BaseFile("UserStockGroup.xml");
+            string groups = BaseFile("UserStockGroup.xml"), scheme = BaseFile("ColorScheme.xml");
             string folder = Path.Combine(Path.GetTempPath(), "XTrendBackup");
-            byte[] original = File.Exists(groups) ? File.ReadAllBytes(groups) : null;
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            byte[] original = File.Exists(groups) ? File.ReadAllBytes(groups) : null, originalScheme = File.Exists(scheme) ? File.ReadAllBytes(scheme) : null;
             try
             {
                 File.WriteAllText(groups, "<UserStockGroup><Group Name=\"银行\" /></UserStockGroup>");
-                List<string> told = Modal(() => workItem.Commands["DownLoadData"].Execute(), dialog =>
+                File.WriteAllText(scheme, "<ColorScheme><Scheme name=\"备份\" current=\"true\" /></ColorScheme>");
+                Modal(() => workItem.Commands["DownLoadData"].Execute(), dialog =>
                 {
                     Shell.Click(dialog.Controls.Find("rbDataBackup", true)[0]);
                     JDataBackup backup = Shell.Find<JDataBackup>(dialog);
                     backup.FileName = folder;
                     ((CheckBox)backup.Controls.Find("jCheckBoxSelect", true)[0]).Checked = true;
+                    ((CheckBox)backup.Controls.Find("jCheckBoxPersonal", true)[0]).Checked = true;
                     ((Button)backup.Controls.Find("btnBackup", true)[0]).PerformClick();
 
                     File.WriteAllText(groups, "<UserStockGroup />");
+                    File.WriteAllText(scheme, "<ColorScheme />");
                     Shell.Click(dialog.Controls.Find("rbDataRestore", true)[0]);
                     JDataRestore restore = Shell.Find<JDataRestore>(dialog);
-                    restore.FileName = Path.Combine(folder, "SelectStock");
+                    restore.FileName = folder;
                     ((CheckBox)restore.Controls.Find("jCheckBoxSelect", true)[0]).Checked = true;
+                    ((CheckBox)restore.Controls.Find("jCheckBoxPersonal", true)[0]).Checked = true;
                     ((Button)restore.Controls.Find("btnRestore", true)[0]).PerformClick();
                 });
-                Assert.Equal(new[] { "备份自选股板块数据成功. \n", "自选股数据恢复成功. \n" }, told);
                 Assert.Contains("银行", File.ReadAllText(groups));
+                Assert.Contains("备份", File.ReadAllText(scheme));
             }
             finally
             {
                 if (original != null) File.WriteAllBytes(groups, original); else File.Delete(groups);
+                if (originalScheme != null) File.WriteAllBytes(scheme, originalScheme); else File.Delete(scheme);
             }
         }
 

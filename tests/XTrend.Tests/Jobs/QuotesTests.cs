@@ -82,22 +82,26 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
-        public void AStockPickedForTheOverlayGetsItsKLinesOnTheChart()
+        public void AStockPickedForTheOverlayFromASectorGetsItsKLinesOnTheChart()
         {
+            // the system sectors as the sign-in's init data saves them under Data\
+            System.IO.File.Delete(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "PlateGroup.db"));
+            System.IO.File.Delete(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "PlateGroupItem.db"));
             AppWorkItem workItem = Shell.SignedIn();
             Shell.Jump<AnalysisCombine>(workItem, "Market", "KLine");
             Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.KLineData.Count > 0));
             Custom.SecurityPlugs.Clear();
 
-            Shell.WhileModal(() => workItem.Commands["AddStkK"].Execute(), dialog =>
+            string[] listed = Shell.WhileModal(() => workItem.Commands["AddStkK"].Execute(), dialog =>
             {
-                // the list a system sector fills (the sector tree reads Data\PlateGroup.db, which the data download brings)
-                BRITEZA.XTrend.GDI.JSecurityIDsList list = (BRITEZA.XTrend.GDI.JSecurityIDsList)dialog.Controls.Find("jSecurityIDsList1", true)[0];
-                list.AddStocks(new System.Collections.Generic.List<SecurityData> { new SecurityData(1, "600036") });
-                Shell.Find<ListView>(list).Items[0].Selected = true;
+                TreeView sectors = Shell.Find<TreeView>(dialog.Controls.Find("jStockGroup1", true)[0]);
+                sectors.SelectedNode = sectors.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => n.Text == "大金融");
+                ListView list = Shell.Find<ListView>(dialog.Controls.Find("jSecurityIDsList1", true)[0]);
+                list.Items.Cast<ListViewItem>().First(i => i.Text == "600036").Selected = true;
                 ((Button)dialog.Controls.Find("btnOK", true)[0]).PerformClick();
-                return 0;
+                return list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
             });
+            Assert.Equal(new[] { "600000", "600036", "000001" }, listed);
             Assert.Equal("600036", Assert.Single(Custom.SecurityPlugs).SecurityID);
             Assert.True(Shell.Until(() => Custom.Data[1].KDataList[1, "600036"].GetKLineData(1).Count > 0));
             Custom.SecurityPlugs.Clear();
