@@ -32,15 +32,15 @@ namespace BRITEZA.XTrend.Data
         /// <summary>证券名称</summary>
         [field: MarshalAs(UnmanagedType.ByValTStr, SizeConst = 8)]
         public string SecurityName { get; set; }
-        /// <summary>主力活跃度：主力成交额 / 成交额（%）</summary>
+        /// <summary>主力活跃度：主力成交额 / 成交额，小数</summary>
         public float ZLHYD { get; set; }
         /// <summary>主力成交额（元）</summary>
         public float ZLCJE { get; set; }
         /// <summary>现价</summary>
         public float NewPrice { get; set; }
-        /// <summary>涨跌幅（%）</summary>
+        /// <summary>涨跌幅，小数（0.0355 即 3.55%）</summary>
         public float ZDF { get; set; }
-        /// <summary>成交量（手）</summary>
+        /// <summary>成交量（股）</summary>
         public float CJL { get; set; }
         /// <summary>时间 HHMMSS</summary>
         public int TradeDate { get; set; }

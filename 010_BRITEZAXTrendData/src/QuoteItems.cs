@@ -29,7 +29,7 @@ namespace BRITEZA.XTrend.Data
     }
 
     /// <summary>
-    /// 证券财务信息（3号应答的条目），金额单位为元、股本单位为股，72字节：8字符串 SecurityID；
+    /// 证券财务信息（3号应答的条目），金额单位为元、股本单位为手（百股），72字节：8字符串 SecurityID；
     /// int ReportDate；float PublicFloatShareQty、
     /// OutStandingShares、TotalProperty、FlowProperty、
     /// AvgValuePerShare、MainIncoming、MainProfit、
@@ -233,7 +233,7 @@ namespace BRITEZA.XTrend.Data
     }
 
     /// <summary>
-    /// 一个行业（24号应答的条目）：行业代码、行业换手率，12字节：4字符串 IndustryCode；
+    /// 一个行业（24号应答的条目）：行业代码、行业换手率（%），12字节：4字符串 IndustryCode；
     /// float IndustryHandRate。
     /// </summary>
     [Serializable]

@@ -37,9 +37,9 @@ namespace BRITEZA.XTrend.Data
         public float YZCJE { get; set; }
         /// <summary>现价</summary>
         public float NewPrice { get; set; }
-        /// <summary>涨跌幅（%）</summary>
+        /// <summary>涨跌幅，小数（0.0355 即 3.55%）</summary>
         public float ZDF { get; set; }
-        /// <summary>成交量（手）</summary>
+        /// <summary>成交量（股）</summary>
         public float CJL { get; set; }
         /// <summary>时间 HHMMSS</summary>
         public int TradeDate { get; set; }

@@ -33,7 +33,8 @@ namespace StandInServer.BackEnd
     /// <summary>
     /// The back-end's tables. A CSV header names each column as name:type, where the type is s
     /// (text, the default), i (int), d (double), b (bool), date (int yyyymmdd), dt (DateTime) or
-    /// ym (int yyyymm, yyyy00 for a whole year). The data describe a few weeks of a market; every
+    /// ym (int yyyymm, yyyy00 for a whole year). The data describe a few weeks of the quote
+    /// server's market (the quotes are its trading days and bars, stubs/data/market); every
     /// date column is moved forward by whole weeks so that the last trade date falls within the
     /// week before today and weekdays stay weekdays. A ym column is moved by whole years so that
     /// its last month falls within the year before this month.
@@ -112,6 +113,15 @@ namespace StandInServer.BackEnd
         public int ShiftDays
         {
             get { return shiftDays; }
+        }
+
+        /// <summary>
+        /// A table's date (yyyymmdd) in the quote server's calendar, where it stood before it was
+        /// moved on: the dates the client sets beside the quote server's K-lines.
+        /// </summary>
+        public int MarketDate(int date)
+        {
+            return ToInt(ToDate(date).AddDays(-shiftDays));
         }
 
         /// <summary>

@@ -81,8 +81,9 @@ namespace StandInServer.BackEnd
         private static readonly int[] FlowDays = { 1, 5, 10, 20 };
 
         /// <summary>
-        /// Net inflows in yuan (previous day, the day, 5, 10 and 20 days) and the same against the
-        /// turnover (Opp, fractions), sorted by the chosen period's value, relative or absolute.
+        /// The day's average change (a fraction), net inflows in yuan (previous day, the day, 5, 10
+        /// and 20 days) and the same against the turnover (Opp, fractions), sorted by the chosen
+        /// period's value, relative or absolute.
         /// </summary>
         private DataTable Flows(string name, string nameColumn, IEnumerable<KeyValuePair<string, List<Security>>> groups, int tradeDate, int dayCount, bool relative)
         {
@@ -91,7 +92,7 @@ namespace StandInServer.BackEnd
             DataTable table = Db.NewTable(name, nameColumn, "CurrUpDownRatio:d", "PreNetIn:d", "CurrNetIn:d", "NetIn5:d", "NetIn10:d", "NetIn20:d", "PreNetInOpp:d", "CurrNetInOpp:d", "NetIn5Opp:d", "NetIn10Opp:d", "NetIn20Opp:d", "TradeDate:i");
             foreach (KeyValuePair<string, List<Security>> g in groups)
             {
-                List<object> row = new List<object> { g.Key, R(g.Value.Average(s => Num(Pct(s, day, 1)))) };
+                List<object> row = new List<object> { g.Key, Math.Round(g.Value.Average(s => Num(Pct(s, day, 1))) / 100, 4) };
                 List<List<int>> periods = new List<List<int>> { new List<int> { previous } };
                 periods.AddRange(FlowDays.Select(n => db.LastDays(day, n)));
                 row.AddRange(periods.Select(p => (object)R(g.Value.Sum(s => NetIn(s, p)) * 10000)));
@@ -234,7 +235,8 @@ namespace StandInServer.BackEnd
         /// <summary>
         /// A share's daily items, oldest first: the days before the last offset ones, the last
         /// count of them (all for -1). Body: exchange, the code (6 UTF-16 characters), offset,
-        /// count, the items.
+        /// count, the items, each dated in the quote server's calendar (not moved on): the client
+        /// sets them beside its K-lines.
         /// </summary>
         private byte[] History(byte securityExchange, string securityID, int offset, int count, Action<BinaryWriter, DataRow> item)
         {
@@ -250,7 +252,7 @@ namespace StandInServer.BackEnd
                 w.Write(rows.Count);
                 foreach (DataRow r in rows)
                 {
-                    w.Write((int)r["date"]);
+                    w.Write(db.MarketDate((int)r["date"]));
                     item(w, r);
                 }
             });

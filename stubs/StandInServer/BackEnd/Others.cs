@@ -86,7 +86,8 @@ namespace StandInServer.BackEnd
 
     /// <summary>
     /// IStockTopViewDataSelector and IIndexTopViewDataSelector: the account classes of a share
-    /// (or of the Shanghai market) at the end of each day, week, month or quarter.
+    /// (or of the Shanghai market) at the end of each day, week, month or quarter, dated in the
+    /// quote server's calendar (the client sets them beside its K-lines).
     /// </summary>
     public class TopViewSelector : MarketServed, IStockTopViewDataSelector, IIndexTopViewDataSelector
     {
@@ -113,7 +114,7 @@ namespace StandInServer.BackEnd
                 case TopViewPeriod.Quarterly: key = d => d / 10000 * 10 + (d / 100 % 100 - 1) / 3; break;
                 default: key = d => d; break;
             }
-            return AccountDates.GroupBy(key).Select(g => g.ToList()).ToList();
+            return AccountDates.GroupBy(d => key(db.MarketDate(d))).Select(g => g.ToList()).ToList();
         }
 
         private Security Share(string stockCode)
@@ -136,7 +137,7 @@ namespace StandInServer.BackEnd
                 for (int i = 0; i < Areas.Length; i++)
                 {
                     DataRow r = Account(s, Areas[i], date);
-                    list.Add(new AreaBigTypeStat { AreaID = i + 1, ReportDate = date, HolderNum = (long)D(r, "accounts"), StockVolume = (long)(D(r, "hold") * 10000), StockVolumeRate = (float)R(D(r, "hold") / FloatShares(s) * 100) });
+                    list.Add(new AreaBigTypeStat { AreaID = i + 1, ReportDate = db.MarketDate(date), HolderNum = (long)D(r, "accounts"), StockVolume = (long)(D(r, "hold") * 10000), StockVolumeRate = (float)R(D(r, "hold") / FloatShares(s) * 100) });
                 }
             }
             return list;
@@ -149,19 +150,19 @@ namespace StandInServer.BackEnd
         {
             Security s = Share(stockCode);
             if (s == null) return new List<HolderTypeStat>();
-            return PeriodEnds(period).SelectMany(d => AccountTypes.Select(t => new HolderTypeStat { HolderType = t, ReportDate = d, StockVolume = (long)(D(Account(s, t, d), "hold") * 10000) })).ToList();
+            return PeriodEnds(period).SelectMany(d => AccountTypes.Select(t => new HolderTypeStat { HolderType = t, ReportDate = db.MarketDate(d), StockVolume = (long)(D(Account(s, t, d), "hold") * 10000) })).ToList();
         }
 
         public IList<AreaTypeStat> GetAreaTypeStat(string stockCode, TopViewPeriod period)
         {
             Security s = Share(stockCode);
             if (s == null) return new List<AreaTypeStat>();
-            return PeriodEnds(period).SelectMany(d => AccountTypes.Select(t => new AreaTypeStat { AreaName = t, ReportDate = d, StockVolume = (long)(D(Account(s, t, d), "hold") * 10000) })).ToList();
+            return PeriodEnds(period).SelectMany(d => AccountTypes.Select(t => new AreaTypeStat { AreaName = t, ReportDate = db.MarketDate(d), StockVolume = (long)(D(Account(s, t, d), "hold") * 10000) })).ToList();
         }
 
         public IList<ChuQuan> GetChuQuan(string stockCode)
         {
-            return db.Rows("chuquan").Where(r => (int)r["exchange"] == 1 && (string)r["code"] == stockCode).Select(r => new ChuQuan { ExDate = (int)r["date"], ShareRatio = (float)D(r, "shares") }).ToList();
+            return db.Rows("chuquan").Where(r => (int)r["exchange"] == 1 && (string)r["code"] == stockCode).Select(r => new ChuQuan { ExDate = db.MarketDate((int)r["date"]), ShareRatio = (float)D(r, "shares") }).ToList();
         }
 
         /// <summary>
@@ -171,7 +172,7 @@ namespace StandInServer.BackEnd
         {
             Security s = Share(stockCode);
             if (s == null) return new List<StockTopViewData>();
-            return Periods(period).Select(g => new StockTopViewData { ReportDate = g.Max(), NetInflow = (float)NetInflow(s, MainTypes, g) }).ToList();
+            return Periods(period).Select(g => new StockTopViewData { ReportDate = db.MarketDate(g.Max()), NetInflow = (float)NetInflow(s, MainTypes, g) }).ToList();
         }
 
         private static readonly string[] MainTypes = AccountTypes.Where(t => t != "普通").ToArray();
@@ -197,7 +198,7 @@ namespace StandInServer.BackEnd
                 for (int i = 0; i < Areas.Length; i++)
                 {
                     double value = shares.Sum(s => D(Account(s, Areas[i], date), "hold") * Close(s, date));
-                    list.Add(new IndexAreaTypeStat { AreaID = i + 1, ReportDate = date, StockMoneyRate = (float)R(value / total * 100) });
+                    list.Add(new IndexAreaTypeStat { AreaID = i + 1, ReportDate = db.MarketDate(date), StockMoneyRate = (float)R(value / total * 100) });
                 }
             }
             return list;
@@ -218,7 +219,7 @@ namespace StandInServer.BackEnd
                 foreach (string type in AccountTypes)
                 {
                     double value = shares.Sum(s => D(Account(s, type, date), "hold") * Close(s, date));
-                    list.Add(new IndexHolderTypeStat { HolderType = type, ReportDate = date, StockMoneyRate = (float)R(value / total * 100), NetInflow = (float)shares.Sum(s => NetInflow(s, new[] { type }, dates)) });
+                    list.Add(new IndexHolderTypeStat { HolderType = type, ReportDate = db.MarketDate(date), StockMoneyRate = (float)R(value / total * 100), NetInflow = (float)shares.Sum(s => NetInflow(s, new[] { type }, dates)) });
                 }
             }
             return list;
@@ -230,7 +231,7 @@ namespace StandInServer.BackEnd
         public IList<IndexTopViewData> GetIndexTopViewData(TopViewPeriod period)
         {
             List<Security> shares = db.Stocks.Where(s => s.Exchange == 1).ToList();
-            return Periods(period).Select(g => new IndexTopViewData { ReportDate = g.Max(), NetInflow = (float)shares.Sum(s => NetInflow(s, MainTypes, g)) }).ToList();
+            return Periods(period).Select(g => new IndexTopViewData { ReportDate = db.MarketDate(g.Max()), NetInflow = (float)shares.Sum(s => NetInflow(s, MainTypes, g)) }).ToList();
         }
 
         public IList<BoardQuanjiGXDByDay> GetBoardQuanjiGXDByDayListByID(int Id) { throw NotServed(); }

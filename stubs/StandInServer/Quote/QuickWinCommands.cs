@@ -180,23 +180,23 @@ namespace StandInServer.Quote
                 float perMinute = s.History.Skip(Math.Max(0, s.History.Count - 5)).Average(b => b.Volume) / 240;
                 return new object[] { open.Volume / perMinute, new { JJNL = open.Volume / perMinute, NewPrice = day.Close, OpenPrice = open.Price, TradeDate = open.Time } };
             });
-            c[50042] = r => Board(m, r, typeof(QLGItems), true, (s, day, flow) => new object[] { Main(day, flow).Turnover / day.Amount * 100,
-                new { ZLHYD = Main(day, flow).Turnover / day.Amount * 100, ZLCJE = Main(day, flow).Turnover, NewPrice = day.Close, ZDF = Change(s, day), CJL = day.Volume, TradeDate = s.Ticks[s.Ticks.Count - 1].Time } });
+            c[50042] = r => Board(m, r, typeof(QLGItems), true, (s, day, flow) => new object[] { Main(day, flow).Turnover / day.Amount,
+                new { ZLHYD = Main(day, flow).Turnover / day.Amount, ZLCJE = Main(day, flow).Turnover, NewPrice = day.Close, ZDF = Change(s, day) / 100, CJL = day.Volume * 100, TradeDate = s.Ticks[s.Ticks.Count - 1].Time } });
             c[50043] = r => Board(m, r, typeof(SGDZItems), true, (s, day, flow) =>
             {
-                float outer = s.Ticks.Where(t => t.Buy).Sum(t => t.Volume) / day.Volume * 100;
-                return new object[] { outer, new { WPHYD = outer, ZLCJE = Main(day, flow).Turnover, ZLZC = Main(day, flow).Net, NewPrice = day.Close, ZDF = Change(s, day), CJL = day.Volume, TradeDate = s.Ticks[s.Ticks.Count - 1].Time } };
+                float outer = s.Ticks.Where(t => t.Buy).Sum(t => t.Volume) / day.Volume;
+                return new object[] { outer, new { WPHYD = outer, ZLCJE = Main(day, flow).Turnover, ZLZC = Main(day, flow).Net / day.Amount, NewPrice = day.Close, ZDF = Change(s, day) / 100, CJL = day.Volume * 100, TradeDate = s.Ticks[s.Ticks.Count - 1].Time } };
             });
             c[50044] = r => Board(m, r, typeof(YJDItems), true, (s, day, flow) =>
             {
                 float energy = Main(day, flow).Sell > 0 ? Main(day, flow).Buy / Main(day, flow).Sell : 0;
-                return new object[] { energy, new { YZNL = energy, YZCJE = Main(day, flow).Buy, NewPrice = day.Close, ZDF = Change(s, day), CJL = day.Volume, TradeDate = s.Ticks[s.Ticks.Count - 1].Time } };
+                return new object[] { energy, new { YZNL = energy, YZCJE = Main(day, flow).Buy, NewPrice = day.Close, ZDF = Change(s, day) / 100, CJL = day.Volume * 100, TradeDate = s.Ticks[s.Ticks.Count - 1].Time } };
             });
             c[50045] = r => Board(m, r, typeof(JGCDItems), false, (s, day, flow) =>
             {
                 var low = s.Ticks.Where(t => t.Price < s.PrevClose && Market.SizeOf(t.Amount) <= OrderSize.Large).ToList();
                 float bottom = low.Where(t => t.Buy).Sum(t => t.Amount) - low.Where(t => !t.Buy).Sum(t => t.Amount);
-                return new object[] { bottom, new { ZLCD = bottom, ZLCDC = (float)low.Count(t => t.Buy), ZLCJE = Main(day, flow).Turnover, NewPrice = day.Close, ZDF = Change(s, day), CJL = day.Volume } };
+                return new object[] { bottom, new { ZLCD = bottom, ZLCDC = (float)low.Count(t => t.Buy), ZLCJE = Main(day, flow).Turnover, NewPrice = day.Close, ZDF = Change(s, day) / 100, CJL = day.Volume * 100 } };
             });
 
             c[50047] = r =>

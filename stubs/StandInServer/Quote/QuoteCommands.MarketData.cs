@@ -35,7 +35,7 @@ namespace StandInServer.Quote
                     float[] f = s.Finance.Skip(2).Select(Market.F).ToArray();
                     return new
                     {
-                        SecurityID = s.Code, ReportDate = (int)f[0], PublicFloatShareQty = (float)s.Float, OutStandingShares = (float)s.Shares,
+                        SecurityID = s.Code, ReportDate = (int)f[0], PublicFloatShareQty = (float)(s.Float / 100), OutStandingShares = (float)(s.Shares / 100),
                         TotalProperty = f[1], FlowProperty = f[2], AvgValuePerShare = f[3], MainIncoming = f[4], MainProfit = f[5],
                         TotalProfit = f[6], NetProfit = f[7], TotalHolders = f[8], EarningPerShare = f[9], CurrentRatio = f[10], QuickMovingRatio = f[11]
                     };
@@ -49,7 +49,7 @@ namespace StandInServer.Quote
                 Wire w = new Wire().Byte(ex).Int(m.TradeDate).Int(list.Count);
                 foreach (Security s in list)
                 {
-                    w.Id(s.Code).Int(s.Bonus.Count).Items<BonusAndDividendItem>(s.Bonus.Select(b => new
+                    w.Id(s.Code).Int(s.Bonus.Count).Items<BonusAndDividendItem>(s.Bonus.OrderBy(b => int.Parse(b[2])).Select(b => new
                     {
                         ExDate = int.Parse(b[2]), HandselRatio = Market.F(b[3]), ConvertRatio = Market.F(b[4]), Bonus = Market.F(b[5]), MixRatio = Market.F(b[6]), MixPrice = Market.F(b[7])
                     }));
@@ -259,26 +259,27 @@ namespace StandInServer.Quote
         #endregion
 
         #region 12, 29 排行
-        /// <summary>12: ex subType n, then for each RankingType its top ten: type(1) count(i32) items.</summary>
+        /// <summary>
+        /// 12: ex subType n, then for each RankingType its top ten: type(1) count(i32) items. Each
+        /// ranks by the snapshot field it names (a negative field number lowest first) and sends
+        /// that field's value with its sign.
+        /// </summary>
         private static byte[] Ranking(Market m, BinaryReader r)
         {
             byte ex = r.ReadByte(), sub = r.ReadByte();
             var stocks = m.Stocks(ex).ToList();
             if (stocks.Count == 0) return null;
-            var ranks = new Dictionary<RankingType, Func<Security, float>>
+            var ranks = new Dictionary<RankingType, int>
             {
-                { RankingType.TopRise, s => Field(m, s, 18) }, { RankingType.TopFall, s => -Field(m, s, 18) },
-                { RankingType.TopCapital, s => Field(m, s, 7) }, { RankingType.TopVolChange, s => Field(m, s, 21) },
-                { RankingType.TopSwing, s => Field(m, s, 22) }, { RankingType.TopHandRate, s => Field(m, s, 25) },
-                { RankingType.Top5MinRise, s => Field(m, s, 27) }, { RankingType.Top5MinFall, s => -Field(m, s, 27) },
-                { RankingType.LastDeal, s => s.Ticks[s.Ticks.Count - 1].Time }, { RankingType.TopDealPrice, s => Field(m, s, 2) },
-                { RankingType.TopOrderDiff, s => Field(m, s, 8) }, { RankingType.LastOrderDiff, s => -Field(m, s, 8) }
+                { RankingType.TopRise, 18 }, { RankingType.TopFall, -18 }, { RankingType.TopCapital, 7 }, { RankingType.TopVolChange, 21 },
+                { RankingType.TopSwing, 22 }, { RankingType.TopHandRate, 25 }, { RankingType.Top5MinRise, 27 }, { RankingType.Top5MinFall, -27 },
+                { RankingType.LastDeal, -2 }, { RankingType.TopDealPrice, 2 }, { RankingType.TopOrderDiff, 8 }, { RankingType.LastOrderDiff, -8 }
             };
             Wire w = new Wire().Byte(ex).Byte(sub).Int(ranks.Count);
             foreach (var rank in ranks)
             {
-                var top = stocks.OrderByDescending(rank.Value).Take(10).ToList();
-                w.Byte((byte)rank.Key).Int(top.Count).Items<SingleRankingItem>(top.Select(s => new { SecurityID = s.Code, LastPx = m.Today(s).Close, Value = Math.Abs(rank.Value(s)) }));
+                var top = stocks.OrderByDescending(s => Math.Sign(rank.Value) * Field(m, s, Math.Abs(rank.Value))).Take(10).ToList();
+                w.Byte((byte)rank.Key).Int(top.Count).Items<SingleRankingItem>(top.Select(s => new { SecurityID = s.Code, LastPx = m.Today(s).Close, Value = Field(m, s, Math.Abs(rank.Value)) }));
             }
             return w.ToArray();
         }

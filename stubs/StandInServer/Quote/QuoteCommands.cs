@@ -139,10 +139,10 @@ namespace StandInServer.Quote
 
         private static float HandRate(Market m, IEnumerable<Security> stocks)
         {
-            return (float)(stocks.Sum(s => m.Today(s).Volume * 100) / stocks.Sum(s => s.Float));
+            return (float)(stocks.Sum(s => m.Today(s).Volume * 100) / stocks.Sum(s => s.Float) * 100);
         }
 
-        /// <summary>24: the industries by turnover (成交量 / 流通股本), highest first.</summary>
+        /// <summary>24: the industries by turnover (成交量 / 流通股本, in percent), highest first.</summary>
         private static byte[] IndustryRank(Market m, BinaryReader r)
         {
             byte ex = r.BaseStream.Length == 1 ? r.ReadByte() : (byte)0;

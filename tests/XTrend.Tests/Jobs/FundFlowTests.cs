@@ -162,6 +162,9 @@ namespace XTrend.Tests.Jobs
                 GraphPane pane = Graph(form).GraphPane;
                 Assert.True(Shell.Until(() => pane.CurveList.Count > 0));
                 Assert.Equal(Column(Level2(workItem).GetFundsIndustryLX(1, 0, 1, false), "BKName"), pane.XAxis.Scale.TextLabels);
+                // 行业指数涨跌幅(%): a day's change, within the 10% limit
+                CurveItem change = pane.CurveList.Single(c => c.Label.Text == "行业指数涨跌幅(%)");
+                Assert.All(Enumerable.Range(0, change.Points.Count), i => Assert.InRange(change.Points[i].Y, -10, 10));
             }
         }
 

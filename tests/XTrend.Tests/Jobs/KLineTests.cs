@@ -57,6 +57,22 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void TheAdjustButtonTakesEachDividendOffTheBarsBeforeItsExDate()
+        {
+            ShellForm shell;
+            AppWorkItem workItem = SignedIn(out shell);
+            Custom.Data.SetCurrent(1, "600519");
+            KLine(workItem);
+            Func<float> close = () => Custom.Data.SED.CurrentKData.KLineData.Items.Single(k => k.TradeDate == 20231218).LastPx;
+            float before = close();
+            workItem.Commands["SetRight"].Execute();
+            // 贵州茅台's 19.106 of 20231220; the 25.911 of 20230630 falls before its first bar
+            Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.BonusIndex == int.MaxValue));
+            Assert.Equal(before - 19.106f, close(), 2);
+            Custom.Data.SetCurrent(1, "600000");
+        }
+
+        [Fact]
         public void TheTopViewKLineShowsTheSharesHolderClassesFromTheBackEnd()
         {
             ShellForm shell;

@@ -68,6 +68,13 @@ namespace XTrend.Tests.Jobs
             Assert.True(Shell.Until(() => Custom.Data.SecurityID == "000001" && Shell.Find<L2AccountCompareRealView>(view) != null && Shell.Find<L2AccountCompareRealView>(view).Visible), "panel");
             Assert.True(Shell.Until(() => Custom.Data.SED.KMinedRealTimeDataList[1, "000001"].SecurityID == "000001"), "latest");
             Assert.True(Shell.Until(() => Custom.Data.SED.MinuteMinedDataList[1, "000001"].Items.Count > 0));
+            // on the K-line, the back-end's history of the index falls on its days, with their turnover
+            Shell.Jump<AnalysisCombine>(workItem, "Market", "KLine");
+            Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.KLineData.Count > 0 && Custom.Data.SED.KMinedValueDataList[1, "000001"].Count > 1));
+            BRITEZA.XTrend.Data.KMinedValueDataItem first = Custom.Data.SED.KMinedValueDataList[1, "000001"][0];
+            BRITEZA.XTrend.Data.KLineDataItem bar = Custom.Data.SED.CurrentKData.KLineData.Items.Single(k => k.TradeDate == first.TradeDate);
+            Assert.Equal(1, first.TradeValue / bar.TradeValue, 3);
+            Assert.InRange(first.MainBuyRate, 0, 1);
             Custom.Data.SetCurrent(1, "600000");
         }
 
@@ -79,6 +86,10 @@ namespace XTrend.Tests.Jobs
             L2TotalView view = workItem.Items.Get<L2TotalView>("_view_L2Total");
             Assert.True(view.Visible);
             Assert.True(Shell.Until(() => Grid(view, "dgvIndustryRank").Rows.Count > 0));
+            // the industries by their names, the busiest Shanghai one (贵州茅台's) with its turnover in percent
+            DataGridViewRow[] industries = Grid(view, "dgvIndustryRank").Rows.Cast<DataGridViewRow>().ToArray();
+            Assert.All(industries, r => Assert.Contains(Convert.ToString(r.Cells[1].Value), BRITEZA.XTrend.Data.Const.DustryCodeList.Values));
+            Assert.InRange(Convert.ToDouble(industries[0].Cells[2].Value), 0.2, 0.25);
             Assert.True(Shell.Until(() => Grid(view, "dgvIndustryShareRank").Rows.Count > 0));
             view.Close();
         }

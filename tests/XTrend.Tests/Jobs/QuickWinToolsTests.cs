@@ -33,6 +33,11 @@ namespace XTrend.Tests.Jobs
                 DataGridView grid = Grid(form, "jView");
                 Assert.True(Shell.Until(() => grid.Rows.Count > 0 && grid.Rows[0].Cells[0].Value != null));
                 Assert.All(grid.Rows.Cast<DataGridViewRow>().Where(r => r.Cells[0].Value != null), r => Assert.StartsWith("6", r.Cells[0].Value.ToString()));
+                // 上榜涨跌幅% of the price against the close before, in percent; 成交量 in lots
+                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => "600000".Equals(r.Cells[0].Value));
+                float before = BRITEZA.XTrend.Common.Custom.Data[1].StaticInfoList["600000"].PrevClosePx;
+                Assert.Equal(((float)row.Cells[4].Value / before - 1) * 100, (double)row.Cells[5].Value, 1);
+                Assert.Equal(380404f, row.Cells[6].Value);
             }
         }
 

@@ -38,7 +38,7 @@ namespace XTrend.Tests.Jobs
             // the same shares sorted by their change, as a request sent before the user sorted back
             BRITEZA.XTrend.Services.StockQuoteService quote = (BRITEZA.XTrend.Services.StockQuoteService)workItem.Services.Get<BRITEZA.XTrend.Services.IStockQuote>();
             string[] sorted = null;
-            quote.MULTI_SNAPSHOT_RESPONSE += (sender, e) => sorted = e.Data.Select(m => m.SecurityID).ToArray();
+            quote.MULTI_SNAPSHOT_RESPONSE += (sender, e) => sorted = e.Tag.Field == (byte)MarketDataField.涨跌幅 ? e.Data.Select(m => m.SecurityID).ToArray() : sorted;
             quote.RequestMarketDataList(Custom.Data, MarketDataField.涨跌幅, -1, shown.Length);
             Assert.True(Shell.Until(() => sorted != null));
             Assert.NotEqual(shown, sorted);
@@ -118,6 +118,8 @@ namespace XTrend.Tests.Jobs
                 .Invoke(tabs, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.X + item.Width / 2, item.Y + item.Height / 2, 0) });
             Assert.True(Shell.Until(() => Shell.Find<TransPriceVolumnView>(view) != null && Shell.Find<TransPriceVolumnView>(view).Visible));
             Assert.True(Shell.Until(() => Custom.Data.SED.PriceDetail.Count > 0));
+            // 财's 总市值(亿元) as FinanceReport computes it: 29.35 billion shares at 7.58
+            Assert.InRange(new StockCalc(Custom.Data).GetTotalPrice(1, "600000") / 1000000f, 2224, 2226);
         }
 
         [Fact]
@@ -146,6 +148,11 @@ namespace XTrend.Tests.Jobs
             Custom.Data[1].MarketRanking = null;
             RankCombine view = Shell.Jump<RankCombine>(workItem, "Market", "SH81");
             Assert.True(Shell.Until(() => Custom.Data[1].MarketRanking != null));
+            // 今日成交价后排名 the lowest price first; 今日委比后排名 the lowest order ratio (招商银行's falls below zero)
+            Assert.True(Shell.Until(() => Custom.Data[1].MarketRanking[RankingType.LastDeal].Items.Length > 0));
+            SingleRankingItem cheapest = Custom.Data[1].MarketRanking[RankingType.LastDeal].Items[0];
+            Assert.Equal(new object[] { "601857", cheapest.LastPx }, new object[] { cheapest.SecurityID, cheapest.Value });
+            Assert.True(Custom.Data[1].MarketRanking[RankingType.LastOrderDiff].Items[0].Value < 0);
         }
 
         [Fact]

@@ -103,9 +103,9 @@ namespace XTrend.Tests.Jobs
             Assert.True(Shell.Until(() => grid.Rows.Count > 1));
             double[] gains = grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToDouble(r.Cells["GoalUpRange"].Value)).ToArray();
             Assert.Equal(gains.OrderByDescending(g => g).ToArray(), gains);
-            // The shares with analysts' targets, 贵州茅台 (20.57% short of its target) first.
-            Assert.Equal("600519", grid.Rows[0].Cells[0].Value);
-            Assert.Equal(20.57, gains[0], 2);
+            // The shares with analysts' targets, 中国石油 (78% short of its target) first.
+            Assert.Equal("601857", grid.Rows[0].Cells[0].Value);
+            Assert.Equal(78.0, gains[0], 2);
         }
 
         [Fact]

@@ -109,16 +109,11 @@ namespace XTrend.Tests.Remoting
                 DataTable closes = Remoting.GetStockSelector().GetStockSet(DateTime.Today.AddYears(-1), DateTime.Today, share.Exchange, share.SecurityID);
                 Assert.Equal(share.SecurityID, volumes.SecurityID.TrimEnd('\0'));
                 Assert.Equal(closes.Rows.Count, volumes.Count);
-                Assert.Equal(Db(closes.Rows[closes.Rows.Count - 1]), volumes.Items[volumes.Count - 1].TradeDate);
+                // dated in the quote server's calendar: its trading day last
+                Assert.Equal(20240315, volumes.Items[volumes.Count - 1].TradeDate);
                 Assert.All(volumes.Items, i => Assert.True(i.BiggestBuyTradeValue > 0 && i.SmallSellTradeValue > 0));
             }
             Assert.NotEmpty(Remoting.GetHotGroupData(1).Items);
-        }
-
-        private static int Db(DataRow close)
-        {
-            DateTime date = (DateTime)close["TradeDate"];
-            return date.Year * 10000 + date.Month * 100 + date.Day;
         }
 
         // The navigation schemas the main menu opens (NavigationManage.LoadSchema).
