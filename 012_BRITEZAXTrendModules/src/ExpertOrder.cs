@@ -173,16 +173,18 @@ namespace BRITEZA.XTrend.Modules
         }
 
         /// <summary>
-        /// 收到初始化视图消息时触发, 用于初始化视图
+        /// 进入视图时触发, 按节点的参数（排序类型）初始化视图
         /// </summary>
         /// <param name="sender">发送者</param>
         /// <param name="e">消息数据</param>
-        [EventSubscription("topic://BRITEZA.RENRILIN.Client/InitView")]
+        [EventSubscription("topic://BRITEZA.RENRILIN.Client/EntryView")]
         public void OnInitView(object sender, JEventArgs<Target> e)
         {
             // Every view receives this topic, so only the message whose target ID is this type's
-            // full name initialises this view.
-            if (e.Data.ID == this.GetType().FullName)
+            // full name initialises this view, when it shows nothing yet or its node asks for the
+            // other order type.
+            int shown = orderType;
+            if (e.Data.Affect(this) && (dt == null || orderType != shown))
             {
                 // tvDate must be loaded before InitTvDate, which clamps both dates to it. Until
                 // this runs tvDate is 0.

@@ -76,6 +76,7 @@ namespace BRITEZA.XTrend.Modules
         private object categoryValue = null;
         private MarketDataField sortField = MarketDataField.PREV;
         private int sortOffset = 1;
+        private MarketDataField initSortField = MarketDataField.PREV;
         private List<SecurityData> rows = new List<SecurityData>();
         private int highLight = -1;
         private string title = string.Empty;
@@ -139,6 +140,15 @@ namespace BRITEZA.XTrend.Modules
         }
 
         /// <summary>
+        /// 下一次 InitData 按此栏排列，如点了该栏标题（降序）；用过一次后回到 PREV
+        /// </summary>
+        public MarketDataField InitSortField
+        {
+            get { return initSortField; }
+            set { initSortField = value; }
+        }
+
+        /// <summary>
         /// 一页的行数
         /// </summary>
         private int PageRows
@@ -151,13 +161,14 @@ namespace BRITEZA.XTrend.Modules
         }
 
         /// <summary>
-        /// 换了分类：回到第一页、原来的次序，按新分类的证券列出，并更新标题
+        /// 换了分类：回到第一页、原来的次序（或 InitSortField 的降序），按新分类的证券列出，并更新标题
         /// </summary>
         public void InitData(CategoryType category)
         {
             this.categoryInstance = category;
-            this.sortField = MarketDataField.PREV;
-            this.sortOffset = 1;
+            this.sortField = initSortField;
+            this.sortOffset = initSortField == MarketDataField.PREV ? 1 : -1;
+            this.initSortField = MarketDataField.PREV;
             this.highLight = -1;
             FillRows();
             ChangeTitleMessage();
@@ -219,7 +230,7 @@ namespace BRITEZA.XTrend.Modules
         }
 
         /// <summary>
-        /// 按当前分类写标题：板块和自选股用其名称，市场分类用交易所加品种
+        /// 按当前分类写标题：板块和自选股分组用其名称（用户的自选股为“自选股”），市场分类用交易所加品种
         /// </summary>
         public void ChangeTitleMessage()
         {
@@ -228,6 +239,11 @@ namespace BRITEZA.XTrend.Modules
                 case CategoryType.StockGroup:
                 case CategoryType.Define:
                     title = !string.IsNullOrEmpty(Data.PlateText) ? Data.PlateText : CustomConfig.ReportTitelMessage;
+                    // 用户的自选股（自定义分组 0）没有板块名
+                    if (string.IsNullOrEmpty(title) && categoryInstance == CategoryType.Define && 0.Equals(categoryValue))
+                    {
+                        title = "自选股";
+                    }
                     break;
                 case CategoryType.Instrument:
                     string exchange = securityExchange == Const.ExchangeOfSHA ? "上证" : securityExchange == Const.ExchangeOfSZA ? "深证" : "沪深";

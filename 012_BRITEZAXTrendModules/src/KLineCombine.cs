@@ -1778,7 +1778,7 @@ namespace BRITEZA.XTrend.Modules
                 if (qu is ZSZJ)
                 {
                     ToolStripMenuItem zb = new ToolStripMenuItem("指数资金");
-                    foreach (object o in Enum.GetValues(typeof(IndexFundType)))
+                    foreach (object o in Enum.GetValues(typeof(IndexFundType)).Cast<object>().Distinct())
                     {
                         IndexFundType indexFundType = (IndexFundType)o;
                         // IndexFundType holds both index and institution kinds. Names ending in
@@ -1837,7 +1837,7 @@ namespace BRITEZA.XTrend.Modules
                 else if (qu is JGZJ)
                 {
                     ToolStripMenuItem zb = new ToolStripMenuItem("机构资金");
-                    foreach (object o in Enum.GetValues(typeof(IndexFundType)))
+                    foreach (object o in Enum.GetValues(typeof(IndexFundType)).Cast<object>().Distinct())
                     {
                         IndexFundType indexFundType = (IndexFundType)o;
                         if (indexFundType.ToString().EndsWith("Index"))

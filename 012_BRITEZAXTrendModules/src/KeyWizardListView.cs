@@ -152,7 +152,8 @@ namespace BRITEZA.XTrend.Modules
                     if (char.IsLetterOrDigit(c)) spell.Append(char.ToUpperInvariant(c));
                     continue;
                 }
-                char initial = GetInitial(c);
+                // 多音字“行”在证券名称里读 háng（银行），区位码给的是 xíng
+                char initial = c == '行' ? 'H' : GetInitial(c);
                 if (initial != '\0') spell.Append(initial);
             }
             return spell.ToString();

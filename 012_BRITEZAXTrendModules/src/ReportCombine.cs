@@ -400,6 +400,22 @@ namespace BRITEZA.XTrend.Modules
 			}
 		} 
 
+		[TargetParameter("排序栏（降序，IsInitFlag 重载时）")]
+		public string SortField
+		{
+			get
+			{
+				return DataChart.SortField.ToString();
+			}
+			set
+			{
+				if (null != value)
+				{
+					DataChart.InitSortField = (MarketDataField)Enum.Parse(typeof(MarketDataField), value, true);
+				}
+			}
+		}
+
 		private bool isInitFlag=false;
 		[TargetParameter("排序字段")]
 		public string IsInitFlag

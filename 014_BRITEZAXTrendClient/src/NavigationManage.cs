@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Web;
+using System.Linq;
 using System.Reflection;
 
 using BRITEZA.XTrend.Services;
@@ -226,7 +227,7 @@ namespace BRITEZA.XTrend.Client
                             // ZSZJ and JGZJ both walk IndexFundType, and each switch takes only
                             // its own members. A new member shows up in neither submenu until a
                             // case is added to the right switch.
-                            foreach (IndexFundType dataType in Enum.GetValues(typeof(IndexFundType)))
+                            foreach (IndexFundType dataType in Enum.GetValues(typeof(IndexFundType)).Cast<IndexFundType>().Distinct())
                             {
                                 NavigationItem node2 = new NavigationItem();
 
@@ -269,7 +270,7 @@ namespace BRITEZA.XTrend.Client
                             item1.Target.ID = guideConfig.Description;
                             item.Items.Add(item1);
 
-                            foreach (IndexFundType dataType in Enum.GetValues(typeof(IndexFundType)))
+                            foreach (IndexFundType dataType in Enum.GetValues(typeof(IndexFundType)).Cast<IndexFundType>().Distinct())
                             {
                                 NavigationItem node2 = new NavigationItem();
 

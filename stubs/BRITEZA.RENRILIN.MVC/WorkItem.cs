@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using BRITEZA.RENRILIN.IoC;
 using BRITEZA.RENRILIN.MVC.Collections;
@@ -24,7 +25,7 @@ namespace BRITEZA.RENRILIN.MVC
         private readonly State state = new State();
         private readonly Dictionary<string, EventTopic> topics = new Dictionary<string, EventTopic>();
         // Objects an item brought in with it ([CreateNew] values, smart parts found among its
-        // controls); they leave the work item together with it.
+        // controls); they leave the work item after it.
         private readonly Dictionary<object, List<object>> owned = new Dictionary<object, List<object>>(ReferenceComparer.Instance);
 
         public WorkItem()
@@ -227,9 +228,24 @@ namespace BRITEZA.RENRILIN.MVC
             if (owned.TryGetValue(item, out list))
             {
                 owned.Remove(item);
-                foreach (object o in list)
+                // On the UI thread, what it brought in leaves once the handler that removed it has
+                // run, so a controller made for a view still reaches its subscribers after the view
+                // closed.
+                SendOrPostCallback remove = delegate
                 {
-                    items.Remove(o);
+                    foreach (object o in list)
+                    {
+                        items.Remove(o);
+                    }
+                };
+                SynchronizationContext ui = SynchronizationContext.Current as WindowsFormsSynchronizationContext;
+                if (ui != null)
+                {
+                    ui.Post(remove, null);
+                }
+                else
+                {
+                    remove(null);
                 }
             }
         }

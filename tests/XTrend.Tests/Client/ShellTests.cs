@@ -85,6 +85,10 @@ namespace XTrend.Tests.Client
             Assert.Equal("600000", title.SecurityId);
             Assert.Equal(Custom.Data.SED.CurrentStaticInfo.Symbol, title.SecurityExchangeName);
             Assert.NotEmpty(title.SecurityExchangeName);
+
+            // F2: the 我的股票 node of the 投资备选 tree
+            Shell.Press(shell, Keys.F2);
+            Assert.IsType<MyInvestCombine>(Shell.Active(workItem, "subWorkspace"));
         }
 
         [Fact]

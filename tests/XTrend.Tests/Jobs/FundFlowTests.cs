@@ -181,7 +181,10 @@ namespace XTrend.Tests.Jobs
         public void InstitutionalPushChartDrawsTheDailyAndTheCumulativeInflow()
         {
             AppWorkItem workItem = SignedIn();
-            using (QWJGTSTView form = Command<QWJGTSTView>(workItem, "JGTSGraph", "_view_jgtst"))
+            // 快赢指标›机构推升图
+            ToolStripMenuItem quickWin = (ToolStripMenuItem)workItem.Items.Get<ShellForm>("_shell").MainMenuStrip.Items[3];
+            quickWin.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "机构推升图").PerformClick();
+            using (QWJGTSTView form = workItem.Items.Get<QWJGTSTView>("_view_jgtst"))
             {
                 GraphPane pane = Graph(form).GraphPane;
                 Assert.True(Shell.Until(() => pane.CurveList.Count == 2));

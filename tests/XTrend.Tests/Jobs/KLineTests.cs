@@ -87,6 +87,25 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void TheInstitutionalAndIndexFundItemsOfTheMainMenuAreListedOnceAndChooseTheirIndicator()
+        {
+            ShellForm shell;
+            AppWorkItem workItem = SignedIn(out shell);
+            KLine(workItem);
+            ToolStripMenuItem analysis = (ToolStripMenuItem)shell.MainMenuStrip.Items[2];
+            Func<string, string, ToolStripItem> item = (sub, text) => analysis.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == sub).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == text);
+            Assert.Equal(new[] { "信托", "基金", "保险", "QFII", "社保", "券商" },
+                analysis.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == "机构资金").DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray());
+            item("机构资金", "保险").PerformClick();
+            Assert.Equal(IndexFundType.Insu, Assert.IsType<JGZJ>(Custom.Guide.KNormalGuide).CurrentFundType);
+
+            Custom.QWGuideData.IndexFHD = null;
+            item("指数资金", "大盘A指数").PerformClick();
+            Assert.Equal(IndexFundType.BigIndex, Assert.IsType<ZSZJ>(Custom.Guide.KNormalGuide).CurrentFundType);
+            Assert.True(Shell.Until(() => Custom.QWGuideData.IndexFHD != null && Custom.QWGuideData.IndexFHD.Count > 0));
+        }
+
+        [Fact]
         public void ADoubleClickOnTheIndicatorPanesHeaderOpensItsParameterSettings()
         {
             ShellForm shell;

@@ -62,6 +62,10 @@ namespace XTrend.Tests.Jobs
             ShellForm shell = StockPickingTests.SignIn(workItem);
             Shell.Press(shell, Keys.F6);
             Assert.True(Shell.Until(() => workItem.Workspaces["subWorkspace"] != null && workItem.Workspaces["subWorkspace"].ActiveSmartPart is ReportCombine));
+            // the demo user's watchlist (watchlist.csv), each with its quote
+            JMarketReport report = Shell.Find<JMarketReport>((Control)workItem.Workspaces["subWorkspace"].ActiveSmartPart);
+            Assert.True(Shell.Until(() => new[] { "2:000858", "1:600036" }.All(id => report.GetSecurityIDs().Any(s => s.SecurityExchange + ":" + s.SecurityID == id
+                && Custom.Data[s.SecurityExchange].MarketDataList[s] != null && Custom.Data[s.SecurityExchange].MarketDataList[s].LastPx > 0))));
         }
     }
 }

@@ -60,6 +60,36 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void TheKeyboardWizardOpensTheTypedStockAndCode61TheShanghaiABoardRankedByChange()
+        {
+            AppWorkItem workItem = Shell.SignedIn();
+            ShellForm shell = workItem.Items.Get<ShellForm>("_shell");
+            TypeIn(shell, "PAYH");
+            Assert.True(Shell.Until(() => workItem.Workspaces["subWorkspace"] != null && Shell.Active(workItem, "subWorkspace") is AnalysisCombine));
+            Assert.Equal("2:000001", Custom.Data.SecurityExchange + ":" + Custom.Data.SecurityID);
+
+            TypeIn(shell, "61");
+            Assert.True(Shell.Until(() => Shell.Active(workItem, "subWorkspace") is ReportCombine));
+            JMarketReport report = Shell.Find<JMarketReport>((Control)Shell.Active(workItem, "subWorkspace"));
+            Assert.Equal(MarketDataField.涨跌幅, report.SortField);
+            Func<float[]> changes = () => report.GetSecurityIDs().Select(s => Custom.Data[1].MarketDataList[s]).Select(m => m == null ? float.NaN : (m.LastPx - Custom.Data[1].StaticInfoList[m.SecurityID].PrevClosePx) / Custom.Data[1].StaticInfoList[m.SecurityID].PrevClosePx).ToArray();
+            Assert.True(Shell.Until(() => report.GetSecurityIDs().Count > 2 && changes().SequenceEqual(changes().OrderByDescending(c => c))));
+        }
+
+        /// <summary>
+        /// Text typed in the main window: the first key opens the keyboard wizard, the rest go to
+        /// its box, Enter takes the item it offers first.
+        /// </summary>
+        private static void TypeIn(ShellForm shell, string text)
+        {
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(ShellForm).GetMethod("OnKeyPress", flags).Invoke(shell, new object[] { new KeyPressEventArgs(text[0]) });
+            KeyWizardView wizard = Application.OpenForms.OfType<KeyWizardView>().Single(f => f.Visible);
+            ((TextBox)wizard.Controls.Find("txtMatch", true)[0]).AppendText(text.Substring(1));
+            typeof(KeyWizardView).GetMethod("OnKeyPress", flags).Invoke(wizard, new object[] { new KeyPressEventArgs('\r') });
+        }
+
+        [Fact]
         public void TheIntradayChartShowsTheDaysMinuteLineAndTheBook()
         {
             AppWorkItem workItem = Shell.SignedIn();

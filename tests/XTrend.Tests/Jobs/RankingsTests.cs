@@ -61,6 +61,19 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void TheExpertRankingsSectorNodeListsTheSectorsAndItsSharesNodeTheShares()
+        {
+            AppWorkItem workItem = FundFlowTests.SignedIn();
+            LinkController link = workItem.Items.AddNew<LinkController>("link");
+            foreach (string[] node in new[] { new[] { "S102", "板块名称" }, new[] { "S101", "股票名称" }, new[] { "S102", "板块名称" } })
+            {
+                link.JumpTo("Statistics", node[0]);
+                ProfitGridView grid = Shell.Find<ProfitGridView>(Assert.IsType<ExpertOrder>(workItem.Workspaces["subWorkspace"].ActiveSmartPart));
+                Assert.True(Shell.Until(() => grid.DV != null && grid.DV.Count > 0 && grid.DV.Table.Columns[1].ColumnName == node[1]), node[0]);
+            }
+        }
+
+        [Fact]
         public void SeatAnalysisElitePageListsTheSeatsOfTheList()
         {
             Control view = Node("Statistics", "S110");
