@@ -11,7 +11,7 @@ namespace BRITEZA.XTrend.Data
 {
     /// <summary>
     /// 一个交易日的主力/散户买卖数据（后台 Level2 历史数据的条目）：Rate 为占比，
-    /// Value 为成交额，Money 为资金，Volume 为成交量，104字节：int TradeDate；
+    /// Value 为成交额，Money 为买入、卖出资金（均为正数，净额为两者之差），Volume 为成交量，104字节：int TradeDate；
     /// float MainBuyRate、MainBoughtRate、MainSellRate、
     /// MainSoldRate、SubsidiaryBuyRate、SubsidiaryBoughtRate、
     /// SubsidiarySellRate、SubsidiarySoldRate、MainBuyValue、
@@ -126,8 +126,8 @@ namespace BRITEZA.XTrend.Data
     }
 
     /// <summary>
-    /// 当日个股主力/散户资金实时数据（50001号应答，LoadFromStream 读入），
-    /// 177字节：byte SecurityExchange；8字符串 SecurityID；
+    /// 当日个股主力/散户资金实时数据（50001号应答，LoadFromStream 读入），Money 为买入、卖出资金
+    /// （均为正数，净额为两者之差），177字节：byte SecurityExchange；8字符串 SecurityID；
     /// float MainBuyRate、MainBoughtRate、MainSellRate、
     /// MainSoldRate、SubsidiaryBuyRate、SubsidiaryBoughtRate、
     /// SubsidiarySellRate、SubsidiarySoldRate、MainBuyValue、

@@ -186,10 +186,12 @@ namespace StandInServer.BackEnd
         }
 
         /// <summary>
-        /// The quote rows of one security, ascending by date.
+        /// The quote rows of one security, ascending by date; an index listed on both exchanges
+        /// under one symbol (沪深300: 1/000300 and 2/399300) has the rows of its first listing.
         /// </summary>
         public List<DataRow> QuotesOf(Security s)
         {
+            if (s.IsIndex) s = Securities.First(i => i.IsIndex && i.Symbol == s.Symbol);
             return Rows("quotes").Where(r => (int)r["exchange"] == s.Exchange && (string)r["code"] == s.Code).OrderBy(r => (int)r["date"]).ToList();
         }
 

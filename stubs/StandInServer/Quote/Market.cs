@@ -153,7 +153,7 @@ namespace StandInServer.Quote
         {
             index.Members = Stocks(index.Code == "000001" && index.Exchange == 1 ? (byte)1 : index.Code == "399001" ? (byte)2 : (byte)0).ToList();
             double baseCap = index.Members.Sum(s => s.History[0].Close * s.Shares);
-            double scale = (index.Code == "399001" ? 9000 : index.Code == "000300" ? 3500 : 3000) / baseCap;
+            double scale = (index.Code == "399001" ? 9000 : index.Symbol == "HS300" ? 3500 : 3000) / baseCap;
             foreach (int date in index.Members[0].History.Select(b => b.Date))
             {
                 Bar[] bars = index.Members.Select(s => s.History.First(b => b.Date == date)).ToArray();

@@ -1,7 +1,7 @@
 // Stand-in for the web hosts the client fetches itself: the RSS feeds under pub/rss (news,
 // announcements, new shares, research reports; filtered by classid, market, stype, stockcode,
 // category, source, author, induName, pubfrom/pubto, date (one day) and a word of the title,
-// paged by size and startIndex; the channel description is the page count; no classid takes every news class), the
+// paged by size and startIndex; the channel description is the number of items; no classid takes every news class), the
 // report and news pages, the newspapers' mastheads (pub/images/...jpg), the 尾盘猎庄 XML
 // (html/wplz/<date>.xml), the canal binary feeds, the 经典F10 files (F10Data/JLF10/...) and the
 // 私募揭密 files (CostEngine/PrivatePlacement/...), on 127.0.0.1.
@@ -234,15 +234,15 @@ namespace StandInServer.Web
         }
 
         /// <summary>
-        /// The channel's description holds the number of pages of size items; startIndex counts
-        /// from 1.
+        /// The channel's description holds the number of items; startIndex counts from 1, and
+        /// with no size every item from there is listed.
         /// </summary>
         private string Feed(string host, NameValueCollection query)
         {
             DateTime? from = ParseDate(query["pubfrom"]), to = ParseDate(query["pubto"]), day = ParseDate(query["date"]);
             List<Item> items = Items(host, query).Where(i => (from == null || i.Date >= from) && (to == null || i.Date <= to) && (day == null || i.Date.Date == day)).OrderByDescending(i => i.Date).ToList();
             int size, start;
-            if (!int.TryParse(query["size"], out size) || size <= 0) size = 20;
+            if (!int.TryParse(query["size"], out size) || size <= 0) size = items.Count;
             if (!int.TryParse(query["startIndex"], out start) || start <= 0) start = 1;
             StringBuilder text = new StringBuilder();
             using (XmlWriter xml = XmlWriter.Create(text, new XmlWriterSettings { Indent = true }))
@@ -252,7 +252,7 @@ namespace StandInServer.Web
                 xml.WriteStartElement("channel");
                 xml.WriteElementString("title", query["classid"] ?? "");
                 xml.WriteElementString("link", string.Format("http://{0}/pub/rss/", host));
-                xml.WriteElementString("description", ((items.Count + size - 1) / size).ToString());
+                xml.WriteElementString("description", items.Count.ToString());
                 xml.WriteElementString("totalCount", items.Count.ToString());
                 foreach (Item item in items.Skip(start - 1).Take(size))
                 {

@@ -67,6 +67,10 @@ namespace XTrend.Tests.Jobs
             AnalysisCombine view = Shell.Jump<AnalysisCombine>(workItem, "Market", "SZZS");
             Assert.True(Shell.Until(() => Custom.Data.SecurityID == "000001" && Shell.Find<L2AccountCompareRealView>(view) != null && Shell.Find<L2AccountCompareRealView>(view).Visible), "panel");
             Assert.True(Shell.Until(() => Custom.Data.SED.KMinedRealTimeDataList[1, "000001"].SecurityID == "000001"), "latest");
+            // 主力 and 散户 on the charts are the money bought less the money sold: the net of the trades
+            BRITEZA.XTrend.Data.KMinedRealTimeData latest = Custom.Data.SED.KMinedRealTimeDataList[1, "000001"];
+            Assert.Equal(latest.MainBuyValue - latest.MainSellValue, latest.MainBuyMoney - latest.MainSellMoney);
+            Assert.Equal(latest.SubsidiaryBuyValue - latest.SubsidiarySellValue, latest.SubsidiaryBuyMoney - latest.SubsidiarySellMoney);
             Assert.True(Shell.Until(() => Custom.Data.SED.MinuteMinedDataList[1, "000001"].Items.Count > 0));
             Custom.Data.SetCurrent(1, "600000");
         }

@@ -114,6 +114,14 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void TheStockNewsNodeListsTheStockNewsOnly()
+        {
+            SignedIn();
+            string shown = Shows(Node<IndividualShareNewsCombine>(workItem, "新闻阅读", "NewsReading", "N201"), "获机构密集调研");
+            Assert.DoesNotContain("年度报告预约披露", shown);
+        }
+
+        [Fact]
         public void ReportBrowserListsTheCurrentSharesReports()
         {
             SignedIn();
@@ -121,6 +129,9 @@ namespace XTrend.Tests.Jobs
             ReportBrowseCombine view = Assert.IsType<ReportBrowseCombine>(Shell.Active(workItem, "mainWorkspace"));
             // The latest reports of every share first, then the current share's.
             Assert.True(Shell.Until(() => Text(view).Contains("浦发银行(600000)") && !Text(view).Contains("平安银行(000001)")));
+            // one page of them: the pager counts the reports
+            DataGridView grid = (DataGridView)view.Controls.Find("ReportView", true)[0];
+            Assert.True(Shell.Until(() => Shell.Find<GridViewPagination>(view).NMax == grid.Rows.Count), "counted " + Shell.Find<GridViewPagination>(view).NMax);
         }
 
         [Fact]
@@ -245,7 +256,7 @@ namespace XTrend.Tests.Jobs
         {
             SignedIn();
             MacroDataCombine view = Node<MacroDataCombine>(workItem, "新闻阅读", "NewsReading", "N102");
-            Shows(view, "宏观数据：CPI同比小幅上涨");
+            Shows(view, "宏观数据：CPI同比上涨0.4%");
             ZedGraph.ZedGraphControl chart = Shell.Find<ZedGraph.ZedGraphControl>(view);
             Assert.True(Shell.Until(() => chart.GraphPane.CurveList.Count > 0 && chart.GraphPane.CurveList[0].Points.Count > 0));
         }

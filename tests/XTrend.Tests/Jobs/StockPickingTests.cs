@@ -92,6 +92,10 @@ namespace XTrend.Tests.Jobs
             CurveItem curve = Chart(yield).GraphPane.CurveList[0];
             Assert.Equal(Custom.Data[1].StaticInfoList["600036"].Symbol, curve.Label.Text);
             Assert.Contains(Enumerable.Range(0, curve.Points.Count), i => curve.Points[i].Y != 0);
+            // the index the box asks for as 399300
+            ((CheckBox)yield.Controls.Find("jCheckBox7", true)[0]).Checked = true;
+            Assert.True(Shell.Until(() => Chart(yield).GraphPane.CurveList.Count == 2));
+            Assert.Equal("沪深300", Chart(yield).GraphPane.CurveList[1].Label.Text);
         }
 
         [Fact]
@@ -153,6 +157,19 @@ namespace XTrend.Tests.Jobs
                 workItem.Commands[command].Execute();
                 Assert.IsAssignableFrom<advPage>(workItem.Workspaces["mainWorkspace"].ActiveSmartPart);
             }
+        }
+
+        [Fact]
+        public void TheQuickWinDecisionListsThePicksOfEveryStrategysStages()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            Shell.OnStandInWebHost();
+            SignIn(workItem);
+            workItem.Commands["KYJCJX"].Execute();
+            Control view = Assert.IsType<BRITEZA.XTrend.Common.QuickWin.StrategyPick>(workItem.Workspaces["mainWorkspace"].ActiveSmartPart);
+            CharPanel[] strategies = view.Controls.OfType<CharPanel>().ToArray();
+            Assert.Equal(4, strategies.Length);
+            Assert.True(Shell.Until(() => strategies.All(s => Enumerable.Range(0, 3).All(stage => s[stage].DataGrid.Rows.Count > 0))));
         }
 
         [Fact]
