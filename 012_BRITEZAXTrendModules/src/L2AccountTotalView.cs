@@ -62,6 +62,12 @@ namespace BRITEZA.XTrend.Modules
     }
 
 
+    IQuickWin quickWin = null;
+    [ServiceDependency]
+    public IQuickWin QWService {
+      set { quickWin = value; }
+    }
+
     TechAnalysisController techAnalysisController = null;
 
     [BRITEZA.RENRILIN.IoC.CreateNew]
@@ -147,12 +153,20 @@ namespace BRITEZA.XTrend.Modules
     }
 
 
+    [EventSubscription("topic://BRITEZA.RENRILIN.Client/Services/StockQuote/QUICKWIN_01_RESPONSE")]
+    public void OnQuickWinResponse(object sender, ResponseEventArgs<KMinedRealTimeData> e)
+    {
+      if (Enabled && e.Usable) marketVaneReportView.Draw();
+    }
+
     [EventSubscription("topic://BRITEZA.RENRILIN.Client/Application/StockQuote/Request")]
     public void OnRequest(object sender, JEventArgs<object> e)
     {
       // The topic is shared by several views, so act only on a request addressed to this instance.
       if (this.Equals(e.Data))
       {
+        // Today's quick-win figures of the market vane report come on request, as on the 统 tab.
+        quickWin.Request50001(Custom.Data.SecurityExchange, Custom.Data.SecurityID);
         KMinedVolumeIntervalData kMinedData = new KMinedVolumeIntervalData();
         // Security and exchange are captured before the background work, so the fetch and cache
         // lookup use the security selected when the request was made.

@@ -168,6 +168,12 @@ namespace XTrend.Tests.Jobs
                 .Invoke(tabs, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.X + item.Width / 2, item.Y + item.Height / 2, 0) });
             Assert.True(Shell.Until(() => Shell.Find<TransPriceVolumnView>(view) != null && Shell.Find<TransPriceVolumnView>(view).Visible));
             Assert.True(Shell.Until(() => Custom.Data.SED.PriceDetail.Count > 0));
+            // 快赢's market vane asks today's quick-win figures itself
+            Custom.Data.SED.KMinedRealTimeDataList.Clear();
+            item = tabs.GetItemBounds(Array.IndexOf(tabs.Items, "快赢"));
+            typeof(BRITEZA.XTrend.GDI.Toolbar).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(tabs, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.X + item.Width / 2, item.Y + item.Height / 2, 0) });
+            Assert.True(Shell.Until(() => Custom.Data.SED.KMinedRealTimeDataList[1, "600000"].TradeValue > 0));
             // 财's 总市值(亿元) as FinanceReport computes it: 29.35 billion shares at 7.58
             Assert.InRange(new StockCalc(Custom.Data).GetTotalPrice(1, "600000") / 1000000f, 2224, 2226);
         }
