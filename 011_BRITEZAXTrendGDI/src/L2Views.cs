@@ -145,15 +145,37 @@ namespace BRITEZA.XTrend.GDI
     #region 按分钟（与分时对齐）
 
     /// <summary>
-    /// 当日分时的主力/散户数据；数据位置缺省为整个交易日的 241 分钟。
+    /// 当日分时的主力/散户数据；数据位置同分时图，缺省为 9:30 起的 241 分钟。
     /// </summary>
     public abstract class MinuteMinedSeries : SeriesDiagram
     {
+        private XYStatus dayStatus = new XYStatus();
+
         protected MinuteMinedSeries()
         {
-            XYStatus.Count = MinuteCount;
-            XYStatus.Amount = MinuteCount;
-            XYStatus.End = MinuteCount - 1;
+            dayStatus.Count = MinuteCount;
+            dayStatus.Amount = MinuteCount - 10;
+            dayStatus.End = MinuteCount - 1;
+        }
+
+        /// <summary>
+        /// 还未收到分时图的位置时（Count 为 0）为缺省的整个交易日。
+        /// </summary>
+        protected override XYStatus DrawStatus
+        {
+            get { return XYStatus.Count > 0 ? XYStatus : dayStatus; }
+        }
+
+        /// <summary>
+        /// 不显示游标时标出最后一个有数据的分钟。
+        /// </summary>
+        protected override int LabelIndex
+        {
+            get
+            {
+                IList<MinuteMinedItem> items = SED.MinuteMinedDataList[Data.SecurityExchange, Data.SecurityID].Items;
+                return DrawStatus.Vernier || items == null || items.Count == 0 ? base.LabelIndex : Math.Min(base.LabelIndex, GetMinuteIndex(items[items.Count - 1].TimeStamp));
+            }
         }
 
         protected float[] GetValues(Func<MinuteMinedItem, float> value)
@@ -223,7 +245,7 @@ namespace BRITEZA.XTrend.GDI
         protected DelegateDetailMinute()
         {
             XYStatus.Count = MinuteCount;
-            XYStatus.Amount = MinuteCount;
+            XYStatus.Amount = MinuteCount - 10;
             XYStatus.End = MinuteCount - 1;
         }
 

@@ -36,7 +36,7 @@ namespace BRITEZA.XTrend.GDI
         /// <summary>
         /// 绘制所用的数据位置：与K线对齐而还未收到K线图的位置时，为当前K线的全部（至少 20 根的宽度）。
         /// </summary>
-        protected XYStatus DrawStatus
+        protected virtual XYStatus DrawStatus
         {
             get
             {
@@ -53,7 +53,7 @@ namespace BRITEZA.XTrend.GDI
         /// <summary>
         /// 标题行里要标出数值的数据下标：显示游标时为游标处，否则为最后一个可见数据。
         /// </summary>
-        protected int LabelIndex
+        protected virtual int LabelIndex
         {
             get { return DrawStatus.Vernier ? DrawStatus.Current : DrawStatus.End; }
         }
@@ -92,7 +92,7 @@ namespace BRITEZA.XTrend.GDI
         }
 
         /// <summary>
-        /// 按分钟对齐到分时的 241 个位置（见 CoordinateM.GetTime），没有数据的分钟为 missing。
+        /// 按分钟对齐到分时图的数据位置（Const.RTMinTimes），没有数据的分钟为 missing。
         /// </summary>
         protected static float[] AlignByMinute<T>(IList<T> items, Func<T, int> timeStamp, Func<T, float> value, float missing)
         {
@@ -114,22 +114,16 @@ namespace BRITEZA.XTrend.GDI
         }
 
         /// <summary>
-        /// 一个交易日的分钟数（9:30～11:30 与 13:01～15:00）。
+        /// 分时图的数据位置数：9:15～9:24 集合竞价 10 个，9:30～11:30 与 13:01～15:00 共 241 分钟。
         /// </summary>
-        public const int MinuteCount = 241;
+        public static readonly int MinuteCount = Const.RTMinTimes.Length;
 
         /// <summary>
-        /// 时间（hhmm，可带秒 hhmmss）在分时中的位置；交易时间以外为 -1。
+        /// 时间（hhmm，可带秒 hhmmss）在分时中的位置（同分时图）；交易时间以外为 -1。
         /// </summary>
         public static int GetMinuteIndex(int time)
         {
-            int hhmm = time > 9999 ? time / 100 : time;
-            int minutes = hhmm / 100 * 60 + hhmm % 100;
-            if (minutes >= 9 * 60 + 30 && minutes <= 11 * 60 + 30)
-                return minutes - (9 * 60 + 30);
-            if (minutes >= 13 * 60 + 1 && minutes <= 15 * 60)
-                return minutes - (13 * 60 + 1) + 121;
-            return -1;
+            return Array.IndexOf(Const.RTMinTimes, time > 9999 ? time / 100 : time);
         }
 
         /// <summary>

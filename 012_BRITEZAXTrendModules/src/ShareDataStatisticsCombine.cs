@@ -34,8 +34,8 @@ namespace BRITEZA.XTrend.Modules {
             InitializeComponent();
             jTableLayoutPanel.BackColor = SystemColors.Control;
 
-            // Only index 0 and index 1 are handled in the click and security-change handlers; the
-            // other toolbar items trigger no load.
+            // Only index 0 (large orders) and index 4 (tractor orders) load a list; the other
+            // toolbar items clear the grid.
             jButtonToolbar.Items = new string[] { "大买单前10名", "大卖单前10名", "撤大买单前10名", "撤大卖单前10名", "拖拉机单前10名" };
             jButtonToolbar.Init();
             // Clicks reuse a table already fetched by this instance; a remote call happens only
@@ -60,8 +60,8 @@ namespace BRITEZA.XTrend.Modules {
                             viewController.SetProgress(2, 2, string.Empty);
                         }, jDataGridView);
                         break;
-                    case 1:
-                        currentIndex = 1;
+                    case 4:
+                        currentIndex = 4;
                         FOO.ExecuteAsync(() => {
                             viewController.SetProgress(1, 2, "正在获取拖拉机单统计数据");
                             if (null == tljTable) {
@@ -72,6 +72,10 @@ namespace BRITEZA.XTrend.Modules {
                             jDataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
                             viewController.SetProgress(2, 2, string.Empty);
                         }, jDataGridView);
+                        break;
+                    default:
+                        currentIndex = e.Index;
+                        jDataGridView.DataSource = null;
                         break;
                 }
             };
@@ -91,8 +95,8 @@ namespace BRITEZA.XTrend.Modules {
                             viewController.SetProgress(2, 2, string.Empty);
                         }, jDataGridView);
                         break;
-                    case 1:
-                        currentIndex = 1;
+                    case 4:
+                        currentIndex = 4;
                         FOO.ExecuteAsync(() => {
                             viewController.SetProgress(1, 2, "正在获取拖拉机单统计数据");
                             tljTable = RemotingService.GetLevel2History().GetFiveDayShareTLJOrder(Custom.Data.SecurityExchange, Custom.Data.SecurityID);

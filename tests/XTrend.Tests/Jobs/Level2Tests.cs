@@ -35,6 +35,15 @@ namespace XTrend.Tests.Jobs
                 .Invoke(bar, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.X + item.Width / 2, item.Y + item.Height / 2, 0) });
         }
 
+        private static int Pixels(System.Drawing.Bitmap image, System.Drawing.Color color)
+        {
+            int n = 0;
+            for (int x = 0; image != null && x < image.Width; x++)
+                for (int y = 0; y < image.Height; y++)
+                    if (image.GetPixel(x, y).ToArgb() == color.ToArgb()) n++;
+            return n;
+        }
+
         [Fact]
         public void TheStripUnderTheChartListsTheOrderDetailsOfTheSecurity()
         {
@@ -63,11 +72,15 @@ namespace XTrend.Tests.Jobs
         {
             AppWorkItem workItem = Shell.SignedIn();
             Custom.Data.SED.MinuteMinedDataList.Clear();
+            Cursor.Position = System.Drawing.Point.Empty; // off the intraday chart, which hands on its positions as the pointer moves
             Custom.Data.SED.KMinedRealTimeDataList.Clear();
             AnalysisCombine view = Shell.Jump<AnalysisCombine>(workItem, "Market", "SZZS");
             Assert.True(Shell.Until(() => Custom.Data.SecurityID == "000001" && Shell.Find<L2AccountCompareRealView>(view) != null && Shell.Find<L2AccountCompareRealView>(view).Visible), "panel");
             Assert.True(Shell.Until(() => Custom.Data.SED.KMinedRealTimeDataList[1, "000001"].SecurityID == "000001"), "latest");
             Assert.True(Shell.Until(() => Custom.Data.SED.MinuteMinedDataList[1, "000001"].Items.Count > 0));
+            // 区间统计 draws the day's minutes: the outflow bars in the down colour
+            BRITEZA.XTrend.GDI.TotalMoneyFlowMinuteView chart = Shell.Find<BRITEZA.XTrend.GDI.TotalMoneyFlowMinuteView>(view);
+            Assert.True(Shell.Until(() => Pixels((System.Drawing.Bitmap)chart.BackgroundImage, Custom.Style.DownColor) > 20), "minute bars");
             Custom.Data.SetCurrent(1, "600000");
         }
 
@@ -116,7 +129,14 @@ namespace XTrend.Tests.Jobs
         {
             AppWorkItem workItem = Shell.SignedIn();
             ShareDataStatisticsCombine view = Shell.Jump<ShareDataStatisticsCombine>(workItem, "Statistics", "S406");
-            Assert.True(Shell.Until(() => Shell.Find<JDataGridView>(view).Rows.Count > 0));
+            JDataGridView grid = Shell.Find<JDataGridView>(view);
+            Assert.True(Shell.Until(() => grid.Rows.Count > 0));
+            // each caption shows the list it names: 拖拉机单前10名 the tractor orders, 大卖单前10名 none loaded
+            Control[] captions = Shell.Find<JButtonToolbar>(view).Controls.Cast<Control>().ToArray();
+            Shell.Click(captions.Single(c => c.Text == "拖拉机单前10名"));
+            Assert.True(Shell.Until(() => grid.Columns.Contains("拖拉机单次数") && grid.Rows.Count > 0), "tractor orders");
+            Shell.Click(captions.Single(c => c.Text == "大卖单前10名"));
+            Assert.True(Shell.Until(() => grid.Rows.Count == 0), "large sell orders");
         }
     }
 }

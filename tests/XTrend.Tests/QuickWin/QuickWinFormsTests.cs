@@ -103,6 +103,8 @@ namespace XTrend.Tests.QuickWinTools
                 BRITEZA.XTrend.Modules.QuickWin.QWLP wheel = form.Controls.OfType<BRITEZA.XTrend.Modules.QuickWin.QWLP>().Single();
                 Pump(() => wheel.BordNum == 5);
                 Assert.Equal(5, wheel.Controls.OfType<BRITEZA.XTrend.Modules.QWDot>().Count());
+                // the dots stand out from the wheel's ground
+                Assert.All(wheel.Controls.OfType<BRITEZA.XTrend.Modules.QWDot>(), d => Assert.NotEqual(wheel.BackColor.ToArgb(), d.ForeColor.ToArgb()));
             }
         }
     }
