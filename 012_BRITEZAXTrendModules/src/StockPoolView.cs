@@ -88,6 +88,8 @@ namespace BRITEZA.XTrend.Modules
         [EventSubscription("topic://BRITEZA.RENRILIN.Client/Application/StockQuote/Request")]
         public void OnRequest(object sender, JEventArgs<object> e)
         {
+            // 当日的股票池（同 AppController.Requeststockpool），应答由 OnStockPoolRespanse 收下
+            if (this.Equals(e.Data)) quickWin.Request50051(0, "000000", 91500, -1);
         }
         /// <summary>
         /// Only exchange 0 is taken, and only while the form is enabled. The first response

@@ -84,7 +84,7 @@ namespace BRITEZA.XTrend.Common.QuickWin
         }
 
         /// <summary>
-        /// 50060 的应答不带请求方：交给行数与首只股票都相同的表格（ChartGrid 按行序请求）
+        /// 50060 的应答不带请求方：各表格按代码从中取其各行的行情（ChartGrid 按行序填），缺行的不是它的
         /// </summary>
         [EventSubscription("topic://BRITEZA.RENRILIN.Client/Services/StockQuote/QUICKWIN_60_RESPONSE")]
         public void OnStockPic(object sender, ResponseEventArgs<StockPicData> e)
@@ -93,10 +93,15 @@ namespace BRITEZA.XTrend.Common.QuickWin
             if (IsDisposed || items == null || items.Length == 0) return;
             foreach (ChartGrid grid in grids)
             {
-                DataGridView rows = grid.DataGrid;
-                if (rows.Rows.Count == items.Length && Equals(rows.Rows[0].Cells["col_code"].Value, items[0].SecurityID))
+                DataGridViewRowCollection rows = grid.DataGrid.Rows;
+                int[] at = new int[rows.Count];
+                for (int r = 0; r < rows.Count; r++)
                 {
-                    grid.FillRealData(items);
+                    at[r] = Array.FindIndex(items, i => Equals(rows[r].Cells["col_code"].Value, i.SecurityID));
+                }
+                if (at.Length > 0 && Array.TrueForAll(at, i => i >= 0))
+                {
+                    grid.FillRealData(Array.ConvertAll(at, i => items[i]));
                 }
             }
         }

@@ -160,11 +160,31 @@ namespace XTrend.Tests.Jobs
         {
             AppWorkItem workItem = Shell.NewWorkItem();
             SignIn(workItem);
+            // the pool the quick-win sign-in asks for has come and gone before the window opens
+            DateTime later = DateTime.Now.AddSeconds(2);
+            Assert.True(Shell.Until(() => ((BRITEZA.XTrend.Services.QuickWinService)workItem.Services.Get<BRITEZA.XTrend.Services.IQuickWin>()).IsAuthenicated && DateTime.Now > later));
             workItem.Commands["StockPool"].Execute();
             StockPoolView form = Application.OpenForms.OfType<StockPoolView>().Single();
             opened.Add(form);
             DataGridView grid = (DataGridView)form.Controls.Find("dgvStockPool", true)[0];
             Assert.True(Shell.Until(() => grid.Rows.Count > 0));
+        }
+
+        [Fact]
+        public void TheStrategyPickShowsEachStagesSharesWithTheirOwnQuotes()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            Shell.OnStandInWebHost();
+            SignIn(workItem);
+            workItem.Commands["KYJCJX"].Execute();
+            Control view = (Control)workItem.Workspaces["mainWorkspace"].ActiveSmartPart;
+            Func<ChartGrid[]> grids = () => view.Controls.Find("sGrid", true).Select(g => (ChartGrid)g.Parent).ToArray();
+            Assert.True(Shell.Until(() => grids().Count(g => g.DataGrid.Rows.Count > 0) > 1), "picks");
+            // the grids ask their shares' quotes, as their timers do; each row shows its own share's
+            Array.ForEach(grids(), g => g.Request_RData());
+            DataGridViewRow[] rows = grids().SelectMany(g => g.DataGrid.Rows.Cast<DataGridViewRow>()).ToArray();
+            Assert.True(Shell.Until(() => rows.All(r => r.Cells["col_nowprice"].Value != null)), "quotes");
+            Assert.All(rows.GroupBy(r => r.Cells["col_code"].Value), g => Assert.Single(g.Select(r => r.Cells["col_nowprice"].Value).Distinct()));
         }
 
         [Fact]
