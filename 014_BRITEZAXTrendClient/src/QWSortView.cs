@@ -207,7 +207,7 @@ namespace BRITEZA.XTrend.Client
         }
 
         /// <summary>
-        /// 每行：交易所、代码、现价（没有时为 null）、涨跌幅、指标值；名称取自静态信息
+        /// 每行：交易所、代码、现价（没有时为 null，由昨收与涨跌幅得出）、涨跌幅、指标值；名称与昨收取自静态信息
         /// </summary>
         private void Fill(object[][] rows)
         {
@@ -220,7 +220,8 @@ namespace BRITEZA.XTrend.Client
             foreach (object[] row in rows)
             {
                 string id = (string)row[1];
-                table.Rows.Add(id, Custom.Data[(byte)row[0]].StaticInfoList[id].Symbol, row[2] ?? DBNull.Value, row[3], row[4]);
+                SecurityStaticInfo info = Custom.Data[(byte)row[0]].StaticInfoList[id];
+                table.Rows.Add(id, info.Symbol, row[2] ?? (float)Math.Round(info.PrevClosePx * (1 + (float)row[3] / 100), 2), row[3], row[4]);
             }
             dgvSort.DataSource = table;
         }

@@ -212,6 +212,9 @@ namespace XTrend.Tests.Jobs
             {
                 Form form = Application.OpenForms.Cast<Form>().Single(f => f.GetType() == t);
                 opened.Add(form);
+                // each lists the shares with their last price
+                DataGridView grid = (DataGridView)form.Controls.Find("dgvSort", true)[0];
+                Assert.True(Shell.Until(() => grid.Rows.Count > 0 && grid.Rows.Cast<DataGridViewRow>().All(r => r.Cells["现价"].Value is float)), t.Name);
             }
         }
     }
