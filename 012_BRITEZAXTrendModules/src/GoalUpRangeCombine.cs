@@ -67,7 +67,7 @@ namespace BRITEZA.XTrend.Modules
                                     viewController.SetProgress(1, 2, "正在获取目标涨幅数据");
                                     // The selected category item's value is passed as the category
                                     // key, with the current time as the query date.
-                                    dt = RemotingService.GetStaticsAnalysis().GetGoalUpRangeList((byte)1,
+                                    dt = RemotingService.GetStaticsAnalysis().GetGoalUpRangeList(e.Exchange,
                                                                                                  BRITEZA.RENRILIN.Remoting.CategoryType.CategoryInfo,
                                                                                                  e.Value.ToString(),
                                                                                                  DateTime.Now);
@@ -117,7 +117,7 @@ namespace BRITEZA.XTrend.Modules
                                 delegate
                                 {
                                     viewController.SetProgress(1, 2, "正在获取目标涨幅数据");
-                                    dt = RemotingService.GetStaticsAnalysis().GetGoalUpRangeList((byte)1,
+                                    dt = RemotingService.GetStaticsAnalysis().GetGoalUpRangeList(e.Exchange,
                                                                                                  BRITEZA.RENRILIN.Remoting.CategoryType.SelfType,
                                                                                                  list,
                                                                                                  DateTime.Now);

@@ -61,6 +61,20 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void GoalUpRangeListsTheSharesOfTheChosenMarket()
+        {
+            Control view = Node("Statistics", "S202");
+            DataGridView grid = Grids(view).First(g => g.Visible);
+            Assert.True(Shell.Until(() => grid.Rows.Count > 0));
+            // 分类 A股: the shares of both exchanges
+            BRITEZA.XTrend.GDI.NavToolbar bar = Shell.Find<BRITEZA.XTrend.GDI.NavToolbar>(view);
+            System.Drawing.Rectangle item = bar.GetItemBounds(1);
+            typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(bar, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.X + item.Width / 2, item.Y + item.Height / 2, 0) });
+            Assert.True(Shell.Until(() => grid.Rows.Cast<DataGridViewRow>().Any(r => ((string)r.Cells[0].Value).StartsWith("0"))));
+        }
+
+        [Fact]
         public void SeatAnalysisElitePageListsTheSeatsOfTheList()
         {
             Control view = Node("Statistics", "S110");
