@@ -608,14 +608,14 @@ namespace BRITEZA.XTrend.Modules
             string title = string.Empty;
             string pubDate = string.Empty;
             //添加下载
-            if (e.ColumnIndex == 0)
+            if (e.ColumnIndex == Column5.Index)
             {
                 if (MessageBox.Show("确定要将该研报添加到下载列表吗?", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
-                    downloadUrl = ReportView.Rows[e.RowIndex].Cells[1].Value.ToString();
-                    length = ReportView.Rows[e.RowIndex].Cells[3].Value.ToString();
-                    FileType = ReportView.Rows[e.RowIndex].Cells[4].Value.ToString();
-                    ReportDownloadItem item = new ReportDownloadItem(downloadUrl, length, FileType, title);
+                    downloadUrl = ReportView.Rows[e.RowIndex].Cells[Column6.Index].Value.ToString();
+                    length = ReportView.Rows[e.RowIndex].Cells[Column8.Index].Value.ToString();
+                    title = ReportView.Rows[e.RowIndex].Cells[Column1.Index].Value.ToString();
+                    ReportDownloadItem item = new ReportDownloadItem(title, downloadUrl, length, FileType);
 
                     ReportDownloadInfo.AddItem(item);
                     //打开工作项
@@ -770,7 +770,7 @@ namespace BRITEZA.XTrend.Modules
             }
 
             string url = string.Empty;
-            url = ReportView.Rows[e.RowIndex].Cells[2].Value.ToString();
+            url = ReportView.Rows[e.RowIndex].Cells[Column7.Index].Value.ToString();
             if (currentItemIndex == 1)
             {
                 jWebBrowser1.Clear();
