@@ -14,13 +14,22 @@ namespace BRITEZA.XTrend.Modules
     [SmartPart]
     public class ChipKLineElementsView : StockChartView<ChipKLineElementsChart>
     {
+        private BRITEZA.XTrend.Services.IStockQuote stockQuote = null;
+
         public ChipKLineElementsView() : base()
         {
             Custom.Data.SecurityChanged += delegate(object sender, JEventArgs<SecurityData> e)
             {
                 if (!Enabled) return;
                 DataChart.Draw();
+                RequestDayKLine();
             };
+        }
+
+        [ServiceDependency]
+        public BRITEZA.XTrend.Services.IStockQuote StockQuoteService
+        {
+            set { stockQuote = value; }
         }
 
         [EventSubscription("topic://BRITEZA.RENRILIN.Client/EntryView")]
@@ -28,6 +37,28 @@ namespace BRITEZA.XTrend.Modules
         {
             if (e.Data.Affect(this))
             {
+                DataChart.Draw();
+                RequestDayKLine();
+            }
+        }
+
+        /// <summary>
+        /// 筹码由日K线推算：分时画面里还没有日K线时取最近 120 根（同 KLineCombine 无本地数据时）
+        /// </summary>
+        private void RequestDayKLine()
+        {
+            if (Custom.Data.SED.CurrentKData.GetKLineData(KLineRequestType.KC_DAY_CLOSE).Count == 0)
+                stockQuote.RequestKLineData2(Custom.Data.SecurityExchange, Custom.Data.SecurityID, 3, 2, 0, -120);
+        }
+
+        [EventSubscription("topic://BRITEZA.RENRILIN.Client/Services/StockQuote/KLINE_DATA_RESPONSE")]
+        public void OnKLineDataResponse(object sender, ResponseEventArgs<KLineData, BRITEZA.XTrend.Services.KLineDataResponseTag> e)
+        {
+            KLineData day = Custom.Data.SED.CurrentKData.GetKLineData(KLineRequestType.KC_DAY_CLOSE);
+            if (!Enabled || !e.Usable || e.Tag.KLineType != 3 || day.Count > 0) return;
+            if (Custom.Data.SecurityExchange == e.Data.SecurityExchange && Custom.Data.SecurityID == e.Data.SecurityID)
+            {
+                day.ResetItems(e.Data.Items);
                 DataChart.Draw();
             }
         }

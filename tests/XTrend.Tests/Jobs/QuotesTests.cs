@@ -104,20 +104,28 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
-        public void ThePriceTabOfTheSidePanelListsTheVolumeAtEachPrice()
+        public void ThePriceAndChipTabsOfTheSidePanelShowTheirData()
         {
             AppWorkItem workItem = Shell.SignedIn();
             AnalysisCombine view = Shell.Jump<AnalysisCombine>(workItem, "Market", "Real");
             Assert.True(Shell.Until(() => Shell.Find<MarketDataCombine>(view) != null));
             BRITEZA.XTrend.GDI.JToolbar tabs = (BRITEZA.XTrend.GDI.JToolbar)typeof(MarketDataCombine)
                 .GetField("tbMarketData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Shell.Find<MarketDataCombine>(view));
+            Action<string> click = tab =>
+            {
+                System.Drawing.Rectangle item = tabs.GetItemBounds(Array.IndexOf(tabs.Items, tab));
+                typeof(BRITEZA.XTrend.GDI.Toolbar).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(tabs, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.X + item.Width / 2, item.Y + item.Height / 2, 0) });
+            };
             Custom.Data.SED.PriceDetail.Clear();
-            // a click on 价
-            System.Drawing.Rectangle item = tabs.GetItemBounds(Array.IndexOf(tabs.Items, "价"));
-            typeof(BRITEZA.XTrend.GDI.Toolbar).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(tabs, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.X + item.Width / 2, item.Y + item.Height / 2, 0) });
+            click("价");
             Assert.True(Shell.Until(() => Shell.Find<TransPriceVolumnView>(view) != null && Shell.Find<TransPriceVolumnView>(view).Visible));
             Assert.True(Shell.Until(() => Custom.Data.SED.PriceDetail.Count > 0));
+            // 筹: the chips reckoned from the day K-lines, which the intraday screen has not loaded
+            Custom.Data.SED.KDataList.Clear();
+            click("筹");
+            Assert.True(Shell.Until(() => Shell.Find<ChipKLineElementsView>(view) != null && Shell.Find<ChipKLineElementsView>(view).Visible));
+            Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.GetKLineData(1).Count > 0));
         }
 
         [Fact]
