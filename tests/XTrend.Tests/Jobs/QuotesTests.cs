@@ -154,28 +154,34 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
-        public void ThePriceTabOfTheSidePanelListsTheVolumeAtEachPrice()
+        public void ThePriceQuickWinAndChipTabsOfTheSidePanelShowTheirData()
         {
             AppWorkItem workItem = Shell.SignedIn();
             AnalysisCombine view = Shell.Jump<AnalysisCombine>(workItem, "Market", "Real");
             Assert.True(Shell.Until(() => Shell.Find<MarketDataCombine>(view) != null));
             BRITEZA.XTrend.GDI.JToolbar tabs = (BRITEZA.XTrend.GDI.JToolbar)typeof(MarketDataCombine)
                 .GetField("tbMarketData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Shell.Find<MarketDataCombine>(view));
+            Action<string> click = tab =>
+            {
+                System.Drawing.Rectangle item = tabs.GetItemBounds(Array.IndexOf(tabs.Items, tab));
+                typeof(BRITEZA.XTrend.GDI.Toolbar).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(tabs, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.X + item.Width / 2, item.Y + item.Height / 2, 0) });
+            };
             Custom.Data.SED.PriceDetail.Clear();
-            // a click on 价
-            System.Drawing.Rectangle item = tabs.GetItemBounds(Array.IndexOf(tabs.Items, "价"));
-            typeof(BRITEZA.XTrend.GDI.Toolbar).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(tabs, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.X + item.Width / 2, item.Y + item.Height / 2, 0) });
+            click("价");
             Assert.True(Shell.Until(() => Shell.Find<TransPriceVolumnView>(view) != null && Shell.Find<TransPriceVolumnView>(view).Visible));
             Assert.True(Shell.Until(() => Custom.Data.SED.PriceDetail.Count > 0));
             // 快赢's market vane asks today's quick-win figures itself
             Custom.Data.SED.KMinedRealTimeDataList.Clear();
-            item = tabs.GetItemBounds(Array.IndexOf(tabs.Items, "快赢"));
-            typeof(BRITEZA.XTrend.GDI.Toolbar).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(tabs, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.X + item.Width / 2, item.Y + item.Height / 2, 0) });
+            click("快赢");
             Assert.True(Shell.Until(() => Custom.Data.SED.KMinedRealTimeDataList[1, "600000"].TradeValue > 0));
             // 财's 总市值(亿元) as FinanceReport computes it: 29.35 billion shares at 7.58
             Assert.InRange(new StockCalc(Custom.Data).GetTotalPrice(1, "600000") / 1000000f, 2224, 2226);
+            // 筹: the chips reckoned from the day K-lines, which the intraday screen has not loaded
+            Custom.Data.SED.KDataList.Clear();
+            click("筹");
+            Assert.True(Shell.Until(() => Shell.Find<ChipKLineElementsView>(view) != null && Shell.Find<ChipKLineElementsView>(view).Visible));
+            Assert.True(Shell.Until(() => Custom.Data.SED.CurrentKData.GetKLineData(1).Count > 0));
         }
 
         [Fact]
