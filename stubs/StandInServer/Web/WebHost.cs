@@ -311,12 +311,13 @@ namespace StandInServer.Web
         }
 
         /// <summary>
-        /// 尾盘猎庄 of a trade date (yyyymmdd; the latest list on or before it): one ROW per share.
+        /// 尾盘猎庄 of a trade date (yyyymmdd of the quote server's calendar; the latest list on or
+        /// before it): one ROW per share.
         /// </summary>
         private string Wplz(int day)
         {
             List<DataRow> rows = db.Rows("wplz").ToList();
-            int date = rows.Select(r => (int)r["date"]).Where(d => d <= day).DefaultIfEmpty(0).Max();
+            int date = rows.Select(r => (int)r["date"]).Where(d => db.MarketDate(d) <= day).DefaultIfEmpty(0).Max();
             StringBuilder text = new StringBuilder();
             using (XmlWriter xml = XmlWriter.Create(text))
             {
@@ -327,7 +328,7 @@ namespace StandInServer.Web
                     List<DataRow> quotes = db.QuotesOf(s);
                     DataRow q = quotes.First(x => (int)x["date"] == date);
                     xml.WriteStartElement("ROW");
-                    xml.WriteElementString("DATE", date.ToString());
+                    xml.WriteElementString("DATE", db.MarketDate(date).ToString());
                     xml.WriteElementString("STOCKCODE", s.Code);
                     xml.WriteElementString("SLMB", s.Name);
                     xml.WriteElementString("CJJG", r["price"].ToString());

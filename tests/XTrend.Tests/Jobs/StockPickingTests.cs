@@ -233,6 +233,13 @@ namespace XTrend.Tests.Jobs
                 DataGridView grid = (DataGridView)form.Controls.Find("dgvSort", true)[0];
                 Assert.True(Shell.Until(() => grid.Rows.Count > 0 && grid.Rows.Cast<DataGridViewRow>().All(r => r.Cells["现价"].Value is float)), t.Name);
             }
+            // 尾盘猎庄 lists the shares of the trading day, from the web host
+            Shell.OnStandInWebHost();
+            workItem.Commands["WPLZ"].Execute();
+            Form wplz = Application.OpenForms.Cast<Form>().Single(f => f is QWWPLZView);
+            opened.Add(wplz);
+            DataGridView list = (DataGridView)wplz.Controls.Find("dgvWPLZ", true)[0];
+            Assert.True(Shell.Until(() => list.Rows.Count > 0 && list.Rows.Cast<DataGridViewRow>().All(r => Convert.ToString(r.Cells[0].Value) == Custom.Data[1].MarketOverview.OrigDate.ToString())), "WPLZ");
         }
     }
 }
