@@ -182,7 +182,7 @@ namespace BRITEZA.XTrend.Modules
         {
             // Every view receives this topic, so only the message whose target ID is this type's
             // full name initialises this view, when it shows nothing yet or its node asks for the
-            // other order type.
+            // other order type: Affect sets the node's OrderType, shown is the one before it.
             int shown = orderType;
             if (e.Data.Affect(this) && (dt == null || orderType != shown))
             {

@@ -52,7 +52,7 @@ namespace XTrend.Tests.Jobs
             ReportCombine view = Shell.Jump<ReportCombine>(workItem, "Market", "SHAQuote");
             JMarketReport report = Shell.Find<JMarketReport>(view);
             Assert.True(Shell.Until(() => report.GetSecurityIDs().Count > 2));
-            Func<float[]> changes = () => report.GetSecurityIDs().Select(s => Custom.Data[1].MarketDataList[s]).Select(m => m == null ? float.NaN : (m.LastPx - Custom.Data[1].StaticInfoList[m.SecurityID].PrevClosePx) / Custom.Data[1].StaticInfoList[m.SecurityID].PrevClosePx).ToArray();
+            Func<float[]> changes = () => Changes(report);
             // the header row's 涨幅% column
             typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(report, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 200, 30, 0) });
             Assert.Equal(MarketDataField.涨跌幅, report.SortField);
@@ -72,8 +72,16 @@ namespace XTrend.Tests.Jobs
             Assert.True(Shell.Until(() => Shell.Active(workItem, "subWorkspace") is ReportCombine));
             JMarketReport report = Shell.Find<JMarketReport>((Control)Shell.Active(workItem, "subWorkspace"));
             Assert.Equal(MarketDataField.涨跌幅, report.SortField);
-            Func<float[]> changes = () => report.GetSecurityIDs().Select(s => Custom.Data[1].MarketDataList[s]).Select(m => m == null ? float.NaN : (m.LastPx - Custom.Data[1].StaticInfoList[m.SecurityID].PrevClosePx) / Custom.Data[1].StaticInfoList[m.SecurityID].PrevClosePx).ToArray();
+            Func<float[]> changes = () => Changes(report);
             Assert.True(Shell.Until(() => report.GetSecurityIDs().Count > 2 && changes().SequenceEqual(changes().OrderByDescending(c => c))));
+        }
+
+        /// <summary>
+        /// The change of each Shanghai row of the board, in the board's order.
+        /// </summary>
+        private static float[] Changes(JMarketReport report)
+        {
+            return report.GetSecurityIDs().Select(s => Custom.Data[1].MarketDataList[s]).Select(m => m == null ? float.NaN : (m.LastPx - Custom.Data[1].StaticInfoList[m.SecurityID].PrevClosePx) / Custom.Data[1].StaticInfoList[m.SecurityID].PrevClosePx).ToArray();
         }
 
         /// <summary>

@@ -160,7 +160,7 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
-        public void TheQuickWinDecisionListsThePicksOfEveryStrategysStages()
+        public void TheQuickWinDecisionListsThePicksOfEveryStrategysStagesWithTheirOwnQuotes()
         {
             AppWorkItem workItem = Shell.NewWorkItem();
             Shell.OnStandInWebHost();
@@ -170,6 +170,12 @@ namespace XTrend.Tests.Jobs
             CharPanel[] strategies = view.Controls.OfType<CharPanel>().ToArray();
             Assert.Equal(4, strategies.Length);
             Assert.True(Shell.Until(() => strategies.All(s => Enumerable.Range(0, 3).All(stage => s[stage].DataGrid.Rows.Count > 0))));
+            // the grids ask their shares' quotes, as their timers do; each row shows its own share's
+            ChartGrid[] grids = view.Controls.Find("sGrid", true).Select(g => (ChartGrid)g.Parent).ToArray();
+            Array.ForEach(grids, g => g.Request_RData());
+            DataGridViewRow[] rows = grids.SelectMany(g => g.DataGrid.Rows.Cast<DataGridViewRow>()).ToArray();
+            Assert.True(Shell.Until(() => rows.All(r => r.Cells["col_nowprice"].Value != null)), "quotes");
+            Assert.All(rows.GroupBy(r => r.Cells["col_code"].Value), g => Assert.Single(g.Select(r => r.Cells["col_nowprice"].Value).Distinct()));
         }
 
         [Fact]
@@ -185,23 +191,6 @@ namespace XTrend.Tests.Jobs
             opened.Add(form);
             DataGridView grid = (DataGridView)form.Controls.Find("dgvStockPool", true)[0];
             Assert.True(Shell.Until(() => grid.Rows.Count > 0));
-        }
-
-        [Fact]
-        public void TheStrategyPickShowsEachStagesSharesWithTheirOwnQuotes()
-        {
-            AppWorkItem workItem = Shell.NewWorkItem();
-            Shell.OnStandInWebHost();
-            SignIn(workItem);
-            workItem.Commands["KYJCJX"].Execute();
-            Control view = (Control)workItem.Workspaces["mainWorkspace"].ActiveSmartPart;
-            Func<ChartGrid[]> grids = () => view.Controls.Find("sGrid", true).Select(g => (ChartGrid)g.Parent).ToArray();
-            Assert.True(Shell.Until(() => grids().Count(g => g.DataGrid.Rows.Count > 0) > 1), "picks");
-            // the grids ask their shares' quotes, as their timers do; each row shows its own share's
-            Array.ForEach(grids(), g => g.Request_RData());
-            DataGridViewRow[] rows = grids().SelectMany(g => g.DataGrid.Rows.Cast<DataGridViewRow>()).ToArray();
-            Assert.True(Shell.Until(() => rows.All(r => r.Cells["col_nowprice"].Value != null)), "quotes");
-            Assert.All(rows.GroupBy(r => r.Cells["col_code"].Value), g => Assert.Single(g.Select(r => r.Cells["col_nowprice"].Value).Distinct()));
         }
 
         [Fact]
