@@ -17,7 +17,7 @@ namespace StandInServer.Quote
         public static Dictionary<int, Command> Create(Market m)
         {
             Dictionary<int, Command> c = new Dictionary<int, Command>();
-            c[8] = r => Wire.Record<MarketOverview>(new { OrigDate = m.TradeDate, OrigTime = 1500, Closed = true });
+            c[8] = r => QuoteCommands.Overview(m, r);
             c[54] = r => QuoteCommands.DelegateInTime(m, r);
             c[55] = r => QuoteCommands.DelegateInPrice(m, r);
             c[10001] = r =>

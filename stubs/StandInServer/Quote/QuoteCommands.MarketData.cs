@@ -72,7 +72,7 @@ namespace StandInServer.Quote
                 Security s = m.Find(r.ReadByte(), Id(r));
                 return s == null ? null : Snapshot(new Wire(), m, s).ToArray();
             };
-            c[8] = r => Wire.Record<MarketOverview>(new { OrigDate = m.TradeDate, OrigTime = 1500, Closed = true });
+            c[8] = r => Overview(m, r);
             c[11] = r => KLines(m, r, false);
             c[110] = r => KLines(m, r, true);
             c[12] = r => Ranking(m, r);

@@ -212,6 +212,19 @@ namespace StandInServer.Quote
         }
         #endregion
 
+        #region 8 市场概况
+        /// <summary>8: the trading day and the exchange's stocks up, flat and down against their previous close.</summary>
+        public static byte[] Overview(Market m, BinaryReader r)
+        {
+            List<int> signs = m.Stocks(r.ReadByte()).Select(s => Math.Sign(m.Today(s).Close - s.PrevClose)).ToList();
+            return Wire.Record<MarketOverview>(new
+            {
+                OrigDate = m.TradeDate, OrigTime = 1500, Closed = true,
+                StockUpCount = signs.Count(x => x > 0), StockEqualCount = signs.Count(x => x == 0), StockDownCount = signs.Count(x => x < 0)
+            });
+        }
+        #endregion
+
         #region 54, 55 逐笔委托、分价委托
         /// <summary>
         /// 54: the resting orders of one side (flag 0 buy, 1 sell) by time, at one price or at

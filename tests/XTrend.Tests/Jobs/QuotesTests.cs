@@ -76,6 +76,19 @@ namespace XTrend.Tests.Jobs
             Assert.True(Shell.Until(() => report.GetSecurityIDs().Count > 2 && changes().SequenceEqual(changes().OrderByDescending(c => c))));
         }
 
+        [Fact]
+        public void TheIndexPanelCountsTheSharesUpFlatAndDownAsTheBoardShowsThem()
+        {
+            AppWorkItem workItem = Shell.SignedIn();
+            JMarketReport report = Shell.Find<JMarketReport>(Shell.Jump<ReportCombine>(workItem, "Market", "SHAQuote"));
+            Assert.True(Shell.Until(() => report.GetSecurityIDs().Count > 2 && !Changes(report).Any(float.IsNaN)));
+            float[] changes = Changes(report);
+            // 上证指数's panel (IndexReport) reads the overview of the current security's exchange
+            Custom.Data.SetCurrent(1, "000001");
+            MarketOverview o = Custom.Data.SED.MarketOverview;
+            Assert.Equal(new[] { changes.Count(c => c > 0), changes.Count(c => c == 0), changes.Count(c => c < 0) }, new[] { o.StockUpCount, o.StockEqualCount, o.StockDownCount });
+        }
+
         /// <summary>
         /// The change of each Shanghai row of the board, in the board's order.
         /// </summary>
