@@ -49,6 +49,7 @@ cat > BRITEZA.config <<EOF
   <DataManage>
     <F10URL>http://127.0.0.1:$web/F10Data/JLF10/</F10URL>
     <PrivatePlacementURL>http://127.0.0.1:$web/CostEngine/PrivatePlacement/</PrivatePlacementURL>
+    <NewsURL>http://127.0.0.1:$web/NewsMineA/NewsMine.jsp</NewsURL>
   </DataManage>
 </BRITEZA>
 EOF

@@ -704,8 +704,8 @@ namespace BRITEZA.XTrend.Data
                         {
                             int i = this.KLineData.FindIndex(item.Date, 0);
 
-                            //没有找到数据则跳过...
-                            if (i < 0)
+                            //没有找到数据或该类别设为不显示则跳过...
+                            if (i < 0 || !newsMineConfig.KNewsMineSet.Shows(item.NType))
                                 continue;
 
                             // The first event on a bar marks it -1. A second event on the same bar

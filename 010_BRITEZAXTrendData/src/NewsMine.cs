@@ -118,6 +118,14 @@ namespace BRITEZA.XTrend.Data
         public bool JRTS { get; set; }
         public bool YZBW { get; set; }
         public bool HGSJ { get; set; }
+
+        /// <summary>
+        /// 该类别是否显示（NewsType 的值依次为 GG、XW、YB、YC、XGYB、JRTS、YZBW、HGSJ）
+        /// </summary>
+        public bool Shows(NewsType type)
+        {
+            return new[] { GG, XW, YB, YC, XGYB, JRTS, YZBW, HGSJ }[(int)type];
+        }
     }
 
     /// <summary>

@@ -43,9 +43,10 @@ namespace BRITEZA.XTrend.GDI
             {
                 NewsMine newsMine = Custom.Data.LoadedNewsMineK.GetNewsMineBySecurityID(Custom.Data.SecurityID, Custom.Data.SED.CurrentStaticInfo.IsIndex);
 
-                // A download starts only when the viewed security or exchange changes, so repeated
-                // redraws of one security never start another thread.
-                if (currentSecurityID != Custom.Data.SecurityID || currentSecurityExchange != Custom.Data.SecurityExchange)
+                // A download starts when the viewed security or exchange changes, or when its news
+                // is not loaded (the settings dialog drops what was loaded) and no download is
+                // running, so repeated redraws of one security never start another thread.
+                if (currentSecurityID != Custom.Data.SecurityID || currentSecurityExchange != Custom.Data.SecurityExchange || newsMine == null && (t == null || !t.IsAlive))
                 {/*如果观看的股票信息变了*/
                     // Any earlier download still running is aborted so it cannot go on fetching
                     // for a security no longer shown.

@@ -4,8 +4,9 @@
 // paged by size and startIndex; the channel description is the number of items; no classid takes every news class), the
 // report and news pages, the newspapers' mastheads (pub/images/...jpg), the 尾盘猎庄 XML
 // (html/wplz/<date>.xml), the canal binary feeds, the 经典F10 files (F10Data/JLF10/...) and the
-// 私募揭密 files (CostEngine/PrivatePlacement/...), on 127.0.0.1.
-// Data: stubs/data/backend.
+// 私募揭密 files (CostEngine/PrivatePlacement/...) and the 信息地雷 feed (NewsMineA/NewsMine.jsp), on
+// 127.0.0.1.
+// Data: stubs/data/backend, and the daily K-lines of stubs/data/market for the 信息地雷's days.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -26,6 +27,7 @@ namespace StandInServer.Web
     {
         private readonly Db db;
         private readonly HttpListener listener = new HttpListener();
+        private Quote.Market market;
 
         private WebHost(Db db)
         {
@@ -45,6 +47,7 @@ namespace StandInServer.Web
                 probe.Stop();
             }
             WebHost host = new WebHost(new Db(data));
+            host.market = Quote.Market.Load(Path.GetFullPath(Path.Combine(data, "market")));
             host.listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
             host.listener.Start();
             Thread thread = new Thread(host.Run);
@@ -111,6 +114,11 @@ namespace StandInServer.Web
                 {
                     body = Encoding.UTF8.GetBytes(FinanceRating(context.Request.Url.AbsolutePath + context.Request.Url.Query));
                     type = "text/plain; charset=utf-8";
+                }
+                else if (path == "/NewsMineA/NewsMine.jsp")
+                {
+                    body = Encoding.UTF8.GetBytes(NewsMine(query["type"] == "E", query["code"]));
+                    type = "text/xml; charset=utf-8";
                 }
                 else if (path.StartsWith("/CostEngine/PrivatePlacement/") && (body = PrivatePlacement(Path.GetFileNameWithoutExtension(path))) != null)
                 {
@@ -343,6 +351,76 @@ namespace StandInServer.Web
             }
             return text.ToString().Replace("encoding=\"utf-16\"", "encoding=\"utf-8\"");
         }
+
+        #region 信息地雷
+        /// <summary>
+        /// 信息地雷 of a share (type=S) or of the market (type=E, code an index): RSS items with the
+        /// title, the link (the item's page under its type's folder), the category (a NewsType name)
+        /// and the pubDate (yyyymmdd). A share has its announcements (ZXGG, class 28 最新公告), news
+        /// (XGXWDT, class 100 个股要闻), reports (YB), its industry's research (XGYB) and its reports'
+        /// ratings (GPPJLSYCSJ); the market the macro news (HGSJ, class 109), the exchanges' notices
+        /// (JRTS, the news whose author is 交易所) and each week's memo of the 股市日历 (YZBW, classes
+        /// 28, 30, 31 and 33). A date is moved back onto the quote server's calendar and on to the
+        /// first day of the K-line on or after it; items outside the K-line are left out. Ascending
+        /// by date.
+        /// </summary>
+        private string NewsMine(bool exchange, string code)
+        {
+            Quote.Security k = market.Securities.FirstOrDefault(x => x.Code == code && (exchange ? x.IsIndex : x.Kind == "stock"));
+            List<int> days = k == null ? new List<int>() : market.DailyBars(k).Select(b => b.Date).ToList();
+            // the day of the K-line a row falls on; none (MinValue) before its first or after its last
+            Func<DataRow, DateTime> day = r =>
+            {
+                int d = db.MarketDate(Db.ToInt((DateTime)r["date"]));
+                return days.Count == 0 || d < days[0] || d > days[days.Count - 1] ? DateTime.MinValue : Db.ToDate(days.First(x => x >= d));
+            };
+            Func<string, Func<DataRow, string>, IEnumerable<DataRow>, IEnumerable<Item>> mines = (type, title, rows) =>
+                rows.Select(r => new Item { Category = type, Title = title(r), Link = r["id"] + ".htm", Date = day(r) });
+            List<Item> items = new List<Item>();
+            if (exchange)
+            {
+                items.AddRange(mines("HGSJ", r => (string)r["title"], db.Rows("news").Where(r => (int)r["classid"] == 109)));
+                items.AddRange(mines("JRTS", r => (string)r["title"], db.Rows("news").Where(r => (string)r["author"] == "交易所")));
+                // a week's memo stands on its first day of the K-line and counts its items by category
+                foreach (IGrouping<DateTime, Item> week in mines("YZBW", r => (string)r["category"], db.Rows("news").Where(r => new[] { 28, 30, 31, 33 }.Contains((int)r["classid"])))
+                    .Where(i => i.Date != DateTime.MinValue).GroupBy(i => Db.ToDate(days.First(x => x >= Db.ToInt(i.Date.AddDays(-(((int)i.Date.DayOfWeek + 6) % 7)))))))
+                {
+                    string memo = string.Join("，", week.GroupBy(i => i.Title).Select(g => g.Key + g.Count() + "项"));
+                    items.Add(new Item { Category = "YZBW", Title = string.Format("一周交易备忘（{0:MM-dd}起）：{1}", week.Key, memo), Link = week.Key.ToString("yyyyMMdd") + ".htm", Date = week.Key });
+                }
+            }
+            else if (k != null)
+            {
+                Func<DataRow, bool> mine = r => (int)r["exchange"] == k.Exchange && (string)r["code"] == k.Code;
+                List<DataRow> reports = db.Rows("reports").Where(mine).ToList();
+                items.AddRange(mines("ZXGG", r => (string)r["title"], db.Rows("news").Where(r => mine(r) && (int)r["classid"] == 28)));
+                items.AddRange(mines("XGXWDT", r => (string)r["title"], db.Rows("news").Where(r => mine(r) && (int)r["classid"] == 100)));
+                items.AddRange(mines("YB", r => (string)r["title"], reports));
+                items.AddRange(mines("XGYB", r => (string)r["title"], db.Rows("research").Where(r => (string)r["industry"] == k.Industry)));
+                items.AddRange(mines("GPPJLSYCSJ", r => string.Format("{0} {1}：{2}{3}，目标价{4}", r["org"], r["analyst"], r["rating"],
+                    (string)r["lastrating"] == "" ? "" : "（前次" + r["lastrating"] + "）", r["target"]), reports));
+            }
+            StringBuilder text = new StringBuilder();
+            using (XmlWriter xml = XmlWriter.Create(text))
+            {
+                xml.WriteStartElement("rss");
+                xml.WriteAttributeString("version", "2.0");
+                xml.WriteStartElement("channel");
+                foreach (Item item in items.Where(i => i.Date != DateTime.MinValue).OrderBy(i => i.Date))
+                {
+                    xml.WriteStartElement("item");
+                    xml.WriteElementString("title", item.Title);
+                    xml.WriteElementString("link", item.Link);
+                    xml.WriteElementString("category", item.Category);
+                    xml.WriteElementString("pubDate", item.Date.ToString("yyyyMMdd"));
+                    xml.WriteEndElement();
+                }
+                xml.WriteEndElement();
+                xml.WriteEndElement();
+            }
+            return text.ToString().Replace("encoding=\"utf-16\"", "encoding=\"utf-8\"");
+        }
+        #endregion
 
         #region canal
         /// <summary>

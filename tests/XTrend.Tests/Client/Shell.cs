@@ -25,6 +25,7 @@ namespace XTrend.Tests.Client
             CustomConfig.RemotingPort = StandIn.Ports["BackEndPort"];
             DataConfig.F10URL = "http://127.0.0.1:" + StandIn.Ports["WebPort"] + "/F10Data/JLF10/";
             DataConfig.PrivatePlacementURL = "http://127.0.0.1:" + StandIn.Ports["WebPort"] + "/CostEngine/PrivatePlacement/";
+            DataConfig.NewsURL = "http://127.0.0.1:" + StandIn.Ports["WebPort"] + "/NewsMineA/NewsMine.jsp";
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             AppWorkItem workItem = new AppWorkItem();
             workItem.Services.Add(new StockQuoteService(new BRITEZA.XTrend.Core.Protocol.XTrend()));

@@ -122,6 +122,32 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void WithInfoMinesOnTheKLineMarksTheBarsOfTheSharesNewsFromTheFeed()
+        {
+            NewsMineConfig config = new NewsMineConfig();
+            config.On = true;
+            config.SaveToXml();
+            try
+            {
+                ShellForm shell;
+                AppWorkItem workItem = SignedIn(out shell);
+                Custom.Data.SetCurrent(1, "600000");
+                KLine(workItem);
+                KData k = Custom.Data.SED.CurrentKData;
+                Assert.True(Shell.Until(() => k.NewsMineItem.Any(v => v != 0)));
+                NewsMine mines = Custom.Data.LoadedNewsMineK.GetNewsMineBySecurityID("600000", false);
+                // one marker on the bar of each day the feed names
+                Assert.Equal(mines.newsMineInfoList.Select(n => n.Date).Distinct().OrderBy(d => d),
+                    Enumerable.Range(0, k.KLineData.Count).Where(i => k.NewsMineItem[i] != 0).Select(i => k.KLineData[i].TradeDate));
+            }
+            finally
+            {
+                config.On = false;
+                config.SaveToXml();
+            }
+        }
+
+        [Fact]
         public void ADoubleClickOnTheIndicatorPanesHeaderOpensItsParameterSettings()
         {
             ShellForm shell;
