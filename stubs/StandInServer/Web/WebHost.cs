@@ -27,11 +27,12 @@ namespace StandInServer.Web
     {
         private readonly Db db;
         private readonly HttpListener listener = new HttpListener();
-        private Quote.Market market;
+        private readonly Quote.Market market;
 
-        private WebHost(Db db)
+        private WebHost(Db db, Quote.Market market)
         {
             this.db = db;
+            this.market = market;
         }
 
         /// <summary>
@@ -46,8 +47,7 @@ namespace StandInServer.Web
                 port = ((IPEndPoint)probe.LocalEndpoint).Port;
                 probe.Stop();
             }
-            WebHost host = new WebHost(new Db(data));
-            host.market = Quote.Market.Load(Path.GetFullPath(Path.Combine(data, "market")));
+            WebHost host = new WebHost(new Db(data), Quote.Market.Load(Path.GetFullPath(Path.Combine(data, "market"))));
             host.listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
             host.listener.Start();
             Thread thread = new Thread(host.Run);

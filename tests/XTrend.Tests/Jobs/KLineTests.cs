@@ -129,10 +129,8 @@ namespace XTrend.Tests.Jobs
             config.SaveToXml();
             try
             {
-                ShellForm shell;
-                AppWorkItem workItem = SignedIn(out shell);
-                Custom.Data.SetCurrent(1, "600000");
-                KLine(workItem);
+                // signed in on 600000
+                KLine(Shell.SignedIn());
                 KData k = Custom.Data.SED.CurrentKData;
                 Assert.True(Shell.Until(() => k.NewsMineItem.Any(v => v != 0)));
                 NewsMine mines = Custom.Data.LoadedNewsMineK.GetNewsMineBySecurityID("600000", false);
