@@ -19,6 +19,9 @@ namespace BRITEZA.RENRILIN.FS.SLNCore
         // 用于读取标识符的缓冲区
         char[] identBuffer =  new char[MAX_IDENTIFIER_LENGTH];
         
+        // 数字之后读到的点号分词，下次调用 Next() 时返回
+        Token pendingToken;
+        
         #region Constructors.
         /// <summary>
         /// 构建词法分析器。
@@ -37,6 +40,12 @@ namespace BRITEZA.RENRILIN.FS.SLNCore
         /// <returns>下一分词。不存在返回<c>null</c>。</returns>
         override protected Token Next()
         {
+            if (pendingToken != null)
+            {
+                Token pending = pendingToken;
+                pendingToken = null;
+                return pending;
+            }
             // Holds the int from the reader so that -1 (end of input) can be told apart from a
             // real character before casting.
             int peek;
@@ -221,8 +230,7 @@ namespace BRITEZA.RENRILIN.FS.SLNCore
 			
 			Token token = null;
 			// The '.' is consumed before the next character is checked. For input such as "5.x"
-			// the DOT token built below is never returned; only NUM 5 is returned and the dot is
-			// dropped.
+			// the DOT token built below is held and returned by the next call after NUM 5.
 			if(peekCh == '.')
 			{
 				ReaderRead();
@@ -231,6 +239,7 @@ namespace BRITEZA.RENRILIN.FS.SLNCore
 				{
 					// 可能是key.cjl*的keyword.cjl形式，即数组中的引用
 					token = new Token(TokenType.DOT, Col-1, Line);
+					pendingToken = token;
 					peekCh='.';
 				}
 				else
