@@ -2109,11 +2109,11 @@ namespace BRITEZA.XTrend.FS.Core
                 double[] data = x as double[];
                 for (int i = 0; i < data.Length; i++)
                 {
-                    // Values are clamped to [0, 1] before Asin, so every negative input maps to
-                    // Asin(0) = 0 and the result always lies in [0, π/2].
+                    // Values are clamped to [-1, 1] before Asin, so the result always lies in
+                    // [-π/2, π/2].
                     double temp = data[i];
-                    if (temp < 0)
-                        temp = 0;
+                    if (temp < -1)
+                        temp = -1;
                     else if (temp > (double)1) temp = 1;
                     data[i] = Math.Asin(temp);
                 }
@@ -2121,10 +2121,10 @@ namespace BRITEZA.XTrend.FS.Core
             }
             else if (x is double)
             {
-                // The scalar path uses the same [0, 1] clamp as the series path.
+                // The scalar path uses the same [-1, 1] clamp as the series path.
                 double data = (double)x;
-                if (data < 0)
-                    data = 0;
+                if (data < -1)
+                    data = -1;
                 else if (data > (double)1) data = 1;
                 return Math.Asin(data);
             }
@@ -2826,9 +2826,10 @@ namespace BRITEZA.XTrend.FS.Core
                 if (i < n)
                 {
                     // During warm-up (i < n) the x positions are 1..i+1, so their mean is (i+2)/2.
-                    for (int l = 0; l <= i; l++) ii += l + 1;
+                    double sy = 0;
+                    for (int l = 0; l <= i; l++) { ii += l + 1; sy += x[l]; }
                     double aveX = ii / (i + 1), r;
-                    r = listY[i] - aveX * listB[i];
+                    r = sy / (i + 1) - aveX * listB[i];
                     listIntercep.Add(r);
                 }
                 else
@@ -2953,7 +2954,7 @@ namespace BRITEZA.XTrend.FS.Core
             double[] listList = MA(x, n);
             for (int i = 0; i < x.Length; i++)
             {
-                double a = 0, c = 0, sum1 = 0;
+                double a = 0, c = 0, sum1 = 0, sy = 0;
                 // During warm-up the regression uses every bar from 0 to i instead of an n-bar
                 // window.
                 if (i < n)
@@ -2963,8 +2964,9 @@ namespace BRITEZA.XTrend.FS.Core
                         a += (j + 1) * x[j];
                         c += j + 1;
                         sum1 += Math.Pow(j + 1, 2);
+                        sy += x[j];
                     }
-                    a -= c * listList[i];
+                    a -= c * sy / (i + 1);
                     sum1 -= (i + 1) * Math.Pow(c / (i + 1), 2);
                     double r = a / sum1;
                     // At i = 0 the single point gives sum1 = 0, and a / sum1 is NaN or infinite.
@@ -3971,7 +3973,7 @@ namespace BRITEZA.XTrend.FS.Core
                 bool[] listR = new bool[totalDay];
                 for (int i = 0; i < totalDay; i++)
                 {
-                    if (i == 0) listR[i] = false;
+                    if (i == 0 || i >= listX.Length || i >= listY.Length) listR[i] = false;
                     else if (i == 1) listR[i] = listX[i - 1] < listY[i - 1] && listX[i] > listY[i];
                     else listR[i] = (listX[i - 1] < listY[i - 1] && listX[i] > listY[i]) || (listX[i - 2] < listY[i - 2] && listX[i - 1] == listY[i - 1] && listX[i] > listY[i]);
                 }
@@ -4012,15 +4014,15 @@ namespace BRITEZA.XTrend.FS.Core
         public static bool[] DEFLATE(double[] x, double[] y)
         {
             // The output is as long as the longer input. A bar is true when x was below y on the
-            // previous bar and is above it now, with the gap x - y smaller than the previous bar's
-            // gap.
+            // previous bar and is above it now, with the gap x - y smaller in size than the
+            // previous bar's gap.
             int n = x.Length > y.Length ? x.Length : y.Length;
             bool[] list = new bool[n];
             for (int i = 0; i < n; i++)
             {
                 if (i == 0) list[i] = false;
                 else
-                    list[i] = x[i] > y[i] && x[i - 1] < y[i - 1] && (x[i] - y[i]) < (x[i - 1] - y[i - 1]);
+                    list[i] = x[i] > y[i] && x[i - 1] < y[i - 1] && Math.Abs(x[i] - y[i]) < Math.Abs(x[i - 1] - y[i - 1]);
             }
             return list;
         }
@@ -4028,15 +4030,15 @@ namespace BRITEZA.XTrend.FS.Core
         public static bool[] DISPERSE(double[] x, double[] y)
         {
             // The output is as long as the longer input. A bar is true when x was below y on the
-            // previous bar and is above it now, with the gap x - y smaller than the previous bar's
-            // gap.
+            // previous bar and is above it now, with the gap x - y larger in size than the
+            // previous bar's gap.
             int n = x.Length > y.Length ? x.Length : y.Length;
             bool[] list = new bool[n];
             for (int i = 0; i < n; i++)
             {
                 if (i == 0) list[i] = false;
                 else
-                    list[i] = x[i] > y[i] && x[i - 1] < y[i - 1] && (x[i] - y[i]) < (x[i - 1] - y[i - 1]);
+                    list[i] = x[i] > y[i] && x[i - 1] < y[i - 1] && Math.Abs(x[i] - y[i]) > Math.Abs(x[i - 1] - y[i - 1]);
             }
             return list;
         }
