@@ -433,10 +433,10 @@ namespace BRITEZA.XTrend.FS.Core
                 q = stmt();
                 // Only non-null statements are linked, onto the last one linked. Empty statements
                 // and error recoveries return null.
-                if ( (q!=null) && (p!=null) )
+                if (q!=null)
                 {
                     q.Sibling = Statement.Null; //标记不为空且是悬空else的最近位置
-                    p.Sibling = q;
+                    if (p != null) p.Sibling = q; else t = q;
                     p = q;
                 }
             }
@@ -958,7 +958,7 @@ namespace BRITEZA.XTrend.FS.Core
                 if (q != null)
                 {
                     q.Sibling = Expression.Null;
-                    p.Sibling = q;
+                    if (p != null) p.Sibling = q; else t = q;
                     p = q;
                 }
             }
