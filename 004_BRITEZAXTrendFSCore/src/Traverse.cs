@@ -41,6 +41,7 @@ namespace BRITEZA.XTrend.FS.Core
 		/// </summary>
 		public object GetIdxResult(string ns, string idx, int dateoffset, List<object> paracustomList, ReturnMode mode)
 		{
+			bool sceneSaved = false;
 			try
 			{
 				// Cache key, "ns_idx"; results are stored under ns plus the variable name, so this
@@ -110,6 +111,7 @@ namespace BRITEZA.XTrend.FS.Core
 				INode curNode = Globals.NsToIDXTable[ns][idx].Node;
 				//保存场景
 				saveScene();
+				sceneSaved = true;
 				Globals.CurrentFileContent = Globals.NsToIDXTable[ns][idx];
 				Globals.CurrentDateOffset = dateoffset;
 
@@ -252,6 +254,7 @@ namespace BRITEZA.XTrend.FS.Core
 
 				//恢复场景
 				recoverScene();
+				sceneSaved = false;
 
 				// Point counts back from the newest entry: with 250 values and offset 0 this reads
 				// index 249, offset 2 reads index 247.
@@ -303,6 +306,15 @@ namespace BRITEZA.XTrend.FS.Core
 				// Any failure, such as a missing namespace or index, is reported at line 0, column
 				// 0, and 0 is returned instead of a series.
 				errors.Error(0, 0, e.Message);
+				if (sceneSaved)
+				{
+					foreach (var i in Globals.NsToIDXTable[ns][idx].Idxes)
+					{
+						if (i.Value.TempValList != null)
+							i.Value.TempValList.Clear();
+					}
+					recoverScene();
+				}
 				return 0;
 			}
 		}
@@ -499,7 +511,9 @@ namespace BRITEZA.XTrend.FS.Core
 					}
 					// An indicator's argument count is checked only when arguments are written; a
 					// call with none is not counted.
-					if (Globals.NsToIDXTable[wnode.NameSpace][wnode.IDX.val].ParaList.Count != count)
+					if (!Globals.NsToIDXTable.ContainsKey(wnode.NameSpace) || !Globals.NsToIDXTable[wnode.NameSpace].ContainsKey(wnode.IDX.val))
+						errors.Error(wnode.IDX.line, wnode.IDX.col, "调用的指标不存在!");
+					else if (Globals.NsToIDXTable[wnode.NameSpace][wnode.IDX.val].ParaList.Count != count)
 						errors.Error(wnode.IDX.line, wnode.IDX.col, "不正确的指标参数个数!");
 				}
 			}
