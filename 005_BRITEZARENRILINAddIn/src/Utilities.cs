@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -79,6 +80,15 @@ namespace BRITEZA.RENRILIN.AddIn {
 
                         // A null type name means nothing was read, so null is returned.
                         if (typeName != null) {
+                            if (typeName.StartsWith("ResourceTypeCode.")) {
+                                IDictionaryEnumerator en = reader.GetEnumerator();
+                                while (en.MoveNext()) {
+                                    if (resourceName.Equals(en.Key)) {
+                                        return en.Value;
+                                    }
+                                }
+                                return null;
+                            }
                             BinaryFormatter bf = new BinaryFormatter();
                             using (MemoryStream ms = new MemoryStream(value)) {
                                 return bf.Deserialize(ms);
@@ -164,9 +174,9 @@ namespace BRITEZA.RENRILIN.AddIn {
                 if (info == null) {
                     // On a miss, loads that one file and retries once.
                     LoadAddInObjects<T>(Path.Combine(GetAddInFolder(AddInsFolderName), fileName));
-                    // The retry drops the attribute check, so an entry for another attribute type
-                    // can match and its Attribute comes back null.
-                    info = addInObjectInfoList.Find((ai) => ai.FileName == fileName && ai.Type.FullName == typeName);
+                    // The retry keeps the attribute check, so an entry for another attribute type
+                    // does not match.
+                    info = addInObjectInfoList.Find((ai) => ai.FileName == fileName && ai.Type.FullName == typeName && ai.Attribute is T);
                 }
 
                 if (info == null) {
