@@ -9,9 +9,9 @@ namespace BRITEZA.XTrend.Common
 	{
 		public JWebClient()
 		{
-			// Proxy settings are applied only when the proxy flag is set and IsCheckUser is true,
-			// so the default-credentials branch is never reached from here.
-			if (Custom.Proxy > 0 && Custom.IsCheckUser)
+			// Proxy settings are applied for an HTTP proxy, and for another proxy type only when
+			// IsCheckUser is true; IsCheckUser selects explicit or default credentials.
+			if (Custom.Proxy == 3 || (Custom.Proxy > 0 && Custom.IsCheckUser))
 			{
 				IWebProxy p = new WebProxy(Common.Custom.proxyhost + ":" + Common.Custom.proxyport, true);
 				if (Custom.IsCheckUser)
