@@ -52,7 +52,7 @@ namespace BRITEZA.XTrend.Data
 
             var dlx = new float[klineData.Items.Count];
             // 偏到的第一个数据交易日期索引
-            var tdi = klineData.FindIndex(Convert.ToInt32(dt.Rows[0]["ReportDate"]), 0);
+            var tdi = dt.Rows.Count > 0 ? klineData.FindIndex(Convert.ToInt32(dt.Rows[0]["ReportDate"]), 0) : 0;
             if (tdi == -1)
             {
                 tdi = 0;
