@@ -81,9 +81,9 @@ namespace BRITEZA.XTrend.Data
                         Array.Copy(buffer, i, abCode, 0, 12);
                         fs.SecurityID = Encoding.Unicode.GetString(abCode).Trim('\0');
                         i += 12;
-                        if (i + 12 > buffer.Length)
+                        if (i + 4 > buffer.Length)
                         {
-                            i += 12;
+                            i += 4;
                             break;
                         }
                         int count = BitConverter.ToInt32(buffer, i);
