@@ -138,7 +138,7 @@ namespace BRITEZA.XTrend.Data
             float[] atr = EXPMA(m1, tr);
             float[] hd = new float[jkDats.Count];
             float[] ld = new float[jkDats.Count];
-            for (int i = 0; i < jkDats.Count; i++)
+            for (int i = 1; i < jkDats.Count; i++)
             {
                 hd[i] = jkDats[i].HighPx - jkDats[i - 1].HighPx;
                 ld[i] = jkDats[i - 1].LowPx - jkDats[i].LowPx;
@@ -497,8 +497,9 @@ namespace BRITEZA.XTrend.Data
             emv = MA(m, emv);
             float[] avol1 = MA(m, jkDats.GetVolumnItems());
             float a = 0;
+            emv[0] = 0;
 
-            for (int i = 0; i < avol1.Length; i++)
+            for (int i = 1; i < avol1.Length; i++)
             {
                 // Volume is expressed as the m-bar average volume over this bar's volume. It is 0
                 // when the bar has no volume.
@@ -609,7 +610,7 @@ namespace BRITEZA.XTrend.Data
             float[] smaAbs = SMA(m, 1, abs);
             for (int i = 0; i < px.Length; i++)
             {
-                rsi[i] = smaUp[i] / smaAbs[i] * 100;
+                rsi[i] = smaAbs[i] == 0 ? 0 : smaUp[i] / smaAbs[i] * 100;
             }
 
             return rsi;
@@ -728,7 +729,7 @@ namespace BRITEZA.XTrend.Data
             for (int i = 0; i < klData.Count; i++)
             {
                 // 0.015 is the usual CCI scale factor applied to the mean absolute deviation.
-                buf[i] = (tPrice[i] - ma[i]) / (0.015f * avedev[i]);
+                buf[i] = avedev[i] == 0 ? 0 : (tPrice[i] - ma[i]) / (0.015f * avedev[i]);
             }
             return buf;
         }
@@ -795,7 +796,7 @@ namespace BRITEZA.XTrend.Data
         {
             float[] psy = new float[klData.Count];
             float[] d = new float[klData.Count];
-            for (int i = klData.Count; i >= m; --i)
+            for (int i = klData.Count; i > m; --i)
             {
                 int up = 0;
                 for (int j = 1; j <= m; j++)
@@ -1218,19 +1219,19 @@ namespace BRITEZA.XTrend.Data
                 {
                     // Turnover is volume divided by the float in effect on that trade date. A
                     // missing or zero float gives 0.
-                    FloagShareChangedItem floatShare = publicFloatShare[klData[i].TradeDate];
+                    FloagShareChangedItem floatShare = publicFloatShare[klData[i + 1].TradeDate];
                     if (floatShare != null && floatShare.FloatQty > 0)
                     {
-                        per[i] = (float)(klData[i].TradeQty / floatShare.FloatQty);
+                        per[i + 1] = (float)(klData[i + 1].TradeQty / floatShare.FloatQty);
                     }
                     else
                     {
-                        per[i] = 0;
+                        per[i + 1] = 0;
                     }
                 }
                 else
                 {
-                    per[i] = 0;
+                    per[i + 1] = 0;
                 }
                 // A band-long signal of -1 needs trend crossing up through popularity between 30
                 // and 75, with turnover under 8 percent.
@@ -2215,7 +2216,7 @@ namespace BRITEZA.XTrend.Data
         {
             if (flag > 0)
             {
-                if ((values[index] > datas[index]) && (REF(1, index, values) > REF(1, index, datas)))
+                if ((values[index] > datas[index]) && (REF(1, index, values) < REF(1, index, datas)))
                     return true;
                 else
                     return false;
@@ -2331,7 +2332,7 @@ namespace BRITEZA.XTrend.Data
                 // s = 1, the value is x[i] + 2/3*x[i-1] + 1/3*x[i-2]. The first m-1 bars stay 0.
                 for (int j = 1; j <= m && ((m - (j - 1) * s) > 0); j++)
                 {
-                    f[i - 1] += REF(j, i + 1, px) * (m - (j - 1) * s) / m;
+                    f[i - 1] += REF(j, i, px) * (m - (j - 1) * s) / m;
                 }
             }
             return f;
