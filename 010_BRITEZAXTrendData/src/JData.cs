@@ -290,7 +290,7 @@ namespace BRITEZA.XTrend.Data
                 type, value) || !this.SecurityExchange.Equals(securityExchange);
 
             //切换分类如为新三板强制切换分类
-            if (value != null && ((InstrumentType)value == InstrumentType.CNAEquity || (InstrumentType)value == InstrumentType.CNIndex) && this.allExchange)
+            if (value is InstrumentType && ((InstrumentType)value == InstrumentType.CNAEquity || (InstrumentType)value == InstrumentType.CNIndex) && this.allExchange)
             {
                 changedCategory = true;
             }
@@ -439,8 +439,9 @@ namespace BRITEZA.XTrend.Data
                         }
                         break;
                     case CategoryType.Pick:
-                        // A null or non-enumerable value makes AddRange throw.
-                        securityList.AddRange(value as System.Collections.Generic.IEnumerable<SecurityData>);
+                        // A null value leaves the list empty.
+                        if (value != null)
+                            securityList.AddRange(value as System.Collections.Generic.IEnumerable<SecurityData>);
                         break;
                     case CategoryType.StockGroup:
                         // Reads the mapping through zlib on each call; a security is added once
