@@ -109,6 +109,7 @@ namespace BRITEZA.XTrend.Data
                 {
                     periods = value;
 
+                    bonusData = null;
                     InitPeriodsKLineData(periods);
                     // int.MaxValue means "apply every bonus event". The setter runs ExcuteBonus
                     // because the value is not -1.
@@ -228,12 +229,14 @@ namespace BRITEZA.XTrend.Data
                                 else if (i > 0 && bonusDate > KLineData.Items[i - 1].TradeDate && bonusDate < KLineData.Items[i].TradeDate)
                                 {
                                     bonusDate = KLineData.Items[i].TradeDate;
+                                    i--;
                                 }
                                 else if (i == 0)
                                 {
                                     if (bonusDate < KLineData.Items[i].TradeDate)
                                     {
                                         bonusDate = KLineData.Items[i].TradeDate;
+                                        i--;
                                     }
                                 }
                             }
@@ -766,7 +769,7 @@ namespace BRITEZA.XTrend.Data
 
         /// <summary>
         /// This follows the same rule as GetDayKLineData for the 5-minute base. It returns the
-        /// shared bonusData, which is only valid if it was built while a minute period was current.
+        /// shared bonusData, which a period switch clears so that it is rebuilt for the new period.
         /// </summary>
         private KLineData Get5mKlineDate()
         {
@@ -926,7 +929,8 @@ namespace BRITEZA.XTrend.Data
                         {
                             // There is no bar on the period start, so the first bar after it is
                             // used.
-                            beginKlineDataItemByPeriod = dayData.Items[i + 1];
+                            if (i + 1 < dayData.Count)
+                                beginKlineDataItemByPeriod = dayData.Items[i + 1];
                             find = true;
                             break;
                         }
@@ -940,7 +944,8 @@ namespace BRITEZA.XTrend.Data
                     {
                         if (dayData.Items[i].TradeDate < monthBegin)
                         {
-                            beginKlineDataItemByPeriod = dayData.Items[i + 1];
+                            if (i + 1 < dayData.Count)
+                                beginKlineDataItemByPeriod = dayData.Items[i + 1];
                             find = true;
                             break;
                         }
@@ -966,7 +971,8 @@ namespace BRITEZA.XTrend.Data
                         }
                         else if (dayData.Items[i].TradeDate < yearBegin)
                         {
-                            beginKlineDataItemByPeriod = dayData.Items[i + 1];
+                            if (i + 1 < dayData.Count)
+                                beginKlineDataItemByPeriod = dayData.Items[i + 1];
                             find = true;
                             break;
                         }
