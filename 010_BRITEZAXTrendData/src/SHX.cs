@@ -57,6 +57,9 @@ namespace BRITEZA.XTrend.Data
 
             foreach (DataRow dr in dt.Rows)
             {
+                if (ReportIndex >= yAxis1.Length)
+                    break;
+
                 // A DBNull value is stored as 0 rather than skipped.
                 if (dr["HolderNum"].GetType() != typeof(System.DBNull))
                     yAxis1[ReportIndex] = (float)Convert.ToDouble(dr["HolderNum"]);
@@ -68,8 +71,8 @@ namespace BRITEZA.XTrend.Data
                 else
                     yAxis3[ReportIndex] = 0f;
 
-                // The index advances per row, not per date. More rows than the remaining bars
-                // would run past the array's end.
+                // The index advances per row, not per date. Rows beyond the remaining bars
+                // are not stored.
                 ReportIndex += 1;
             }
 
