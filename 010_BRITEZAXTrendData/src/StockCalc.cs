@@ -294,9 +294,8 @@ namespace BRITEZA.XTrend.Data
         /// <returns></returns>
         public float GetNumTrades(byte securityExchange, string securityID)
         {
-            // This reads TotalBuy, the same field GetTotalBuy returns, so both give the same
-            // number.
-            return this.jdata[securityExchange].MarketDataList[securityExchange, securityID].TotalBuy;
+            // This reads NumTrades, the trade count of the day.
+            return this.jdata[securityExchange].MarketDataList[securityExchange, securityID].NumTrades;
         }
 
         /// <summary>
