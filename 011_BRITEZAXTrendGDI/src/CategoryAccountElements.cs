@@ -122,9 +122,9 @@ namespace BRITEZA.XTrend.GDI
             // current-value lookup below uses.
             int currentDate = Common.Custom.Data.SED.CurrentKData.KLineData[begin].TradeDate;
             int beginDate = Common.Custom.Data.SED.CurrentKData.KLineData[end].TradeDate;
-            // This reads the bar before begin, so begin must be at least 1 or the indexer is out
-            // of range. Its date is the baseline for all changes.
-            int tradeDateForLast = Common.Custom.Data.SED.CurrentKData.KLineData[begin - 1].TradeDate;
+            // This reads the bar before begin, or the bar at begin when begin is the first bar.
+            // Its date is the baseline for all changes.
+            int tradeDateForLast = Common.Custom.Data.SED.CurrentKData.KLineData[begin > 0 ? begin - 1 : begin].TradeDate;
 
             #endregion
 
@@ -196,11 +196,10 @@ namespace BRITEZA.XTrend.GDI
                         differenceValue = -differenceValue;
                         text1 = "特大账户数减少" + differenceValue + "个";
                     }
-                    // This sums StockVolume of area 4 over every bar in begin..end that has a
-                    // record, then subtracts the one baseline value. With a multi-bar range, the
-                    // result is a sum minus a single value, not a difference of two snapshots.
+                    // This takes StockVolume of area 4 at the bar at end, then subtracts the
+                    // baseline value, giving the difference of two snapshots.
                     long sumVolume = 0;
-                    for (int k = begin; k < (end + 1); k++)
+                    for (int k = end; k < (end + 1); k++)
                     {
                         // Bars with no area-4 record on their date add nothing to the sum.
                         AreaBigTypeStat specialK = GetAreaBigTypeStat(4, Common.Custom.Data.SED.CurrentKData.KLineData[k].TradeDate, areaBigTypeStatList);
@@ -368,9 +367,9 @@ namespace BRITEZA.XTrend.GDI
                     IndexAreaTypeStat convenientILast = GetIndexAreaTypeStat(i,tradeDateForLast);
                     if (convenientI != null && convenientILast != null)
                     {
-                        // StockMoneyRate is printed as stored, without the ×100 scaling the stock
-                        // view applies.
-                        DrawString(CommonFunction.ConvertToString(convenientI.StockMoneyRate, 2), bounds.X + 50 + (2 * (i - 1) + 1) * (bounds.Width - 50) / 8 - g.MeasureString(CommonFunction.ConvertToString(convenientI.StockMoneyRate, 2), Style.DefaultFont).Width / 2, bounds.Y + bounds.Height - 20, StringAlignment.Near, Style.TagColor, Style.DefaultFont, g);
+                        // StockMoneyRate is a fraction and is scaled by 100 for display, as in the
+                        // stock view.
+                        DrawString(CommonFunction.ConvertToString(convenientI.StockMoneyRate * 100, 2), bounds.X + 50 + (2 * (i - 1) + 1) * (bounds.Width - 50) / 8 - g.MeasureString(CommonFunction.ConvertToString(convenientI.StockMoneyRate * 100, 2), Style.DefaultFont).Width / 2, bounds.Y + bounds.Height - 20, StringAlignment.Near, Style.TagColor, Style.DefaultFont, g);
 
                         // This uses the same stacking rules as the stock view, applied to
                         // StockMoneyRate cast to float.
