@@ -202,12 +202,12 @@ namespace BRITEZA.XTrend.GDI
             row.SecurityExchange = sd.SecurityExchange;
             row.Symbol = stati.Symbol;
             row.HPrice = mdt.HighPx;
-            row.LastPrice = stati.PrevClosePx;
+            row.LastPrice = mdt.LastPx;
             row.LPrice = mdt.LowPx;
             row.OPrice = mdt.OpenPx;
             row.TotalValueTraded = mdt.TotalValueTraded;
             row.TotalVolumeTraded = Convert.ToInt32(mdt.TotalVolumeTraded);
-            row.YPrice = mdt.LastPx;
+            row.YPrice = stati.PrevClosePx;
 
             return row;
         }
