@@ -210,6 +210,15 @@ namespace BRITEZA.XTrend.GDI
                 }
             }
         }
+        private int GridRowIndex(DataGridView gv, DataRow row)
+        {
+            foreach (DataGridViewRow gr in gv.Rows)
+            {
+                DataRowView drv = gr.DataBoundItem as DataRowView;
+                if (drv != null && drv.Row == row) return gr.Index;
+            }
+            return -1;
+        }
         public event EventHandler InfoSelected;
         public event EventHandler TabChanged;
 
@@ -226,12 +235,12 @@ namespace BRITEZA.XTrend.GDI
                 {
                     if (this.dgv == this.gvHGSJ)
                     {
-                        // dt and dr belong to the grid stored in dgv, so IndexOf is used only when
+                        // dr belongs to the grid stored in dgv, so its row is looked up only when
                         // that grid is the one being shown.
-                        this.gvHGSJ.CurrentCell = this.gvHGSJ.Rows[this.dt.Rows.IndexOf(this.dr)].Cells[0];
-                        this.infoDate = this.gvHGSJ.Rows[this.dt.Rows.IndexOf(this.dr)].Cells["日期"].Value.ToString();
-                        this.infoTitle = this.gvHGSJ.Rows[this.dt.Rows.IndexOf(this.dr)].Cells["标题"].Value.ToString();
-                        string url = this.gvHGSJ.Rows[this.dt.Rows.IndexOf(this.dr)].Cells["url"].Value.ToString();
+                        this.gvHGSJ.CurrentCell = this.gvHGSJ.Rows[GridRowIndex(this.gvHGSJ, this.dr)].Cells[0];
+                        this.infoDate = this.gvHGSJ.Rows[GridRowIndex(this.gvHGSJ, this.dr)].Cells["日期"].Value.ToString();
+                        this.infoTitle = this.gvHGSJ.Rows[GridRowIndex(this.gvHGSJ, this.dr)].Cells["标题"].Value.ToString();
+                        string url = this.gvHGSJ.Rows[GridRowIndex(this.gvHGSJ, this.dr)].Cells["url"].Value.ToString();
                         this.infoUrl = "http://203.0.113.10/NewsMineA/" + url;
                     }
                     else
@@ -258,10 +267,10 @@ namespace BRITEZA.XTrend.GDI
                 {
                     if (this.dgv == this.gvJYSXX)
                     {
-                        this.gvJYSXX.CurrentCell = this.gvJYSXX.Rows[this.dt.Rows.IndexOf(this.dr)].Cells[0];
-                        this.infoDate = this.gvJYSXX.Rows[this.dt.Rows.IndexOf(this.dr)].Cells["日期"].Value.ToString();
-                        this.infoTitle = this.gvJYSXX.Rows[this.dt.Rows.IndexOf(this.dr)].Cells["标题"].Value.ToString();
-                        string url = this.gvJYSXX.Rows[this.dt.Rows.IndexOf(this.dr)].Cells["url"].Value.ToString();
+                        this.gvJYSXX.CurrentCell = this.gvJYSXX.Rows[GridRowIndex(this.gvJYSXX, this.dr)].Cells[0];
+                        this.infoDate = this.gvJYSXX.Rows[GridRowIndex(this.gvJYSXX, this.dr)].Cells["日期"].Value.ToString();
+                        this.infoTitle = this.gvJYSXX.Rows[GridRowIndex(this.gvJYSXX, this.dr)].Cells["标题"].Value.ToString();
+                        string url = this.gvJYSXX.Rows[GridRowIndex(this.gvJYSXX, this.dr)].Cells["url"].Value.ToString();
                         this.infoUrl = "http://203.0.113.10/NewsMineA/" + url;
                     }
                     else
@@ -286,10 +295,10 @@ namespace BRITEZA.XTrend.GDI
                 {
                     if (this.dgv == this.gvYZJYBW)
                     {
-                        this.gvYZJYBW.CurrentCell = this.gvYZJYBW.Rows[this.dt.Rows.IndexOf(this.dr)].Cells[0];
-                        this.infoDate = this.gvYZJYBW.Rows[this.dt.Rows.IndexOf(this.dr)].Cells["日期"].Value.ToString();
-                        this.infoTitle = this.gvYZJYBW.Rows[this.dt.Rows.IndexOf(this.dr)].Cells["标题"].Value.ToString();
-                        string url = this.gvYZJYBW.Rows[this.dt.Rows.IndexOf(this.dr)].Cells["url"].Value.ToString();
+                        this.gvYZJYBW.CurrentCell = this.gvYZJYBW.Rows[GridRowIndex(this.gvYZJYBW, this.dr)].Cells[0];
+                        this.infoDate = this.gvYZJYBW.Rows[GridRowIndex(this.gvYZJYBW, this.dr)].Cells["日期"].Value.ToString();
+                        this.infoTitle = this.gvYZJYBW.Rows[GridRowIndex(this.gvYZJYBW, this.dr)].Cells["标题"].Value.ToString();
+                        string url = this.gvYZJYBW.Rows[GridRowIndex(this.gvYZJYBW, this.dr)].Cells["url"].Value.ToString();
                         this.infoUrl = "http://203.0.113.10/NewsMineA/" + url;
                     }
                     else
