@@ -81,7 +81,7 @@ namespace BRITEZA.XTrend.GDI
 			{
 				for(int i = 1;i < 4;i++)
 				{
-					signs[i].Signs = new FourDimSign[i,this.row];
+					signs[i].Signs = new FourDimSign[this.signNum,this.row];
 					signs[i].StartPos = 0;
 					signs[i].EndPos = this.signNum - 1;
 				}
@@ -212,8 +212,8 @@ namespace BRITEZA.XTrend.GDI
 			}
 			else if(this.kNumber > 1)
 			{
-				// Column index for grouped periods. It starts at -1 and advances only once kNumber
-				// non-null items have been gathered.
+				// Column index for grouped periods. It starts at -1 and advances once kNumber
+				// non-null items have been gathered, or once the data ends part-way into a group.
 				int sign = -1;
 				for(int i = this.startKLinePos;i < this.endKLinePos;)
 				{
@@ -263,13 +263,17 @@ namespace BRITEZA.XTrend.GDI
 
 						if(i == this.endKLinePos)
 						{
+							if(kN > 0 && kN < this.kNumber)
+							{
+								sign++;
+							}
 							break;
 						}
 					}
 
 					for(int j = lowPx;j < highPx;j++)
 					{
-						if(j > this.signArray.GetUpperBound(1))
+						if(j > this.signArray.GetUpperBound(1) || sign < 0 || sign >= this.signNum)
 						{
 							break;
 						}
@@ -290,9 +294,9 @@ namespace BRITEZA.XTrend.GDI
 				int[] lpSv = new int[this.signNum];
 				for(int j = 0;j < this.signNum;j++)
 				{
-					// Only markers strictly right of and below the data bounds' top-left corner
-					// are kept.
-					if(this.signArray[j,i].IsSigned && this.signArray[j,i].XPos > this.dataBounds.X && this.signArray[j,i].YPos > this.dataBounds.Y)
+					// Only markers at or right of the data bounds' left edge and strictly below
+					// its top edge are kept.
+					if(this.signArray[j,i].IsSigned && this.signArray[j,i].XPos >= this.dataBounds.X && this.signArray[j,i].YPos > this.dataBounds.Y)
 					{
 						lpSv[signV] = j;
 						signV++;
@@ -332,7 +336,7 @@ namespace BRITEZA.XTrend.GDI
 				}
 				for(int aX = signs[index].StartPos;aX <= signs[index].EndPos;aX++)
 				{
-					for(int aY = signs[index].Signs.GetLowerBound(1);aY < signs[index].Signs.GetUpperBound(1);aY++)
+					for(int aY = signs[index].Signs.GetLowerBound(1);aY <= signs[index].Signs.GetUpperBound(1);aY++)
 					{
 						char c = this.signArray[aX,aY].SignChar;
 						// A view holds only markers whose letter falls inside its own letter
