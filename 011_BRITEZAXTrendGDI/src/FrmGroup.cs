@@ -329,7 +329,7 @@ namespace BRITEZA.XTrend.GDI
 
                 List<SecurityData> tempsecIds = this.sourceSecurityIDsList.SeleteStocks;
 
-                foreach (SecurityData secid in tempsecIds)
+                foreach (SecurityData secid in new List<SecurityData>(tempsecIds))
                 {
                     flag = false;
 
@@ -340,8 +340,8 @@ namespace BRITEZA.XTrend.GDI
                             if (secid.SecurityID == id.SecurityID)
                             {
                                 flag = true;
-                                // Same rule as the keyboard handler: after Remove the enumeration
-                                // of tempsecIds must stop, which the else-break below guarantees.
+                                // The loop enumerates a copy, so removing from tempsecIds here
+                                // does not disturb the enumeration.
                                 tempsecIds.Remove(secid);
                                 break;
                             }
@@ -353,7 +353,7 @@ namespace BRITEZA.XTrend.GDI
                     }
                     else
                     {
-                        break;
+                        continue;
                     }
                 }
 
