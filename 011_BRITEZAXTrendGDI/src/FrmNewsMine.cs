@@ -104,7 +104,7 @@ namespace BRITEZA.XTrend.GDI
         /// </summary>
         private void jPanel1_Paint(object sender, PaintEventArgs e)
         {
-            Graphics g = jPanel1.CreateGraphics();
+            Graphics g = e.Graphics;
             g.Clear(jPanel1.BackColor);
             Font cFont = new Font("system", 10f, FontStyle.Bold);
             string s = infotitle;
