@@ -68,20 +68,13 @@ namespace BRITEZA.XTrend.GDI
         public static IList<SecurityData> GetSecurityPKeyList(InstrumentType instrument)
         {
             IList<SecurityData> list = new List<SecurityData>();
-            IList<SecurityData> listSecurityData = Custom.Data.GetSecurityDataList();
 
-            SecurityStaticInfo securityInfo;
-            foreach (SecurityData securityId in listSecurityData)
+            foreach(byte securityExchange in Const.Exchanges)
             {
-                foreach(byte securityExchange in Const.Exchanges)
+                foreach (SecurityData pk in GetSecurityPKeyList(instrument, securityExchange))
                 {
-                    securityInfo = Custom.Data[securityExchange].StaticInfoList[securityId.SecurityID];
-                    if (securityInfo.InstrumentType == instrument)
-                    {
-                        list.Add(securityId);
-                    }
+                    list.Add(pk);
                 }
-
             }
 
             return list;
