@@ -285,10 +285,13 @@ namespace BRITEZA.XTrend.GDI
                         {
                             this.toolbar.Current = 4;
                         }
+                        if (e.Index == 5)
+                        {
+                            this.toolbar.Current = 5;
+                        }
 
-                        // For index 5, Current is not set here. The label is read from the
-                        // existing highlight, so Current must already be 5. These items report
-                        // exchange code 2.
+                        // Current was just set to the clicked index, so the type comes from the
+                        // clicked label. These items report exchange code 2.
                         InstrumentType type = InstrumentTypeManager.GetInstrumentType(this.toolbar.Items[this.toolbar.Current]);
                         if (null != OnCategoryItemChanged)
                         {
@@ -365,9 +368,10 @@ namespace BRITEZA.XTrend.GDI
             }
 
             InstrumentType type;
-            // The fixed indexes 15 to 18 below match the last four items only when the file yields
-            // 18 plates. For example, 18 plates plus "沪深指数" give Count 19, so Count - 4 is 15.
-            if (index != -1 && index < this.contextMenuInstrument.Items.Count - 4)
+            // The last three items are addressed relative to Count, whatever number of plates the
+            // file yields: "中小企业板块" and "创业板" report exchange code 2, like their toolbar
+            // items, and "沪深指数" reports 0. Every earlier item takes the exchange its name gives.
+            if (index != -1 && index < this.contextMenuInstrument.Items.Count - 3)
             {
                 type = InstrumentTypeManager.GetInstrumentType(toolStripItem.Items[index].Text);
                 byte exchanageType = InstrumentTypeManager.GetExchangeType(toolStripItem.Items[index].Text);
@@ -376,7 +380,7 @@ namespace BRITEZA.XTrend.GDI
                     OnCategoryItemChanged(this, new CategoryItemArgs(exchanageType, CategoryType.InstrumentType, type));
                 }
             }
-            if (index == 15)
+            if (index != -1 && index == this.contextMenuInstrument.Items.Count - 3)
             {
                 type = InstrumentTypeManager.GetInstrumentType(toolStripItem.Items[index].Text);
                 if (null != OnCategoryItemChanged)
@@ -384,20 +388,12 @@ namespace BRITEZA.XTrend.GDI
                     OnCategoryItemChanged(this, new CategoryItemArgs(2, CategoryType.InstrumentType, type));
                 }
             }
-            if (index == 16)
+            if (index != -1 && index == this.contextMenuInstrument.Items.Count - 2)
             {
                 type = InstrumentTypeManager.GetInstrumentType(toolStripItem.Items[index].Text);
                 if (null != OnCategoryItemChanged)
                 {
                     OnCategoryItemChanged(this, new CategoryItemArgs(2, CategoryType.InstrumentType, type));
-                }
-            }
-            if (index == 17 || index == 18)
-            {
-                type = InstrumentTypeManager.GetInstrumentType(toolStripItem.Items[index].Text);
-                if (null != OnCategoryItemChanged)
-                {
-                    OnCategoryItemChanged(this, new CategoryItemArgs(1, CategoryType.InstrumentType, type));
                 }
             }
             if (index != -1 && index >= this.contextMenuInstrument.Items.Count - 1 && index < this.contextMenuInstrument.Items.Count)
