@@ -26,9 +26,15 @@ namespace BRITEZA.XTrend.GDI
             }
             catch (System.InvalidOperationException)
             {
-                // After an InvalidOperationException the paint is simply retried, with no limit,
-                // so an error that keeps happening recurses.
-                this.OnPaint(e);
+                // After an InvalidOperationException the paint is retried once; if it fails again
+                // this paint is skipped.
+                try
+                {
+                    base.OnPaint(e);
+                }
+                catch (System.InvalidOperationException)
+                {
+                }
             }
             catch (Exception ex)
             {
@@ -44,7 +50,13 @@ namespace BRITEZA.XTrend.GDI
             }
             catch (System.InvalidOperationException)
             {
-                this.OnPaintBackground(e);
+                try
+                {
+                    base.OnPaintBackground(e);
+                }
+                catch (System.InvalidOperationException)
+                {
+                }
             }
             catch (Exception ex)
             {
@@ -96,6 +108,7 @@ namespace BRITEZA.XTrend.GDI
             }
         }
         private delegate void DrawDelegate();
+        private bool retryingActiveObjects = false;
         public void DrawActiveObjects()
         {
             try
@@ -120,7 +133,18 @@ namespace BRITEZA.XTrend.GDI
             }
             catch (System.InvalidOperationException)
             {
-                this.DrawActiveObjects();
+                if (!retryingActiveObjects)
+                {
+                    retryingActiveObjects = true;
+                    try
+                    {
+                        this.DrawActiveObjects();
+                    }
+                    finally
+                    {
+                        retryingActiveObjects = false;
+                    }
+                }
             }
             catch (Exception ex)
             {
