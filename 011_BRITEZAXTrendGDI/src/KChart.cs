@@ -35,6 +35,7 @@ namespace BRITEZA.XTrend.GDI
         private XYFrame kkXYFrame = null;
         private XYFrame kvXYFrame = null;
         private XYFrame kgXYFrame = null;
+        private bool amountFromData = false;//数量由数据条数决定时不保存
         /// <summary>
         /// 构造函数。
         /// </summary>
@@ -51,12 +52,15 @@ namespace BRITEZA.XTrend.GDI
             // Default window width of 20 bars. OnDraw later replaces it with the configured count
             // or the bar count.
             XYStatus.Amount = 20;//日线默认为20条记录
-            // Every change of the visible bar count is persisted to the configuration immediately,
-            // so the next chart opens with the same zoom level.
+            // Every change of the visible bar count, except one taken from the bar count in OnDraw,
+            // is persisted to the configuration immediately, so the next chart opens with the same zoom level.
             XYStatus.AmountChanged += (sender, e) =>
                 {
-                    CustomConfig.KLineElementCount = XYStatus.Amount;
-                    Config.Save();
+                    if (!amountFromData)
+                    {
+                        CustomConfig.KLineElementCount = XYStatus.Amount;
+                        Config.Save();
+                    }
 
                     if (XYStatusChanged != null)
                     {
@@ -571,7 +575,15 @@ namespace BRITEZA.XTrend.GDI
             {
                 if (XYStatus.Count > 20)
                 {
-                    XYStatus.Amount = this.XYStatus.Count;
+                    amountFromData = true;
+                    try
+                    {
+                        XYStatus.Amount = this.XYStatus.Count;
+                    }
+                    finally
+                    {
+                        amountFromData = false;
+                    }
                 }
             }
             // Room is left for a header row above and a date row below, plus a right margin. For
