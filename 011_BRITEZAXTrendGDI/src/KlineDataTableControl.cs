@@ -27,7 +27,7 @@ namespace BRITEZA.XTrend.GDI
 
                 if (this.Diagram.StartIndex < 0)
                 {
-                    this.Diagram.StartIndex += (this.Diagram.Count - preCount);
+                    this.Diagram.StartIndex = 0;
                 }
             }
 
