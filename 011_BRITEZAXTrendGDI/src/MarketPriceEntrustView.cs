@@ -102,8 +102,8 @@ namespace BRITEZA.XTrend.GDI
             // after this check.
             if (this.Diagram.Count != this.preCount && this.Diagram.EndIndex == this.preCount - 1)
             {
-                this.Diagram.StartIndex += this.Diagram.Count - this.preCount;
-                this.Diagram.CurrentIndex = this.Diagram.StartIndex + this.Diagram.MaxRowNum - 1;
+                this.Diagram.StartIndex = Math.Max(0, Math.Min(this.Diagram.StartIndex + this.Diagram.Count - this.preCount, this.Diagram.Count - this.Diagram.MaxRowNum));
+                this.Diagram.CurrentIndex = Math.Min(this.Diagram.StartIndex + this.Diagram.MaxRowNum - 1, this.Diagram.Count - 1);
             }
             this.preCount = this.Diagram.Count;
         }
@@ -246,13 +246,13 @@ namespace BRITEZA.XTrend.GDI
         /// </summary>
         protected override void OnMouseWheel(System.Windows.Forms.MouseEventArgs e)
         {
-            if (e.Delta < 0)
+            if (e.Delta < 0 && this.jvScrollBar1.Value < this.Diagram.Count - this.Diagram.MaxRowNum)
             {
                 this.jvScrollBar1.Value = this.jvScrollBar1.Value + 1;
                 this.Diagram.StartIndex = this.jvScrollBar1.Value;
                 this.Draw();
             }
-            if (e.Delta > 0)
+            if (e.Delta > 0 && this.jvScrollBar1.Value > 0)
             {
                 this.jvScrollBar1.Value = this.jvScrollBar1.Value - 1;
                 this.Diagram.StartIndex = this.jvScrollBar1.Value;
