@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using BRITEZA.XTrend.Data;
 
 namespace BRITEZA.XTrend.GDI
@@ -58,21 +59,39 @@ namespace BRITEZA.XTrend.GDI
                 // The box size is one thirty-second of the price range. A high of 12.4 and a low
                 // of 10.8 give 1.6 / 32 = 0.05.
                 oxDataDiagramControl.OffsetPrice = (data.MaxPrice - data.MinPrice) / 32f;
-                if (data != null)
+                if (data != null && oxDataDiagramControl.OffsetPrice > 0)
                 {
                     textBoxOffsetPrice.Text = oxDataDiagramControl.OffsetPrice.ToString();
                 }
                 else
                 {
-                    oxDataDiagramControl.OffsetPrice = float.Parse(textBoxOffsetPrice.Text);
+                    float offsetPrice;
+                    if (TryParseOffsetPrice(textBoxOffsetPrice.Text, out offsetPrice))
+                    {
+                        oxDataDiagramControl.OffsetPrice = offsetPrice;
+                    }
                 }
             }
             else
             {
-                // Parsing uses the current culture and throws on text that is not a number.
-                oxDataDiagramControl.OffsetPrice = float.Parse(textBoxOffsetPrice.Text);
+                // Parsing accepts the current culture or the invariant format; text that is not a number keeps the previous value.
+                float offsetPrice;
+                if (TryParseOffsetPrice(textBoxOffsetPrice.Text, out offsetPrice))
+                {
+                    oxDataDiagramControl.OffsetPrice = offsetPrice;
+                }
             }
-            oxDataDiagramControl.SignNum = int.Parse(textBoxNumber.Text);
+            int signNum;
+            if (int.TryParse(textBoxNumber.Text, out signNum))
+            {
+                oxDataDiagramControl.SignNum = signNum;
+            }
+        }
+
+        private static bool TryParseOffsetPrice(string text, out float value)
+        {
+            return float.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out value)
+                || float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
         }
 
         public event EventHandler OnCalculate;
