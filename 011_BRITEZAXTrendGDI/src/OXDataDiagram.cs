@@ -260,6 +260,7 @@ namespace BRITEZA.XTrend.GDI
         private void CalculateSigns()
         {
             signs.Clear();
+            if (offsetPrice <= 0) return;
             // With a minimum of 1 box or fewer, any move of at least one box prints. Otherwise a
             // move must reach signNum boxes from the column's top or bottom before it prints.
             if (signNum <= 1)
@@ -270,6 +271,7 @@ namespace BRITEZA.XTrend.GDI
                 int top = 0;
                 int bottom = 0;
                 float lastPx = 0;
+                bool isSeeded = false;
                 OXStatus newStatus = OXStatus.Down;
                 // The loop counts through date numbers one at a time. Numbers with no trading item
                 // return null and are skipped. The end date itself is excluded.
@@ -277,10 +279,10 @@ namespace BRITEZA.XTrend.GDI
                 {
                     SiDuKLineDataItem item = OXData[i];
                     if (null == item) continue;
-                    // Starting values come only from an item dated exactly startKLinePos. If that
-                    // date has no item, lastPx, top and bottom keep their initial values.
-                    if (i == startKLinePos)
+                    // Starting values come from the first item found in the range.
+                    if (!isSeeded)
                     {
+                        isSeeded = true;
                         lastPx = item.ClosePx;
                         // This is the box index of the close above the range minimum. For example,
                         // a minimum of 10, a box of 0.5 and a close of 11.2 give Ceiling(2.4) = 3.
@@ -386,12 +388,14 @@ namespace BRITEZA.XTrend.GDI
                 int bottom = 0;
                 float lastPx = 0;
                 OXStatus newStatus = OXStatus.Down;
+                bool isSeeded = false;
                 for (int i = startKLinePos; i < endKLinePos; i++)
                 {
                     SiDuKLineDataItem item = OXData[i];
                     if (null == item) continue;
-                    if (i == startKLinePos)
+                    if (!isSeeded)
                     {
+                        isSeeded = true;
                         lastPx = item.ClosePx;
                         newPos = (int)Math.Ceiling((item.ClosePx - OXData.MinPrice) / offsetPrice);
                         bottom = newPos;
