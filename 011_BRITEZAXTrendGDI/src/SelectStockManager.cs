@@ -77,8 +77,8 @@ namespace BRITEZA.XTrend.GDI
             foreach (SelectionIndexInfo s in conditions)
             { instruments = s.SelectionScope; }
             IList<JStockRow> StockRows = ReadAllStockRowInformation();
-            // Each pass replaces PKeyList with the keys that matched this condition and were not
-            // in the previous list, so conditions do not narrow one another.
+            // Each pass replaces PKeyList with the keys that matched this condition and were also
+            // in the previous list, so each condition narrows the result further.
             foreach (SelectionIndexInfo s in conditions)
             {
                 PKeyList = ReadPKeysAccordingCondition(s, StockRows, PKeyList);   
@@ -169,9 +169,9 @@ namespace BRITEZA.XTrend.GDI
                     default:
                         break;
                 }
-                // A match is kept only if it is absent from the list passed in; Contains relies on
-                // how SecurityData defines equality.
-                if (pk != null && !CheckSecurityPKey(pk, pks))
+                // A match is kept only if it is present in the list passed in, compared by
+                // exchange and code.
+                if (pk != null && CheckSecurityPKey(pk, pks))
                 {
                     Pk_List.Add(pk);
                 }
@@ -189,9 +189,13 @@ namespace BRITEZA.XTrend.GDI
         private bool CheckSecurityPKey(SecurityData pk, IList<SecurityData> pks)
         {
             bool uselessPks = false;
-            if (pks.Contains(pk))
+            foreach (SecurityData p in pks)
             {
-                uselessPks = true;
+                if (p.Equals(pk.SecurityExchange, pk.SecurityID))
+                {
+                    uselessPks = true;
+                    break;
+                }
             }
             return uselessPks;
         }
