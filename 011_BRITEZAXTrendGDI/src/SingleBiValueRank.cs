@@ -57,10 +57,10 @@ namespace BRITEZA.XTrend.GDI
         {
             int gridHeight = height - 20;
             int itemHeight = gridHeight / 6;
-            // Rows are (height - 20) / 6 tall and the first two rows are title and header, so y is
-            // shifted by two rows. Example: height 140 gives rows of 20; y = 45 is row 2, which is
-            // item 0.
-            int item_index = y / itemHeight - 2;
+            // Rows are (height - 20) / 6 tall below the 20 pixel title strip, and the first row is the
+            // header, so y is shifted by the strip and one row. Example: height 140 gives rows of 20;
+            // y = 45 is grid row 1, which is item 0.
+            int item_index = (y - 20) / itemHeight - 1;
             // A y inside the title or header yields a negative index, and one below the last item
             // yields an index past Count; both go to the base handler.
             if (SED.SpecialRank.GetSingleSepcialRankByType(SpecialRankType.BiValue) != null)
