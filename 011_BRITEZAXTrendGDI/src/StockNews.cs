@@ -502,6 +502,12 @@ namespace BRITEZA.XTrend.GDI
                         this.infoUrl = "http://203.0.113.27/NewsMineA/" + infoUrl;
                     }
                 }
+                else
+                {
+                    infoDate = "";
+                    infoTitle = "";
+                    this.infoUrl = "";
+                }
             }
 
             // Raised before TabChanged, so TabChanged listeners already see the new values.
