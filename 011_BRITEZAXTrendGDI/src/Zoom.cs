@@ -11,6 +11,7 @@ namespace BRITEZA.XTrend.GDI
     {
         Control parent = null;
         Rectangle rect = Rectangle.Empty;
+        Point anchor = Point.Empty;
 
         /// <summary>
         /// 构造函数
@@ -29,6 +30,7 @@ namespace BRITEZA.XTrend.GDI
                             XYStatus.ActiveStatus = ActiveStatus.Zooming;
                             rect.X = e.X;
                             rect.Y = e.Y;
+                            anchor = e.Location;
                         }
                         break;
                 }
@@ -65,22 +67,24 @@ namespace BRITEZA.XTrend.GDI
                         // A drag to the left or upward re-anchors the origin at the cursor and
                         // keeps the width and height non-negative, because the rectangle is drawn
                         // with DrawRectangle.
-                        if (e.X > rect.X)
+                        if (e.X > anchor.X)
                         {
-                            rect.Width = e.X - rect.X;
+                            rect.X = anchor.X;
+                            rect.Width = e.X - anchor.X;
                         }
                         else
                         {
-                            rect.Width = rect.Right - e.X;
+                            rect.Width = anchor.X - e.X;
                             rect.X = e.X;
                         }
-                        if (e.Y > rect.Y)
+                        if (e.Y > anchor.Y)
                         {
-                            rect.Height = e.Y - rect.Y;
+                            rect.Y = anchor.Y;
+                            rect.Height = e.Y - anchor.Y;
                         }
                         else
                         {
-                            rect.Height = rect.Bottom - e.Y;
+                            rect.Height = anchor.Y - e.Y;
                             rect.Y = e.Y;
                         }
                         break;
