@@ -70,11 +70,11 @@ namespace BRITEZA.XTrend.Modules
             //账号+密码加密
             byte[] source = System.Text.Encoding.GetEncoding("gb2312").GetBytes(this.operController.Identity.UserName);
             string url = "http://partner.example/main/user/hasRightToRead.jspa";
-            url += "?SSSOFTPARAMETER1=" + Convert.ToBase64String(source);
+            url += "?SSSOFTPARAMETER1=" + Uri.EscapeDataString(Convert.ToBase64String(source));
 
             MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
             source = md5.ComputeHash(System.Text.Encoding.GetEncoding("gb2312").GetBytes(this.operController.Identity.Password));
-            url += "&SSSOFTPARAMETER2=" + Convert.ToBase64String(source);
+            url += "&SSSOFTPARAMETER2=" + Uri.EscapeDataString(Convert.ToBase64String(source));
 
             try
             {
