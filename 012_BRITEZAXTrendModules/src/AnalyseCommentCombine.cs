@@ -182,11 +182,11 @@ namespace BRITEZA.XTrend.Modules
             }
             if (!string.IsNullOrEmpty(urlSearchItem))
             {
-                sURL = string.Format("{0}&{1}", sURL, urlSearchItem);
+                sURL = string.Format("{0}{1}{2}", sURL, sURL.Contains("?") ? "&" : "?", urlSearchItem);
             }
             // startIndex is 1-based. A page size of 10 with pageCurrent 0 gives 1, and with
             // pageCurrent 1 gives 11.
-            sURL = string.Format("{0}&{1}&{2}",sURL,"size=" + pageSize,
+            sURL = string.Format("{0}{1}{2}&{3}",sURL, sURL.Contains("?") ? "&" : "?", "size=" + pageSize,
                                                 "startIndex=" + ((pageSize * pageCurrent)+1));
             //计算默认的时间参数
             sURL = string.Format("{0}&{1}={2}&{3}={4}", sURL, "pubfrom", dt.ToString("yyyy-MM-dd"), "pubto", DateTime.Now.ToString("yyyy-MM-dd"));
@@ -217,11 +217,11 @@ namespace BRITEZA.XTrend.Modules
                 }
                 if (!string.IsNullOrEmpty(urlSearchItem))
                 {
-                    sURL = string.Format("{0}&{1}", sURL, urlSearchItem);
+                    sURL = string.Format("{0}{1}{2}", sURL, sURL.Contains("?") ? "&" : "?", urlSearchItem);
                 }
 
                 //计算默认的时间参数
-                sURL = string.Format("{0}&{1}={2}&{3}={4}", sURL, "pubfrom", dt.ToString("yyyy-MM-dd"), "pubto", DateTime.Now.ToString("yyyy-MM-dd"));
+                sURL = string.Format("{0}{1}{2}={3}&{4}={5}", sURL, sURL.Contains("?") ? "&" : "?", "pubfrom", dt.ToString("yyyy-MM-dd"), "pubto", DateTime.Now.ToString("yyyy-MM-dd"));
                 max = 0;
 
                 //启用获取最大记录的异步，提高系统初始化时的响应速度
