@@ -467,9 +467,9 @@ namespace BRITEZA.XTrend.Modules
                             if (IsL2AccountVisible)
                             {
                                 pnlQuickWin.Visible = true;
-                                L2AccountCompareStatus = true;
+                                L2AccountCompareMinuteStatus = true;
                                 L2AccountCompareRealStatus = true;
-                                L2AccountCompareMinuteStatus = false;
+                                L2AccountCompareStatus = false;
                             }
                             btnL2AccountCompare.Visible = true;
                         }
