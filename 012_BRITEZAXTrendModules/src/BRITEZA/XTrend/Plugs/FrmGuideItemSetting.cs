@@ -188,6 +188,7 @@ namespace BRITEZA.XTrend.Plugs
             // Deleting the stored lock afterwards keeps the defaults the next time the dialog
             // opens.
             this.guideSettingControl1.ShowUnlockParameter(this.id, typeName);
+            this.mg = GuideSettingControl.G;
             this.mc.DeleteData(this.id, this.typeName);
             }
 
