@@ -19,16 +19,16 @@ namespace BRITEZA.XTrend.Modules
 {
     /// <summary>
     /// Buy-side versus sell-side statistics, with toolbar item 0 for indices and item 1 for stocks.
-    /// Each load passes a fetch delegate to FOO.ExecuteAsync, then a delegate that binds dt to one
-    /// grid.
+    /// Each load passes a fetch delegate to FOO.ExecuteAsync, then a delegate that binds the table
+    /// that load fetched to one grid.
     /// </summary>
     [SmartPart]
     [CombineInfo("统计分析 -- 内外盘交易统计")]
     public class BuySellCombine : JobView
     {
         /// <summary>
-        /// Holds the latest fetched table, and every bind delegate reads it. Each load assigns a
-        /// new table here.
+        /// Holds the latest fetched table. Each load assigns a new table here, and its bind
+        /// delegate reads the table fetched by that same load.
         /// </summary>
         private DataTable dt = null;
         /// <summary>
@@ -72,14 +72,15 @@ namespace BRITEZA.XTrend.Modules
                             // The period is read before the call, so the fetch delegate never
                             // touches the control.
                             int indexSelectPeriod = classificationSearchItem.SelectedPerod;
+                            DataTable indexTable = null;
                             // The index tab reloads on every switch, unlike the stock tab.
                             FOO.ExecuteAsync(() =>
                             {
-                                this.dt = RemotingService.GetStaticsAnalysis().GetBuySellIndexList(indexSelectPeriod, tvDate);
+                                this.dt = indexTable = RemotingService.GetStaticsAnalysis().GetBuySellIndexList(indexSelectPeriod, tvDate);
                             },
                                 () =>
                                 {
-                                    estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(dt);
+                                    estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(indexTable);
                                     estimateOrderGridView.EstimateGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 }, estimateOrderGridView.EstimateGridViewInstance);
                         }
@@ -92,15 +93,16 @@ namespace BRITEZA.XTrend.Modules
                         if (categoryChangedFlag)
                          {
                             int shareSelectPeriod = classificationSearchItem.SelectedPerod;
+                            DataTable shareTable = null;
                             FOO.ExecuteAsync(() =>
                             {
                                 // The default query uses exchange 1, Classified and "CNAEquity",
                                 // the same set ClassificationAccountCombine starts with.
-                                this.dt = RemotingService.GetStaticsAnalysis().GetBuySellStockList(1, BRITEZA.RENRILIN.Remoting.CategoryType.Classified, "CNAEquity", shareSelectPeriod, tvDate);
+                                this.dt = shareTable = RemotingService.GetStaticsAnalysis().GetBuySellStockList(1, BRITEZA.RENRILIN.Remoting.CategoryType.Classified, "CNAEquity", shareSelectPeriod, tvDate);
                             },
                                 () =>
                                 {
-                                    estimateOrderGridView.EstimateShareGridViewInstance.DV = new DataView(dt);
+                                    estimateOrderGridView.EstimateShareGridViewInstance.DV = new DataView(shareTable);
                                     estimateOrderGridView.EstimateShareGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 }, estimateOrderGridView.EstimateShareGridViewInstance);
                         }
@@ -124,13 +126,14 @@ namespace BRITEZA.XTrend.Modules
                         estimateOrderGridView.BringToFrontControl(true);
                         {
                             int indexSelectPeriod = classificationSearchItem.SelectedPerod;
+                            DataTable indexTable = null;
                             FOO.ExecuteAsync(() =>
                             {
-                                this.dt = RemotingService.GetStaticsAnalysis().GetBuySellIndexList(indexSelectPeriod, tvDate);
+                                this.dt = indexTable = RemotingService.GetStaticsAnalysis().GetBuySellIndexList(indexSelectPeriod, tvDate);
                             },
                                 () =>
                                 {
-                                    estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(dt);
+                                    estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(indexTable);
                                     estimateOrderGridView.EstimateGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 }, estimateOrderGridView.EstimateGridViewInstance);
                         }
@@ -180,15 +183,16 @@ namespace BRITEZA.XTrend.Modules
                     case BRITEZA.XTrend.Data.CategoryType.Classified:
                         {
                             int shareSelectPeriod = classificationSearchItem.SelectedPerod;
+                            DataTable shareTable = null;
                             FOO.ExecuteAsync(() =>
                             {
                                 // The exchange and value come from the picked category, not the
                                 // defaults used on first load.
-                                this.dt = RemotingService.GetStaticsAnalysis().GetBuySellStockList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.Classified, e.Value.ToString(), shareSelectPeriod, tvDate);
+                                this.dt = shareTable = RemotingService.GetStaticsAnalysis().GetBuySellStockList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.Classified, e.Value.ToString(), shareSelectPeriod, tvDate);
                             },
                                 () =>
                                 {
-                                    estimateOrderGridView.EstimateShareGridViewInstance.DV = new DataView(dt);
+                                    estimateOrderGridView.EstimateShareGridViewInstance.DV = new DataView(shareTable);
                                     estimateOrderGridView.EstimateShareGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 }, estimateOrderGridView.EstimateShareGridViewInstance);
                         }
@@ -220,13 +224,14 @@ namespace BRITEZA.XTrend.Modules
                 tvDate = RemotingService.GetStaticsAnalysis().GetTopviewLastDate();
                 {
                     int indexSelectPeriod = classificationSearchItem.SelectedPerod;
+                    DataTable indexTable = null;
                     FOO.ExecuteAsync(() =>
                     {
-                        this.dt = RemotingService.GetStaticsAnalysis().GetBuySellIndexList(indexSelectPeriod, tvDate);
+                        this.dt = indexTable = RemotingService.GetStaticsAnalysis().GetBuySellIndexList(indexSelectPeriod, tvDate);
                     },
                         () =>
                         {
-                            estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(dt);
+                            estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(indexTable);
                             estimateOrderGridView.EstimateGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                         }, estimateOrderGridView.EstimateGridViewInstance);
                 }
