@@ -47,6 +47,7 @@ namespace BRITEZA.XTrend.Modules
         /// </summary>
         private int index = -1;
         private DataTable dt = null;
+        private int fetchVersion = 0;
         /// <summary>
         /// Position of the active toolbar list, 0 to 4, matching the captions assigned in the
         /// constructor.
@@ -113,20 +114,24 @@ namespace BRITEZA.XTrend.Modules
                 // The service takes a 1-based period, so the first entry in the period list
                 // (SelectedIndex 0) is sent as 1.
                 int indexSelectPeriod = this.dataStatisticsSearchItem.SelectedIndex + 1;
+                DataTable table = null;
+                int version = ++this.fetchVersion;
                 new Action(() =>
                 {
                     this.viewController.SetProgress(1, 2, "正在获取数据统计数据");
-                    // The fetch stores its result in the shared dt field. The completion callback
-                    // below reads that same field, so the grid is only bound after this assignment
-                    // has run.
-                    this.dt = RemotingService.GetStaticsAnalysis().GetDataStatisticsBuyStocksList(indexSelectPeriod);
+                    // The fetch stores its result in a table local to this request. The completion
+                    // callback below reads that same table, so the grid is only bound after this
+                    // assignment has run.
+                    table = RemotingService.GetStaticsAnalysis().GetDataStatisticsBuyStocksList(indexSelectPeriod);
                 }
                            ).ExecuteAsync(() =>
                                       {
                                           // The sort expression must name a column of the returned
                                           // table exactly, including the full-width parentheses.
                                           // DataView throws if the column is missing.
-                                          this.jDataGridView.DataSource = new DataView(this.dt, string.Empty, "大买换手率（%） DESC", DataViewRowState.CurrentRows);
+                                          if (version != this.fetchVersion)
+                                              return;
+                                          this.jDataGridView.DataSource = new DataView(table, string.Empty, "大买换手率（%） DESC", DataViewRowState.CurrentRows);
                                           // Column 1 holds the exchange byte. It is hidden but
                                           // still read by the row handlers through Cells[1], so it
                                           // must stay in that position.
@@ -158,22 +163,27 @@ namespace BRITEZA.XTrend.Modules
             this.jButtonToolbar.ItemClick += (sender, e) =>
                 {
                     int indexSelectPeriod = this.dataStatisticsSearchItem.SelectedIndex + 1;
+                    DataTable table = null;
+                    int version = 0;
                     switch (e.Index)
                     {
                         case 0:
                             // Remembering the chosen list lets the search button reload the same
                             // list when only the period changes.
                             this.currentIndex = 0;
+                            version = ++this.fetchVersion;
                             new Action(() =>
                             {
                                 this.viewController.SetProgress(1, 2, "正在获取数据统计数据");
-                                this.dt = RemotingService.GetStaticsAnalysis().GetDataStatisticsBuyStocksList(indexSelectPeriod);
+                                table = RemotingService.GetStaticsAnalysis().GetDataStatisticsBuyStocksList(indexSelectPeriod);
                             }
                             ).ExecuteAsync(() =>
                             {
+                                if (version != this.fetchVersion)
+                                    return;
                                 // Same binding as in InitView: sort by the large-buy ratio, hide
                                 // the exchange column, fill the width.
-                                this.jDataGridView.DataSource = new DataView(this.dt, string.Empty, "大买换手率（%） DESC", DataViewRowState.CurrentRows);
+                                this.jDataGridView.DataSource = new DataView(table, string.Empty, "大买换手率（%） DESC", DataViewRowState.CurrentRows);
                                 this.jDataGridView.Columns[1].Visible = false;
                                 this.jDataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 viewController.SetProgress(2, 2, String.Empty);
@@ -181,14 +191,17 @@ namespace BRITEZA.XTrend.Modules
                             break;
                         case 1:
                             this.currentIndex = 1;
+                            version = ++this.fetchVersion;
                             new Action(() =>
                             {
                                 this.viewController.SetProgress(1, 2, "正在获取数据统计数据");
-                                this.dt = RemotingService.GetStaticsAnalysis().GetDataStatisticsSellStocksList(indexSelectPeriod);
+                                table = RemotingService.GetStaticsAnalysis().GetDataStatisticsSellStocksList(indexSelectPeriod);
                             }
                            ).ExecuteAsync(() =>
                            {
-                               this.jDataGridView.DataSource = new DataView(this.dt, string.Empty, "大卖换手率（%） DESC", DataViewRowState.CurrentRows);
+                               if (version != this.fetchVersion)
+                                   return;
+                               this.jDataGridView.DataSource = new DataView(table, string.Empty, "大卖换手率（%） DESC", DataViewRowState.CurrentRows);
                                this.jDataGridView.Columns[1].Visible = false;
                                this.jDataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
                                viewController.SetProgress(2, 2, String.Empty);
@@ -196,14 +209,17 @@ namespace BRITEZA.XTrend.Modules
                             break;
                         case 2:
                             this.currentIndex = 2;
+                            version = ++this.fetchVersion;
                             new Action(() =>
                             {
                                 this.viewController.SetProgress(1, 2, "正在获取数据统计数据");
-                                this.dt = RemotingService.GetStaticsAnalysis().GetDataStatisticsRemoveBuyStocksList(indexSelectPeriod);
+                                table = RemotingService.GetStaticsAnalysis().GetDataStatisticsRemoveBuyStocksList(indexSelectPeriod);
                             }
                            ).ExecuteAsync(() =>
                            {
-                               this.jDataGridView.DataSource = new DataView(this.dt, string.Empty, "委买撤单比（%） DESC", DataViewRowState.CurrentRows);
+                               if (version != this.fetchVersion)
+                                   return;
+                               this.jDataGridView.DataSource = new DataView(table, string.Empty, "委买撤单比（%） DESC", DataViewRowState.CurrentRows);
                                this.jDataGridView.Columns[1].Visible = false;
                                this.jDataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
                                viewController.SetProgress(2, 2, String.Empty);
@@ -211,14 +227,17 @@ namespace BRITEZA.XTrend.Modules
                             break;
                         case 3:
                             this.currentIndex = 3;
+                            version = ++this.fetchVersion;
                             new Action(() =>
                             {
                                 this.viewController.SetProgress(1, 2, "正在获取数据统计数据");
-                                this.dt = RemotingService.GetStaticsAnalysis().GetDataStatisticsRemoveSellStocksList(indexSelectPeriod);
+                                table = RemotingService.GetStaticsAnalysis().GetDataStatisticsRemoveSellStocksList(indexSelectPeriod);
                             }
                            ).ExecuteAsync(() =>
                            {
-                               this.jDataGridView.DataSource = new DataView(this.dt, string.Empty, "委卖撤单比（%） DESC", DataViewRowState.CurrentRows);
+                               if (version != this.fetchVersion)
+                                   return;
+                               this.jDataGridView.DataSource = new DataView(table, string.Empty, "委卖撤单比（%） DESC", DataViewRowState.CurrentRows);
                                this.jDataGridView.Columns[1].Visible = false;
                                this.jDataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
                                viewController.SetProgress(2, 2, String.Empty);
@@ -226,16 +245,19 @@ namespace BRITEZA.XTrend.Modules
                             break;
                         case 4:
                             this.currentIndex = 4;
+                            version = ++this.fetchVersion;
                             new Action(() =>
                             {
                                 this.viewController.SetProgress(1, 2, "正在获取数据统计数据");
-                                this.dt = RemotingService.GetStaticsAnalysis().GetDataStatisticsAutoBuySellStocksList(indexSelectPeriod);
+                                table = RemotingService.GetStaticsAnalysis().GetDataStatisticsAutoBuySellStocksList(indexSelectPeriod);
                             }
                            ).ExecuteAsync(() =>
                            {
+                               if (version != this.fetchVersion)
+                                   return;
                                // The repeated-small-order list is ranked by its count column
                                // rather than by a ratio.
-                               this.jDataGridView.DataSource = new DataView(this.dt, string.Empty, "次数 DESC", DataViewRowState.CurrentRows);
+                               this.jDataGridView.DataSource = new DataView(table, string.Empty, "次数 DESC", DataViewRowState.CurrentRows);
                                this.jDataGridView.Columns[1].Visible = false;
                                this.jDataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
                                viewController.SetProgress(2, 2, String.Empty);
@@ -254,6 +276,8 @@ namespace BRITEZA.XTrend.Modules
 
 
                 int indexSelectPeriod = this.dataStatisticsSearchItem.SelectedIndex + 1;
+                DataTable table = null;
+                int version = ++this.fetchVersion;
                 // currentIndex starts at 0, which matches the large-buy list that InitView loads
                 // first.
                 switch (this.currentIndex)
@@ -262,11 +286,13 @@ namespace BRITEZA.XTrend.Modules
                         new Action(() =>
                         {
                             this.viewController.SetProgress(1, 2, "正在获取数据统计数据");
-                            this.dt = RemotingService.GetStaticsAnalysis().GetDataStatisticsBuyStocksList(indexSelectPeriod);
+                            table = RemotingService.GetStaticsAnalysis().GetDataStatisticsBuyStocksList(indexSelectPeriod);
                         }
                         ).ExecuteAsync(() =>
                         {
-                            this.jDataGridView.DataSource = new DataView(this.dt, string.Empty, "大买换手率（%） DESC", DataViewRowState.CurrentRows);
+                            if (version != this.fetchVersion)
+                                return;
+                            this.jDataGridView.DataSource = new DataView(table, string.Empty, "大买换手率（%） DESC", DataViewRowState.CurrentRows);
                             this.jDataGridView.Columns[1].Visible = false;
                             this.jDataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
                             viewController.SetProgress(2, 2, String.Empty);
@@ -276,11 +302,13 @@ namespace BRITEZA.XTrend.Modules
                         new Action(() =>
                         {
                             this.viewController.SetProgress(1, 2, "正在获取数据统计数据");
-                            this.dt = RemotingService.GetStaticsAnalysis().GetDataStatisticsSellStocksList(indexSelectPeriod);
+                            table = RemotingService.GetStaticsAnalysis().GetDataStatisticsSellStocksList(indexSelectPeriod);
                         }
                        ).ExecuteAsync(() =>
                        {
-                           this.jDataGridView.DataSource = new DataView(this.dt, string.Empty, "大卖换手率（%） DESC", DataViewRowState.CurrentRows);
+                           if (version != this.fetchVersion)
+                               return;
+                           this.jDataGridView.DataSource = new DataView(table, string.Empty, "大卖换手率（%） DESC", DataViewRowState.CurrentRows);
                            this.jDataGridView.Columns[1].Visible = false;
                            this.jDataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
                            viewController.SetProgress(2, 2, String.Empty);
@@ -290,11 +318,13 @@ namespace BRITEZA.XTrend.Modules
                         new Action(() =>
                         {
                             this.viewController.SetProgress(1, 2, "正在获取数据统计数据");
-                            this.dt = RemotingService.GetStaticsAnalysis().GetDataStatisticsRemoveBuyStocksList(indexSelectPeriod);
+                            table = RemotingService.GetStaticsAnalysis().GetDataStatisticsRemoveBuyStocksList(indexSelectPeriod);
                         }
                        ).ExecuteAsync(() =>
                        {
-                           this.jDataGridView.DataSource = new DataView(this.dt, string.Empty, "委买撤单比（%） DESC", DataViewRowState.CurrentRows);
+                           if (version != this.fetchVersion)
+                               return;
+                           this.jDataGridView.DataSource = new DataView(table, string.Empty, "委买撤单比（%） DESC", DataViewRowState.CurrentRows);
                            this.jDataGridView.Columns[1].Visible = false;
                            this.jDataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
                            viewController.SetProgress(2, 2, String.Empty);
@@ -304,11 +334,13 @@ namespace BRITEZA.XTrend.Modules
                         new Action(() =>
                         {
                             this.viewController.SetProgress(1, 2, "正在获取数据统计数据");
-                            this.dt = RemotingService.GetStaticsAnalysis().GetDataStatisticsRemoveSellStocksList(indexSelectPeriod);
+                            table = RemotingService.GetStaticsAnalysis().GetDataStatisticsRemoveSellStocksList(indexSelectPeriod);
                         }
                        ).ExecuteAsync(() =>
                        {
-                           this.jDataGridView.DataSource = new DataView(this.dt, string.Empty, "委卖撤单比（%） DESC", DataViewRowState.CurrentRows);
+                           if (version != this.fetchVersion)
+                               return;
+                           this.jDataGridView.DataSource = new DataView(table, string.Empty, "委卖撤单比（%） DESC", DataViewRowState.CurrentRows);
                            this.jDataGridView.Columns[1].Visible = false;
                            this.jDataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
                            viewController.SetProgress(2, 2, String.Empty);
@@ -318,11 +350,13 @@ namespace BRITEZA.XTrend.Modules
                         new Action(() =>
                         {
                             this.viewController.SetProgress(1, 2, "正在获取数据统计数据");
-                            this.dt = RemotingService.GetStaticsAnalysis().GetDataStatisticsAutoBuySellStocksList(indexSelectPeriod);
+                            table = RemotingService.GetStaticsAnalysis().GetDataStatisticsAutoBuySellStocksList(indexSelectPeriod);
                         }
                        ).ExecuteAsync(() =>
                        {
-                           this.jDataGridView.DataSource = new DataView(this.dt, string.Empty, "次数 DESC", DataViewRowState.CurrentRows);
+                           if (version != this.fetchVersion)
+                               return;
+                           this.jDataGridView.DataSource = new DataView(table, string.Empty, "次数 DESC", DataViewRowState.CurrentRows);
                            this.jDataGridView.Columns[1].Visible = false;
                            this.jDataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
                            viewController.SetProgress(2, 2, String.Empty);
