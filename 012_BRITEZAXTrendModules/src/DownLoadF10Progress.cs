@@ -87,6 +87,7 @@ namespace BRITEZA.XTrend.Modules
             set { cancel = value; }
         }
         private bool OK = false;
+        private bool downloadFailed = false;
 
 
         public Thread thread = null;
@@ -159,10 +160,11 @@ namespace BRITEZA.XTrend.Modules
                 DownloadClient.Dispose();
                 DownloadClient = null;
 
+                if (downloadFailed) break;
                 DownloadFileList.Remove(downloadFileInfo);
             }
-            // A non-empty list here means the loop was stopped through DownloadEvent before every
-            // file was fetched.
+            // A non-empty list here means the loop was stopped through DownloadEvent or a failed
+            // download before every file was fetched.
             if (DownloadFileList.Count == 0)
             {
                 IsFinished = true;
@@ -184,8 +186,14 @@ namespace BRITEZA.XTrend.Modules
         public void DownloadClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
             DownloadFileInfo downloadFileInfo = e.UserState as DownloadFileInfo;
-            // e.Error and e.Cancelled are not read, so every completed call adds its Size and the
-            // item is then removed.
+            // A failed or cancelled call stops the loop, leaving the item in the list.
+            if (e.Error != null || e.Cancelled)
+            {
+                downloadFailed = true;
+                EveryDownloadEvent.Set();
+                return;
+            }
+            // Every successful call adds its Size and the item is then removed.
             downloadedTotal += downloadFileInfo.Size;
             OK = false;
             // Resets the current bar for the next file. For example, with a total of 4000 and 1000
@@ -215,13 +223,17 @@ namespace BRITEZA.XTrend.Modules
         /// <param name="name"></param>
         private void ShowCurrentDownloadFileName(string name)
         {
-            if (labelCurrentItem.InvokeRequired && !Cancel)
+            if (labelCurrentItem.InvokeRequired)
             {
+                if (Cancel) return;
                 try
                 {
                     ShowCurrentDownloadFileNameCallBack showCurrentDownloadFileName = new ShowCurrentDownloadFileNameCallBack(ShowCurrentDownloadFileName);
                     // Invoke blocks the worker until the UI thread has set the label.
                     this.Invoke(showCurrentDownloadFileName, new object[] { name });
+                }
+                catch (InvalidOperationException)
+                {
                 }
                 catch (Exception ex)
                 {
@@ -241,8 +253,9 @@ namespace BRITEZA.XTrend.Modules
         /// <param name="total"></param>
         private void SetProcessBar(int current, int total)
         {
-            if (progressBarCurrent.InvokeRequired && !Cancel)
+            if (progressBarCurrent.InvokeRequired)
             {
+                if (Cancel) return;
                 try
                 {
                     SetProcessBarCallBack setProcessBar = new SetProcessBarCallBack(SetProcessBar);
@@ -256,6 +269,9 @@ namespace BRITEZA.XTrend.Modules
                     else
                         return;
 
+                }
+                catch (InvalidOperationException)
+                {
                 }
                 catch (Exception ex)
                 {
@@ -276,8 +292,9 @@ namespace BRITEZA.XTrend.Modules
         /// </summary>
         private void Exit()
         {
-            if (this.InvokeRequired && !Cancel)
+            if (this.InvokeRequired)
             {
+                if (Cancel) return;
                 try
                 {
                     ExitCallBack exitCallBack = new ExitCallBack(Exit);
@@ -285,6 +302,9 @@ namespace BRITEZA.XTrend.Modules
                     {
                         this.Invoke(exitCallBack);
                     }
+                }
+                catch (InvalidOperationException)
+                {
                 }
                 catch (Exception ex)
                 {
