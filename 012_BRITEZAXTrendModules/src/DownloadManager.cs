@@ -183,9 +183,9 @@ namespace BRITEZA.XTrend.Modules
             {
                 bool value = Convert.ToBoolean(jDataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
                 jDataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = !value;
-                // Writes through to the table row at the same index, so the size total and sending
+                // Writes through to the table row bound to this grid row, so the size total and sending
                 // see the change.
-                ReportDownloadInfo.ReportDownloadDataTable[e.RowIndex].Chk = !value;
+                ((ReportDownloadRow)((System.Data.DataRowView)jDataGridView1.Rows[e.RowIndex].DataBoundItem).Row).Chk = !value;
                 InitializeDownloadMsg();
             }
         }
