@@ -113,6 +113,8 @@ namespace BRITEZA.XTrend.Modules
             {
                 
                 induCodeRel=string.Empty;
+                this.pageCountIndu = 0;
+                this.pageCurrentIndu = 0;
                 // Tags is null or empty when the lookup returned no rows. induCodeRel then stays
                 // empty and the related-industry list is not navigated.
                 if (this.jButtonToolbarCategory.Tags != null && this.jButtonToolbarCategory.Tags.Length > 0)
