@@ -60,11 +60,16 @@ namespace BRITEZA.XTrend.Modules
         /// </summary>
         private void GetDataAndDraw()
         {
+            string requestedID = securityID;
+            ZedGraphControl requestedControl = britezaGraphControl1;
+            SortedList<int, float> fetched = null;
             FOO.ExecuteAsync(delegate
             {
-                dynamicPEList = RemotingService.GetOrganizationResearcher().GetDynamicPEList(securityID);
+                fetched = RemotingService.GetOrganizationResearcher().GetDynamicPEList(requestedID);
             }, delegate
             {
+                if (requestedControl != this.britezaGraphControl1) return;
+                dynamicPEList = fetched;
                 if (dynamicPEList != null && dynamicPEList.Keys.Count != 0)
                 {
                     GraphPane stockGraphPane = this.britezaGraphControl1.GraphPane;
