@@ -81,19 +81,20 @@ namespace BRITEZA.XTrend.Modules
                 // Alt+Insert does the same as the "加入到自选股" menu item for the focused row.
                 if (e.KeyCode == Keys.Insert && Control.ModifierKeys == Keys.Alt)
                 {
-                    // SZ and SH are swapped in the field itself before the call. Any other
+                    // SZ and SH are swapped in a local copy before the call. Any other
                     // exchange value passes unchanged.
-                    if (this.focusExchange == (byte)Exchange.SZ)
+                    byte exchange = this.focusExchange;
+                    if (exchange == (byte)Exchange.SZ)
                     {
-                        this.focusExchange = (byte)Exchange.SH;
+                        exchange = (byte)Exchange.SH;
                     }
-                    else if (this.focusExchange == (byte)Exchange.SH)
+                    else if (exchange == (byte)Exchange.SH)
                     {
-                        this.focusExchange = (byte)Exchange.SZ;
+                        exchange = (byte)Exchange.SZ;
                     }
 
                     // False is treated as the stock already being in the user's watchlist.
-                    bool bol = RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, this.operController.Identity.UserID, this.focusSecurityId, this.focusSecurityName, focusExchange);
+                    bool bol = RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, this.operController.Identity.UserID, this.focusSecurityId, this.focusSecurityName, exchange);
                     if (!bol)
                     {
                         MessageBox.Show("此股票已经加入我的自选股，请先剔除再加入！");
@@ -323,29 +324,31 @@ namespace BRITEZA.XTrend.Modules
             {
                 this.contextMenuStrip.Items.Add("行情", null, delegate(object sender, EventArgs e)
                 {
-                    if (this.focusExchange == (byte)Exchange.SZ) //如果是深圳 转成上海
+                    byte exchange = this.focusExchange;
+                    if (exchange == (byte)Exchange.SZ) //如果是深圳 转成上海
                     {
-                        this.focusExchange = (byte)Exchange.SH;
+                        exchange = (byte)Exchange.SH;
                     }
-                    else if (this.focusExchange == (byte)Exchange.SH)
+                    else if (exchange == (byte)Exchange.SH)
                     {
-                        this.focusExchange = (byte)Exchange.SZ;
+                        exchange = (byte)Exchange.SZ;
                     }
-                    Custom.Data.SetCurrent(this.focusExchange, this.focusSecurityId);
+                    Custom.Data.SetCurrent(exchange, this.focusSecurityId);
                     this.linkController.JumpTo(FN.Real);
                 });
 
                 this.contextMenuStrip.Items.Add("加入到自选股", null, delegate(object sender, EventArgs e)
                 {
-                    if (this.focusExchange == (byte)Exchange.SZ) //如果是深圳 转成上海
+                    byte exchange = this.focusExchange;
+                    if (exchange == (byte)Exchange.SZ) //如果是深圳 转成上海
                     {
-                        this.focusExchange = (byte)Exchange.SH;
+                        exchange = (byte)Exchange.SH;
                     }
-                    else if (this.focusExchange == (byte)Exchange.SH)
+                    else if (exchange == (byte)Exchange.SH)
                     {
-                        this.focusExchange = (byte)Exchange.SZ;
+                        exchange = (byte)Exchange.SZ;
                     }
-                    bool bol = RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, this.operController.Identity.UserID, this.focusSecurityId, this.focusSecurityName, focusExchange);
+                    bool bol = RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, this.operController.Identity.UserID, this.focusSecurityId, this.focusSecurityName, exchange);
                     if (!bol)
                     {
                         MessageBox.Show("此股票已经加入我的自选股，请先剔除再加入！");
