@@ -20,16 +20,16 @@ namespace BRITEZA.XTrend.Modules
 
     /// <summary>
     /// Valuation ranking view with four toolbar tabs. Index, industry and sector rankings share
-    /// EstimateGridViewInstance, and single stocks use EstimateShareGridViewInstance. All loads go
-    /// through the shared dt field.
+    /// EstimateGridViewInstance, and single stocks use EstimateShareGridViewInstance. Each load
+    /// keeps its fetched table in a local of its own.
     /// </summary>
     [SmartPart, CombineInfo("统计分析 -- 基本面 -- 估值排名")]
     public partial class EstimatedValueOrderCombine : JobView
     {
         #region Field
         /// <summary>
-        /// Every load shares this one table. Each A assigns it and each B reads the field itself,
-        /// not a copy, so B shows whichever table was assigned last.
+        /// Not used by the loads. Each load keeps the table its A fetches in a local of its own,
+        /// and its B reads that local.
         /// </summary>
         private DataTable dt = null;
         /// <summary>
@@ -82,22 +82,23 @@ namespace BRITEZA.XTrend.Modules
                         DateTime indexSearStr = Convert.ToDateTime(this.estimateOrderSearchItem.SearchStr);
                         try
                         {
-                            // A only fetches and stores the result in dt, and B builds the view
-                            // from dt, so B has to run after A has finished. All grid and column
+                            // A only fetches and stores the result in table, and B builds the view
+                            // from table, so B has to run after A has finished. All grid and column
                             // changes stay in B.
+                            DataTable table = null;
                             Action A = delegate
                             {
                                 // Progress is reported as step 1 of 2 here, and as step 2 of 2
                                 // with empty text at the end of B.
                                 this.viewController.SetProgress(1, 2, "正在获取估值排名数据");
-                                dt = this.RemotingService.GetStaticsAnalysis().GetIndexEstimateValueList(indexSearStr);
+                                table = this.RemotingService.GetStaticsAnalysis().GetIndexEstimateValueList(indexSearStr);
                             };
                             Action B = delegate
                             {
                                 this.estimateOrderGridView.EstimateGridViewInstance.DV = new DataView();
                                 // A sort string with no direction sorts ascending, so the smallest
                                 // value of the sort column comes first, e.g. 8.5 above 21.3.
-                                this.estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(dt, string.Empty, "指数整体市盈率", DataViewRowState.CurrentRows);
+                                this.estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(table, string.Empty, "指数整体市盈率", DataViewRowState.CurrentRows);
                                 // Columns are hidden by position after the view is set. If the
                                 // returned table changes its column order, different columns get
                                 // hidden.
@@ -126,14 +127,15 @@ namespace BRITEZA.XTrend.Modules
                         DateTime industrySearStr = Convert.ToDateTime(this.estimateOrderSearchItem.SearchStr);
                         try
                         {
+                            DataTable table = null;
                             Action A = delegate
                             {
                                 this.viewController.SetProgress(1, 2, "正在获取估值排名数据");
-                                dt = this.RemotingService.GetStaticsAnalysis().GetIndustryEstimateValueList(industrySearStr, 0);
+                                table = this.RemotingService.GetStaticsAnalysis().GetIndustryEstimateValueList(industrySearStr, 0);
                             };
                             Action B = delegate
                             {
-                                this.estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(dt, string.Empty, "行业整体市盈率", DataViewRowState.CurrentRows);
+                                this.estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(table, string.Empty, "行业整体市盈率", DataViewRowState.CurrentRows);
                                 this.estimateOrderGridView.EstimateGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 this.viewController.SetProgress(2, 2, string.Empty);
                             };
@@ -154,14 +156,15 @@ namespace BRITEZA.XTrend.Modules
                         DateTime plateSearchStr = Convert.ToDateTime(this.estimateOrderSearchItem.SearchStr);
                         try
                         {
+                            DataTable table = null;
                             Action A = delegate
                             {
                                 this.viewController.SetProgress(1, 2, "正在获取估值排名数据");
-                                this.dt = this.RemotingService.GetStaticsAnalysis().GetConceptEstimateValueList(plateSearchStr);
+                                table = this.RemotingService.GetStaticsAnalysis().GetConceptEstimateValueList(plateSearchStr);
                             };
                             Action B = delegate
                             {
-                                this.estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(dt, string.Empty, "指数整体市盈率", DataViewRowState.CurrentRows);
+                                this.estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(table, string.Empty, "指数整体市盈率", DataViewRowState.CurrentRows);
                                 this.estimateOrderGridView.EstimateGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 this.viewController.SetProgress(2, 2, string.Empty);
                             };
@@ -192,17 +195,18 @@ namespace BRITEZA.XTrend.Modules
                         {
                             try
                             {
+                                DataTable table = null;
                                 Action A = delegate
                                 {
                                     this.viewController.SetProgress(1, 2, "正在获取估值排名数据");
-                                    dt = this.RemotingService.GetStaticsAnalysis().GetStockEstimateValueList(1, BRITEZA.RENRILIN.Remoting.CategoryType.A, "CNAEquity", shareSearchStr);
+                                    table = this.RemotingService.GetStaticsAnalysis().GetStockEstimateValueList(1, BRITEZA.RENRILIN.Remoting.CategoryType.A, "CNAEquity", shareSearchStr);
                                 };
                                 Action B = delegate
                                 {
                                     // DESC puts the largest value first, e.g. 45.0 above 12.3.
                                     // This is the reverse of the ascending sort used for index,
                                     // industry and sector.
-                                    this.estimateOrderGridView.EstimateShareGridViewInstance.DV = new DataView(this.dt, string.Empty, "市盈率 DESC", DataViewRowState.CurrentRows);
+                                    this.estimateOrderGridView.EstimateShareGridViewInstance.DV = new DataView(table, string.Empty, "市盈率 DESC", DataViewRowState.CurrentRows);
                                     this.estimateOrderGridView.EstimateShareGridViewInstance.Columns[1].Visible = false;
                                     this.estimateOrderGridView.EstimateShareGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                     this.viewController.SetProgress(2, 2, string.Empty);
@@ -233,14 +237,15 @@ namespace BRITEZA.XTrend.Modules
                         #region
                         try
                         {
+                            DataTable table = null;
                             Action A = delegate
                             {
                                 this.viewController.SetProgress(1, 2, "正在获取估值排名数据");
-                                dt = this.RemotingService.GetStaticsAnalysis().GetStockEstimateValueList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.A, e.Value.ToString(), shareSearchStr);
+                                table = this.RemotingService.GetStaticsAnalysis().GetStockEstimateValueList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.A, e.Value.ToString(), shareSearchStr);
                             };
                             Action B = delegate
                             {
-                                this.estimateOrderGridView.EstimateShareGridViewInstance.DV = new DataView(dt, string.Empty, "市盈率 DESC", DataViewRowState.CurrentRows);
+                                this.estimateOrderGridView.EstimateShareGridViewInstance.DV = new DataView(table, string.Empty, "市盈率 DESC", DataViewRowState.CurrentRows);
                                 this.estimateOrderGridView.EstimateShareGridViewInstance.Columns[1].Visible = false;
                                 this.estimateOrderGridView.EstimateShareGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 this.viewController.SetProgress(2, 2, string.Empty);
@@ -272,14 +277,15 @@ namespace BRITEZA.XTrend.Modules
 
                         try
                         {
+                            DataTable table = null;
                             Action A = delegate
                             {
                                 this.viewController.SetProgress(1, 2, "正在获取估值排名数据");
-                                dt = this.RemotingService.GetStaticsAnalysis().GetStockEstimateValueList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.B, list, shareSearchStr);
+                                table = this.RemotingService.GetStaticsAnalysis().GetStockEstimateValueList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.B, list, shareSearchStr);
                             };
                             Action B = delegate
                             {
-                                this.estimateOrderGridView.EstimateShareGridViewInstance.DV = new DataView(dt, string.Empty, "市盈率 DESC", DataViewRowState.CurrentRows);
+                                this.estimateOrderGridView.EstimateShareGridViewInstance.DV = new DataView(table, string.Empty, "市盈率 DESC", DataViewRowState.CurrentRows);
                                 this.estimateOrderGridView.EstimateShareGridViewInstance.Columns[1].Visible = false;
                                 this.estimateOrderGridView.EstimateShareGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 this.viewController.SetProgress(2, 2, string.Empty);
@@ -311,14 +317,15 @@ namespace BRITEZA.XTrend.Modules
                         DateTime indexSearStr = Convert.ToDateTime(this.estimateOrderSearchItem.SearchStr);
                         try
                         {
+                            DataTable table = null;
                             Action A = delegate
                             {
                                 this.viewController.SetProgress(1, 2, "正在获取估值排名数据");
-                                dt = this.RemotingService.GetStaticsAnalysis().GetIndexEstimateValueList(indexSearStr);
+                                table = this.RemotingService.GetStaticsAnalysis().GetIndexEstimateValueList(indexSearStr);
                             };
                             Action B = delegate
                             {
-                                this.estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(dt, string.Empty, "指数整体市盈率", DataViewRowState.CurrentRows);
+                                this.estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(table, string.Empty, "指数整体市盈率", DataViewRowState.CurrentRows);
                                 this.estimateOrderGridView.EstimateGridViewInstance.Columns[0].Visible = false;
                                 this.estimateOrderGridView.EstimateGridViewInstance.Columns[1].Visible = false;
                                 this.estimateOrderGridView.EstimateGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill; 
@@ -342,14 +349,15 @@ namespace BRITEZA.XTrend.Modules
                         DateTime industrySearStr = Convert.ToDateTime(this.estimateOrderSearchItem.SearchStr);
                         try
                         {
+                            DataTable table = null;
                             Action A = delegate
                             {
                                 this.viewController.SetProgress(1, 2, "正在获取估值排名数据");
-                                dt = this.RemotingService.GetStaticsAnalysis().GetIndustryEstimateValueList(industrySearStr, 0);
+                                table = this.RemotingService.GetStaticsAnalysis().GetIndustryEstimateValueList(industrySearStr, 0);
                             };
                             Action B = delegate
                             {
-                                this.estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(dt, string.Empty, "行业整体市盈率", DataViewRowState.CurrentRows);
+                                this.estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(table, string.Empty, "行业整体市盈率", DataViewRowState.CurrentRows);
                                 this.estimateOrderGridView.EstimateGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 this.viewController.SetProgress(2, 2, string.Empty);
                             };
@@ -370,14 +378,15 @@ namespace BRITEZA.XTrend.Modules
                         DateTime plateSearchStr = Convert.ToDateTime(this.estimateOrderSearchItem.SearchStr);
                         try
                         {
+                            DataTable table = null;
                             Action A = delegate
                             {
                                 this.viewController.SetProgress(1, 2, "正在获取估值排名数据");
-                                this.dt = this.RemotingService.GetStaticsAnalysis().GetConceptEstimateValueList(plateSearchStr);
+                                table = this.RemotingService.GetStaticsAnalysis().GetConceptEstimateValueList(plateSearchStr);
                             };
                             Action B = delegate
                             {
-                                this.estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(dt, string.Empty, "指数整体市盈率", DataViewRowState.CurrentRows);
+                                this.estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(table, string.Empty, "指数整体市盈率", DataViewRowState.CurrentRows);
                                 this.estimateOrderGridView.EstimateGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 this.viewController.SetProgress(2, 2, string.Empty);
                             };
@@ -405,15 +414,16 @@ namespace BRITEZA.XTrend.Modules
                         {
                             try
                             {
+                                DataTable table = null;
                                 Action A = delegate
                                 {
                                     this.viewController.SetProgress(1, 2, "正在获取估值排名数据");
-                                    dt = this.RemotingService.GetStaticsAnalysis().GetStockEstimateValueList
+                                    table = this.RemotingService.GetStaticsAnalysis().GetStockEstimateValueList
                                     (1, BRITEZA.RENRILIN.Remoting.CategoryType.A, "CNAEquity", shareSearchStr);
                                 };
                                 Action B = delegate
                                 {
-                                    this.estimateOrderGridView.EstimateShareGridViewInstance.DV = new DataView(dt, string.Empty, "市盈率 DESC", DataViewRowState.CurrentRows);
+                                    this.estimateOrderGridView.EstimateShareGridViewInstance.DV = new DataView(table, string.Empty, "市盈率 DESC", DataViewRowState.CurrentRows);
                                     this.estimateOrderGridView.EstimateShareGridViewInstance.Columns[1].Visible = false;
                                     this.estimateOrderGridView.EstimateShareGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                     this.viewController.SetProgress(2, 2, string.Empty);
@@ -502,14 +512,15 @@ namespace BRITEZA.XTrend.Modules
                 DateTime date = Convert.ToDateTime(this.estimateOrderSearchItem.SearchStr);
                 try
                 {
+                    DataTable table = null;
                     Action A = delegate
                     {
                         this.viewController.SetProgress(1, 2, "正在获取估值排名数据");
-                        dt = this.RemotingService.GetStaticsAnalysis().GetIndexEstimateValueList(date);
+                        table = this.RemotingService.GetStaticsAnalysis().GetIndexEstimateValueList(date);
                     };
                     Action B = delegate
                     {
-                        this.estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(dt, string.Empty, "指数整体市盈率", DataViewRowState.CurrentRows);
+                        this.estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(table, string.Empty, "指数整体市盈率", DataViewRowState.CurrentRows);
                         this.estimateOrderGridView.EstimateGridViewInstance.Columns[0].Visible = false;
                         this.estimateOrderGridView.EstimateGridViewInstance.Columns[1].Visible = false;
                         this.estimateOrderGridView.EstimateGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
