@@ -46,9 +46,9 @@ namespace BRITEZA.XTrend.Modules
         #region 构造函数
 
         /// <summary>
-        /// Wires the toolbar, search button and account-type events. Data is fetched only from the
-        /// toolbar handler and OnInitView. The search and account-type handlers only rebuild the
-        /// grid from the current dt.
+        /// Wires the toolbar, search button and account-type events. Data is fetched from the
+        /// toolbar handler, the search handler and OnInitView. The account-type handler only
+        /// rebuilds the grid from the current dt.
         /// </summary>
         public ExpertOrder()
         {
@@ -123,12 +123,24 @@ namespace BRITEZA.XTrend.Modules
                 }
             };
 
-            // Recomputes begin and end, then rebuilds the grid from the dt already loaded. No new
-            // data is requested here.
+            // Recomputes begin and end, then fetches the data for the current orderType and
+            // rebuilds the grid from it.
             expertSearchItem.OnSearchButtonClick += delegate(object sender, EventArgs e)
             {
                 InitTvDate();
-                InitGridView();
+                FOO.ExecuteAsync(
+                        delegate()
+                        {
+                            viewController.SetProgress(1, 2, orderType == 0 ? "正在获取股票专家排序数据" : "正在获取板块专家排序数据");
+                            if (orderType == 0) dt = RemotingService.GetStaticsAnalysis().GetStockExpertOrderList(begin, end);
+                            else if (orderType == 1) dt = RemotingService.GetStaticsAnalysis().GetPlateExpertOrderList(begin, end);
+                        },
+                        delegate()
+                        {
+                            ChangeColumnName(dt);
+                            InitGridView();
+                            viewController.SetProgress(2, 2, string.Empty);
+                        }, fundGridView);
             };
             // dt already holds the columns of every investor group, so switching group only
             // changes which block is visible and needs no fetch.
