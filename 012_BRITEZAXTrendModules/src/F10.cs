@@ -231,6 +231,11 @@ namespace BRITEZA.XTrend.Modules
         private void f10TitleTableControl_DownChangedStocks(object sender, EventArgs e)
         {
             int id = Custom.Data.FindSecurityDataPosition(new SecurityData(Custom.Data.SecurityExchange, Custom.Data.SecurityID));
+            // -1 means the current security is not in the list, and there is nothing to step from.
+            if (id == -1)
+            {
+                return;
+            }
             int previousID = 0;
             int nextID = 0;
             int currentID = 0;
@@ -300,6 +305,11 @@ namespace BRITEZA.XTrend.Modules
         private void f10TitleTableControl_UpChangedStocks(object sender, EventArgs e)
         {
             int id = Custom.Data.FindSecurityDataPosition(new SecurityData(Custom.Data.SecurityExchange, Custom.Data.SecurityID));
+            // -1 means the current security is not in the list, and there is nothing to step from.
+            if (id == -1)
+            {
+                return;
+            }
             int previousID = 0;
             int nextID = 0;
             int currentID = 0;
@@ -494,7 +504,7 @@ namespace BRITEZA.XTrend.Modules
                 string f10f10 = string.Format("{0}{1}.{2}", urlF10, Custom.Data.SecurityID, "f10");
                 string f10tet = string.Format("{0}{1}.{2}", urlF10, Custom.Data.SecurityID, "txt");
 
-                // Set to 2 before either download starts. Each completion for the still-current
+                // Set to 2 before either download starts. Each successful completion for the still-current
                 // security takes one off, and the table is initialized only at zero, after both
                 // files have been written.
                 count = 2;
@@ -532,6 +542,13 @@ namespace BRITEZA.XTrend.Modules
                 webClient.DownloadFileAsync(uri, physicalPath, Custom.Data.SecurityID);
                 webClient.DownloadFileCompleted += (sender, e) =>
                         {
+                            // A failed or cancelled download leaves no file behind, so it is
+                            // fetched again next time and the table is not initialized from it.
+                            if (e.Error != null || e.Cancelled)
+                            {
+                                File.Delete(physicalPath);
+                                return;
+                            }
                             // UserState carries the security ID captured when the download began.
                             // Completions for a security the user has already left are ignored, so
                             // they cannot use up the counter of the current one.
@@ -541,9 +558,8 @@ namespace BRITEZA.XTrend.Modules
                                 count--;
                                 if (count == 0)
                                 {
-                                    // WebClient also raises DownloadFileCompleted when a download
-                                    // fails or is cancelled, so this can run while a file is
-                                    // missing or partial.
+                                    // Failed or cancelled downloads return above, so both files
+                                    // are complete here.
                                     f10TitleTableControl.Init();
                                 }
                             }
