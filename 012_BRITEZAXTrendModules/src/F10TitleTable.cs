@@ -111,6 +111,7 @@ namespace BRITEZA.XTrend.Modules
                     #endregion
                     #region 往标题栏填数据
                     labels = new Label[head.IdxNum];
+                    index = 0;
                     for (int i = 0; i < head.IdxNum; i++)
                     {
                         //往Lable添加数据
