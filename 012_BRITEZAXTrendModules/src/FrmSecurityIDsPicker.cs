@@ -74,8 +74,10 @@ namespace BRITEZA.XTrend.Modules
           // user-defined list.
           this.userSecurityIDsList1.MultibleSelect = false;
            jStockGroup1.Create();
+            jStockGroup1.StockGroupChanged -= new EventHandler<BRITEZA.XTrend.Data.JEventArgs<BRITEZA.XTrend.Data.StockGroupItem>>(jStockGroup1_StockGroupChanged);
             jStockGroup1.StockGroupChanged += new EventHandler<BRITEZA.XTrend.Data.JEventArgs<BRITEZA.XTrend.Data.StockGroupItem>>(jStockGroup1_StockGroupChanged);
             jSecurityIDsList1.ItemDoubleClick += new EventHandler(jSecurityIDsList1_ItemDoubleClick);
+           userStockGroup1.UserStockGroupItemChanged -= new EventHandler<BRITEZA.XTrend.Data.JEventArgs<BRITEZA.XTrend.Data.UserDefinedStockGroupItem>>(userStockGroup1_UserStockGroupItemChanged);
            userStockGroup1.UserStockGroupItemChanged += new EventHandler<BRITEZA.XTrend.Data.JEventArgs<BRITEZA.XTrend.Data.UserDefinedStockGroupItem>>(userStockGroup1_UserStockGroupItemChanged);
         }
 
