@@ -136,13 +136,13 @@ namespace BRITEZA.XTrend.Modules
         {
             if (index == -1) { return; }
 
-            // A cell that converts to DateTime.MinValue counts as not yet dropped, and only
+            // A cell that is DBNull or converts to DateTime.MinValue counts as not yet dropped, and only
             // dropped rows may be cleared.
-            if (Convert.ToDateTime(jDataGridView.Rows[index].Cells[4].Value) != DateTime.MinValue)
+            if (!Convert.IsDBNull(jDataGridView.Rows[index].Cells[4].Value) && Convert.ToDateTime(jDataGridView.Rows[index].Cells[4].Value) != DateTime.MinValue)
             {
                 if (MessageBox.Show("你真的要清理选中的记录吗？", "确认清理", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
-                    DV.Table.Rows.RemoveAt(index);
+                    DV.Table.Rows.Remove(((DataRowView)jDataGridView.Rows[index].DataBoundItem).Row);
                 }
             }
             else
