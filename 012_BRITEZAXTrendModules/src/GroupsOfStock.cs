@@ -86,7 +86,7 @@ namespace BRITEZA.XTrend.Modules
         private void jListView1_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             ListView.SelectedListViewItemCollection collItems = jListView1.SelectedItems;
-            if (null != collItems)
+            if (null != collItems && collItems.Count > 0)
             {
                 ListViewItem listItem = collItems[0];
                 StockGroupItem item = listItem.Tag as StockGroupItem;
