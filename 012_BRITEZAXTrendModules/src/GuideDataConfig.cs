@@ -101,8 +101,9 @@ namespace BRITEZA.XTrend.Modules
             if (node1 != null)
             {
                 XmlNodeList nodeList = node1.ChildNodes;
-                foreach (XmlNode node in nodeList)
+                for (int j = nodeList.Count - 1; j >= 0; j--)
                 {
+                    XmlNode node = nodeList[j];
                     if (typeName == node.Name)
                     {
                         doc1.RemoveChild(node);
