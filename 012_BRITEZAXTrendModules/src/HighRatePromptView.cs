@@ -250,6 +250,10 @@ namespace BRITEZA.XTrend.Modules
                 {
                     var list = new List<SecurityStaticInfo>(Custom.Data[this.securityexchange].StaticInfoList.Items);
                         var info = list.Find(r => r.SecurityID == item.SecurityID);
+                        if (info.SecurityID == null)
+                        {
+                            continue;
+                        }
                         var symbol = info.Symbol;
                         // Trailing NUL padding is removed so the code can match the industry
                         // dictionary keys.
