@@ -237,7 +237,6 @@ namespace BRITEZA.XTrend.Modules
                     if (Custom.Data.SED.CurrentKData.Periods == KLineDatePeriods.DayPeriod && (Custom.Data.SED.CurrentStaticInfo.InstrumentType == InstrumentType.InternalIndex || Custom.Data.SecurityID == "000001" || Custom.Data.SecurityID == "399001"))
                     {
                         this.tbIndexData.Items = new string[] { "笔", "快赢", "仓" };
-                        this.tbIndexData.Items = new string[] { "笔", "快赢" };
                     }
                     else
                         this.tbIndexData.Items = new string[] { "笔" };
