@@ -197,8 +197,8 @@ namespace BRITEZA.XTrend.Modules
                             this.urlSearchItem = string.Format("{0}&{1}={2}", this.urlSearchItem, "pubto", strary[3]);
                         }
                     }
-                    // The pager is reset before the jump, so a new search starts from the current
-                    // page state and the refreshed count.
+                    // The pager is reset before the jump, so a new search starts from the first
+                    // page and the refreshed count.
                     this.InitPaging();
                     this.JumpTo();
                 }
@@ -264,6 +264,7 @@ namespace BRITEZA.XTrend.Modules
                     mURL = string.Format("{0}&{1}", mURL, this.urlSearchItem);
                 }
                 this.gridViewPagination1.PageSize = this.pageSize;
+                this.pageCurrent = 0;
                 // The first load doesn't ask the feed for a count; it offers two pages (60 items
                 // with pageSize 30). Later loads fetch the real count in the background.
                 if (isInit)
@@ -292,13 +293,14 @@ namespace BRITEZA.XTrend.Modules
             this.lastDistance = this.jSplitContainer1.SplitterDistance;
             // Moving the splitter to the full height hides the lower pane. The previous position
             // is saved so an opened article can restore it.
-            this.jSplitContainer1.SplitterDistance = this.Height;
             this.isShowAll = true;
+            this.jSplitContainer1.SplitterDistance = this.Height;
         }
 
         private void jSplitContainer1_SplitterMoved(object sender, SplitterEventArgs e)
         {
-            this.lastDistance = this.jSplitContainer1.SplitterDistance;
+            if (!this.isShowAll)
+                this.lastDistance = this.jSplitContainer1.SplitterDistance;
         }
 
         protected override void OnSizeChanged(EventArgs e)
