@@ -291,6 +291,10 @@ namespace BRITEZA.XTrend.Modules
                         dt.Rows.Add(item.IndustryCode, item.IndustryCode, item.IndustryHandRate);
                     }
                 }
+                else
+                {
+                    dt.Rows.Find(item.IndustryCode)[2] = item.IndustryHandRate;
+                }
             }
             // The sort expression names the column by its header text, so it must match column 2's
             // header exactly, including the full-width parentheses. Renaming that header in the
