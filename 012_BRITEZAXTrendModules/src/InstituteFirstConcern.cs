@@ -63,19 +63,20 @@ namespace BRITEZA.XTrend.Modules
                 if (e.KeyCode == Keys.Insert && Control.ModifierKeys == Keys.Alt)
                 {
                     #region 更换IO线变化方向
-                    // Codes 1 and 2 are swapped in place before use, and any other value passes
+                    // Codes 1 and 2 are swapped in a local copy before use, and any other value passes
                     // through. RowEnter and right-click reload the field from the row.
-                    if (this.focusExchange == 1)
+                    Byte exchange = this.focusExchange;
+                    if (exchange == 1)
                     {
-                        this.focusExchange = 2;
+                        exchange = 2;
                     }
-                    else if (this.focusExchange == 2)
+                    else if (exchange == 2)
                     {
-                        this.focusExchange = 1;
+                        exchange = 1;
                     }
                     #endregion
 
-                    bool insert = RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, this.operController.Identity.UserID, this.focusSecurityId, this.focusSecurityName, this.focusExchange);
+                    bool insert = RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, this.operController.Identity.UserID, this.focusSecurityId, this.focusSecurityName, exchange);
                     if (!insert)
                     {
                         MessageBox.Show("此股票已经加入我的自选股，请先剔除再加入！");
@@ -304,17 +305,18 @@ namespace BRITEZA.XTrend.Modules
                 this.contextMenuStrip.Items.Add("行情", null, delegate
                 {
                     #region 更改IO线方向
-                    if (this.focusExchange == 1)
+                    Byte exchange = this.focusExchange;
+                    if (exchange == 1)
                     {
-                        this.focusExchange = 2;
+                        exchange = 2;
                     }
-                    else if (this.focusExchange == 2)
+                    else if (exchange == 2)
                     {
-                        this.focusExchange = 1;
+                        exchange = 1;
                     }
                     #endregion
 
-                    BRITEZA.XTrend.Common.Custom.Data.SetCurrent(this.focusExchange, this.focusSecurityId);
+                    BRITEZA.XTrend.Common.Custom.Data.SetCurrent(exchange, this.focusSecurityId);
 
                     this.linkController.JumpTo(FN.Real);
                 });
@@ -322,17 +324,18 @@ namespace BRITEZA.XTrend.Modules
                 this.contextMenuStrip.Items.Add("加入到自选股", null, delegate
                 {
                     #region 更改IO线方向
-                    if (this.focusExchange == 1)
+                    Byte exchange = this.focusExchange;
+                    if (exchange == 1)
                     {
-                        this.focusExchange = 2;
+                        exchange = 2;
                     }
-                    else if (this.focusExchange == 2)
+                    else if (exchange == 2)
                     {
-                        this.focusExchange = 1;
+                        exchange = 1;
                     }
                     #endregion
 
-                    bool insert = RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, this.operController.Identity.UserID, this.focusSecurityId, this.focusSecurityName, this.focusExchange);
+                    bool insert = RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, this.operController.Identity.UserID, this.focusSecurityId, this.focusSecurityName, exchange);
                     if (!insert)
                     {
                         MessageBox.Show("此股票已经加入我的自选股，请先剔除再加入！");
