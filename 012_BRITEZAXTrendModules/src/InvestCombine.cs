@@ -152,6 +152,7 @@ namespace BRITEZA.XTrend.Modules
                 // Removing the old generated columns lets the new DataView produce a fresh column
                 // set.
                 jDataGridView.Columns.Clear();
+                currentIndex = -1;
                 
                 // A fetched table may already carry a compare column. Dropping it first keeps the
                 // Add below from throwing on a duplicate column name.
@@ -353,7 +354,7 @@ namespace BRITEZA.XTrend.Modules
 
                     this.RemoveSecurityId(sd);
                 }
-                else
+                else if (null != sd)
                 {
                     int index = this.graphicSDS.FindIndex(s => s.SecurityExchange == sd.SecurityExchange &&
                                                 s.SecurityID == sd.SecurityID);
