@@ -61,13 +61,20 @@ namespace BRITEZA.XTrend.Modules
         {
             // The first delegate loads the table in the background, and the second draws the chart
             // from it.
+            ZedGraph.ZedGraphControl targetControl = britezaGraphControl1;
+            string loadSecurityID = securityID;
+            DataTable loaded = null;
             FOO.ExecuteAsync(
             delegate
             {
-                dt = RemotingService.GetOrganizationResearcher().GetInvestGradeDiagram(securityID);
+                loaded = RemotingService.GetOrganizationResearcher().GetInvestGradeDiagram(loadSecurityID);
             },
             delegate
             {
+				// A load started for an earlier security is dropped once a newer chart has replaced it.
+				if (targetControl != britezaGraphControl1)
+					return;
+				dt = loaded;
 				// An empty result keeps the empty chart already drawn by InitInvestGradeDiagram.
 				if (dt.Rows.Count != 0)
 				{
