@@ -46,18 +46,19 @@ namespace BRITEZA.XTrend.Modules
                 // Alt+Insert does the same as the "加入到自选股" menu item.
                 if (e.KeyCode == Keys.Insert && Control.ModifierKeys == Keys.Alt)
                 {
-                    // Swaps exchange 1 and 2 in the stored field before the watchlist call; any
+                    // Swaps exchange 1 and 2 in a local copy before the watchlist call; any
                     // other value passes through unchanged. The menu handlers below swap the same
                     // way.
-                    if (this.focusExchange == 1)
+                    byte exchange = this.focusExchange;
+                    if (exchange == 1)
                     {
-                        this.focusExchange = 2;
+                        exchange = 2;
                     }
-                    else if (this.focusExchange == 2)
+                    else if (exchange == 2)
                     {
-                        this.focusExchange = 1;
+                        exchange = 1;
                     }
-                    bool addresult = this.RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, this.operController.Identity.UserID, this.focusSecurityId, this.focusSecurityName, this.focusExchange);
+                    bool addresult = this.RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, this.operController.Identity.UserID, this.focusSecurityId, this.focusSecurityName, exchange);
                     // A false result is reported as the stock already being in the watchlist.
                     if (!addresult)
                     {
