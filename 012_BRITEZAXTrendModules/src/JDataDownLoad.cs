@@ -111,7 +111,7 @@ namespace BRITEZA.XTrend.Modules
             }
 
             //判断列表是否为空
-            if (dayKLineInfo.SDS.Count == 0)
+            if ((jCheckBoxDay.Checked && dayKLineInfo.SDS.Count == 0) || (jCheckBoxMinute.Checked && minuteKLineInfo.SDS.Count == 0))
             {
                 kLineProgress.Init(false, "请添加要下载的股票！");
                 return;
@@ -271,6 +271,23 @@ namespace BRITEZA.XTrend.Modules
         }
 
         /// <summary>
+        /// 整个市场的下载列表
+        /// </summary>
+        private List<SecurityData> GetMarketSecurities()
+        {
+            List<SecurityData> sds = new List<SecurityData>();
+            for (int i = 0; i < Custom.Data[1].StaticInfoList.Count; i++)
+            {
+                sds.Add(new SecurityData((byte)1, Custom.Data[1].StaticInfoList[i].SecurityID));
+            }
+            for (int i = 0; i < Custom.Data[2].StaticInfoList.Count; i++)
+            {
+                sds.Add(new SecurityData((byte)2, Custom.Data[2].StaticInfoList[i].SecurityID));
+            }
+            return sds;
+        }
+
+        /// <summary>
         /// 当选股的时候
         /// </summary>
         /// <param name="sender"></param>
@@ -286,7 +303,7 @@ namespace BRITEZA.XTrend.Modules
                 SecurityStaticInfo info = Custom.Data[sd.SecurityExchange].StaticInfoList[sd.SecurityID];
                 if (!(null == dayKLineInfo.SDS))
                 {
-                    int isHas = dayKLineInfo.SDS.FindIndex(
+                    int isHas = (jCheckBoxDayScope.Checked ? minuteKLineInfo.SDS : dayKLineInfo.SDS).FindIndex(
                         delegate(SecurityData s)
                         {
                             return s.SecurityExchange.Equals(sd.SecurityExchange) && s.SecurityID.Equals(sd.SecurityID);
@@ -295,7 +312,8 @@ namespace BRITEZA.XTrend.Modules
                     if (isHas == -1)
                     {
                         scopeInfos.Add(new StaticScopeInfo(sd.SecurityExchange, info.SecurityID, info.Symbol));
-                        dayKLineInfo.SDS.Add(new SecurityData(sd.SecurityExchange, info.SecurityID));
+                        if (!jCheckBoxDayScope.Checked)
+                            dayKLineInfo.SDS.Add(new SecurityData(sd.SecurityExchange, info.SecurityID));
                         minuteKLineInfo.SDS.Add(new SecurityData(sd.SecurityExchange, info.SecurityID));
                     }
                 }
@@ -322,7 +340,7 @@ namespace BRITEZA.XTrend.Modules
             SecurityStaticInfo info = Custom.Data[sd.SecurityExchange].StaticInfoList[sd.SecurityID];
             if (!(null == dayKLineInfo.SDS))
             {
-                int isHas = dayKLineInfo.SDS.FindIndex(
+                int isHas = (jCheckBoxDayScope.Checked ? minuteKLineInfo.SDS : dayKLineInfo.SDS).FindIndex(
                     delegate(SecurityData s)
                     {
                         return s.SecurityExchange.Equals(sd.SecurityExchange) && s.SecurityID.Equals(sd.SecurityID);
@@ -331,7 +349,8 @@ namespace BRITEZA.XTrend.Modules
                 if (isHas == -1)
                 {
                     scopeInfos.Add(new StaticScopeInfo(sd.SecurityExchange, sd.SecurityID, info.Symbol));
-                    dayKLineInfo.SDS.Add(new SecurityData(sd.SecurityExchange, sd.SecurityID));
+                    if (!jCheckBoxDayScope.Checked)
+                        dayKLineInfo.SDS.Add(new SecurityData(sd.SecurityExchange, sd.SecurityID));
                     minuteKLineInfo.SDS.Add(new SecurityData(sd.SecurityExchange, sd.SecurityID));
                 }
             }
@@ -525,8 +544,9 @@ namespace BRITEZA.XTrend.Modules
                             this.stockListControlMinute.Controls[1].Enabled = true;
                             this.stockListControlMinute.Clear();
                             // Unchecking either scope box gives the day and minute lists new,
-                            // separate, empty lists. Stocks picked afterwards are added to both.
-                            this.dayKLineInfo.SDS = new List<SecurityData>();
+                            // separate lists; here the day list keeps the whole market while its
+                            // scope box is checked, else it is empty like the minute list.
+                            this.dayKLineInfo.SDS = jCheckBoxDayScope.Checked ? this.GetMarketSecurities() : new List<SecurityData>();
                             this.minuteKLineInfo.SDS = new List<SecurityData>();
                         }
                         else
