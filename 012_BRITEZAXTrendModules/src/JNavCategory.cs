@@ -70,7 +70,7 @@ namespace BRITEZA.XTrend.Modules
                     toolbar.Current = 0;
                 if (toolbar.Current == 4)
                     toolbar.Current = 5;
-                if (toolbar.Current == 6)
+                if (toolbar.Current >= toolbar.Items.Length - 1)
                     toolbar_ItemClick(this, new ItemEventArgs(1));
                 else
                     toolbar_ItemClick(this, new ItemEventArgs(++toolbar.Current));
