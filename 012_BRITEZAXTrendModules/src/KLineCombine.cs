@@ -909,8 +909,8 @@ namespace BRITEZA.XTrend.Modules
                     && ((e.Data.SecurityExchange == 1 && e.Data.SecurityID == "000001")
                     || (e.Data.SecurityExchange == 2 && e.Data.SecurityID == "399001")))
                 {
-                    KLineDataItem begItem = Common.Custom.Data[1].KDataList[e.Data.SecurityExchange, e.Data.SecurityID].KLineData[DataChart.XYStatus.End];
-                    KLineDataItem currItem = Common.Custom.Data[1].KDataList[e.Data.SecurityExchange, e.Data.SecurityID].KLineData[DataChart.XYStatus.Current];
+                    KLineDataItem begItem = Common.Custom.Data[e.Data.SecurityExchange].KDataList[e.Data.SecurityExchange, e.Data.SecurityID].KLineData[DataChart.XYStatus.End];
+                    KLineDataItem currItem = Common.Custom.Data[e.Data.SecurityExchange].KDataList[e.Data.SecurityExchange, e.Data.SecurityID].KLineData[DataChart.XYStatus.Current];
 
                     KLineData kd = Common.Custom.Data[e.Data.SecurityExchange].KDataList[e.Data.SecurityExchange, e.Data.SecurityID].GetKLineData(periodsType);
 
@@ -932,7 +932,7 @@ namespace BRITEZA.XTrend.Modules
 
                     kd.Sort();
 
-                    Common.Custom.Data[1].KDataList[e.Data.SecurityExchange, e.Data.SecurityID].InitPeriodsKLineData(DataChart.Period);
+                    Common.Custom.Data[e.Data.SecurityExchange].KDataList[e.Data.SecurityExchange, e.Data.SecurityID].InitPeriodsKLineData(DataChart.Period);
                     if (e.Tag.Mode == 1)
                     {
                         if (e.Data.Count > 1)
@@ -1179,7 +1179,7 @@ namespace BRITEZA.XTrend.Modules
 
                             Common.Custom.Data.SED.CurrentKData.GetKLineData(kLineType).ResetItems(kd.Items);
                             DataChart.ResetXYStatus(new KLineDataItem(), new KLineDataItem());
-                            KLineDataItem kdItem = kd.Items[kd.Count - 1];
+                            KLineDataItem kdItem = kd.Count > 0 ? kd.Items[kd.Count - 1] : new KLineDataItem();
                             int kdReqDate = kdItem.TradeDate;
 
                             // The local file is topped up from its stored count when it ends
