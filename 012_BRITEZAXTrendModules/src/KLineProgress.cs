@@ -55,7 +55,7 @@ namespace BRITEZA.XTrend.Modules
         }
         /// <summary>
         /// total is the size of the list most recently started. downloadedTotal counts responses
-        /// and is reset to 0 only in OnOver.
+        /// and is reset to 0 in OnOver and when the minute list follows the day list.
         /// </summary>
         int total = 0;
         int downloadedTotal = 0;
@@ -176,8 +176,8 @@ namespace BRITEZA.XTrend.Modules
         /// </summary>
         private void StartDownLoads()
         {
-            // Any type other than day or minute downloads the day list and then the minute list on
-            // the same thread.
+            // Any type other than day or minute downloads the day list and then, once every day
+            // reply has arrived, the minute list.
             switch (kLineType)
             {
                 case DownLoadKlineType.DayKline:
@@ -187,8 +187,8 @@ namespace BRITEZA.XTrend.Modules
                     StartDownLoadMinuteKLines();
                     break;
                 default:
+                    downLoadListMinute = null;
                     StartDownLoadDayKLines();
-                    StartDownLoadMinuteKLines();
                     break;
             }
         }
@@ -255,8 +255,10 @@ namespace BRITEZA.XTrend.Modules
                         stockQuote.RequestKLineData(sd.SecurityExchange, sd.SecurityID, (byte)2, (byte)1, beginDateMinute, endDateMinute);
                         break;
                     default:
-                        stockQuote.RequestKLineData(sd.SecurityExchange, sd.SecurityID, (byte)1, (byte)1, beginDateDay, endDateDay);
-                        stockQuote.RequestKLineData(sd.SecurityExchange, sd.SecurityID, (byte)2, (byte)1, beginDateMinute, endDateMinute);
+                        if (downLoadListMinute == null)
+                            stockQuote.RequestKLineData(sd.SecurityExchange, sd.SecurityID, (byte)1, (byte)1, beginDateDay, endDateDay);
+                        else
+                            stockQuote.RequestKLineData(sd.SecurityExchange, sd.SecurityID, (byte)2, (byte)1, beginDateMinute, endDateMinute);
                         break;
                 }
              }
@@ -347,6 +349,37 @@ namespace BRITEZA.XTrend.Modules
                     SecurityData sd = downLoadListMinute[0];
                     downLoadListMinute.Remove(sd);
                     StartDownLoad(sd);
+                }
+                if (Cancel == false && KLineType != DownLoadKlineType.DayKline && KLineType != DownLoadKlineType.MinuteKline)
+                {
+                    if (downLoadListMinute == null)
+                    {
+                        if (null != downLoadListDay && downLoadListDay.Count != 0)
+                        {
+                            SecurityData sd = downLoadListDay[0];
+                            downLoadListDay.Remove(sd);
+                            StartDownLoad(sd);
+                        }
+                        else if (downloadedTotal == total)
+                        {
+                            downloadedTotal = 0;
+                            StartDownLoadMinuteKLines();
+                        }
+                    }
+                    else if (downLoadListMinute.Count != 0)
+                    {
+                        SecurityData sd = downLoadListMinute[0];
+                        downLoadListMinute.Remove(sd);
+                        StartDownLoad(sd);
+                    }
+                    else if (downloadedTotal == total)
+                    {
+                        IsFinished = true;
+                        if (overHandler != null)
+                        {
+                            overHandler(this, EventArgs.Empty);
+                        }
+                    }
                 }
                 if (Cancel == true && IsFinished == false)
                 {
