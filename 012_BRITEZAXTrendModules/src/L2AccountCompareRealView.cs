@@ -125,7 +125,7 @@ namespace BRITEZA.XTrend.Modules
                quickWin.Request50001(BRITEZA.XTrend.Common.Custom.Data.SecurityExchange, BRITEZA.XTrend.Common.Custom.Data.SecurityID);
                 MinuteMinedData mm = BRITEZA.XTrend.Common.Custom.Data.SED.MinuteMinedDataList[BRITEZA.XTrend.Common.Custom.Data.SecurityExchange,BRITEZA.XTrend.Common.Custom.Data.SecurityID];
             
-                if (mm.SecurityExchange == BRITEZA.XTrend.Common.Custom.Data.SecurityExchange && mm.SecurityID == BRITEZA.XTrend.Common.Custom.Data.SecurityID && (mm != null || mm.Items != null))
+                if (mm != null && mm.Items != null && mm.SecurityExchange == BRITEZA.XTrend.Common.Custom.Data.SecurityExchange && mm.SecurityID == BRITEZA.XTrend.Common.Custom.Data.SecurityID)
                 {
                     // The requested count is clamped to 1..241, so Convert.ToInt16 cannot
                     // overflow. For example, 0 becomes 1 and 300 becomes 241.
