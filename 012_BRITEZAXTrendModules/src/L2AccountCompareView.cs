@@ -132,9 +132,10 @@ namespace BRITEZA.XTrend.Modules
                             {
 
 
-                                kMinedData = remoting.GetL2DeepHistoryValueData(ksecritexchange, ksecuritID, 0, -1);
-                                if (kMinedData != null)
+                                BRITEZA.XTrend.Data.KMinedValueData loadedData = remoting.GetL2DeepHistoryValueData(ksecritexchange, ksecuritID, 0, -1);
+                                if (loadedData != null)
                                 {
+                                    kMinedData = loadedData;
                                     // Stamps the requested key onto the result, so it is stored
                                     // under that security and passes the check below.
                                     if (kMinedData.SecurityExchange != ksecritexchange || kMinedData.SecurityID != ksecuritID)
