@@ -43,6 +43,7 @@ namespace BRITEZA.XTrend.Modules
 
         Pen pen = new Pen(Custom.Style.ForeColor);
         private DeleDetailInPrice priceItems;
+        private bool closedRetried = false;
         TechAnalysisController techAnalysisController = null;
 
         #endregion
@@ -58,17 +59,18 @@ namespace BRITEZA.XTrend.Modules
             // depends on every column's SortMode not being Automatic, which the designer sets to
             // NotSortable.
             jDataGridView1.SelectionMode = DataGridViewSelectionMode.ColumnHeaderSelect;
-            // This handler assumes OnLoad has already added the 40 rows to each grid. If a
-            // security change arrives before that, Rows[i] throws.
+            // OnLoad adds the 40 rows to each grid. If a security change arrives before that,
+            // only the rows that already exist are blanked.
             Custom.Data.SecurityChanged += delegate(object sender, JEventArgs<SecurityData> e)
                                         {
-                                            for (int i = 0; i < 40; i++)
+                                            for (int i = 0; i < 40 && i < jView.Rows.Count && i < jDataGridView1.Rows.Count; i++)
                                             {
                                                 jView.Rows[i].Cells[1].Value = "--";
                                                 jView.Rows[i].Cells[2].Value = "--";
                                                 jDataGridView1.Rows[i].Cells[1].Value = "--";
                                                 jDataGridView1.Rows[i].Cells[2].Value = "--";
                                             }
+                                            closedRetried = false;
                                             GetData();
                                         };
         }
@@ -128,8 +130,9 @@ namespace BRITEZA.XTrend.Modules
             if (fillCounts < Custom.Data.SED.CurrentMarketData.Bids.Length - 1)
             {
                 //如果已经休市
-                if (Custom.Data[1].MarketOverview.Closed)
+                if (Custom.Data[1].MarketOverview.Closed && !closedRetried)
                 {
+                    closedRetried = true;
                     GetData();
                     return;
                 }
