@@ -51,24 +51,26 @@ namespace BRITEZA.XTrend.Modules
             // The charts are created here, so this runs before the handler that draws them is
             // attached.
             InitializeComponent();
-            Custom.Data.SecurityChanged += delegate(object sender, JEventArgs<SecurityData> e)
-                {
-                    // A security change first redraws from whatever is cached, then asks OnRequest
-                    // to fetch and redraw again when data arrives. A disabled panel does neither.
-                    if (!Enabled) return;
+            Custom.Data.SecurityChanged += OnSecurityChanged;
+        }
 
-                    //回调结束，绘制
-                    //绘制体
-                    categoryQuantityTradeView.Draw();
-                    //绘制体
-                    categoryIntervalView.Draw();
-                    //绘制
-                    hotPlateOrderView.Draw();
+        private void OnSecurityChanged(object sender, JEventArgs<SecurityData> e)
+        {
+            // A security change first redraws from whatever is cached, then asks OnRequest
+            // to fetch and redraw again when data arrives. A disabled panel does neither.
+            if (!Enabled) return;
 
-                    // OnRequest also listens on a shared topic and returns unless e.Data equals
-                    // this instance, so passing this aims the request at this panel only.
-                    OnRequest(null,new JEventArgs<object>(this));
-                };
+            //回调结束，绘制
+            //绘制体
+            categoryQuantityTradeView.Draw();
+            //绘制体
+            categoryIntervalView.Draw();
+            //绘制
+            hotPlateOrderView.Draw();
+
+            // OnRequest also listens on a shared topic and returns unless e.Data equals
+            // this instance, so passing this aims the request at this panel only.
+            OnRequest(null,new JEventArgs<object>(this));
         }
 
         ///<summary>
@@ -188,7 +190,8 @@ namespace BRITEZA.XTrend.Modules
                                             // When real-time data exists for the security, it is
                                             // appended as one more item dated with the current
                                             // trade date, so today's money flow follows the
-                                            // history.
+                                            // history. A cached list already ending with today's
+                                            // item gets that item replaced.
                                             KMinedRealTimeData v = Custom.Data.SED.KMinedRealTimeDataList[kSecurityExchange, kSecurityId];
                                             if (v != null)
                                             {
@@ -201,7 +204,11 @@ namespace BRITEZA.XTrend.Modules
                                                 item.MoneyFlow5 = v.MoneyFlow5;
                                                 item.MoneyFlow6 = v.MoneyFlow6;
                                                 item.MoneyFlow7 = v.MoneyFlow7;
-                                                kMinedData.Add(item);
+                                                int last = kMinedData.Count - 1;
+                                                if (last >= 0 && kMinedData[last].TradeDate == item.TradeDate)
+                                                    kMinedData[last] = item;
+                                                else
+                                                    kMinedData.Add(item);
                                             }
                                             // The result is stored so the next request finds more
                                             // than one item and skips the remote call.
@@ -238,8 +245,9 @@ namespace BRITEZA.XTrend.Modules
                                  }, delegate
                                         {
                                             // Today's real-time buy and sell values by order size
-                                            // become the last item. Nothing is appended when
-                                            // real-time data is missing.
+                                            // become the last item, replacing today's item of a
+                                            // cached list. Nothing is appended when real-time data
+                                            // is missing.
                                             KMinedRealTimeData v = Custom.Data.SED.KMinedRealTimeDataList[kSecurityExchange, kSecurityId];
                                             if (v != null)
                                             {
@@ -253,7 +261,11 @@ namespace BRITEZA.XTrend.Modules
                                                 item.BigSellTradeValue = v.BigSellTradeValue;
                                                 item.MiddleSellTradeValue = v.MiddleSellTradeValue;
                                                 item.SmallSellTradeValue = v.SmallSellTradeValue;
-                                                kMinedVolumeData.Add(item);
+                                                int last = kMinedVolumeData.Count - 1;
+                                                if (last >= 0 && kMinedVolumeData[last].TradeDate == item.TradeDate)
+                                                    kMinedVolumeData[last] = item;
+                                                else
+                                                    kMinedVolumeData.Add(item);
                                             }
                                             Custom.Data.SED.KMinedVolumeDataList.Add(new KMinedVolumeData[] { kMinedVolumeData });
                                             categoryQuantityTradeView.Draw();
@@ -270,6 +282,10 @@ namespace BRITEZA.XTrend.Modules
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                Custom.Data.SecurityChanged -= OnSecurityChanged;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
