@@ -213,8 +213,8 @@ namespace BRITEZA.XTrend.Modules
               item.MoneyFlow5 = realtimeData.MoneyFlow5;
               item.MoneyFlow6 = realtimeData.MoneyFlow6;
               item.MoneyFlow7 = realtimeData.MoneyFlow7;
-              kMinedData.SecurityID = Custom.Data.SecurityID;
-              kMinedData.SecurityExchange = Custom.Data.SecurityExchange;
+              kMinedData.SecurityID = ksecuritID;
+              kMinedData.SecurityExchange = ksecritexchange;
               kMinedData.Add(item);
             }
             // Storing the list back lets the next request for this security skip the remote fetch.
