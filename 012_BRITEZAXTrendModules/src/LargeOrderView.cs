@@ -158,6 +158,10 @@ namespace BRITEZA.XTrend.Modules
                 {
                     siList = new List<SecurityStaticInfo>(BRITEZA.XTrend.Common.Custom.Data[securityexchange].StaticInfoList.Items);
                     si = siList.Find(delegate(SecurityStaticInfo info) { return info.SecurityID == item.SecurityID; });
+                    if (si.SecurityID == null)
+                    {
+                        continue;
+                    }
                     symbol = si.Symbol;
                     // Trailing NUL characters are stripped before the industry lookup; an unknown
                     // code is shown as the raw code.
