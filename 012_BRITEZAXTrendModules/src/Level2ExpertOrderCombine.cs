@@ -448,7 +448,8 @@ namespace BRITEZA.XTrend.Modules
                        
                     // Sorts by the table column named 至今涨幅, largest first. The table must contain
                     // a column with exactly that name.
-                    this.jDataGridView.DataSource = new DataView(shareTable, string.Empty, "至今涨幅 DESC", DataViewRowState.CurrentRows);
+                    if (null != shareTable)
+                        this.jDataGridView.DataSource = new DataView(shareTable, string.Empty, "至今涨幅 DESC", DataViewRowState.CurrentRows);
 
                     //清空进度栏
                     viewController.SetProgress(2, 2, string.Empty);
@@ -482,7 +483,8 @@ namespace BRITEZA.XTrend.Modules
                 {
                     // DataPropertyName is not reassigned here and keeps the names set in
                     // OnInitView. A reloaded table must therefore use the same column names.
-                    this.jDataGridView.DataSource = new DataView(shareTable, string.Empty, "至今涨幅 DESC",DataViewRowState.CurrentRows);
+                    if (null != shareTable)
+                        this.jDataGridView.DataSource = new DataView(shareTable, string.Empty, "至今涨幅 DESC",DataViewRowState.CurrentRows);
 
                     //清空进度栏
                     viewController.SetProgress(2, 2, string.Empty);
