@@ -22,6 +22,8 @@ namespace BRITEZA.XTrend.Modules
         private MarketCancelView marketBidCancelView;
         private MarketCancelView marketSellCancelView;
         private IStockQuote stockQuote = null;
+        private bool requestPending = false;
+        private int staleResponses = 0;
         private System.ComponentModel.IContainer components = null;
 
         public MarketCancelDetailView()
@@ -39,6 +41,8 @@ namespace BRITEZA.XTrend.Modules
                     this.marketSellCancelView.Draw();
                     // Clearing must come before the request, since later pages start at Count + 1
                     // and stale rows would shift that index.
+                    if (this.requestPending) this.staleResponses++;
+                    this.requestPending = true;
                     Custom.Data.SED.MarketCancelDetail.Clear();
                     this.stockQuote.RequestMarketCancelDetail(Custom.Data.SecurityExchange, Custom.Data.SecurityID, 1, 400);
                 };
@@ -74,6 +78,8 @@ namespace BRITEZA.XTrend.Modules
             if (e.Data.Affect(this))
             {
                 // Entering the view always restarts from item 1 with an empty cache.
+                if (this.requestPending) this.staleResponses++;
+                this.requestPending = true;
                 Custom.Data.SED.MarketCancelDetail.Clear();
                 this.stockQuote.RequestMarketCancelDetail(Custom.Data.SecurityExchange, Custom.Data.SecurityID, 1, 400);
             }
@@ -85,8 +91,9 @@ namespace BRITEZA.XTrend.Modules
         [EventSubscription("topic://BRITEZA.RENRILIN.Client/Application/StockQuote/Request")]
         public void OnRequest(object sender, JEventArgs<object> e)
         {
-            if (this.Equals(e.Data))
+            if (this.Equals(e.Data) && !this.requestPending)
             {
+                this.requestPending = true;
                 // Resumes where the cache ends: with 800 rows held it asks for rows from 801, 400
                 // at a time.
                 this.stockQuote.RequestMarketCancelDetail(Custom.Data.SecurityExchange, Custom.Data.SecurityID, Custom.Data.SED.MarketCancelDetail.Count + 1, 400);
@@ -99,6 +106,8 @@ namespace BRITEZA.XTrend.Modules
         [EventSubscription("topic://BRITEZA.RENRILIN.Client/Services/StockQuote/MARKET_CANCEL_DETAIL_RESPONSE")]
         public void OnMarketCancelDetailResponse(object sender, ResponseEventArgs<MarketCancelDetail, int> e)
         {
+            if (this.staleResponses > 0) { this.staleResponses--; return; }
+            this.requestPending = false;
             if (!this.Enabled) return;
 
             if (e.Usable)
@@ -119,9 +128,20 @@ namespace BRITEZA.XTrend.Modules
 
                     // Requests the next page at once; the loop runs until the service returns no
                     // items.
+                    this.requestPending = true;
                     this.stockQuote.RequestMarketCancelDetail(e.Data.SecurityExchange, e.Data.SecurityID, items.Count + 1, 400);
                 }
             }
+        }
+
+        /// <summary>
+        /// 连接断开之后，未到的应答不再等待。
+        /// </summary>
+        [EventSubscription("topic://BRITEZA.RENRILIN.Client/Services/StockQuote/Disconnected")]
+        public void OnDisconnected(object sender, EventArgs e)
+        {
+            this.requestPending = false;
+            this.staleResponses = 0;
         }
 
         /// <summary>
