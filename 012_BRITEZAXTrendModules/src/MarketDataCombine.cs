@@ -363,7 +363,6 @@ namespace BRITEZA.XTrend.Modules
                         tbMarketData.Items = new string[] { "笔", "价", "财", "指", "统" };
 
                     }
-                    tbMarketData.Items = new string[] { "笔", "价", "财", "指", "筹", "统", "快赢" };
 
                     break;
             }
