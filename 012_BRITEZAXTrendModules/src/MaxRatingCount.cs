@@ -38,17 +38,18 @@ namespace BRITEZA.XTrend.Modules
                     // The market code read from the hidden trade_mkt_ref column is swapped 1↔2
                     // before it is sent; any other value passes through unchanged. The context
                     // menu items apply the same swap.
-                    if (this.focusExchange == 1)
+                    byte exchange = this.focusExchange;
+                    if (exchange == 1)
                     {
-                        this.focusExchange = 2;
+                        exchange = 2;
                     }
-                    else if (this.focusExchange == 2)
+                    else if (exchange == 2)
                     {
-                        this.focusExchange = 1;
+                        exchange = 1;
                     }
                     // The call is made directly in the key handler. A false return is reported as
                     // a duplicate entry.
-                    bool bRet = this.RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, this.operController.Identity.UserID, focusSecurityId, focusSecurityName, this.focusExchange);
+                    bool bRet = this.RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, this.operController.Identity.UserID, focusSecurityId, focusSecurityName, exchange);
                     if (!bRet)
                     {
                         MessageBox.Show("此股票已经加入我的自选股，请先剔除再加入！");
@@ -128,17 +129,17 @@ namespace BRITEZA.XTrend.Modules
         /// </summary>
         private void Init_MaxRatingCountView()
         {
+            DataTable mainDt = null;
             FOO.ExecuteAsync(new Common.Action(delegate
             {
                 this.viewController.SetProgress(1, 2, "正在获取机构关注度最高数据");
 
-                this.dt = this.RemotingService.GetOrganizationResearcher().GetMostOrganizationConcernStocks(this.searchPeriod);
+                mainDt = this.RemotingService.GetOrganizationResearcher().GetMostOrganizationConcernStocks(this.searchPeriod);
             }), new Common.Action(delegate
             {
                 // The grid gets a DataView over the table fetched for this load. The detail load
-                // below then reassigns the shared dt field, so this binding has to happen before
-                // Init_MaxRatingCountDetailView is called.
-                MaxRatingCountView.DataSource = new DataView(dt);
+                // keeps its own table, so it cannot change this binding.
+                MaxRatingCountView.DataSource = new DataView(mainDt);
                 MaxRatingCountView.ClearSpanInfo();
                 // Spans start at grid column indexes: 8–10 are EPS0–EPS2 and 11–13 are PE0–PE2.
                 // Index 0 is the first column in Columns.AddRange. ClearSpanInfo runs first so
@@ -167,6 +168,7 @@ namespace BRITEZA.XTrend.Modules
         /// </summary>
         private void Init_MaxRatingCountDetailView()
         {
+            DataTable detailDt = null;
 
             FOO.ExecuteAsync(new Common.Action(delegate
             {
@@ -176,10 +178,10 @@ namespace BRITEZA.XTrend.Modules
                 this.IsInProgress = true;
                 this.viewController.SetProgress(1, 2, "正在获取明细数据");
 
-                this.dt = this.RemotingService.GetOrganizationResearcher().GetMostOrganizationConcernDetailStocks(this.selectedSecCode, this.searchPeriod);
+                detailDt = this.RemotingService.GetOrganizationResearcher().GetMostOrganizationConcernDetailStocks(this.selectedSecCode, this.searchPeriod);
             }), new Common.Action(delegate
             {
-                MaxRatingCountDetailView.DataSource = new DataView(dt);
+                MaxRatingCountDetailView.DataSource = new DataView(detailDt);
                 this.viewController.SetProgress(2, 2, string.Empty);
                 this.IsInProgress = false;
             }), delegate(Exception ex)
@@ -394,30 +396,32 @@ namespace BRITEZA.XTrend.Modules
             {
                 this.contextMenuStrip.Items.Add("行情", null, delegate
                 {
-                    if (this.focusExchange == 1)
+                    byte exchange = this.focusExchange;
+                    if (exchange == 1)
                     {
-                        this.focusExchange = 2;
+                        exchange = 2;
                     }
-                    else if (this.focusExchange == 2)
+                    else if (exchange == 2)
                     {
-                        this.focusExchange = 1;
+                        exchange = 1;
                     }
-                    Common.Custom.Data.SetCurrent(this.focusExchange, this.focusSecurityId);
+                    Common.Custom.Data.SetCurrent(exchange, this.focusSecurityId);
                     this.linkController.JumpTo(FN.Real);
                 });
                 this.contextMenuStrip.Items.Add("加入到自选股", null, delegate
                 {
-                    if (this.focusExchange == 1)
+                    byte exchange = this.focusExchange;
+                    if (exchange == 1)
                     {
-                        this.focusExchange = 2;
+                        exchange = 2;
                     }
-                    else if (this.focusExchange == 2)
+                    else if (exchange == 2)
                     {
-                        this.focusExchange = 1;
+                        exchange = 1;
                     }
                     // A false result is reported as the stock already being in the user's
                     // watchlist.
-                    bool bRet = this.RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, this.operController.Identity.UserID, focusSecurityId, focusSecurityName, this.focusExchange);
+                    bool bRet = this.RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, this.operController.Identity.UserID, focusSecurityId, focusSecurityName, exchange);
                     if (!bRet)
                     {
                         MessageBox.Show("此股票已经加入我的自选股，请先剔除再加入！");
