@@ -168,7 +168,7 @@ namespace BRITEZA.XTrend.Modules
             DataTable dt = null;
             FOO.ExecuteAsync(delegate
             {//后台执行
-                // Set inside the background delegate and cleared only by the foreground one.
+                // Set inside the background delegate and cleared by the foreground or error one.
                 IsInProgress = true;
                 viewController.SetProgress(1, 2, "正在获取目标涨幅最大明细数据");
                 dt = RemotingService.GetOrganizationResearcher().GetMostUpRangeDetailStocks(selectedSecCode, searchPeriod);
@@ -180,6 +180,7 @@ namespace BRITEZA.XTrend.Modules
             }, delegate(Exception ex)
             {
                 viewController.SetProgress(2, 2, string.Empty);
+                IsInProgress = false;
                 MessageBox.Show(ex.Message);
             }, MaxWeighPricePctDetailView);
         }
