@@ -221,11 +221,10 @@ namespace BRITEZA.XTrend.Modules
             rowCount--;
             if (e.Usable)
             {
-                if (!(e.Data.Count > 0))
+                if (e.Data.Count > 0)
                 {
-                    return;
+                    KLineDataManager.SaveSingleKLineData(e.Data, (byte)1);
                 }
-                KLineDataManager.SaveSingleKLineData(e.Data, (byte)1);
             }
             //如果所有的请求数据已经接受完毕
             if (rowCount == 0)
