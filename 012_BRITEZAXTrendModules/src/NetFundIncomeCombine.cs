@@ -20,8 +20,7 @@ namespace BRITEZA.XTrend.Modules
 {
     /// <summary>
     /// View that switches between an industry grid and a stock grid of net fund inflow. Every fetch
-    /// writes the shared dt field, and its completion callback wraps whatever dt holds at that
-    /// moment.
+    /// fills its own local table, and its completion callback wraps that table.
     /// </summary>
     [CombineInfo("博弈面 -- 资金净流入")]
     [SmartPart]
@@ -69,12 +68,13 @@ namespace BRITEZA.XTrend.Modules
                             //数据查询日期
                             var industrySelectedDate = fundSearchItem.SelectDate;
                             //获取数据源，各列表默认情况
+                            DataTable table = null;
                             FOO.ExecuteAsync(() =>
                                 {
-                                    this.dt = RemotingService.GetStaticsAnalysis().GetIndustryNetFundList(industrySelectedDate);
+                                    table = RemotingService.GetStaticsAnalysis().GetIndustryNetFundList(industrySelectedDate);
                                 }, () =>
                                 {
-                                    fundIncomeGridView.FundGridViewInstance.DV = new DataView(dt);
+                                    fundIncomeGridView.FundGridViewInstance.DV = new DataView(table);
                                     fundIncomeGridView.FundGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.AllCells;
                                 }, fundIncomeGridView.FundGridViewInstance);
                         }
@@ -88,15 +88,16 @@ namespace BRITEZA.XTrend.Modules
                             {
                                 //获取数据源
                                 var shareSelectedDate = fundSearchItem.SelectDate;
+                                DataTable table = null;
                                 FOO.ExecuteAsync(() =>
                                     {
                                         // Default stock list when no category has been picked:
                                         // exchange Stock.Exchange.SH, industry category, fixed
                                         // value "CNAEquity".
-                                        this.dt = RemotingService.GetStaticsAnalysis().GetStockNetFundList((byte)Stock.Exchange.SH, RENRILIN.Remoting.CategoryType.Industry, "CNAEquity", shareSelectedDate);
+                                        table = RemotingService.GetStaticsAnalysis().GetStockNetFundList((byte)Stock.Exchange.SH, RENRILIN.Remoting.CategoryType.Industry, "CNAEquity", shareSelectedDate);
                                     }, () =>
                                     {
-                                        fundIncomeGridView.FundShareGridViewInstance.DV = new DataView(dt);
+                                        fundIncomeGridView.FundShareGridViewInstance.DV = new DataView(table);
                                         // Set after DV so it acts on the newly bound table. It
                                         // expects that table to have a second column.
                                         fundIncomeGridView.FundShareGridViewInstance.Columns[1].Visible = false;
@@ -123,12 +124,13 @@ namespace BRITEZA.XTrend.Modules
                             //数据查询日期
                             var industrySelectedDate = fundSearchItem.SelectDate;
                             //获取数据源，各列表默认情况
+                            DataTable table = null;
                             FOO.ExecuteAsync(() =>
                             {
-                                this.dt = RemotingService.GetStaticsAnalysis().GetIndustryNetFundList(industrySelectedDate);
+                                table = RemotingService.GetStaticsAnalysis().GetIndustryNetFundList(industrySelectedDate);
                             }, () =>
                             {
-                                fundIncomeGridView.FundGridViewInstance.DV = new DataView(dt);
+                                fundIncomeGridView.FundGridViewInstance.DV = new DataView(table);
                                 fundIncomeGridView.FundGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.AllCells;
                             }, fundIncomeGridView.FundGridViewInstance);
                         }
@@ -140,12 +142,13 @@ namespace BRITEZA.XTrend.Modules
                             {
                                 //获取数据源
                                 var shareSelectedDate = fundSearchItem.SelectDate;
+                                DataTable table = null;
                                 FOO.ExecuteAsync(() =>
                                 {
-                                    this.dt = RemotingService.GetStaticsAnalysis().GetStockNetFundList((byte)Stock.Exchange.SH, RENRILIN.Remoting.CategoryType.Industry, "CNAEquity", shareSelectedDate);
+                                    table = RemotingService.GetStaticsAnalysis().GetStockNetFundList((byte)Stock.Exchange.SH, RENRILIN.Remoting.CategoryType.Industry, "CNAEquity", shareSelectedDate);
                                 }, () =>
                                 {
-                                    fundIncomeGridView.FundShareGridViewInstance.DV = new DataView(dt);
+                                    fundIncomeGridView.FundShareGridViewInstance.DV = new DataView(table);
                                     fundIncomeGridView.FundShareGridViewInstance.Columns[1].Visible = false;
                                     fundIncomeGridView.FundShareGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.AllCells;
                                 }, fundIncomeGridView.FundShareGridViewInstance);
@@ -177,14 +180,15 @@ namespace BRITEZA.XTrend.Modules
                 {
                     //获取数据源
                     var shareSelectedDate = fundSearchItem.SelectDate;
+                    DataTable table = null;
                     FOO.ExecuteAsync(() =>
                     {
                         // The chosen exchange and e.Value replace the default exchange and
                         // "CNAEquity". The date still comes from the date picker.
-                        this.dt = RemotingService.GetStaticsAnalysis().GetStockNetFundList(e.Exchange, RENRILIN.Remoting.CategoryType.Industry, e.Value.ToString(), shareSelectedDate);
+                        table = RemotingService.GetStaticsAnalysis().GetStockNetFundList(e.Exchange, RENRILIN.Remoting.CategoryType.Industry, e.Value.ToString(), shareSelectedDate);
                     }, () =>
                     {
-                        fundIncomeGridView.FundShareGridViewInstance.DV = new DataView(dt);
+                        fundIncomeGridView.FundShareGridViewInstance.DV = new DataView(table);
                         fundIncomeGridView.FundShareGridViewInstance.Columns[1].Visible = false;
                         fundIncomeGridView.FundShareGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.AllCells;
                     }, fundIncomeGridView.FundShareGridViewInstance);
@@ -207,12 +211,13 @@ namespace BRITEZA.XTrend.Modules
                 fundIncomeGridView.BringToFrontControl(true);
 
                 //获取数据源
+                DataTable table = null;
                 FOO.ExecuteAsync(() =>
                 {
-                    this.dt = RemotingService.GetStaticsAnalysis().GetIndustryNetFundList(tvDate);
+                    table = RemotingService.GetStaticsAnalysis().GetIndustryNetFundList(tvDate);
                 }, () =>
                 {
-                    fundIncomeGridView.FundGridViewInstance.DV = new DataView(dt);
+                    fundIncomeGridView.FundGridViewInstance.DV = new DataView(table);
                     fundIncomeGridView.FundGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.AllCells;
                 }, fundIncomeGridView.FundGridViewInstance);
             }
