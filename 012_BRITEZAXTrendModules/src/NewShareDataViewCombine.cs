@@ -29,6 +29,10 @@ namespace BRITEZA.XTrend.Modules
                 // Copy the id now so the background calls below load the security that was
                 // selected when the event fired, not one chosen later.
                 string securityId = this.stockDataViewControl1.SecurityId;
+                DataTable loadedFinacialInfoDt = null;
+                DataTable loadedCompanyIntroduceDt = null;
+                DataTable loadedOwnSectionDt = null;
+                DataTable loadedRunAnalysyDt = null;
                 // The first delegate fills the four table fields, the second copies them into the
                 // view, and the third reports an exception. Both the second and the third set
                 // progress to step 2 of 2, so the indicator is closed on success and on failure.
@@ -37,25 +41,29 @@ namespace BRITEZA.XTrend.Modules
                         //获取新股资料速览
                         viewController.SetProgress(1, 2, "正在获取新股资料速览");
                         //最近3年财务摘录
-                        FinacialInfoDt = remoting.GetIntelligencePrompt().Get3YeatFinacialData(securityId);
-                        companyIntroduceDt = remoting.GetIntelligencePrompt().GetNewShareDataCompanyIntroduce(securityId);
-                        ownSectionDt = remoting.GetIntelligencePrompt().GetNewShareDataSection(securityId);
-                        runAnalysyDt = remoting.GetIntelligencePrompt().GetRunAnalysy(securityId);
+                        loadedFinacialInfoDt = remoting.GetIntelligencePrompt().Get3YeatFinacialData(securityId);
+                        loadedCompanyIntroduceDt = remoting.GetIntelligencePrompt().GetNewShareDataCompanyIntroduce(securityId);
+                        loadedOwnSectionDt = remoting.GetIntelligencePrompt().GetNewShareDataSection(securityId);
+                        loadedRunAnalysyDt = remoting.GetIntelligencePrompt().GetRunAnalysy(securityId);
                     }, 
                     delegate
                     {
+                        if (securityId != this.stockDataViewControl1.SecurityId)
+                        {
+                            return;
+                        }
                         this.stockDataViewControl1.Title = this.stockDataViewControl1.SecurityName + "(" + this.stockDataViewControl1.SecurityId + ")" + "新股资料速览";
-                        this.stockDataViewControl1.FinacialDataGridView.DataSource = this.FinacialInfoDt;
+                        this.stockDataViewControl1.FinacialDataGridView.DataSource = loadedFinacialInfoDt;
                         // If the introduction table is empty, the introduction text already in the
                         // control stays as it is.
-                        if (companyIntroduceDt.Rows.Count != 0)
+                        if (loadedCompanyIntroduceDt.Rows.Count != 0)
                         {
-                            this.stockDataViewControl1.CompanyIntroduce = companyIntroduceDt.Rows[0]["公司介绍"].ToString();
+                            this.stockDataViewControl1.CompanyIntroduce = loadedCompanyIntroduceDt.Rows[0]["公司介绍"].ToString();
                         }
                         StringBuilder sb = new StringBuilder();
                         // Every sector is followed by a comma. For example, sectors A and B give
                         // "A,B,", and no rows give an empty string.
-                        foreach (DataRow dr in ownSectionDt.Rows)
+                        foreach (DataRow dr in loadedOwnSectionDt.Rows)
                         {
                             sb.Append(dr["所属板块"]);
                             sb.Append(",");
@@ -63,9 +71,9 @@ namespace BRITEZA.XTrend.Modules
                         this.stockDataViewControl1.Section = sb.ToString();
                         // If the analysis table is empty, the analysis text already in the control
                         // stays as it is.
-                        if (runAnalysyDt.Rows.Count != 0)
+                        if (loadedRunAnalysyDt.Rows.Count != 0)
                         {
-                            this.stockDataViewControl1.RunAnalysy = runAnalysyDt.Rows[0]["经营分析"].ToString();
+                            this.stockDataViewControl1.RunAnalysy = loadedRunAnalysyDt.Rows[0]["经营分析"].ToString();
                         }
                         viewController.SetProgress(2, 2, string.Empty);
                     },
