@@ -92,10 +92,12 @@ namespace BRITEZA.XTrend.Modules
                 {
                     case 0:
                             classId = "38";
+                            InitPaging();
                             JumpTo();
                         break;
                     case 1:
                          classId = "39";
+                         InitPaging();
                          JumpTo();
                         break;
                 }
