@@ -191,8 +191,9 @@ namespace BRITEZA.XTrend.FS.Core
 					}
 					if (fileInfo == null)
 					{
-						// An indicator that is in neither list returns null after its context was
-						// saved, so that context stays on the stack.
+						// An indicator that is in neither list returns null, with the caller's
+						// context restored.
+						recoverScene();
 						return null;
 					}
 					//给参数赋默认值
