@@ -93,7 +93,7 @@ namespace BRITEZA.XTrend.FS.Core
             if (sb.Length > 1) sb.Remove(sb.Length - 1, 1);
             // Only a non-null offset is printed in brackets, so NS.IDX and NS.IDX[offset] are the
             // two base forms, each with an optional (params) suffix.
-            if (timeoffset.IsNull)
+            if (timeoffset == null || timeoffset.IsNull)
             {
                 if (sb.Length == 0)
                     return string.Format("{0}.{1}", ns, idx);
