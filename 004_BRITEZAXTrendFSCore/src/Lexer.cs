@@ -12,11 +12,19 @@ namespace BRITEZA.XTrend.FS.Core
 	{
 		private const int MAX_IDENTIFIER_LENGTH = 512;
 		private char[] identBuffer = new char[MAX_IDENTIFIER_LENGTH];
+		// A DOT read after a number, returned by the next call to Next().
+		private Token pendingToken;
 		
 		public Lexer(TextReader reader) : base(reader) {}
 		
 		protected override Token Next()
 		{
+			if (pendingToken != null)
+			{
+				Token pending = pendingToken;
+				pendingToken = null;
+				return pending;
+			}
 			int curChar;			
 			while ((curChar = ReaderRead()) != -1) 
 			{
@@ -145,6 +153,7 @@ namespace BRITEZA.XTrend.FS.Core
 				if (!char.IsDigit(nextch) )
 				{
 					ret = new Token(TokenType.DOT, Col - 1, Line);
+					pendingToken = ret;
 					nextch = '.';
 				} else {
 					sb.Append('.');
