@@ -616,7 +616,7 @@ namespace BRITEZA.RENRILIN.FS.SLNCore
                  if (q != null)
                  {
                      q.Sibling = Expression.Null;
-                     t.Sibling = q;
+                     if (t != null) t.Sibling = q; else paramlist = q;
                      t = q;
                  }
              }
