@@ -4020,7 +4020,7 @@ namespace BRITEZA.XTrend.FS.Core
             bool[] list = new bool[n];
             for (int i = 0; i < n; i++)
             {
-                if (i == 0) list[i] = false;
+                if (i == 0 || i >= x.Length || i >= y.Length) list[i] = false;
                 else
                     list[i] = x[i] > y[i] && x[i - 1] < y[i - 1] && Math.Abs(x[i] - y[i]) < Math.Abs(x[i - 1] - y[i - 1]);
             }
@@ -4036,7 +4036,7 @@ namespace BRITEZA.XTrend.FS.Core
             bool[] list = new bool[n];
             for (int i = 0; i < n; i++)
             {
-                if (i == 0) list[i] = false;
+                if (i == 0 || i >= x.Length || i >= y.Length) list[i] = false;
                 else
                     list[i] = x[i] > y[i] && x[i - 1] < y[i - 1] && Math.Abs(x[i] - y[i]) > Math.Abs(x[i - 1] - y[i - 1]);
             }
