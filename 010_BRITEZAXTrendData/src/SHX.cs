@@ -46,8 +46,8 @@ namespace BRITEZA.XTrend.Data
 
             
 
-            // dt.Rows[0] throws if the table is empty.
-            int ReportIndex = klineData.FindIndex(Convert.ToInt32(dt.Rows[0]["ReportDate"]), 0);
+            // An empty table leaves every bar at 0.
+            int ReportIndex = dt.Rows.Count > 0 ? klineData.FindIndex(Convert.ToInt32(dt.Rows[0]["ReportDate"]), 0) : 0;
             // When the first report date is not found, filling starts at bar 0.
             if (ReportIndex == -1) //index is not found
             { 
