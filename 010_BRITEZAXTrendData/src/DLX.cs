@@ -58,10 +58,13 @@ namespace BRITEZA.XTrend.Data
                 tdi = 0;
             }
 
-            // Rows are assumed to be consecutive per candle; more rows than remaining candles
-            // overrun the array and throw.
+            // Rows are assumed to be consecutive per candle; rows beyond the remaining candles
+            // are not stored.
             foreach (DataRow row in dt.Rows)
             {
+                if (tdi >= dlx.Length)
+                    break;
+
                 // A null DLX value is written as 0, not skipped.
                 if (row["DLX"].GetType() != typeof(DBNull))
                     dlx[tdi] = (float)Convert.ToDouble(row["DLX"]);
