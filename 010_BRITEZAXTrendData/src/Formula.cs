@@ -639,7 +639,7 @@ namespace BRITEZA.XTrend.Data
             {
                 // This is the distance of the close below the m-bar high as a percent of the m-bar
                 // range. 100 means the close is at the low.
-                wr[i] = 100 * (HHV(m, i + 1, highPrice) - closePrice[i]) / (HHV(m, i + 1, highPrice) - LLV(m, i + 1, lowPrice));
+                wr[i] = HHV(m, i + 1, highPrice) - LLV(m, i + 1, lowPrice) == 0 ? 0 : 100 * (HHV(m, i + 1, highPrice) - closePrice[i]) / (HHV(m, i + 1, highPrice) - LLV(m, i + 1, lowPrice));
             }
             return wr;
         }
