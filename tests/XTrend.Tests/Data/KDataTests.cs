@@ -71,5 +71,51 @@ namespace XTrend.Tests.Data
             // The downloaded series itself is left as it was.
             Assert.Equal(20f, kd.GetKLineData(1)[0].LastPx);
         }
+
+        [Fact]
+        public void MinuteBarsStayMinuteBarsWhenSwitchingFromAnAdjustedDayChart()
+        {
+            JData jdata = DataWith("600000");
+            StockBonus bonus = new StockBonus();
+            bonus.SecurityID = "600000";
+            bonus.Add(new BonusAndDividendItem { ExDate = 20240104, ConvertRatio = 10 });
+            jdata.SED.StockBonusList.Items.Add(bonus);
+            KData kd = jdata.SED.CurrentKData;
+            kd.GetKLineData(1).ResetItems(new[] {
+                Bar(20240102, 20, 21, 19, 20, 100), Bar(20240103, 20, 20.5f, 19.5f, 20, 100),
+                Bar(20240104, 10, 10.5f, 9.5f, 10, 200), Bar(20240105, 10, 10.2f, 9.8f, 10, 200) });
+            KLineDataItem[] m5 = {
+                Bar(20240105, 10, 10.1f, 9.9f, 10, 50), Bar(20240105, 10, 10.2f, 10, 10.1f, 50),
+                Bar(20240105, 10.1f, 10.2f, 10, 10.2f, 50), Bar(20240105, 10.2f, 10.3f, 10.1f, 10.3f, 50) };
+            for (int i = 0; i < m5.Length; i++) m5[i].TradeTime = 935 + 5 * i;
+            kd.GetKLineData(2).ResetItems(m5);
+            jdata.BonusType = BonusType.Pre;
+            kd.BonusIndex = int.MaxValue;
+
+            kd.Periods = KLineDatePeriods.M10;
+
+            // Four 5-minute bars make two 10-minute bars, not the four (adjusted) day bars.
+            KLineData m10 = kd.KLineData;
+            Assert.Equal(2, m10.Count);
+            Assert.Equal(new[] { 10.1f, 10.3f }, m10.GetLastPxItems());
+        }
+
+        [Fact]
+        public void AnExDateWithoutATradingDayIsMarkedOnTheNextBar()
+        {
+            JData jdata = DataWith("600000");
+            StockBonus bonus = new StockBonus();
+            bonus.SecurityID = "600000";
+            bonus.Add(new BonusAndDividendItem { ExDate = 20240104, ConvertRatio = 10 });
+            jdata.SED.StockBonusList.Items.Add(bonus);
+            KData kd = jdata.SED.CurrentKData;
+            kd.GetKLineData(1).ResetItems(new[] {
+                Bar(20240102, 20, 21, 19, 20, 100), Bar(20240103, 20, 20.5f, 19.5f, 20, 100),
+                Bar(20240105, 10, 10.2f, 9.8f, 10, 200) });
+            jdata.BonusType = BonusType.Pre;
+            kd.BonusIndex = int.MaxValue;
+
+            Assert.Equal(new[] { 0f, 0f, 1f }, kd.BonusItem);
+        }
     }
 }
