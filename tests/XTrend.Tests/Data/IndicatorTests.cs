@@ -82,11 +82,32 @@ namespace XTrend.Tests.Data
         {
             float[] rsi = new RSI().GetValues(Bars(), null)["RSI1"];
             // Moves: +1, +1, -0.5, +1, +0.5. Smoothed rises/moves at bar 3: 0.2546/0.3380 -> 75.34.
+            // The first bar has no move yet: 0, not 0/0.
+            Near(0f, rsi[0]);
             Near(100f, rsi[1]);
             Near(100f, rsi[2]);
             Near(75.3425f, rsi[3]);
             Near(84.5095f, rsi[4]);
             Near(87.3346f, rsi[5]);
+        }
+
+        [Fact]
+        public void TheTrafficLightCarIsTheCloseAgainstTheTurnoverWeightedCost()
+        {
+            // Eight bars at 10 and a ninth at 12, equal volume and float: the 8-bar cost weighs
+            // the current bar 1 and the older ones 7/8 .. 1/8, so (12 + 10·3.5)/4.5 = 10.4444 and
+            // the car is (12 - 10.4444)/10.4444·100 = 14.894.
+            KLineData kd = new KLineData();
+            for (int i = 0; i < 9; i++)
+            {
+                float px = i == 8 ? 12f : 10f;
+                kd.Add(new KLineDataItem { TradeDate = 20240102 + i, OpenPx = px, HighPx = px, LowPx = px, LastPx = px, TradeQty = 100f });
+            }
+            FloatShareItem floatShare = new FloatShareItem();
+            floatShare.FloatItem.Add(new FloagShareChangedItem { Date = 20240101, FloatQty = 10000f });
+
+            float[] car = new HLD().GetValues(kd, floatShare)["汽车"];
+            Near(14.894f, car[8]);
         }
     }
 }
