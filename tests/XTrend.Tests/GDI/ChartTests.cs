@@ -80,6 +80,34 @@ namespace XTrend.Tests.GDI
         }
 
         [Fact]
+        public void AKLineChartShowingFewerBarsThanConfiguredKeepsTheConfiguredCount()
+        {
+            ShowSecurity(Const.ExchangeOfSHA, "600000", 10);
+            Custom.Data.SED.CurrentKData.GetKLineData(1).ResetItems(Enumerable.Range(0, 30).Select(i => new KLineDataItem
+            {
+                TradeDate = 20240101 + i, OpenPx = 10, HighPx = 11, LowPx = 9, LastPx = 10, TradeQty = 1000, TradeValue = 10000
+            }).ToArray());
+            int configured = CustomConfig.KLineElementCount;
+            try
+            {
+                CustomConfig.KLineElementCount = 100;
+                using (KChart chart = new KChart())
+                {
+                    chart.Size = new Size(620, 420);
+                    chart.Draw();
+                    // all 30 bars are shown, but the user's setting stays 100 for the next chart
+                    Assert.Equal(30, chart.XYStatus.Amount);
+                }
+                Assert.Equal(100, CustomConfig.KLineElementCount);
+            }
+            finally
+            {
+                CustomConfig.KLineElementCount = configured;
+                Config.Save();
+            }
+        }
+
+        [Fact]
         public void IntradayIndexChartCentresOnThePreviousCloseAndSpansTheDaysRange()
         {
             ShowSecurity(Const.ExchangeOfSHA, "600000", 10);
