@@ -108,6 +108,22 @@ namespace XTrend.Tests.GDI
         }
 
         [Fact]
+        public void FourDimensionChartOfThreeDayBarsShowsEachLetterOnEveryPriceRowItReached()
+        {
+            // A new share with three day bars A, B, C from 10 up to 12, 12 and 13: one row per 1.0.
+            SiDuKLineData data = new SiDuKLineData { MinPrice = 10, MaxPrice = 13 };
+            foreach (float high in new float[] { 12, 12, 13 })
+                data.Items.Add(new SiDuKLineDataItem { LowPx = 10, HighPx = high, OpenPx = 10, ClosePx = high });
+            FourDimCalculate calculate = new FourDimCalculate();
+            calculate.Init(3, 0, 3, 1, 3, 1, data, new RectangleF(60, 40, 300, 60), 10, 20);
+
+            FourDimSign[,] all = calculate.Signs[0].Signs;
+            Func<int, string> letters = row => new string(Enumerable.Range(0, 3).Where(x => all[x, row].IsSigned).Select(x => all[x, row].SignChar).ToArray());
+            Assert.Equal("ABC", letters(0));
+            Assert.Equal("C", letters(2));
+        }
+
+        [Fact]
         public void IntradayIndexChartCentresOnThePreviousCloseAndSpansTheDaysRange()
         {
             ShowSecurity(Const.ExchangeOfSHA, "600000", 10);
