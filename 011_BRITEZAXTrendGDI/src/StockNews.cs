@@ -340,6 +340,16 @@ namespace BRITEZA.XTrend.GDI
 
         }
 
+        private int GridRowIndex(DataGridView gv, DataRow row)
+        {
+            foreach (DataGridViewRow gr in gv.Rows)
+            {
+                DataRowView drv = gr.DataBoundItem as DataRowView;
+                if (drv != null && drv.Row == row) return gr.Index;
+            }
+            return -1;
+        }
+
         //用以在切换tab时重新定位新闻标题列表
         public event System.EventHandler TabChanged;
 
@@ -364,12 +374,12 @@ namespace BRITEZA.XTrend.GDI
                     //修正切换TAB页时可能没有定位的问题
                     if (dgv == gvGPPJLSYCSJ)
                     {
-                        // dt.Rows.IndexOf(dr) is valid only inside this branch, where dgv is the
-                        // grid bound to dt.
-                        gvGPPJLSYCSJ.CurrentCell = gvGPPJLSYCSJ.Rows[dt.Rows.IndexOf(dr)].Cells[0];
-                        infoDate = gvGPPJLSYCSJ.Rows[dt.Rows.IndexOf(dr)].Cells["日期"].Value.ToString();
-                        infoTitle = gvGPPJLSYCSJ.Rows[dt.Rows.IndexOf(dr)].Cells["标题"].Value.ToString();
-                        infoUrl = gvGPPJLSYCSJ.Rows[dt.Rows.IndexOf(dr)].Cells["url"].Value.ToString();
+                        // dr is looked up only inside this branch, where dgv is the grid bound
+                        // to dt.
+                        gvGPPJLSYCSJ.CurrentCell = gvGPPJLSYCSJ.Rows[GridRowIndex(gvGPPJLSYCSJ, dr)].Cells[0];
+                        infoDate = gvGPPJLSYCSJ.Rows[GridRowIndex(gvGPPJLSYCSJ, dr)].Cells["日期"].Value.ToString();
+                        infoTitle = gvGPPJLSYCSJ.Rows[GridRowIndex(gvGPPJLSYCSJ, dr)].Cells["标题"].Value.ToString();
+                        infoUrl = gvGPPJLSYCSJ.Rows[GridRowIndex(gvGPPJLSYCSJ, dr)].Cells["url"].Value.ToString();
                         this.infoUrl = "http://203.0.113.27/NewsMineA/" + infoUrl;
 
                     }
@@ -397,10 +407,10 @@ namespace BRITEZA.XTrend.GDI
                     //修正切换TAB页时可能没有定位的问题
                     if (dgv == gvXGXWDT)
                     {
-                        gvXGXWDT.CurrentCell = gvXGXWDT.Rows[dt.Rows.IndexOf(dr)].Cells[0];
-                        infoDate = gvXGXWDT.Rows[dt.Rows.IndexOf(dr)].Cells["日期"].Value.ToString();
-                        infoTitle = gvXGXWDT.Rows[dt.Rows.IndexOf(dr)].Cells["标题"].Value.ToString();
-                        infoUrl = gvXGXWDT.Rows[dt.Rows.IndexOf(dr)].Cells["url"].Value.ToString();
+                        gvXGXWDT.CurrentCell = gvXGXWDT.Rows[GridRowIndex(gvXGXWDT, dr)].Cells[0];
+                        infoDate = gvXGXWDT.Rows[GridRowIndex(gvXGXWDT, dr)].Cells["日期"].Value.ToString();
+                        infoTitle = gvXGXWDT.Rows[GridRowIndex(gvXGXWDT, dr)].Cells["标题"].Value.ToString();
+                        infoUrl = gvXGXWDT.Rows[GridRowIndex(gvXGXWDT, dr)].Cells["url"].Value.ToString();
                         this.infoUrl = "http://203.0.113.27/NewsMineA/" + infoUrl;
                     }
                     else
@@ -427,10 +437,10 @@ namespace BRITEZA.XTrend.GDI
                     //修正切换TAB页时可能没有定位的问题
                     if (dgv == gvXGYJBG)
                     {
-                        gvXGYJBG.CurrentCell = gvXGYJBG.Rows[dt.Rows.IndexOf(dr)].Cells[0];
-                        infoDate = gvXGYJBG.Rows[dt.Rows.IndexOf(dr)].Cells["日期"].Value.ToString();
-                        infoTitle = gvXGYJBG.Rows[dt.Rows.IndexOf(dr)].Cells["标题"].Value.ToString();
-                        infoUrl = gvXGYJBG.Rows[dt.Rows.IndexOf(dr)].Cells["url"].Value.ToString();
+                        gvXGYJBG.CurrentCell = gvXGYJBG.Rows[GridRowIndex(gvXGYJBG, dr)].Cells[0];
+                        infoDate = gvXGYJBG.Rows[GridRowIndex(gvXGYJBG, dr)].Cells["日期"].Value.ToString();
+                        infoTitle = gvXGYJBG.Rows[GridRowIndex(gvXGYJBG, dr)].Cells["标题"].Value.ToString();
+                        infoUrl = gvXGYJBG.Rows[GridRowIndex(gvXGYJBG, dr)].Cells["url"].Value.ToString();
                         this.infoUrl = "http://203.0.113.27/NewsMineA/" + infoUrl;
                     }
                     else
@@ -457,10 +467,10 @@ namespace BRITEZA.XTrend.GDI
                     //修正切换TAB页时可能没有定位的问题
                     if (dgv == gvYB)
                     {
-                        gvYB.CurrentCell = gvYB.Rows[dt.Rows.IndexOf(dr)].Cells[0];
-                        infoDate = gvYB.Rows[dt.Rows.IndexOf(dr)].Cells["日期"].Value.ToString();
-                        infoTitle = gvYB.Rows[dt.Rows.IndexOf(dr)].Cells["标题"].Value.ToString();
-                        infoUrl = gvYB.Rows[dt.Rows.IndexOf(dr)].Cells["url"].Value.ToString();
+                        gvYB.CurrentCell = gvYB.Rows[GridRowIndex(gvYB, dr)].Cells[0];
+                        infoDate = gvYB.Rows[GridRowIndex(gvYB, dr)].Cells["日期"].Value.ToString();
+                        infoTitle = gvYB.Rows[GridRowIndex(gvYB, dr)].Cells["标题"].Value.ToString();
+                        infoUrl = gvYB.Rows[GridRowIndex(gvYB, dr)].Cells["url"].Value.ToString();
                         this.infoUrl = "http://203.0.113.27/NewsMineA/" + infoUrl;
                     }
                     else
@@ -487,10 +497,10 @@ namespace BRITEZA.XTrend.GDI
                     //修正切换TAB页时可能没有定位的问题
                     if (dgv == gvZXGG)
                     {
-                        gvZXGG.CurrentCell = gvZXGG.Rows[dt.Rows.IndexOf(dr)].Cells[0];
-                        infoDate = gvZXGG.Rows[dt.Rows.IndexOf(dr)].Cells["日期"].Value.ToString();
-                        infoTitle = gvZXGG.Rows[dt.Rows.IndexOf(dr)].Cells["标题"].Value.ToString();
-                        infoUrl = gvZXGG.Rows[dt.Rows.IndexOf(dr)].Cells["url"].Value.ToString();
+                        gvZXGG.CurrentCell = gvZXGG.Rows[GridRowIndex(gvZXGG, dr)].Cells[0];
+                        infoDate = gvZXGG.Rows[GridRowIndex(gvZXGG, dr)].Cells["日期"].Value.ToString();
+                        infoTitle = gvZXGG.Rows[GridRowIndex(gvZXGG, dr)].Cells["标题"].Value.ToString();
+                        infoUrl = gvZXGG.Rows[GridRowIndex(gvZXGG, dr)].Cells["url"].Value.ToString();
                         this.infoUrl = "http://203.0.113.27/NewsMineA/" + infoUrl;
                     }
                     else
