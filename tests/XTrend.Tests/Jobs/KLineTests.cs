@@ -146,6 +146,30 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void TheMarketInfoMineWindowReturnsToTheChosenItemAfterItsListWasSorted()
+        {
+            // three macro items; the one of 20240102 ("a") is chosen
+            NewsMine mine = new NewsMine("000001", true);
+            mine.newsMineInfoList.Add(new NewsMineInfo { Date = 20240101, InfoTitle = "c", NType = NewsType.HGSJ, URL = "c.htm" });
+            mine.newsMineInfoList.Add(new NewsMineInfo { Date = 20240102, InfoTitle = "a", NType = NewsType.HGSJ, URL = "a.htm" });
+            mine.newsMineInfoList.Add(new NewsMineInfo { Date = 20240103, InfoTitle = "b", NType = NewsType.HGSJ, URL = "b.htm" });
+            using (Form form = new Form())
+            {
+                ExchangeNews news = new ExchangeNews(mine, 20240102);
+                form.Controls.Add(news);
+                form.Show();
+                DataGridView grid = (DataGridView)news.Controls.Find("gvHGSJ", true)[0];
+                TabControl tabs = (TabControl)news.Controls.Find("jTabs1", true)[0];
+                // the user sorts the list by title, looks at another tab and comes back
+                grid.Sort(grid.Columns["标题"], System.ComponentModel.ListSortDirection.Ascending);
+                tabs.SelectedIndex = 1;
+                tabs.SelectedIndex = 0;
+                Assert.Equal("a", news.InfoTitle);
+                Assert.EndsWith("HGSJ/a.htm", news.InfoUrl);
+            }
+        }
+
+        [Fact]
         public void ADoubleClickOnTheIndicatorPanesHeaderOpensItsParameterSettings()
         {
             ShellForm shell;
