@@ -71,9 +71,9 @@ namespace BRITEZA.XTrend.GDI
         {
             int gridHeight = height - 20;
             int itemHeight = gridHeight / 6;
-            // Same row mapping as the draw code: two rows of title and header come before item 0.
-            // Example: height 80 gives rows of 10; y = 25 maps to item 0.
-            int item_index = y / itemHeight - 2;
+            // Same row mapping as the draw code: the 20 pixel title strip and one header row come
+            // before item 0. Example: height 80 gives rows of 10; y = 35 maps to item 0.
+            int item_index = (y - 20) / itemHeight - 1;
             // Indexes outside 0..Count - 1 fall through to the base handler, so clicks on the
             // header or empty rows open nothing from this rank.
             if (SED.SpecialRank.GetSingleSepcialRankByType(SpecialRankType.BiVolume) != null)

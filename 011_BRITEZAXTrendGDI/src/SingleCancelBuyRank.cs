@@ -72,9 +72,9 @@ namespace BRITEZA.XTrend.GDI
         {
             int gridHeight = height - 20;
             int itemHeight = gridHeight / 6;
-            // Rows are (height - 20) / 6 tall; subtracting 2 skips the title and header rows.
-            // Example: height 200 gives rows of 30; y = 70 maps to item 0.
-            int item_index = y / itemHeight - 2;
+            // Rows are (height - 20) / 6 tall below the 20 pixel title strip; subtracting 1 skips
+            // the header row. Example: height 200 gives rows of 30; y = 70 maps to item 0.
+            int item_index = (y - 20) / itemHeight - 1;
             // Indexes outside the item range, including title or header clicks, go to the base
             // handler.
             if (SED.SpecialRank.GetSingleSepcialRankByType(SpecialRankType.CancelBuy) != null)

@@ -83,15 +83,15 @@ namespace BRITEZA.XTrend.GDI
 
 
         /// <summary>
-        /// Maps a click height to a rank item; y / rowHeight - 2 skips the title band and header
-        /// slot, e.g. height 140 gives rowHeight 20, so y 45 is item 0.
+        /// Maps a click height to a rank item; (y - 20) / rowHeight - 1 skips the title band and
+        /// header slot, e.g. height 140 gives rowHeight 20, so y 45 is item 0.
         /// </summary>
         public override SecurityData GetSecurityData(int height, int y)
         {
             int rankHeaderHeight = height - 20;
             int rowHeight = rankHeaderHeight / 6;
 
-            int index = y / rowHeight - 2;
+            int index = (y - 20) / rowHeight - 1;
 
             if (Data.SED.SpecialRank.GetSingleSepcialRankByType(SpecialRankType.SingleCancelSell) != null)
             {

@@ -79,15 +79,15 @@ namespace BRITEZA.XTrend.GDI
 
 
         /// <summary>
-        /// Inverse of the row layout in OnDraw: subtracting 2 skips the title and header slots so
-        /// the first data row maps to item 0.
+        /// Inverse of the row layout in OnDraw: below the 20 pixel title band, subtracting 1 skips
+        /// the header slot so the first data row maps to item 0.
         /// </summary>
         public override SecurityData GetSecurityData(int height, int y)
         {
             int rankHeaderHeight = height - 20;
             int rowHeight = rankHeaderHeight / 6;
 
-            int index = y / rowHeight - 2;
+            int index = (y - 20) / rowHeight - 1;
 
             // Only when the ranking exists and the index is inside it is a security returned;
             // otherwise the base class decides.
