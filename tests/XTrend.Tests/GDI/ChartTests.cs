@@ -198,5 +198,26 @@ namespace XTrend.Tests.GDI
                 Assert.Null(picked);
             }
         }
+
+        private class EntrustView : MarketPriceEntrustView
+        {
+            public void Wheel(int delta)
+            {
+                OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, 10, 60, delta));
+            }
+        }
+
+        [Fact]
+        public void OrderListWhoseRowsAllShowStaysAtItsTopOnAWheelTurn()
+        {
+            using (EntrustView view = new EntrustView())
+            {
+                view.Size = new Size(300, 200);
+                view.Draw();
+                view.Wheel(120);
+                view.Wheel(-120);
+                Assert.Equal(0, view.Diagram.StartIndex);
+            }
+        }
     }
 }
