@@ -71,14 +71,14 @@ namespace BRITEZA.XTrend.GDI
         /// <param name="e"></param>
         protected override void OnMouseWheel(MouseEventArgs e)
         {
-            if (e.Delta < 0)
+            if (e.Delta < 0 && jvScrollBar1.Value < Diagram.Count - Diagram.MaxRowNum)
             {
                 jvScrollBar1.Value = jvScrollBar1.Value + 1;
                 Diagram.StartIndex = jvScrollBar1.Value;
                 
                 Draw();
             }
-            if (e.Delta > 0)
+            if (e.Delta > 0 && jvScrollBar1.Value > 0)
             {
                 jvScrollBar1.Value = jvScrollBar1.Value - 1;
                 Diagram.StartIndex = jvScrollBar1.Value;

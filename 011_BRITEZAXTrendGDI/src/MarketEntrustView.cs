@@ -297,16 +297,15 @@ namespace BRITEZA.XTrend.GDI
 
         protected override void OnMouseWheel(MouseEventArgs e)
         {
-            // One row per wheel notch event. An overshooting StartIndex is pulled back to the last
-            // full page by the next InitialBounds.
-            if (e.Delta < 0)
+            // One row per wheel notch event, within 0..Count - MaxRowNum.
+            if (e.Delta < 0 && jvScrollBar1.Value < Diagram.Count - Diagram.MaxRowNum)
             {
                 jvScrollBar1.Value = jvScrollBar1.Value + 1;
                 Diagram.StartIndex = this.jvScrollBar1.Value;
                 this.Draw();
 
             }
-            if (e.Delta > 0)
+            if (e.Delta > 0 && jvScrollBar1.Value > 0)
             {
                 jvScrollBar1.Value = jvScrollBar1.Value - 1;
                 Diagram.StartIndex = this.jvScrollBar1.Value;
