@@ -57,13 +57,18 @@ namespace BRITEZA.XTrend.Modules
 
         private void GetDataAndDraw()
         {
-            // The first delegate only fetches and stores the result in the field; all drawing is
-            // in the second, which reads that field.
+            // The first delegate only fetches; the second stores the result in the field and
+            // draws, unless a newer load has replaced the graph control meanwhile.
+            string requestedID = securityID;
+            ZedGraph.ZedGraphControl requestedControl = britezaGraphControl1;
+            SortedList<int, float> fetched = null;
             FOO.ExecuteAsync(new BRITEZA.XTrend.Common.Action(delegate()
             {
-                profitPerShareDiagram = RemotingService.GetOrganizationResearcher().GetProfitPerShareDiagram(securityID);
+                fetched = RemotingService.GetOrganizationResearcher().GetProfitPerShareDiagram(requestedID);
             }), new BRITEZA.XTrend.Common.Action(delegate()
             {
+                if (requestedControl != britezaGraphControl1) return;
+                profitPerShareDiagram = fetched;
                 // A null result leaves the empty pane set up by InitProfitPerShareDiagram on
                 // screen.
                 if (profitPerShareDiagram != null)
