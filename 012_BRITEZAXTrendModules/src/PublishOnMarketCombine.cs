@@ -188,18 +188,18 @@ namespace BRITEZA.XTrend.Modules
             string sURL = "http://{0}/{1}";
             sURL = string.Format(sURL, Resx.GetObject<string>("RSS").TrimEnd('/'),
                                                         url.TrimStart('/'));
-            // The "?" is added only here, so classId has to come before any parameter joined with
-            // "&".
+            // classId, when set, adds the "?", so it has to come before any parameter joined with
+            // "&"; without it the first parameter below adds the "?".
             if (!string.IsNullOrEmpty(classId))
             {
                 sURL = string.Format("{0}?{1}{2}", sURL, "classid=", classId);
             }
             if (!string.IsNullOrEmpty(urlSearchItem))
             {
-                sURL = string.Format("{0}&{1}", sURL, urlSearchItem);
+                sURL = string.Format("{0}{1}{2}", sURL, sURL.Contains("?") ? "&" : "?", urlSearchItem);
             }
 
-            sURL = string.Format("{0}&{1}={2}&{3}={4}", sURL, "pubfrom", dt.ToString("yyyy-MM-dd"), "pubto", DateTime.Now.ToString("yyyy-MM-dd"));
+            sURL = string.Format("{0}{1}{2}={3}&{4}={5}", sURL, sURL.Contains("?") ? "&" : "?", "pubfrom", dt.ToString("yyyy-MM-dd"), "pubto", DateTime.Now.ToString("yyyy-MM-dd"));
 
             // startIndex is 1-based: (20 × pageCurrent) + 1, so page index 2 starts at item 41.
             sURL = string.Format("{0}&{1}&{2}", sURL, "size=" + this.pageSize,
@@ -231,10 +231,10 @@ namespace BRITEZA.XTrend.Modules
                 }
                 if (!string.IsNullOrEmpty(urlSearchItem))
                 {
-                    sURL = string.Format("{0}&{1}", sURL, urlSearchItem);
+                    sURL = string.Format("{0}{1}{2}", sURL, sURL.Contains("?") ? "&" : "?", urlSearchItem);
                 }
 
-                sURL = string.Format("{0}&{1}={2}&{3}={4}", sURL, "pubfrom", dt.ToString("yyyy-MM-dd"), "pubto", DateTime.Now.ToString("yyyy-MM-dd"));
+                sURL = string.Format("{0}{1}{2}={3}&{4}={5}", sURL, sURL.Contains("?") ? "&" : "?", "pubfrom", dt.ToString("yyyy-MM-dd"), "pubto", DateTime.Now.ToString("yyyy-MM-dd"));
 
                 max = 0;
                 // The first delegate fetches the total and the second applies it to the pager. max
