@@ -192,6 +192,36 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void DownloadManagerTogglesTheClickedReportOfASortedList()
+        {
+            SignedIn();
+            ReportDownloadInfo.Clear();
+            ReportDownloadInfo.AddItem(new ReportDownloadItem("浦发银行(600000)：息差企稳，维持“买入”评级", "/reports/202403/1037.pdf", "921600", "1037"));
+            ReportDownloadInfo.AddItem(new ReportDownloadItem("招商银行(600036)：零售优势稳固", "/reports/202403/1038.pdf", "512000", "1038"));
+            string clicked = null;
+            using (Timer user = new Timer { Interval = 100 })
+            {
+                user.Tick += delegate
+                {
+                    foreach (DownloadManager form in Application.OpenForms.OfType<DownloadManager>().Where(f => f.Visible).ToList())
+                    {
+                        // sorted by 大小, the smaller (later added) report first, then its 选择 unticked (added reports come ticked)
+                        DataGridView grid = (DataGridView)form.Controls.Find("jDataGridView1", true)[0];
+                        grid.Sort(grid.Columns[1], System.ComponentModel.ListSortDirection.Ascending);
+                        typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(grid, new object[] { new DataGridViewCellEventArgs(2, 0) });
+                        clicked = Convert.ToString(grid.Rows[0].Cells[0].Value);
+                        form.Close();
+                    }
+                };
+                user.Start();
+                workItem.Commands["ReportDownLoadManage"].Execute();
+            }
+            Assert.Equal("招商银行(600036)：零售优势稳固", clicked);
+            Assert.Equal(new[] { clicked }, ReportDownloadInfo.ReportDownloadDataTable.Cast<BRITEZA.XTrend.Data.DSet.ReportDownloadRow>().Where(r => !r.Chk).Select(r => r.Title));
+        }
+
+        [Fact]
         public void LatestAnnouncementsListTodaysAnnouncements()
         {
             SignedIn();
