@@ -148,15 +148,17 @@ namespace BRITEZA.XTrend.Modules
 
                         try
                         {
+                            DataTable indexTable = null;
                             BRITEZA.XTrend.Common.Action action = delegate()
                             {
                                 // Progress shows step 1 of 2 while the remote call runs; the
                                 // completion delegate closes it with step 2 of 2.
                                 this.viewController.SetProgress(1, 2, "正在获取指数技术指标数据");
 
-                                // The result goes into the shared dt field, and the completion
-                                // delegate reads it from there. A later load overwrites it.
-                                this.dt = RemotingService.GetStaticsAnalysis().GetIndexTechniqueList(selectDate);
+                                // The result goes into this load's own table, which the
+                                // completion delegate reads; the shared dt field only keeps the
+                                // latest one.
+                                this.dt = indexTable = RemotingService.GetStaticsAnalysis().GetIndexTechniqueList(selectDate);
                             };
 
                             // The fetch and the grid update are passed as separate delegates, so
@@ -167,7 +169,7 @@ namespace BRITEZA.XTrend.Modules
                                 // Rows are sorted ascending on the "涨跌幅（%）" column, so every table
                                 // the service returns must carry a column with exactly that name,
                                 // or building the DataView throws.
-                                this.marketGridView.MarketGridViewInstance.DV = new DataView(dt, string.Empty, "涨跌幅（%）", DataViewRowState.CurrentRows);
+                                this.marketGridView.MarketGridViewInstance.DV = new DataView(indexTable, string.Empty, "涨跌幅（%）", DataViewRowState.CurrentRows);
 
                                 this.marketGridView.MarketGridViewInstance.Columns[0].Visible = false;
                                 this.marketGridView.MarketGridViewInstance.Columns[1].Visible = false;
@@ -237,6 +239,7 @@ namespace BRITEZA.XTrend.Modules
                             #region 开线程；获取数据
                             try
                             {
+                                DataTable shareTable = null;
                                 BRITEZA.XTrend.Common.Action action = delegate()
                                 {
                                     this.viewController.SetProgress(1, 2, "正在获取个股技术指标数据");
@@ -245,12 +248,12 @@ namespace BRITEZA.XTrend.Modules
                                     // exchange 1, Industry, "CNAEquity". That way the search
                                     // button's first reload gives the same table as this first
                                     // load.
-                                    this.dt = RemotingService.GetStaticsAnalysis().GetStockTechniqueList(1, BRITEZA.RENRILIN.Remoting.CategoryType.Industry, "CNAEquity", selectDate);
+                                    this.dt = shareTable = RemotingService.GetStaticsAnalysis().GetStockTechniqueList(1, BRITEZA.RENRILIN.Remoting.CategoryType.Industry, "CNAEquity", selectDate);
                                 };
 
                                 BRITEZA.XTrend.Common.FOO.ExecuteAsync(action, delegate()
                                 {
-                                    this.marketGridView.MarketShareGridViewwInstance.DV = new DataView(dt, string.Empty, "涨跌幅（%）", DataViewRowState.CurrentRows);
+                                    this.marketGridView.MarketShareGridViewwInstance.DV = new DataView(shareTable, string.Empty, "涨跌幅（%）", DataViewRowState.CurrentRows);
                                     this.marketGridView.MarketShareGridViewwInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
 
                                     // The second column of the stock table is hidden, as in the
@@ -312,17 +315,18 @@ namespace BRITEZA.XTrend.Modules
                         #region 开线程；获取数据
                         try
                         {
+                            DataTable shareTable = null;
                             BRITEZA.XTrend.Common.Action action2 = delegate()
                             {
                                 this.viewController.SetProgress(1, 2, "正在获取个股技术指标数据");
 
                                 // The category value is passed to the service as its string form.
-                                this.dt = RemotingService.GetStaticsAnalysis().GetStockTechniqueList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.Industry, e.Value.ToString(), selectDate);
+                                this.dt = shareTable = RemotingService.GetStaticsAnalysis().GetStockTechniqueList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.Industry, e.Value.ToString(), selectDate);
                             };
 
                             BRITEZA.XTrend.Common.FOO.ExecuteAsync(action2, delegate()
                             {
-                                this.marketGridView.MarketShareGridViewwInstance.DV = new DataView(dt, string.Empty, "涨跌幅（%）", DataViewRowState.CurrentRows);
+                                this.marketGridView.MarketShareGridViewwInstance.DV = new DataView(shareTable, string.Empty, "涨跌幅（%）", DataViewRowState.CurrentRows);
                                 this.marketGridView.MarketShareGridViewwInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
 
                                 this.marketGridView.MarketShareGridViewwInstance.Columns[1].Visible = false;
@@ -365,18 +369,19 @@ namespace BRITEZA.XTrend.Modules
 
                         try
                         {
+                            DataTable shareTable = null;
                             BRITEZA.XTrend.Common.Action action2 = delegate()
                             {
                                 this.viewController.SetProgress(1, 2, "正在获取个股技术指标数据");
 
                                 // The Board overload takes the list of exchange/ID pairs in place
                                 // of a category value string.
-                                this.dt = RemotingService.GetStaticsAnalysis().GetStockTechniqueList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.Board, list, selectDate);
+                                this.dt = shareTable = RemotingService.GetStaticsAnalysis().GetStockTechniqueList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.Board, list, selectDate);
                             };
 
                             BRITEZA.XTrend.Common.FOO.ExecuteAsync(action2, delegate()
                             {
-                                this.marketGridView.MarketShareGridViewwInstance.DV = new DataView(dt, string.Empty, "涨跌幅（%）", DataViewRowState.CurrentRows);
+                                this.marketGridView.MarketShareGridViewwInstance.DV = new DataView(shareTable, string.Empty, "涨跌幅（%）", DataViewRowState.CurrentRows);
                                 this.marketGridView.MarketShareGridViewwInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
 
                                 this.marketGridView.MarketShareGridViewwInstance.Columns[1].Visible = false;
@@ -425,16 +430,17 @@ namespace BRITEZA.XTrend.Modules
 
                         try
                         {
+                            DataTable indexTable = null;
                             BRITEZA.XTrend.Common.Action action = delegate()
                             {
                                 this.viewController.SetProgress(1, 2, "正在获取指数技术指标数据");
 
-                                this.dt = RemotingService.GetStaticsAnalysis().GetIndexTechniqueList(selectDate);
+                                this.dt = indexTable = RemotingService.GetStaticsAnalysis().GetIndexTechniqueList(selectDate);
                             };
 
                             BRITEZA.XTrend.Common.FOO.ExecuteAsync(action, delegate()
                             {
-                                this.marketGridView.MarketGridViewInstance.DV = new DataView(dt, string.Empty, "涨跌幅（%）", DataViewRowState.CurrentRows);
+                                this.marketGridView.MarketGridViewInstance.DV = new DataView(indexTable, string.Empty, "涨跌幅（%）", DataViewRowState.CurrentRows);
 
                                 this.marketGridView.MarketGridViewInstance.Columns[0].Visible = false;
                                 this.marketGridView.MarketGridViewInstance.Columns[1].Visible = false;
@@ -490,16 +496,17 @@ namespace BRITEZA.XTrend.Modules
                                 #region 开线程；获取数据
                                 try
                                 {
+                                    DataTable shareTable = null;
                                     BRITEZA.XTrend.Common.Action action = delegate()
                                     {
                                         this.viewController.SetProgress(1, 2, "正在获取个股技术指标数据");
 
-                                        this.dt = RemotingService.GetStaticsAnalysis().GetStockTechniqueList(args.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.Industry, args.Value.ToString(), selectDate);
+                                        this.dt = shareTable = RemotingService.GetStaticsAnalysis().GetStockTechniqueList(args.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.Industry, args.Value.ToString(), selectDate);
                                     };
 
                                     BRITEZA.XTrend.Common.FOO.ExecuteAsync(action, delegate()
                                     {
-                                        this.marketGridView.MarketShareGridViewwInstance.DV = new DataView(dt, string.Empty, "涨跌幅（%）", DataViewRowState.CurrentRows);
+                                        this.marketGridView.MarketShareGridViewwInstance.DV = new DataView(shareTable, string.Empty, "涨跌幅（%）", DataViewRowState.CurrentRows);
                                         this.marketGridView.MarketShareGridViewwInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
 
                                         this.marketGridView.MarketShareGridViewwInstance.Columns[1].Visible = false;
@@ -562,15 +569,16 @@ namespace BRITEZA.XTrend.Modules
                 #region 开线程；获取数据
                 try
                 {
+                    DataTable indexTable = null;
                     BRITEZA.XTrend.Common.Action action = delegate()
                     {
                         this.viewController.SetProgress(1, 2, "正在获取指数技术指标数据");
-                        this.dt = RemotingService.GetStaticsAnalysis().GetIndexTechniqueList(selectDate);
+                        this.dt = indexTable = RemotingService.GetStaticsAnalysis().GetIndexTechniqueList(selectDate);
                     };
 
                     BRITEZA.XTrend.Common.FOO.ExecuteAsync(action, delegate()
                     {
-                        this.marketGridView.MarketGridViewInstance.DV = new DataView(dt, string.Empty, "涨跌幅（%）", DataViewRowState.CurrentRows);
+                        this.marketGridView.MarketGridViewInstance.DV = new DataView(indexTable, string.Empty, "涨跌幅（%）", DataViewRowState.CurrentRows);
 
                         this.marketGridView.MarketGridViewInstance.Columns[0].Visible = false;
                         this.marketGridView.MarketGridViewInstance.Columns[1].Visible = false;
