@@ -43,19 +43,20 @@ namespace BRITEZA.XTrend.Modules
                 // Alt must be the only modifier held; Ctrl+Alt+Insert is ignored.
                 if (e.KeyCode == Keys.Insert && Control.ModifierKeys == Keys.Alt)
                 {
-                    // Same in-place 上交所/深交所 swap as the context menu, applied before the watchlist
-                    // insert.
-                    if (focusExchange == (byte)ExchangeType.上交所)
+                    // Same 上交所/深交所 swap as the context menu, in a local copy, applied before the
+                    // watchlist insert.
+                    byte exchange = focusExchange;
+                    if (exchange == (byte)ExchangeType.上交所)
                     {
-                        focusExchange = (byte)ExchangeType.深交所;
+                        exchange = (byte)ExchangeType.深交所;
                     }
-                    else if (focusExchange == (byte)ExchangeType.深交所)
+                    else if (exchange == (byte)ExchangeType.深交所)
                     {
-                        focusExchange = (byte)ExchangeType.上交所;
+                        exchange = (byte)ExchangeType.上交所;
                     }
 
                     // A false result is taken to mean the stock is already in the watchlist.
-                    bool isExists = RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, operController.Identity.UserID, focusSecurityId, focusSecurityName, focusExchange);
+                    bool isExists = RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, operController.Identity.UserID, focusSecurityId, focusSecurityName, exchange);
                     if (!isExists)
                     {
                         MessageBox.Show("此股票已经加入我的自选股，请先剔除再加入！");
@@ -268,31 +269,32 @@ namespace BRITEZA.XTrend.Modules
                 this.contextMenuStrip.Items.Add("行情", null, (sender, e) =>
                 {
                     // Swaps the 上交所 and 深交所 codes before the quote jump; any other exchange value
-                    // passes through unchanged. The swap writes back into focusExchange, so it
-                    // stays correct only until CellMouseDown or RowEnter reloads the field from
-                    // the row.
-                    if (focusExchange == (byte)ExchangeType.上交所)
+                    // passes through unchanged. The swap is made in a local copy, so focusExchange
+                    // keeps the row's code.
+                    byte exchange = focusExchange;
+                    if (exchange == (byte)ExchangeType.上交所)
                     {
-                        focusExchange = (byte)ExchangeType.深交所;
+                        exchange = (byte)ExchangeType.深交所;
                     }
-                    else if (focusExchange == (byte)ExchangeType.深交所)
+                    else if (exchange == (byte)ExchangeType.深交所)
                     {
-                        focusExchange = (byte)ExchangeType.上交所;
+                        exchange = (byte)ExchangeType.上交所;
                     }
-                    Common.Custom.Data.SetCurrent(focusExchange, focusSecurityId);
+                    Common.Custom.Data.SetCurrent(exchange, focusSecurityId);
                     linkController.JumpTo(FN.Real);
                 });
                 this.contextMenuStrip.Items.Add("加入到自选股", null, (sender, e) =>
                 {
-                    if (focusExchange == (byte)ExchangeType.上交所)
+                    byte exchange = focusExchange;
+                    if (exchange == (byte)ExchangeType.上交所)
                     {
-                        focusExchange = (byte)ExchangeType.深交所;
+                        exchange = (byte)ExchangeType.深交所;
                     }
-                    else if (focusExchange == (byte)ExchangeType.深交所)
+                    else if (exchange == (byte)ExchangeType.深交所)
                     {
-                        focusExchange = (byte)ExchangeType.上交所;
+                        exchange = (byte)ExchangeType.上交所;
                     }
-                    bool isExists = RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, operController.Identity.UserID, focusSecurityId, focusSecurityName, focusExchange);
+                    bool isExists = RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, operController.Identity.UserID, focusSecurityId, focusSecurityName, exchange);
                     if (!isExists)
                     {
                         MessageBox.Show("此股票已经加入我的自选股，请先剔除再加入！");
