@@ -160,7 +160,7 @@ namespace BRITEZA.XTrend.Modules
             {
                 foreach (DataGridViewRow l_dgvr in jDataGridView.Rows)
                 {
-                    if (Convert.ToDateTime(l_dgvr.Cells[4].Value) != DateTime.MinValue)
+                    if (!Convert.IsDBNull(l_dgvr.Cells[4].Value) && Convert.ToDateTime(l_dgvr.Cells[4].Value) != DateTime.MinValue)
                     {
                     }
                 }
