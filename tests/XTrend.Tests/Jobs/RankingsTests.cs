@@ -74,6 +74,20 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void TheExpertRankingsSearchFetchesTheChosenRange()
+        {
+            Control view = Node("Statistics", "S101");
+            ProfitGridView grid = Shell.Find<ProfitGridView>(Assert.IsType<ExpertOrder>(view));
+            Func<string> rows = () => string.Join(";", grid.DV.Table.Rows.Cast<System.Data.DataRow>().Select(r => string.Join(",", r.ItemArray)));
+            Assert.True(Shell.Until(() => grid.DV != null && grid.DV.Count > 0));
+            string lastDay = rows();
+            // 开始时间 back to the first day of accounts.csv, then 查询
+            ((DateTimePicker)view.Controls.Find("dateBegin", true).Single()).Value = new DateTime(2024, 1, 12);
+            ((Button)view.Controls.Find("btnSearch", true).Single()).PerformClick();
+            Assert.True(Shell.Until(() => grid.DV != null && grid.DV.Count > 0 && rows() != lastDay));
+        }
+
+        [Fact]
         public void GoalUpRangeListsTheSharesOfTheChosenMarket()
         {
             Control view = Node("Statistics", "S202");
