@@ -43,6 +43,32 @@ namespace XTrend.Tests.Data
         }
 
         [Fact]
+        public void DeletingTheSavedParametersRemovesEverySave()
+        {
+            string file = Path.Combine(Application.StartupPath, "GuideParameters.xml");
+            byte[] original = File.Exists(file) ? File.ReadAllBytes(file) : null;
+            try
+            {
+                // Saved twice, then 恢复默认
+                File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Data>"
+                    + "<GuideName GuideName=\"BRITEZA.XTrend.Data.MA\">"
+                    + "<BRITEZA.XTrend.Data.MA FormulaName1=\"MA1\" Parameters1=\"3\" />"
+                    + "<BRITEZA.XTrend.Data.MA FormulaName1=\"MA1\" Parameters1=\"2\" />"
+                    + "</GuideName></Data>");
+                BRITEZA.XTrend.Modules.GuideDataConfig config = new BRITEZA.XTrend.Modules.GuideDataConfig();
+                config.DeleteData("BRITEZA.XTrend.Data.MA");
+
+                Assert.False(config.IsLock("BRITEZA.XTrend.Data.MA"));
+                Assert.Equal(new[] { 5 }, new xmlGuideLoad().LoadFromXML("BRITEZA.XTrend.Data.MA").GetItem("MA1").FormulaData.Parameters);
+            }
+            finally
+            {
+                if (original != null) File.WriteAllBytes(file, original);
+                else File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void GuidesAreListedByTheirPane()
         {
             Assert.Contains(typeof(MA), Guide.GetTypes(GuideTargetType.Price));
