@@ -268,28 +268,30 @@ namespace BRITEZA.XTrend.Modules
 
                 this.contextMenuStrip.Items.Add("行情", null, (Sender, e) =>
                 {
-                    if (this.focusExchange == 1)
+                    byte exchange = this.focusExchange;
+                    if (exchange == 1)
                     {
-                        this.focusExchange = 2;
+                        exchange = 2;
                     }
-                    else if (this.focusExchange == 2)
+                    else if (exchange == 2)
                     {
-                        this.focusExchange = 1;
+                        exchange = 1;
                     }
-                    Custom.Data.SetCurrent(this.focusExchange, this.focusSecurityId);
+                    Custom.Data.SetCurrent(exchange, this.focusSecurityId);
                     this.linkController.JumpTo(FN.Real);
                 });
                 this.contextMenuStrip.Items.Add("加入到自选股", null, (Sender, e) =>
                 {
-                    if (this.focusExchange == 1)
+                    byte exchange = this.focusExchange;
+                    if (exchange == 1)
                     {
-                        this.focusExchange = 2;
+                        exchange = 2;
                     }
-                    else if (this.focusExchange == 2)
+                    else if (exchange == 2)
                     {
-                        this.focusExchange = 1;
+                        exchange = 1;
                     }
-                    bool addresult = this.RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, this.operController.Identity.UserID, this.focusSecurityId, this.focusSecurityName, this.focusExchange);
+                    bool addresult = this.RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, this.operController.Identity.UserID, this.focusSecurityId, this.focusSecurityName, exchange);
                     if (!addresult)
                     {
                         MessageBox.Show("此股票已经加入我的自选股，请先剔除再加入！");
