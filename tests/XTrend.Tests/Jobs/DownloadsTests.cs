@@ -94,6 +94,32 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void TheDayAndMinuteBarsAreDownloadedInOneRun()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            Shell.SignIn(workItem);
+            File.Delete(BaseFile("Data", "2", "DayKLine", "000001.db"));
+            File.Delete(BaseFile("Data", "2", "MinuteKLine", "000001.db"));
+            string message = null;
+
+            Modal(() => workItem.Commands["DownLoadData"].Execute(), dialog =>
+            {
+                ((CheckBox)dialog.Controls.Find("jCheckBoxDay", true)[0]).Checked = true;
+                ((CheckBox)dialog.Controls.Find("jCheckBoxMinute", true)[0]).Checked = true;
+                Button begin = (Button)dialog.Controls.Find("jButtonBegin", true)[0];
+                begin.PerformClick();
+                Label done = (Label)dialog.Controls.Find("jLabelMessage", true)[0];
+                Shell.Until(() => done.Text == "下载完成！");
+                message = done.Text;
+                // (A run that stalls keeps the dialog from closing; let it close so the test fails.)
+                dialog.Controls.Find("jButtonClose", true)[0].Enabled = true;
+            });
+            Assert.Equal("下载完成！", message);
+            Assert.NotEmpty(KLineDataManager.ReadKLineData(new SecurityData(2, "000001"), 1).Items);
+            Assert.NotEmpty(KLineDataManager.ReadKLineData(new SecurityData(2, "000001"), 2).Items);
+        }
+
+        [Fact]
         public void TheWatchlistsAndColourSchemeAreBackedUpAndRestoredFromTheBackupFolder()
         {
             AppWorkItem workItem = Shell.NewWorkItem();
