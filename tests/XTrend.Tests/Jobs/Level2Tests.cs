@@ -112,6 +112,26 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void ARefreshedIndustryRankShowsTheNewTurnover()
+        {
+            AppWorkItem workItem = Shell.SignedIn();
+            workItem.Commands["L2Total"].Execute();
+            L2TotalView view = workItem.Items.Get<L2TotalView>("_view_L2Total");
+            Assert.True(Shell.Until(() => Grid(view, "dgvIndustryRank").Rows.Count > 0));
+            // a later reply (the refresh during trading) with the busiest industry's turnover grown
+            BRITEZA.XTrend.Data.IndustryRank served = Custom.Data[1].IndustryRank;
+            BRITEZA.XTrend.Data.IndustryRank later = new BRITEZA.XTrend.Data.IndustryRank { SecurityExchange = served.SecurityExchange, Items = (BRITEZA.XTrend.Data.IndustryRankItem[])served.Items.Clone() };
+            string busiest = later.Items.OrderByDescending(i => i.IndustryHandRate).First().IndustryCode;
+            for (int i = 0; i < later.Items.Length; i++)
+                if (later.Items[i].IndustryCode == busiest) later.Items[i].IndustryHandRate = 1.5f;
+            Shell.Find<IndustryRankView>(view).OnIndustryRankResponse(this, new BRITEZA.XTrend.Data.ResponseEventArgs<BRITEZA.XTrend.Data.IndustryRank>(later, true));
+            DataGridViewRow top = Grid(view, "dgvIndustryRank").Rows[0];
+            Assert.Equal(busiest, Convert.ToString(top.Cells[0].Value));
+            Assert.Equal(1.5, Convert.ToDouble(top.Cells[2].Value), 3);
+            view.Close();
+        }
+
+        [Fact]
         public void TheInTradingScanShowsTheLevel2Strip()
         {
             AppWorkItem workItem = Shell.SignedIn();
