@@ -200,8 +200,9 @@ namespace BRITEZA.XTrend.Modules
             // This second delegate reads kMinedData as set by the first one, so it must run after
             // the first finishes.
             KMinedRealTimeData realtimeData = Custom.Data.SED.KMinedRealTimeDataList[ksecritexchange, ksecuritID];
-            // Today's live money flow is appended as one item dated with the trading day. Without
-            // live data, only the history is stored and drawn.
+            // Today's live money flow is appended as one item dated with the trading day, or
+            // replaces today's item of a cached list. Without live data, only the history is
+            // stored and drawn.
             if (realtimeData != null)
             {
               KMinedDataVolumeIntervalItem item = new KMinedDataVolumeIntervalItem();
@@ -215,7 +216,11 @@ namespace BRITEZA.XTrend.Modules
               item.MoneyFlow7 = realtimeData.MoneyFlow7;
               kMinedData.SecurityID = ksecuritID;
               kMinedData.SecurityExchange = ksecritexchange;
-              kMinedData.Add(item);
+              int last = kMinedData.Count - 1;
+              if (last >= 0 && kMinedData[last].TradeDate == item.TradeDate)
+                kMinedData[last] = item;
+              else
+                kMinedData.Add(item);
             }
             // Storing the list back lets the next request for this security skip the remote fetch.
             Custom.Data.SED.KMinedVolumeIntervalDataList.Add( 
@@ -265,7 +270,11 @@ namespace BRITEZA.XTrend.Modules
               item.BigSellTradeValue = realtimeData.BigSellTradeValue;
               item.MiddleSellTradeValue = realtimeData.MiddleSellTradeValue;
               item.SmallSellTradeValue = realtimeData.SmallSellTradeValue;
-              kMinedVolumeData.Add(item);
+              int last = kMinedVolumeData.Count - 1;
+              if (last >= 0 && kMinedVolumeData[last].TradeDate == item.TradeDate)
+                kMinedVolumeData[last] = item;
+              else
+                kMinedVolumeData.Add(item);
             }
             Custom.Data.SED.KMinedVolumeDataList.Add(
                 kMinedVolumeData );
