@@ -192,10 +192,14 @@ namespace BRITEZA.XTrend.Modules
                             kmvitem.FlowOutValue = tempData.FlowOutValue;
 
                             // Appends today's item only if the series belongs to the captured
-                            // security.
+                            // security; today's item of a cached series is replaced.
                             if (kMinedData.SecurityExchange == ksecritexchange && kMinedData.SecurityID == ksecuritID)
                             {
-                                kMinedData.Add(kmvitem);
+                                int last = kMinedData.Count - 1;
+                                if (last >= 0 && kMinedData[last].TradeDate == kmvitem.TradeDate)
+                                    kMinedData[last] = kmvitem;
+                                else
+                                    kMinedData.Add(kmvitem);
                                 Custom.Data.SED.KMinedValueDataList.Add(new BRITEZA.XTrend.Data.KMinedValueData[] { kMinedData });
 
                             }
