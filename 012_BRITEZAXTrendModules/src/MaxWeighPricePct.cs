@@ -47,14 +47,14 @@ namespace BRITEZA.XTrend.Modules
                 if (e.KeyCode == Keys.Insert && Control.ModifierKeys == Keys.Alt)
                 {
                     // Market codes 1 and 2 are swapped before use, and any other value passes
-                    // through unchanged. The field itself is overwritten, so the next read starts
-                    // from the swapped value.
-                    if (focusExchange == 1)
-                        focusExchange = 2;
-                    else if (focusExchange == 2)
-                        focusExchange = 1;
+                    // through unchanged. The field itself keeps the code read from the row.
+                    byte exchange = focusExchange;
+                    if (exchange == 1)
+                        exchange = 2;
+                    else if (exchange == 2)
+                        exchange = 1;
                     // A false result is taken to mean the stock is already in the user's pool.
-                    bool b = RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, operController.Identity.UserID, focusSecurityId, focusSecurityName, focusExchange);
+                    bool b = RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, operController.Identity.UserID, focusSecurityId, focusSecurityName, exchange);
                     if (!b)
                     {
                         MessageBox.Show("此股票已经加入我的自选股，请先剔除再加入！");
@@ -381,20 +381,22 @@ namespace BRITEZA.XTrend.Modules
                 //2 加入到自选股
                 contextMenuStrip.Items.Add("行情", null, delegate(object sender, EventArgs e)
                 {
-                    if (focusExchange == 1)
-                        focusExchange = 2;
-                    else if (focusExchange == 2)
-                        focusExchange = 1;
-                    Custom.Data.SetCurrent(focusExchange, focusSecurityId);
+                    byte exchange = focusExchange;
+                    if (exchange == 1)
+                        exchange = 2;
+                    else if (exchange == 2)
+                        exchange = 1;
+                    Custom.Data.SetCurrent(exchange, focusSecurityId);
                     linkController.JumpTo(FN.Real);
                 });
                 contextMenuStrip.Items.Add("加入到自选股", null, delegate(object sender, EventArgs e)
                     {
-                        if (focusExchange == 1)
-                            focusExchange = 2;
-                        else if (focusExchange == 2)
-                            focusExchange = 1;
-                        bool b = RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, operController.Identity.UserID, focusSecurityId, focusSecurityName, focusExchange);
+                        byte exchange = focusExchange;
+                        if (exchange == 1)
+                            exchange = 2;
+                        else if (exchange == 2)
+                            exchange = 1;
+                        bool b = RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, operController.Identity.UserID, focusSecurityId, focusSecurityName, exchange);
                         if (!b)
                         {
                             MessageBox.Show("此股票已经加入我的自选股，请先剔除再加入！");
