@@ -187,6 +187,7 @@ namespace BRITEZA.XTrend.Modules
             }), delegate(Exception ex)
             {
                 this.viewController.SetProgress(2, 2, string.Empty);
+                this.IsInProgress = false;
                 MessageBox.Show(ex.Message);
             }, this.MaxRatingCountDetailView);
         }
