@@ -137,7 +137,7 @@ namespace StandInServer.BackEnd
                 for (int i = 0; i < Areas.Length; i++)
                 {
                     DataRow r = Account(s, Areas[i], date);
-                    list.Add(new AreaBigTypeStat { AreaID = i + 1, ReportDate = db.MarketDate(date), HolderNum = (long)D(r, "accounts"), StockVolume = (long)(D(r, "hold") * 10000), StockVolumeRate = (float)R(D(r, "hold") / FloatShares(s) * 100) });
+                    list.Add(new AreaBigTypeStat { AreaID = i + 1, ReportDate = db.MarketDate(date), HolderNum = (long)D(r, "accounts"), StockVolume = (long)(D(r, "hold") * 10000), StockVolumeRate = (float)(R(D(r, "hold") / FloatShares(s) * 100) / 100) });
                 }
             }
             return list;
@@ -198,7 +198,7 @@ namespace StandInServer.BackEnd
                 for (int i = 0; i < Areas.Length; i++)
                 {
                     double value = shares.Sum(s => D(Account(s, Areas[i], date), "hold") * Close(s, date));
-                    list.Add(new IndexAreaTypeStat { AreaID = i + 1, ReportDate = db.MarketDate(date), StockMoneyRate = (float)R(value / total * 100) });
+                    list.Add(new IndexAreaTypeStat { AreaID = i + 1, ReportDate = db.MarketDate(date), StockMoneyRate = (float)(R(value / total * 100) / 100) });
                 }
             }
             return list;
