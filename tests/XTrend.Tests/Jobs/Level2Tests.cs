@@ -92,6 +92,16 @@ namespace XTrend.Tests.Jobs
             BRITEZA.XTrend.Data.KLineDataItem bar = Custom.Data.SED.CurrentKData.KLineData.Items.Single(k => k.TradeDate == first.TradeDate);
             Assert.Equal(1, first.TradeValue / bar.TradeValue, 3);
             Assert.InRange(first.MainBuyRate, 0, 1);
+            // back on the index from another security, the panel asks again: today stays one item
+            BRITEZA.XTrend.Data.KMinedValueData series = Custom.Data.SED.KMinedValueDataList[1, "000001"];
+            Assert.True(Shell.Until(() => series[series.Count - 1].TradeDate == Custom.Data.SED.StaticInfoList.TradeDate), "today");
+            BRITEZA.XTrend.Data.KMinedValueDataItem shown = series[series.Count - 1];
+            shown.TradeValue = -1; // marks today's item as shown, to see the new one come
+            series[series.Count - 1] = shown;
+            Custom.Data.SetCurrent(1, "600000");
+            Custom.Data.SetCurrent(1, "000001");
+            Assert.True(Shell.Until(() => series[series.Count - 1].TradeValue > 0), "asked again");
+            Assert.Equal(series.Count, series.Items.Select(i => i.TradeDate).Distinct().Count());
             Custom.Data.SetCurrent(1, "600000");
         }
 
