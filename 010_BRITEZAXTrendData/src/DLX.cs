@@ -52,16 +52,19 @@ namespace BRITEZA.XTrend.Data
 
             var dlx = new float[klineData.Items.Count];
             // 偏到的第一个数据交易日期索引
-            var tdi = klineData.FindIndex(Convert.ToInt32(dt.Rows[0]["ReportDate"]), 0);
+            var tdi = dt.Rows.Count > 0 ? klineData.FindIndex(Convert.ToInt32(dt.Rows[0]["ReportDate"]), 0) : 0;
             if (tdi == -1)
             {
                 tdi = 0;
             }
 
-            // Rows are assumed to be consecutive per candle; more rows than remaining candles
-            // overrun the array and throw.
+            // Rows are assumed to be consecutive per candle; rows beyond the remaining candles
+            // are not stored.
             foreach (DataRow row in dt.Rows)
             {
+                if (tdi >= dlx.Length)
+                    break;
+
                 // A null DLX value is written as 0, not skipped.
                 if (row["DLX"].GetType() != typeof(DBNull))
                     dlx[tdi] = (float)Convert.ToDouble(row["DLX"]);

@@ -47,14 +47,14 @@ namespace BRITEZA.XTrend.Modules
                 if (e.KeyCode == Keys.Insert && Control.ModifierKeys == Keys.Alt)
                 {
                     // Market codes 1 and 2 are swapped before use, and any other value passes
-                    // through unchanged. The field itself is overwritten, so the next read starts
-                    // from the swapped value.
-                    if (focusExchange == 1)
-                        focusExchange = 2;
-                    else if (focusExchange == 2)
-                        focusExchange = 1;
+                    // through unchanged. The field itself keeps the code read from the row.
+                    byte exchange = focusExchange;
+                    if (exchange == 1)
+                        exchange = 2;
+                    else if (exchange == 2)
+                        exchange = 1;
                     // A false result is taken to mean the stock is already in the user's pool.
-                    bool b = RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, operController.Identity.UserID, focusSecurityId, focusSecurityName, focusExchange);
+                    bool b = RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, operController.Identity.UserID, focusSecurityId, focusSecurityName, exchange);
                     if (!b)
                     {
                         MessageBox.Show("此股票已经加入我的自选股，请先剔除再加入！");
@@ -168,7 +168,7 @@ namespace BRITEZA.XTrend.Modules
             DataTable dt = null;
             FOO.ExecuteAsync(delegate
             {//后台执行
-                // Set inside the background delegate and cleared only by the foreground one.
+                // Set inside the background delegate and cleared by the foreground or error one.
                 IsInProgress = true;
                 viewController.SetProgress(1, 2, "正在获取目标涨幅最大明细数据");
                 dt = RemotingService.GetOrganizationResearcher().GetMostUpRangeDetailStocks(selectedSecCode, searchPeriod);
@@ -180,6 +180,7 @@ namespace BRITEZA.XTrend.Modules
             }, delegate(Exception ex)
             {
                 viewController.SetProgress(2, 2, string.Empty);
+                IsInProgress = false;
                 MessageBox.Show(ex.Message);
             }, MaxWeighPricePctDetailView);
         }
@@ -380,20 +381,22 @@ namespace BRITEZA.XTrend.Modules
                 //2 加入到自选股
                 contextMenuStrip.Items.Add("行情", null, delegate(object sender, EventArgs e)
                 {
-                    if (focusExchange == 1)
-                        focusExchange = 2;
-                    else if (focusExchange == 2)
-                        focusExchange = 1;
-                    Custom.Data.SetCurrent(focusExchange, focusSecurityId);
+                    byte exchange = focusExchange;
+                    if (exchange == 1)
+                        exchange = 2;
+                    else if (exchange == 2)
+                        exchange = 1;
+                    Custom.Data.SetCurrent(exchange, focusSecurityId);
                     linkController.JumpTo(FN.Real);
                 });
                 contextMenuStrip.Items.Add("加入到自选股", null, delegate(object sender, EventArgs e)
                     {
-                        if (focusExchange == 1)
-                            focusExchange = 2;
-                        else if (focusExchange == 2)
-                            focusExchange = 1;
-                        bool b = RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, operController.Identity.UserID, focusSecurityId, focusSecurityName, focusExchange);
+                        byte exchange = focusExchange;
+                        if (exchange == 1)
+                            exchange = 2;
+                        else if (exchange == 2)
+                            exchange = 1;
+                        bool b = RemotingService.GetSchemaSelector().InsertStockPoolByUser(string.Empty, operController.Identity.UserID, focusSecurityId, focusSecurityName, exchange);
                         if (!b)
                         {
                             MessageBox.Show("此股票已经加入我的自选股，请先剔除再加入！");

@@ -80,6 +80,50 @@ namespace XTrend.Tests.GDI
         }
 
         [Fact]
+        public void AKLineChartShowingFewerBarsThanConfiguredKeepsTheConfiguredCount()
+        {
+            ShowSecurity(Const.ExchangeOfSHA, "600000", 10);
+            Custom.Data.SED.CurrentKData.GetKLineData(1).ResetItems(Enumerable.Range(0, 30).Select(i => new KLineDataItem
+            {
+                TradeDate = 20240101 + i, OpenPx = 10, HighPx = 11, LowPx = 9, LastPx = 10, TradeQty = 1000, TradeValue = 10000
+            }).ToArray());
+            int configured = CustomConfig.KLineElementCount;
+            try
+            {
+                CustomConfig.KLineElementCount = 100;
+                using (KChart chart = new KChart())
+                {
+                    chart.Size = new Size(620, 420);
+                    chart.Draw();
+                    // all 30 bars are shown, but the user's setting stays 100 for the next chart
+                    Assert.Equal(30, chart.XYStatus.Amount);
+                }
+                Assert.Equal(100, CustomConfig.KLineElementCount);
+            }
+            finally
+            {
+                CustomConfig.KLineElementCount = configured;
+                Config.Save();
+            }
+        }
+
+        [Fact]
+        public void FourDimensionChartOfThreeDayBarsShowsEachLetterOnEveryPriceRowItReached()
+        {
+            // A new share with three day bars A, B, C from 10 up to 12, 12 and 13: one row per 1.0.
+            SiDuKLineData data = new SiDuKLineData { MinPrice = 10, MaxPrice = 13 };
+            foreach (float high in new float[] { 12, 12, 13 })
+                data.Items.Add(new SiDuKLineDataItem { LowPx = 10, HighPx = high, OpenPx = 10, ClosePx = high });
+            FourDimCalculate calculate = new FourDimCalculate();
+            calculate.Init(3, 0, 3, 1, 3, 1, data, new RectangleF(60, 40, 300, 60), 10, 20);
+
+            FourDimSign[,] all = calculate.Signs[0].Signs;
+            Func<int, string> letters = row => new string(Enumerable.Range(0, 3).Where(x => all[x, row].IsSigned).Select(x => all[x, row].SignChar).ToArray());
+            Assert.Equal("ABC", letters(0));
+            Assert.Equal("C", letters(2));
+        }
+
+        [Fact]
         public void IntradayIndexChartCentresOnThePreviousCloseAndSpansTheDaysRange()
         {
             ShowSecurity(Const.ExchangeOfSHA, "600000", 10);
@@ -152,6 +196,27 @@ namespace XTrend.Tests.GDI
                 picked = null;
                 view.DoubleClickAt(105);
                 Assert.Null(picked);
+            }
+        }
+
+        private class EntrustView : MarketPriceEntrustView
+        {
+            public void Wheel(int delta)
+            {
+                OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, 10, 60, delta));
+            }
+        }
+
+        [Fact]
+        public void OrderListWhoseRowsAllShowStaysAtItsTopOnAWheelTurn()
+        {
+            using (EntrustView view = new EntrustView())
+            {
+                view.Size = new Size(300, 200);
+                view.Draw();
+                view.Wheel(120);
+                view.Wheel(-120);
+                Assert.Equal(0, view.Diagram.StartIndex);
             }
         }
     }

@@ -92,6 +92,16 @@ namespace XTrend.Tests.Jobs
             BRITEZA.XTrend.Data.KLineDataItem bar = Custom.Data.SED.CurrentKData.KLineData.Items.Single(k => k.TradeDate == first.TradeDate);
             Assert.Equal(1, first.TradeValue / bar.TradeValue, 3);
             Assert.InRange(first.MainBuyRate, 0, 1);
+            // back on the index from another security, the panel asks again: today stays one item
+            BRITEZA.XTrend.Data.KMinedValueData series = Custom.Data.SED.KMinedValueDataList[1, "000001"];
+            Assert.True(Shell.Until(() => series[series.Count - 1].TradeDate == Custom.Data.SED.StaticInfoList.TradeDate), "today");
+            BRITEZA.XTrend.Data.KMinedValueDataItem shown = series[series.Count - 1];
+            shown.TradeValue = -1; // marks today's item as shown, to see the new one come
+            series[series.Count - 1] = shown;
+            Custom.Data.SetCurrent(1, "600000");
+            Custom.Data.SetCurrent(1, "000001");
+            Assert.True(Shell.Until(() => series[series.Count - 1].TradeValue > 0), "asked again");
+            Assert.Equal(series.Count, series.Items.Select(i => i.TradeDate).Distinct().Count());
             Custom.Data.SetCurrent(1, "600000");
         }
 
@@ -108,6 +118,26 @@ namespace XTrend.Tests.Jobs
             Assert.All(industries, r => Assert.Contains(Convert.ToString(r.Cells[1].Value), BRITEZA.XTrend.Data.Const.DustryCodeList.Values));
             Assert.InRange(Convert.ToDouble(industries[0].Cells[2].Value), 0.2, 0.25);
             Assert.True(Shell.Until(() => Grid(view, "dgvIndustryShareRank").Rows.Count > 0));
+            view.Close();
+        }
+
+        [Fact]
+        public void ARefreshedIndustryRankShowsTheNewTurnover()
+        {
+            AppWorkItem workItem = Shell.SignedIn();
+            workItem.Commands["L2Total"].Execute();
+            L2TotalView view = workItem.Items.Get<L2TotalView>("_view_L2Total");
+            Assert.True(Shell.Until(() => Grid(view, "dgvIndustryRank").Rows.Count > 0));
+            // a later reply (the refresh during trading) with the busiest industry's turnover grown
+            BRITEZA.XTrend.Data.IndustryRank served = Custom.Data[1].IndustryRank;
+            BRITEZA.XTrend.Data.IndustryRank later = new BRITEZA.XTrend.Data.IndustryRank { SecurityExchange = served.SecurityExchange, Items = (BRITEZA.XTrend.Data.IndustryRankItem[])served.Items.Clone() };
+            string busiest = later.Items.OrderByDescending(i => i.IndustryHandRate).First().IndustryCode;
+            for (int i = 0; i < later.Items.Length; i++)
+                if (later.Items[i].IndustryCode == busiest) later.Items[i].IndustryHandRate = 1.5f;
+            Shell.Find<IndustryRankView>(view).OnIndustryRankResponse(this, new BRITEZA.XTrend.Data.ResponseEventArgs<BRITEZA.XTrend.Data.IndustryRank>(later, true));
+            DataGridViewRow top = Grid(view, "dgvIndustryRank").Rows[0];
+            Assert.Equal(busiest, Convert.ToString(top.Cells[0].Value));
+            Assert.Equal(1.5, Convert.ToDouble(top.Cells[2].Value), 3);
             view.Close();
         }
 
