@@ -29,12 +29,11 @@ namespace BRITEZA.XTrend.GDI
         }
         private string infoDate = string.Empty;
         /// <summary>
-        /// dgv, dr and dt record the grid, row and table chosen at construction. Returning to that
+        /// dgv and dr record the grid and row chosen at construction. Returning to that
         /// grid's tab reselects that row; every other tab falls back to its first row.
         /// </summary>
         private DataGridView dgv = new DataGridView();
         private DataRow dr;
-        private DataTable dt;
         /// <summary>
         /// Picks the item dated `date`, fills one table per news type, and selects that item's row
         /// in its tab. Newer list entries come first because the list is walked backwards.
@@ -88,8 +87,8 @@ namespace BRITEZA.XTrend.GDI
             InitDataGridView(this.gvJYSXX, dt2);
             InitDataGridView(this.gvYZJYBW, dt3);
             // If no item has this date, infomodel stays a fresh instance and its NType alone
-            // decides which case runs. dgv, dr and dt then keep their initial values: an
-            // unattached grid and two nulls.
+            // decides which case runs. dgv and dr then keep their initial values: an
+            // unattached grid and null.
             NewsMineInfo infomodel=new NewsMineInfo ();
             // Takes the first item in list order whose Date equals `date`. Later items with the
             // same date are not chosen here.
@@ -123,7 +122,6 @@ namespace BRITEZA.XTrend.GDI
                             this.gvHGSJ.CurrentCell = this.gvHGSJ.Rows[dt1.Rows.IndexOf(dr)].Cells[0];
                             this.dgv = this.gvHGSJ;
                             this.dr = dr;
-                            this.dt = dt1;
                             break;
                         }
                     }
@@ -138,7 +136,6 @@ namespace BRITEZA.XTrend.GDI
                             this.gvJYSXX.CurrentCell = this.gvJYSXX.Rows[dt2.Rows.IndexOf(dr)].Cells[0];
                             this.dgv = this.gvJYSXX;
                             this.dr = dr;
-                            this.dt = dt2;
                             break;
                         }
                     }
@@ -153,7 +150,6 @@ namespace BRITEZA.XTrend.GDI
                             this.gvYZJYBW.CurrentCell = this.gvYZJYBW.Rows[dt3.Rows.IndexOf(dr)].Cells[0];
                             this.dgv = this.gvYZJYBW;
                             this.dr = dr;
-                            this.dt = dt3;
                             break;
                         }
                     }
@@ -210,7 +206,10 @@ namespace BRITEZA.XTrend.GDI
                 }
             }
         }
-        private int GridRowIndex(DataGridView gv, DataRow row)
+        /// <summary>
+        /// The grid row showing `row`, wherever a sort has put it; -1 if none does.
+        /// </summary>
+        internal static int GridRowIndex(DataGridView gv, DataRow row)
         {
             foreach (DataGridViewRow gr in gv.Rows)
             {

@@ -17,11 +17,10 @@ namespace BRITEZA.XTrend.GDI
         private BRITEZA.XTrend.Data.NewsMine newsMine;
 
         /// <summary>
-        /// Row and table located for the given date during construction. They are assigned nowhere
-        /// else, so a tab switch can return only to that row. Both stay null if no row was located.
+        /// Row located for the given date during construction. They are assigned nowhere
+        /// else, so a tab switch can return only to that row. It stays null if no row was located.
         /// </summary>
         private DataRow dr;
-        private DataTable dt;
 
         private string infoUrl = string.Empty;
         private string infoTitle = string.Empty;
@@ -196,7 +195,6 @@ namespace BRITEZA.XTrend.GDI
                             gvXGXWDT.CurrentCell = gvXGXWDT.Rows[dt_xgxwdt.Rows.IndexOf(clickRow)].Cells[0];
                             dgv = gvXGXWDT;
                             dr = clickRow;
-                            dt = dt_xgxwdt;
                             break;
                         }
                     }
@@ -215,7 +213,6 @@ namespace BRITEZA.XTrend.GDI
                             gvZXGG.CurrentCell = gvZXGG.Rows[dt_zxgg.Rows.IndexOf(clickRow)].Cells[0];
                             dgv = gvZXGG;
                             dr = clickRow;
-                            dt = dt_zxgg;
                             break;
                         }
                     }
@@ -233,7 +230,6 @@ namespace BRITEZA.XTrend.GDI
                             gvYB.CurrentCell = gvYB.Rows[dt_yb.Rows.IndexOf(clickRow)].Cells[0];
                             dgv = gvYB;
                             dr = clickRow;
-                            dt = dt_yb;
                             break;
                         }
                     }
@@ -251,7 +247,6 @@ namespace BRITEZA.XTrend.GDI
                             gvXGYJBG.CurrentCell = gvXGYJBG.Rows[dt_xgyb.Rows.IndexOf(clickRow)].Cells[0];
                             dgv = gvXGYJBG;
                             dr = clickRow;
-                            dt = dt_xgyb;
                             break;
                         }
                     }
@@ -270,7 +265,6 @@ namespace BRITEZA.XTrend.GDI
                             gvGPPJLSYCSJ.CurrentCell = gvGPPJLSYCSJ.Rows[dt_gppjlsycsj.Rows.IndexOf(clickRow)].Cells[0];
                             dgv = gvGPPJLSYCSJ;
                             dr = clickRow;
-                            dt = dt_gppjlsycsj;
                             break;
                         }
                     }
@@ -340,16 +334,6 @@ namespace BRITEZA.XTrend.GDI
 
         }
 
-        private int GridRowIndex(DataGridView gv, DataRow row)
-        {
-            foreach (DataGridViewRow gr in gv.Rows)
-            {
-                DataRowView drv = gr.DataBoundItem as DataRowView;
-                if (drv != null && drv.Row == row) return gr.Index;
-            }
-            return -1;
-        }
-
         //用以在切换tab时重新定位新闻标题列表
         public event System.EventHandler TabChanged;
 
@@ -374,12 +358,12 @@ namespace BRITEZA.XTrend.GDI
                     //修正切换TAB页时可能没有定位的问题
                     if (dgv == gvGPPJLSYCSJ)
                     {
-                        // dr is looked up only inside this branch, where dgv is the grid bound
-                        // to dt.
-                        gvGPPJLSYCSJ.CurrentCell = gvGPPJLSYCSJ.Rows[GridRowIndex(gvGPPJLSYCSJ, dr)].Cells[0];
-                        infoDate = gvGPPJLSYCSJ.Rows[GridRowIndex(gvGPPJLSYCSJ, dr)].Cells["日期"].Value.ToString();
-                        infoTitle = gvGPPJLSYCSJ.Rows[GridRowIndex(gvGPPJLSYCSJ, dr)].Cells["标题"].Value.ToString();
-                        infoUrl = gvGPPJLSYCSJ.Rows[GridRowIndex(gvGPPJLSYCSJ, dr)].Cells["url"].Value.ToString();
+                        // dr is looked up only inside this branch, where dgv is the grid that
+                        // holds it.
+                        gvGPPJLSYCSJ.CurrentCell = gvGPPJLSYCSJ.Rows[ExchangeNews.GridRowIndex(gvGPPJLSYCSJ, dr)].Cells[0];
+                        infoDate = gvGPPJLSYCSJ.Rows[ExchangeNews.GridRowIndex(gvGPPJLSYCSJ, dr)].Cells["日期"].Value.ToString();
+                        infoTitle = gvGPPJLSYCSJ.Rows[ExchangeNews.GridRowIndex(gvGPPJLSYCSJ, dr)].Cells["标题"].Value.ToString();
+                        infoUrl = gvGPPJLSYCSJ.Rows[ExchangeNews.GridRowIndex(gvGPPJLSYCSJ, dr)].Cells["url"].Value.ToString();
                         this.infoUrl = "http://203.0.113.27/NewsMineA/" + infoUrl;
 
                     }
@@ -407,10 +391,10 @@ namespace BRITEZA.XTrend.GDI
                     //修正切换TAB页时可能没有定位的问题
                     if (dgv == gvXGXWDT)
                     {
-                        gvXGXWDT.CurrentCell = gvXGXWDT.Rows[GridRowIndex(gvXGXWDT, dr)].Cells[0];
-                        infoDate = gvXGXWDT.Rows[GridRowIndex(gvXGXWDT, dr)].Cells["日期"].Value.ToString();
-                        infoTitle = gvXGXWDT.Rows[GridRowIndex(gvXGXWDT, dr)].Cells["标题"].Value.ToString();
-                        infoUrl = gvXGXWDT.Rows[GridRowIndex(gvXGXWDT, dr)].Cells["url"].Value.ToString();
+                        gvXGXWDT.CurrentCell = gvXGXWDT.Rows[ExchangeNews.GridRowIndex(gvXGXWDT, dr)].Cells[0];
+                        infoDate = gvXGXWDT.Rows[ExchangeNews.GridRowIndex(gvXGXWDT, dr)].Cells["日期"].Value.ToString();
+                        infoTitle = gvXGXWDT.Rows[ExchangeNews.GridRowIndex(gvXGXWDT, dr)].Cells["标题"].Value.ToString();
+                        infoUrl = gvXGXWDT.Rows[ExchangeNews.GridRowIndex(gvXGXWDT, dr)].Cells["url"].Value.ToString();
                         this.infoUrl = "http://203.0.113.27/NewsMineA/" + infoUrl;
                     }
                     else
@@ -437,10 +421,10 @@ namespace BRITEZA.XTrend.GDI
                     //修正切换TAB页时可能没有定位的问题
                     if (dgv == gvXGYJBG)
                     {
-                        gvXGYJBG.CurrentCell = gvXGYJBG.Rows[GridRowIndex(gvXGYJBG, dr)].Cells[0];
-                        infoDate = gvXGYJBG.Rows[GridRowIndex(gvXGYJBG, dr)].Cells["日期"].Value.ToString();
-                        infoTitle = gvXGYJBG.Rows[GridRowIndex(gvXGYJBG, dr)].Cells["标题"].Value.ToString();
-                        infoUrl = gvXGYJBG.Rows[GridRowIndex(gvXGYJBG, dr)].Cells["url"].Value.ToString();
+                        gvXGYJBG.CurrentCell = gvXGYJBG.Rows[ExchangeNews.GridRowIndex(gvXGYJBG, dr)].Cells[0];
+                        infoDate = gvXGYJBG.Rows[ExchangeNews.GridRowIndex(gvXGYJBG, dr)].Cells["日期"].Value.ToString();
+                        infoTitle = gvXGYJBG.Rows[ExchangeNews.GridRowIndex(gvXGYJBG, dr)].Cells["标题"].Value.ToString();
+                        infoUrl = gvXGYJBG.Rows[ExchangeNews.GridRowIndex(gvXGYJBG, dr)].Cells["url"].Value.ToString();
                         this.infoUrl = "http://203.0.113.27/NewsMineA/" + infoUrl;
                     }
                     else
@@ -467,10 +451,10 @@ namespace BRITEZA.XTrend.GDI
                     //修正切换TAB页时可能没有定位的问题
                     if (dgv == gvYB)
                     {
-                        gvYB.CurrentCell = gvYB.Rows[GridRowIndex(gvYB, dr)].Cells[0];
-                        infoDate = gvYB.Rows[GridRowIndex(gvYB, dr)].Cells["日期"].Value.ToString();
-                        infoTitle = gvYB.Rows[GridRowIndex(gvYB, dr)].Cells["标题"].Value.ToString();
-                        infoUrl = gvYB.Rows[GridRowIndex(gvYB, dr)].Cells["url"].Value.ToString();
+                        gvYB.CurrentCell = gvYB.Rows[ExchangeNews.GridRowIndex(gvYB, dr)].Cells[0];
+                        infoDate = gvYB.Rows[ExchangeNews.GridRowIndex(gvYB, dr)].Cells["日期"].Value.ToString();
+                        infoTitle = gvYB.Rows[ExchangeNews.GridRowIndex(gvYB, dr)].Cells["标题"].Value.ToString();
+                        infoUrl = gvYB.Rows[ExchangeNews.GridRowIndex(gvYB, dr)].Cells["url"].Value.ToString();
                         this.infoUrl = "http://203.0.113.27/NewsMineA/" + infoUrl;
                     }
                     else
@@ -497,10 +481,10 @@ namespace BRITEZA.XTrend.GDI
                     //修正切换TAB页时可能没有定位的问题
                     if (dgv == gvZXGG)
                     {
-                        gvZXGG.CurrentCell = gvZXGG.Rows[GridRowIndex(gvZXGG, dr)].Cells[0];
-                        infoDate = gvZXGG.Rows[GridRowIndex(gvZXGG, dr)].Cells["日期"].Value.ToString();
-                        infoTitle = gvZXGG.Rows[GridRowIndex(gvZXGG, dr)].Cells["标题"].Value.ToString();
-                        infoUrl = gvZXGG.Rows[GridRowIndex(gvZXGG, dr)].Cells["url"].Value.ToString();
+                        gvZXGG.CurrentCell = gvZXGG.Rows[ExchangeNews.GridRowIndex(gvZXGG, dr)].Cells[0];
+                        infoDate = gvZXGG.Rows[ExchangeNews.GridRowIndex(gvZXGG, dr)].Cells["日期"].Value.ToString();
+                        infoTitle = gvZXGG.Rows[ExchangeNews.GridRowIndex(gvZXGG, dr)].Cells["标题"].Value.ToString();
+                        infoUrl = gvZXGG.Rows[ExchangeNews.GridRowIndex(gvZXGG, dr)].Cells["url"].Value.ToString();
                         this.infoUrl = "http://203.0.113.27/NewsMineA/" + infoUrl;
                     }
                     else

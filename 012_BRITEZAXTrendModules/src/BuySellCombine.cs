@@ -27,11 +27,6 @@ namespace BRITEZA.XTrend.Modules
     public class BuySellCombine : JobView
     {
         /// <summary>
-        /// Holds the latest fetched table. Each load assigns a new table here, and its bind
-        /// delegate reads the table fetched by that same load.
-        /// </summary>
-        private DataTable dt = null;
-        /// <summary>
         /// Current toolbar tab, 0 for indices and 1 for stocks. It decides which grid the search
         /// button and a category change act on.
         /// </summary>
@@ -76,7 +71,7 @@ namespace BRITEZA.XTrend.Modules
                             // The index tab reloads on every switch, unlike the stock tab.
                             FOO.ExecuteAsync(() =>
                             {
-                                this.dt = indexTable = RemotingService.GetStaticsAnalysis().GetBuySellIndexList(indexSelectPeriod, tvDate);
+                                indexTable = RemotingService.GetStaticsAnalysis().GetBuySellIndexList(indexSelectPeriod, tvDate);
                             },
                                 () =>
                                 {
@@ -98,7 +93,7 @@ namespace BRITEZA.XTrend.Modules
                             {
                                 // The default query uses exchange 1, Classified and "CNAEquity",
                                 // the same set ClassificationAccountCombine starts with.
-                                this.dt = shareTable = RemotingService.GetStaticsAnalysis().GetBuySellStockList(1, BRITEZA.RENRILIN.Remoting.CategoryType.Classified, "CNAEquity", shareSelectPeriod, tvDate);
+                                shareTable = RemotingService.GetStaticsAnalysis().GetBuySellStockList(1, BRITEZA.RENRILIN.Remoting.CategoryType.Classified, "CNAEquity", shareSelectPeriod, tvDate);
                             },
                                 () =>
                                 {
@@ -129,7 +124,7 @@ namespace BRITEZA.XTrend.Modules
                             DataTable indexTable = null;
                             FOO.ExecuteAsync(() =>
                             {
-                                this.dt = indexTable = RemotingService.GetStaticsAnalysis().GetBuySellIndexList(indexSelectPeriod, tvDate);
+                                indexTable = RemotingService.GetStaticsAnalysis().GetBuySellIndexList(indexSelectPeriod, tvDate);
                             },
                                 () =>
                                 {
@@ -188,7 +183,7 @@ namespace BRITEZA.XTrend.Modules
                             {
                                 // The exchange and value come from the picked category, not the
                                 // defaults used on first load.
-                                this.dt = shareTable = RemotingService.GetStaticsAnalysis().GetBuySellStockList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.Classified, e.Value.ToString(), shareSelectPeriod, tvDate);
+                                shareTable = RemotingService.GetStaticsAnalysis().GetBuySellStockList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.Classified, e.Value.ToString(), shareSelectPeriod, tvDate);
                             },
                                 () =>
                                 {
@@ -227,7 +222,7 @@ namespace BRITEZA.XTrend.Modules
                     DataTable indexTable = null;
                     FOO.ExecuteAsync(() =>
                     {
-                        this.dt = indexTable = RemotingService.GetStaticsAnalysis().GetBuySellIndexList(indexSelectPeriod, tvDate);
+                        indexTable = RemotingService.GetStaticsAnalysis().GetBuySellIndexList(indexSelectPeriod, tvDate);
                     },
                         () =>
                         {

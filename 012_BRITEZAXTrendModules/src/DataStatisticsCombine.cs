@@ -46,7 +46,6 @@ namespace BRITEZA.XTrend.Modules
         /// is entered.
         /// </summary>
         private int index = -1;
-        private DataTable dt = null;
         private int fetchVersion = 0;
         /// <summary>
         /// Position of the active toolbar list, 0 to 4, matching the captions assigned in the

@@ -28,11 +28,6 @@ namespace BRITEZA.XTrend.Modules
     {
         #region Field
         /// <summary>
-        /// Not used by the loads. Each load keeps the table its A fetches in a local of its own,
-        /// and its B reads that local.
-        /// </summary>
-        private DataTable dt = null;
-        /// <summary>
         /// Holds the position of the active toolbar tab, 0 to 3, in the order of the toolbar Items.
         /// OnSearch switches on it to rerun the same ranking with a new date. OnInitView never sets
         /// it, so it keeps its initial 0, which matches the index ranking that method loads.

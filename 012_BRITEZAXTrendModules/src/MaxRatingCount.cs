@@ -79,7 +79,6 @@ namespace BRITEZA.XTrend.Modules
         
         private bool IsInProgress = false;
         private string selectedSecCode = string.Empty;
-        private DataTable dt = null;
         /// <summary>
         /// Handles the SelectionChanged event of the MaxRatingCountView control.
         /// </summary>

@@ -26,7 +26,6 @@ namespace BRITEZA.XTrend.Modules
     [SmartPart]
     public class NetFundIncomeCombine : JobView
     {
-        private DataTable dt;
 
         private TableLayoutPanel jTableLayoutPanel;
         private FundIncomeGridView fundIncomeGridView;

@@ -27,10 +27,6 @@ namespace BRITEZA.XTrend.Modules
     [SmartPart]
     public class TechniqueIndexCombine : JobView
     {
-        /// <summary>
-        /// 技术指标数据
-        /// </summary>
-        private DataTable dt;
 
         private TableLayoutPanel jTableLayoutPanel;
         private MarketGridView marketGridView;
@@ -156,9 +152,8 @@ namespace BRITEZA.XTrend.Modules
                                 this.viewController.SetProgress(1, 2, "正在获取指数技术指标数据");
 
                                 // The result goes into this load's own table, which the
-                                // completion delegate reads; the shared dt field only keeps the
-                                // latest one.
-                                this.dt = indexTable = RemotingService.GetStaticsAnalysis().GetIndexTechniqueList(selectDate);
+                                // completion delegate reads.
+                                indexTable = RemotingService.GetStaticsAnalysis().GetIndexTechniqueList(selectDate);
                             };
 
                             // The fetch and the grid update are passed as separate delegates, so
@@ -248,7 +243,7 @@ namespace BRITEZA.XTrend.Modules
                                     // exchange 1, Industry, "CNAEquity". That way the search
                                     // button's first reload gives the same table as this first
                                     // load.
-                                    this.dt = shareTable = RemotingService.GetStaticsAnalysis().GetStockTechniqueList(1, BRITEZA.RENRILIN.Remoting.CategoryType.Industry, "CNAEquity", selectDate);
+                                    shareTable = RemotingService.GetStaticsAnalysis().GetStockTechniqueList(1, BRITEZA.RENRILIN.Remoting.CategoryType.Industry, "CNAEquity", selectDate);
                                 };
 
                                 BRITEZA.XTrend.Common.FOO.ExecuteAsync(action, delegate()
@@ -321,7 +316,7 @@ namespace BRITEZA.XTrend.Modules
                                 this.viewController.SetProgress(1, 2, "正在获取个股技术指标数据");
 
                                 // The category value is passed to the service as its string form.
-                                this.dt = shareTable = RemotingService.GetStaticsAnalysis().GetStockTechniqueList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.Industry, e.Value.ToString(), selectDate);
+                                shareTable = RemotingService.GetStaticsAnalysis().GetStockTechniqueList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.Industry, e.Value.ToString(), selectDate);
                             };
 
                             BRITEZA.XTrend.Common.FOO.ExecuteAsync(action2, delegate()
@@ -376,7 +371,7 @@ namespace BRITEZA.XTrend.Modules
 
                                 // The Board overload takes the list of exchange/ID pairs in place
                                 // of a category value string.
-                                this.dt = shareTable = RemotingService.GetStaticsAnalysis().GetStockTechniqueList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.Board, list, selectDate);
+                                shareTable = RemotingService.GetStaticsAnalysis().GetStockTechniqueList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.Board, list, selectDate);
                             };
 
                             BRITEZA.XTrend.Common.FOO.ExecuteAsync(action2, delegate()
@@ -435,7 +430,7 @@ namespace BRITEZA.XTrend.Modules
                             {
                                 this.viewController.SetProgress(1, 2, "正在获取指数技术指标数据");
 
-                                this.dt = indexTable = RemotingService.GetStaticsAnalysis().GetIndexTechniqueList(selectDate);
+                                indexTable = RemotingService.GetStaticsAnalysis().GetIndexTechniqueList(selectDate);
                             };
 
                             BRITEZA.XTrend.Common.FOO.ExecuteAsync(action, delegate()
@@ -501,7 +496,7 @@ namespace BRITEZA.XTrend.Modules
                                     {
                                         this.viewController.SetProgress(1, 2, "正在获取个股技术指标数据");
 
-                                        this.dt = shareTable = RemotingService.GetStaticsAnalysis().GetStockTechniqueList(args.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.Industry, args.Value.ToString(), selectDate);
+                                        shareTable = RemotingService.GetStaticsAnalysis().GetStockTechniqueList(args.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.Industry, args.Value.ToString(), selectDate);
                                     };
 
                                     BRITEZA.XTrend.Common.FOO.ExecuteAsync(action, delegate()
@@ -573,7 +568,7 @@ namespace BRITEZA.XTrend.Modules
                     BRITEZA.XTrend.Common.Action action = delegate()
                     {
                         this.viewController.SetProgress(1, 2, "正在获取指数技术指标数据");
-                        this.dt = indexTable = RemotingService.GetStaticsAnalysis().GetIndexTechniqueList(selectDate);
+                        indexTable = RemotingService.GetStaticsAnalysis().GetIndexTechniqueList(selectDate);
                     };
 
                     BRITEZA.XTrend.Common.FOO.ExecuteAsync(action, delegate()

@@ -11,29 +11,18 @@ namespace XTrend.Tests.Data
     /// </summary>
     public class GuideTests
     {
-        [Fact]
-        public void SavedParametersReplaceTheGuideDefaults()
+        /// <summary>
+        /// Runs <paramref name="check"/> with GuideParameters.xml holding <paramref name="saved"/>,
+        /// then puts the file back as it was.
+        /// </summary>
+        static void WithSavedParameters(string saved, System.Action check)
         {
             string file = Path.Combine(Application.StartupPath, "GuideParameters.xml");
             byte[] original = File.Exists(file) ? File.ReadAllBytes(file) : null;
             try
             {
-                // The layout GuideDataConfig.SaveToXML writes: the last saved element wins.
-                File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Data>"
-                    + "<GuideName GuideName=\"BRITEZA.XTrend.Data.MA\">"
-                    + "<BRITEZA.XTrend.Data.MA Parameters1=\"3\" Description=\"old\" />"
-                    + "<BRITEZA.XTrend.Data.MA FormulaName1=\"MA1\" Parameters1=\"2\" Color1=\"-65536\" Description=\"两日均价\" />"
-                    + "</GuideName></Data>");
-
-                Guide ma = new xmlGuideLoad().LoadFromXML("BRITEZA.XTrend.Data.MA");
-
-                Assert.Equal("两日均价", ma.Description);
-                Assert.Equal(new[] { 2 }, ma.GetItem("MA1").FormulaData.Parameters);
-                Assert.Equal(-65536, ma.GetItem("MA1").Color.ToArgb());
-                Assert.Equal(new[] { 10 }, ma.GetItem("MA2").FormulaData.Parameters);
-
-                Assert.Equal("BRITEZA.XTrend.Data.SYL", new xmlGuideLoad().LoadFromXML("BRITEZA.XTrend.Data.SYL").Name);
-                Assert.Null(new xmlGuideLoad().LoadFromXML("BRITEZA.XTrend.Data.NoSuchGuide"));
+                File.WriteAllText(file, saved);
+                check();
             }
             finally
             {
@@ -43,29 +32,43 @@ namespace XTrend.Tests.Data
         }
 
         [Fact]
+        public void SavedParametersReplaceTheGuideDefaults()
+        {
+            // The layout GuideDataConfig.SaveToXML writes: the last saved element wins.
+            WithSavedParameters("<?xml version=\"1.0\" encoding=\"utf-8\"?><Data>"
+                + "<GuideName GuideName=\"BRITEZA.XTrend.Data.MA\">"
+                + "<BRITEZA.XTrend.Data.MA Parameters1=\"3\" Description=\"old\" />"
+                + "<BRITEZA.XTrend.Data.MA FormulaName1=\"MA1\" Parameters1=\"2\" Color1=\"-65536\" Description=\"两日均价\" />"
+                + "</GuideName></Data>", () =>
+            {
+                Guide ma = new xmlGuideLoad().LoadFromXML("BRITEZA.XTrend.Data.MA");
+
+                Assert.Equal("两日均价", ma.Description);
+                Assert.Equal(new[] { 2 }, ma.GetItem("MA1").FormulaData.Parameters);
+                Assert.Equal(-65536, ma.GetItem("MA1").Color.ToArgb());
+                Assert.Equal(new[] { 10 }, ma.GetItem("MA2").FormulaData.Parameters);
+
+                Assert.Equal("BRITEZA.XTrend.Data.SYL", new xmlGuideLoad().LoadFromXML("BRITEZA.XTrend.Data.SYL").Name);
+                Assert.Null(new xmlGuideLoad().LoadFromXML("BRITEZA.XTrend.Data.NoSuchGuide"));
+            });
+        }
+
+        [Fact]
         public void DeletingTheSavedParametersRemovesEverySave()
         {
-            string file = Path.Combine(Application.StartupPath, "GuideParameters.xml");
-            byte[] original = File.Exists(file) ? File.ReadAllBytes(file) : null;
-            try
+            // Saved twice, then 恢复默认
+            WithSavedParameters("<?xml version=\"1.0\" encoding=\"utf-8\"?><Data>"
+                + "<GuideName GuideName=\"BRITEZA.XTrend.Data.MA\">"
+                + "<BRITEZA.XTrend.Data.MA FormulaName1=\"MA1\" Parameters1=\"3\" />"
+                + "<BRITEZA.XTrend.Data.MA FormulaName1=\"MA1\" Parameters1=\"2\" />"
+                + "</GuideName></Data>", () =>
             {
-                // Saved twice, then 恢复默认
-                File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Data>"
-                    + "<GuideName GuideName=\"BRITEZA.XTrend.Data.MA\">"
-                    + "<BRITEZA.XTrend.Data.MA FormulaName1=\"MA1\" Parameters1=\"3\" />"
-                    + "<BRITEZA.XTrend.Data.MA FormulaName1=\"MA1\" Parameters1=\"2\" />"
-                    + "</GuideName></Data>");
                 BRITEZA.XTrend.Modules.GuideDataConfig config = new BRITEZA.XTrend.Modules.GuideDataConfig();
                 config.DeleteData("BRITEZA.XTrend.Data.MA");
 
                 Assert.False(config.IsLock("BRITEZA.XTrend.Data.MA"));
                 Assert.Equal(new[] { 5 }, new xmlGuideLoad().LoadFromXML("BRITEZA.XTrend.Data.MA").GetItem("MA1").FormulaData.Parameters);
-            }
-            finally
-            {
-                if (original != null) File.WriteAllBytes(file, original);
-                else File.Delete(file);
-            }
+            });
         }
 
         [Fact]

@@ -25,6 +25,21 @@ namespace XTrend.Tests.Data
             return jdata;
         }
 
+        /// <summary>
+        /// 600000 over the given day bars, with 10 bonus shares for every 10 held from 20240104:
+        /// adjusted, prices before the ex-date halve and volumes double.
+        /// </summary>
+        static JData DataWithBonus(params KLineDataItem[] days)
+        {
+            JData jdata = DataWith("600000");
+            StockBonus bonus = new StockBonus();
+            bonus.SecurityID = "600000";
+            bonus.Add(new BonusAndDividendItem { ExDate = 20240104, ConvertRatio = 10 });
+            jdata.SED.StockBonusList.Items.Add(bonus);
+            jdata.SED.CurrentKData.GetKLineData(1).ResetItems(days);
+            return jdata;
+        }
+
         [Fact]
         public void WeekBarsAreBuiltFromTheDayBarsOfEachWeek()
         {
@@ -50,16 +65,10 @@ namespace XTrend.Tests.Data
         [Fact]
         public void ForwardAdjustmentRescalesTheBarsBeforeTheExDate()
         {
-            JData jdata = DataWith("600000");
-            StockBonus bonus = new StockBonus();
-            bonus.SecurityID = "600000";
-            // 10 bonus shares for every 10 held: prices before the ex-date halve, volumes double.
-            bonus.Add(new BonusAndDividendItem { ExDate = 20240104, ConvertRatio = 10 });
-            jdata.SED.StockBonusList.Items.Add(bonus);
-            KData kd = jdata.SED.CurrentKData;
-            kd.GetKLineData(1).ResetItems(new[] {
+            JData jdata = DataWithBonus(
                 Bar(20240102, 20, 21, 19, 20, 100), Bar(20240103, 20, 20.5f, 19.5f, 20, 100),
-                Bar(20240104, 10, 10.5f, 9.5f, 10, 200), Bar(20240105, 10, 10.2f, 9.8f, 10, 200) });
+                Bar(20240104, 10, 10.5f, 9.5f, 10, 200), Bar(20240105, 10, 10.2f, 9.8f, 10, 200));
+            KData kd = jdata.SED.CurrentKData;
 
             jdata.BonusType = BonusType.Pre;
             kd.BonusIndex = int.MaxValue;
@@ -75,15 +84,10 @@ namespace XTrend.Tests.Data
         [Fact]
         public void MinuteBarsStayMinuteBarsWhenSwitchingFromAnAdjustedDayChart()
         {
-            JData jdata = DataWith("600000");
-            StockBonus bonus = new StockBonus();
-            bonus.SecurityID = "600000";
-            bonus.Add(new BonusAndDividendItem { ExDate = 20240104, ConvertRatio = 10 });
-            jdata.SED.StockBonusList.Items.Add(bonus);
-            KData kd = jdata.SED.CurrentKData;
-            kd.GetKLineData(1).ResetItems(new[] {
+            JData jdata = DataWithBonus(
                 Bar(20240102, 20, 21, 19, 20, 100), Bar(20240103, 20, 20.5f, 19.5f, 20, 100),
-                Bar(20240104, 10, 10.5f, 9.5f, 10, 200), Bar(20240105, 10, 10.2f, 9.8f, 10, 200) });
+                Bar(20240104, 10, 10.5f, 9.5f, 10, 200), Bar(20240105, 10, 10.2f, 9.8f, 10, 200));
+            KData kd = jdata.SED.CurrentKData;
             KLineDataItem[] m5 = {
                 Bar(20240105, 10, 10.1f, 9.9f, 10, 50), Bar(20240105, 10, 10.2f, 10, 10.1f, 50),
                 Bar(20240105, 10.1f, 10.2f, 10, 10.2f, 50), Bar(20240105, 10.2f, 10.3f, 10.1f, 10.3f, 50) };
@@ -103,15 +107,10 @@ namespace XTrend.Tests.Data
         [Fact]
         public void AnExDateWithoutATradingDayIsMarkedOnTheNextBar()
         {
-            JData jdata = DataWith("600000");
-            StockBonus bonus = new StockBonus();
-            bonus.SecurityID = "600000";
-            bonus.Add(new BonusAndDividendItem { ExDate = 20240104, ConvertRatio = 10 });
-            jdata.SED.StockBonusList.Items.Add(bonus);
-            KData kd = jdata.SED.CurrentKData;
-            kd.GetKLineData(1).ResetItems(new[] {
+            JData jdata = DataWithBonus(
                 Bar(20240102, 20, 21, 19, 20, 100), Bar(20240103, 20, 20.5f, 19.5f, 20, 100),
-                Bar(20240105, 10, 10.2f, 9.8f, 10, 200) });
+                Bar(20240105, 10, 10.2f, 9.8f, 10, 200));
+            KData kd = jdata.SED.CurrentKData;
             jdata.BonusType = BonusType.Pre;
             kd.BonusIndex = int.MaxValue;
 
