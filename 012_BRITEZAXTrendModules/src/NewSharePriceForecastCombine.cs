@@ -71,6 +71,7 @@ namespace BRITEZA.XTrend.Modules
                     DataTable dt=null;
                     DataTable dt1 = null;
                     string str = string.Empty;
+                    bool added = false;
                     dt = remoting.GetIntelligencePrompt().GetNewShareList();
                     viewController.SetProgress(1, 2, "正在获取新股定价预测");
                     if (dt.Rows.Count == 0)
@@ -82,22 +83,24 @@ namespace BRITEZA.XTrend.Modules
                     {
                         foreach (DataRow dr in dt.Rows)
                         {
+                            dt1 = null;
                             if (dr.ItemArray[0].ToString() != string.Empty)
                             {
                                 // The header text puts column 1 first and column 0 in brackets,
                                 // then issue price in yuan, issue volume in 10,000 shares, and the
-                                // first 9 characters of the listing-date column.
+                                // date part of the listing-date column.
                                 str = dr.ItemArray[1].ToString() + "["+dr.
                                     ItemArray[0].ToString() + "]  发行价格"+
                                     dr.ItemArray[2].ToString()+ "元，   发行数量"+dr.
-                                    ItemArray[3].ToString()+"万股，上市日"+dr.
-                                    ItemArray[4].ToString().Substring(0, 9);
+                                    ItemArray[3].ToString()+"万股，上市日"+
+                                    ListingDate(dr.ItemArray[4]);
                                 dt1 = remoting.GetIntelligencePrompt().
                                         GetOrgForecastNewShare(dr.ItemArray[0].ToString());
                                
                             }
-                            if (dt1.Rows.Count > 0)
+                            if (dt1 != null && dt1.Rows.Count > 0)
                             {
+                                added = true;
                                 NewSharePriceForcastControl C = new NewSharePriceForcastControl();
                                 C.TextBox.Text = str;
                                 C.MdataGridView.DataSource = dt1;
@@ -105,12 +108,11 @@ namespace BRITEZA.XTrend.Modules
                                 C.MdataGridView.AddSpanHeader(1, 4, "上市预测");
                                 C.Dock = DockStyle.Top;
                                 C.MdataGridView.AutoSize = true;
-                                // Visibility is set per row, so the last row processed decides
-                                // whether the notice stays visible.
+                                // Once any block has been added the notice stays hidden.
                                 jLabel1.Visible = false;
                                 this.Controls.Add(C);
                             }
-                            else
+                            else if (!added)
                             {
                                 jLabel1.Visible = true;
                                 jLabel1.BringToFront();
@@ -127,6 +129,14 @@ namespace BRITEZA.XTrend.Modules
                     MessageBox.Show(error.Message);
                 }
             }
+        }
+
+        private static string ListingDate(object value)
+        {
+            DateTime d;
+            if (value is DateTime) return ((DateTime)value).ToString("yyyy-MM-dd");
+            if (DateTime.TryParse(value.ToString(), out d)) return d.ToString("yyyy-MM-dd");
+            return value.ToString();
         }
 
         protected override void Dispose(bool disposing)
