@@ -81,6 +81,8 @@ namespace BRITEZA.XTrend.Modules
                         // should show is brought to the front.
                         if (dt.Rows.Count == 0)
                         {
+                            multiDataGridView1.ClearSpanInfo();
+                            multiDataGridView1.DataSource = null;
                             jLabel1.Visible = true;
                             jLabel1.BringToFront();
                         }
