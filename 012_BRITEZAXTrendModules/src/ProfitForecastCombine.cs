@@ -224,7 +224,7 @@ namespace BRITEZA.XTrend.Modules
                         }
                     }
                     // Rows are sorted by MR08 descending; the empty filter keeps every row.
-                    this.multiDataGridView.DataSource = new DataView(this.dt, String.Empty, "MR08 DESC", DataViewRowState.CurrentRows);
+                    if (null != dt) this.multiDataGridView.DataSource = new DataView(this.dt, String.Empty, "MR08 DESC", DataViewRowState.CurrentRows);
                     // Spans are cleared before the three groups are added again on each load. The
                     // groups cover grid columns 4–6 (EPS), 7–9 (M) and 10–12 (MR), so inserting a
                     // column shifts these start indexes.
