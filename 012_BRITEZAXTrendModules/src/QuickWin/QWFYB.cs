@@ -773,6 +773,8 @@ namespace BRITEZA.XTrend.Modules.QuickWin
                     tmp = Convert.ToDouble(e.Data.items[i].CJL) / 10000;
                     jView.Rows[i].Cells[7].Value = Convert.ToSingle(tmp.ToString("0"));
                     jView.Rows[i].Cells[8].Value = e.Data.items[i].SecurityExchange;
+                    // 50045 items carry no time of their own; the time the list came in stands in.
+                    jView.Rows[i].Cells[9].Value = System.DateTime.Now.ToString("HH:mm");
                 }
             }
 
