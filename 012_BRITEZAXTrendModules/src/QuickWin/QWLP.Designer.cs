@@ -42,7 +42,7 @@ namespace BRITEZA.XTrend.Modules.QuickWin
             _margin = 40;
             _daycount = 1;
             _markettype = 1;
-            _viewdate = BRITEZA.XTrend.Data.Functions.ConvertDateToInt(System.DateTime.Now.AddDays(-1));
+            _viewdate = 0;
             linecolor = Color.FromArgb(128, 128, 255);
             pen.Color = this.linecolor;
         }

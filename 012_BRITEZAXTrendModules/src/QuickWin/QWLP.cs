@@ -285,9 +285,9 @@ namespace BRITEZA.XTrend.Modules.QuickWin
         {
             if (daycount == 0) return;
             if (this._remoteserver == null) return;
-            // Asks for day 0 rather than ViewDate. newdate below reports the date of the rows
+            // Asks for ViewDate. newdate below reports the date of the rows
             // actually returned.
-            data = this._remoteserver.GetLevel2DeepToDig().GetBKData(Convert.ToByte(_markettype), 0, daycount);
+            data = this._remoteserver.GetLevel2DeepToDig().GetBKData(Convert.ToByte(_markettype), _viewdate, daycount);
             data.DefaultView.Sort = zcfield + " Asc";
 
             // The row count travels in lParam. WndProc turns it into BordNum on the UI thread,
@@ -603,7 +603,7 @@ namespace BRITEZA.XTrend.Modules.QuickWin
             }
             if (list[list.Count - 1] >= 0)
             {
-                des = (float)list[list.Count - 1] / 4;
+                des = (float)list[list.Count - 1] / 3;
                 curent = 1 * des;
                 g.DrawString(curent.ToString("0.##"), myfont, new SolidBrush(Color.Yellow), center.X - x, center.Y - 5 * ra);
                 curent = 2 * des;
