@@ -98,7 +98,12 @@ namespace BRITEZA.XTrend.Modules.QuickWin
                     ShowSubItem(funCode);
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                Writelog(ex.Message);
+                jDataGridView1.Rows.Clear();
+                label2.Visible = true;
+            }
         }
 
         private void jDataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
