@@ -341,6 +341,8 @@ namespace BRITEZA.XTrend.Modules
                 }
 
                 reportBrowseSearchItems.ResetTimeSearchBar();
+                pageCount = 0;
+                pageCurrent = 0;
                 //对于所有参数为空
                 if (string.IsNullOrEmpty(searchInstituteName) 
                     && string.IsNullOrEmpty(searchStockCode) 
