@@ -9,7 +9,7 @@ namespace BRITEZA.XTrend.Data
     /// 品种导航（JNavCategory）选市场时为 USER_DEFINED（值为 InstrumentType），选系统板块时为
     /// SYSTEM_PLATE（证券由板块对话框放入 Custom.Data.SecurityList）。
     /// 名称按值的次序排列：同值的几个名称里，Mono 的 ToString 给出按声明次序二分查找该值时先碰到的那个，
-    /// 各值的本名（报价表按 "Define" 比较）因此放在查找先碰到的位置上。
+    /// 各值的本名（报价表的“品种类型”参数即其 ToString）因此放在查找先碰到的位置上。
     /// </summary>
     public enum CategoryType : byte
     {

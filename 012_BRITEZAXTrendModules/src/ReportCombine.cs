@@ -167,7 +167,7 @@ namespace BRITEZA.XTrend.Modules
                 // The all-exchange Define category with value 0 is the user's stock pool. It is
                 // reloaded from the server on every switch so the server-side edits made by the
                 // menu actions appear.
-                if (SecurityExchange == "0" && CategoryTypeInstance == "Define" && CategoryValue=="0")
+                if (SecurityExchange == "0" && DataChart.CategoryInstance == CategoryType.CategoryDefine && CategoryValue=="0")
                 {
                     DataTable dt = remoting.GetSchemaSelector().GetStockPoolByUser(this.operController.Identity.UserID);
                     IList<SecurityData> dataList = new List<SecurityData>();
