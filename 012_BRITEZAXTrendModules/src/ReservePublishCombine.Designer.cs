@@ -103,7 +103,7 @@ namespace BRITEZA.XTrend.Modules
 			this.jTableLayoutPanel1.ColumnCount = 1;
 			this.jTableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
 			this.jTableLayoutPanel1.Controls.Add(this.jPanel1, 0, 0);
-			this.jTableLayoutPanel1.Controls.Add(this.jxmlBrowser, 1, 1);
+			this.jTableLayoutPanel1.Controls.Add(this.jxmlBrowser, 0, 1);
 			this.jTableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.jTableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
 			this.jTableLayoutPanel1.Margin = new System.Windows.Forms.Padding(0);
