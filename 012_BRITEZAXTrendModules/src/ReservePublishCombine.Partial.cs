@@ -321,12 +321,14 @@ namespace BRITEZA.XTrend.Modules
                 urlSearchItem = searchItem + "&stype=101";
                 // stype is kept so that later period clicks and EntryView keep the share filter.
                 stype = "stype=101";
+                InitPaging();
                 JumpTo();
             }
             if (BRadio.Checked)
             {
                 urlSearchItem = searchItem + "&stype=102";
                 stype = "stype=102";
+                InitPaging();
                 JumpTo();
             }
 		}
