@@ -68,11 +68,16 @@ namespace BRITEZA.XTrend.Modules
                     // Column5 is the hidden column bound to ResID. The first row's report opens
                     // without a click.
                     resId = ReportView.Rows[0].Cells["Column5"].Value.ToString();
-                    linkUrl = GetURLFromRSS(resId);
-                    if (!String.IsNullOrEmpty(linkUrl))
+                    FOO.ExecuteAsync(new Action(() =>
                     {
-                        jWebBrowser1.Navigate(linkUrl);
-                    }
+                        linkUrl = GetURLFromRSS(resId);
+                    }), new Action(() =>
+                    {
+                        if (!String.IsNullOrEmpty(linkUrl))
+                        {
+                            jWebBrowser1.Navigate(linkUrl);
+                        }
+                    }), ex => MessageBox.Show(ex.Message), ReportView);
                 }
                 else
                     lbInfo.Visible = true;
@@ -192,7 +197,7 @@ namespace BRITEZA.XTrend.Modules
             {
                 return;
             }
-            if (e.ColumnIndex == 0)
+            if (e.ColumnIndex == Column14.Index)
             {
                 if (MessageBox.Show("确定要将该研报添加到下载列表吗?", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
