@@ -54,9 +54,10 @@ namespace BRITEZA.XTrend.Modules
             if (this.Equals(e.Data))
             {
                 //检查股票代码
+                bool changed = Diagram.SecurityData.Equals(e.Tag.SecurityExchange, e.Tag.SecurityID) == false;
                 Diagram.SecurityData.SecurityExchange = e.Tag.SecurityExchange;
                 Diagram.SecurityData.SecurityID = e.Tag.SecurityID;
-                if (Diagram.SecurityData.Equals(e.Tag.SecurityExchange, e.Tag.SecurityID) == false)
+                if (changed)
                 {
                     KLineData data = KLineDataManager.ReadKLineData(Diagram.SecurityData, KLineType.KC_DAY_CLOSE);
                     if (data != null)
