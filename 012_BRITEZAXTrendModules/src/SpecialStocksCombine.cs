@@ -150,7 +150,7 @@ namespace BRITEZA.XTrend.Modules
         public void OnEntryView(object sender, JEventArgs<Target> e)
         {
             // Same month and day one year earlier; only items published since then are requested.
-            DateTime endTime = new DateTime(DateTime.Now.Year - 1, DateTime.Now.Month, DateTime.Now.Day);
+            DateTime endTime = DateTime.Today.AddYears(-1);
             // Runs before the Affect check, so every EntryView overwrites urlSearchItem, including
             // any value set through UrlSearchItem.
             urlSearchItem = string.Format("pubfrom={0}", endTime.ToString("yyyy-MM-dd"));
