@@ -133,18 +133,18 @@ namespace BRITEZA.XTrend.Modules
 
             if (!String.IsNullOrEmpty(classId))
             {
-                // classid is the only parameter written with "?" in front of it.
+                // classid, when set, adds the "?"; without it the first parameter below adds it.
                 rssUrl = string.Format("{0}?{1}{2}", rssUrl, "classid=", classId);
             }          
 
             if (!String.IsNullOrEmpty(urlSearchItem))
             {
                 // The search item is appended as given, so it must already be in key=value form.
-                rssUrl = string.Format("{0}&{1}", rssUrl, urlSearchItem);
+                rssUrl = string.Format("{0}{1}{2}", rssUrl, rssUrl.Contains("?") ? "&" : "?", urlSearchItem);
             };
            
             // Always asks for the first page, holding at most pageSize (500) rows.
-            rssUrl = string.Format("{0}&{1}&{2}", rssUrl,("size=" + pageSize), ("startIndex=" + 1));
+            rssUrl = string.Format("{0}{1}{2}&{3}", rssUrl, rssUrl.Contains("?") ? "&" : "?", ("size=" + pageSize), ("startIndex=" + 1));
             // pubto is seven days after today, e.g. a Monday request runs to the following Monday.
             // Both dates are sent as yyyy-MM-dd.
             rssUrl = string.Format("{0}&pubfrom={1}&pubto={2}", rssUrl, (DateTime.Now).ToString("yyyy-MM-dd"), (endTime).ToString("yyyy-MM-dd"));  
