@@ -28,6 +28,8 @@ namespace BRITEZA.XTrend.Modules
 
         private int reqtime = 0;
 
+        private bool rebind = false;//第二数据源已整体替换
+
         DataGridView dgvStockPool;
         private Timer timer1;
 
@@ -126,6 +128,7 @@ namespace BRITEZA.XTrend.Modules
             try
             {
                 Custom.StockPoolData2 = e.Data;
+                rebind = true;
                 LoadForm();
             }
             catch (Exception)
@@ -187,9 +190,10 @@ namespace BRITEZA.XTrend.Modules
                         stocktable.Rows.Add(dr);
                     }
                     count = stocktable.Rows.Count;
-                    // Rebinding happens only when the total row count differs from the grid's. An
-                    // update that keeps the count the same does not reach the grid.
-                    if (count == this.dgvStockPool.Rows.Count) return;
+                    // Rebinding happens when the total row count differs from the grid's, or when
+                    // the second feed has been replaced since the last rebind.
+                    if (count == this.dgvStockPool.Rows.Count && !rebind) return;
+                    rebind = false;
 
                     dgvStockPool.AutoGenerateColumns = true;
                     // The columns were added without a type, so they are strings. The DESC sort on
