@@ -91,7 +91,7 @@ namespace BRITEZA.XTrend.Modules
                 {
                     tmpDelegate = delegate
                     {
-                        stockTopViewDataData.GetStockTopViewDataLineData().Items = remoting.GetStockTopViewDataSelector().GetStockTopViewData(Custom.Data.SecurityID, period);                    
+                        stockTopViewDataData.GetStockTopViewDataLineData().Items = remoting.GetStockTopViewDataSelector().GetStockTopViewData(stockTopViewDataData.SecurityID, period);                    
                         Custom.Data[(byte)SecurityExchange.Shanghai].StockTopViewDataList.Add(stockTopViewDataData);
                     };
                     Action tmpDelegate2 = delegate
@@ -108,8 +108,8 @@ namespace BRITEZA.XTrend.Modules
                 {
                     tmpDelegate1 = delegate
                       {
-                          holderTypeStatData.GetHolderTypeStatLineData().Items = remoting.GetStockTopViewDataSelector().GetHolderTypeStatList(Custom.Data.SecurityID, period);
-                          holderTypeStatData.GetHolderTypeStatLineData().ChuQuanItems = remoting.GetStockTopViewDataSelector().GetChuQuan(Custom.Data.SecurityID);
+                          holderTypeStatData.GetHolderTypeStatLineData().Items = remoting.GetStockTopViewDataSelector().GetHolderTypeStatList(holderTypeStatData.SecurityID, period);
+                          holderTypeStatData.GetHolderTypeStatLineData().ChuQuanItems = remoting.GetStockTopViewDataSelector().GetChuQuan(holderTypeStatData.SecurityID);
                           // This is checked again after the remote calls, so an equal entry added
                           // while they ran is not added twice.
                           if (!Custom.Data[(byte)SecurityExchange.Shanghai].HolderTypeStatDataList.Exist(holderTypeStatData))
