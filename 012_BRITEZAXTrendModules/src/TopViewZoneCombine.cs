@@ -143,7 +143,7 @@ namespace BRITEZA.XTrend.Modules
                     {
                         if (action1 == null) action1 = delegate
                         {
-                            areaBigTypeStatData.GetAreaBigTypeStatLineData().Items = remoting.GetStockTopViewDataSelector().GetAreaBigTypeStatListByStockCode(Custom.Data.SecurityID, period);
+                            areaBigTypeStatData.GetAreaBigTypeStatLineData().Items = remoting.GetStockTopViewDataSelector().GetAreaBigTypeStatListByStockCode(areaBigTypeStatData.SecurityID, period);
                             Custom.Data[PrimaryProvider].AreaBigTypeStatDataList.Add(areaBigTypeStatData);
                         };
                         Common.Action endAction1 = delegate
@@ -156,7 +156,7 @@ namespace BRITEZA.XTrend.Modules
                     {
                         if (action2 == null) action2 = delegate
                         {
-                            areaTypeStatData.GetAreaTypeStatLineData().Items = remoting.GetStockTopViewDataSelector().GetAreaTypeStat(Custom.Data.SecurityID, period);
+                            areaTypeStatData.GetAreaTypeStatLineData().Items = remoting.GetStockTopViewDataSelector().GetAreaTypeStat(areaTypeStatData.SecurityID, period);
                             Custom.Data[PrimaryProvider].AreaTypeStatDataList.Add(areaTypeStatData);
                         };
                         Common.Action endAction2 = delegate
@@ -169,9 +169,9 @@ namespace BRITEZA.XTrend.Modules
                     {
                         if (action3 == null) action3 = delegate
                         {
-							holderTypeStatData.GetHolderTypeStatLineData().Items = remoting.GetStockTopViewDataSelector().GetHolderTypeStatList(Custom.Data.SecurityID, period);
+							holderTypeStatData.GetHolderTypeStatLineData().Items = remoting.GetStockTopViewDataSelector().GetHolderTypeStatList(holderTypeStatData.SecurityID, period);
 							// ChuQuanItems are requested by security only, not by period.
-							holderTypeStatData.GetHolderTypeStatLineData().ChuQuanItems = remoting.GetStockTopViewDataSelector().GetChuQuan(Custom.Data.SecurityID);
+							holderTypeStatData.GetHolderTypeStatLineData().ChuQuanItems = remoting.GetStockTopViewDataSelector().GetChuQuan(holderTypeStatData.SecurityID);
                             // Checked again before adding, since another load for the same
                             // security and period may have started before this one finished and
                             // added its entry first.
