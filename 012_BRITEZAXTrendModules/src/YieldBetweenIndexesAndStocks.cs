@@ -43,6 +43,10 @@ namespace BRITEZA.XTrend.Modules
         /// reload chain is running.
         /// </summary>
         int ii = 0;
+        /// <summary>
+        /// Raised on every period change. A reload chain stops once its value no longer matches.
+        /// </summary>
+        int reloadGen = 0;
 
         ViewController viewController = null;
         /// <summary>
@@ -173,6 +177,7 @@ namespace BRITEZA.XTrend.Modules
                 YieldBetweenIndexesAndStocksData ypData = new YieldBetweenIndexesAndStocksData();
                 // dt and ypData are captured by both local functions, so the completion step sees
                 // what the work step assigned.
+                string indexID = newIndexSecurityID;
                 FOO.ExecuteAsync(bw_DoWork, bw_RunWorkerCompleted, this);
                 void bw_DoWork()
                 {
@@ -201,11 +206,16 @@ namespace BRITEZA.XTrend.Modules
                     viewController.SetProgress(2, 2, String.Empty);
 
 
-                    // With no rows, the symbol and identity come from newStock's static info, so
-                    // the security still gets a labelled flat curve.
+                    // With no rows, the symbol and identity come from the index ID or newStock's
+                    // static info, so the security still gets a labelled flat curve.
                     if (dt.Rows.Count != 0)
                     {
                         ypData.LoadItems(dt);
+                    }
+                    else if (isIndex)
+                    {
+                        ypData.Symbol = indexID;
+                        ypData.SecurityID = indexID;
                     }
                     else
                     {
@@ -242,6 +252,8 @@ namespace BRITEZA.XTrend.Modules
             {
                 ypData.Clear();
             }
+            reloadGen++;
+            ii = 0;
             afterChangePeriod();
         }
 
@@ -251,36 +263,42 @@ namespace BRITEZA.XTrend.Modules
         /// </summary>
         private void afterChangePeriod()
         {
+            int gen = reloadGen;
             if (ii < datalist.Count)
             {
                 DataTable dt = new DataTable();
+                YieldBetweenIndexesAndStocksData entry = datalist[ii];
                 FOO.ExecuteAsync(bw_DoWork1, bw_RunWorkerCompleted1, this);
                 void bw_DoWork1()
                 {
-                    if (datalist[ii].IsIndex)
+                    if (entry.IsIndex)
                     {
                         viewController.SetProgress(1, 2, "正在获取所选指数数据");
-                        dt = RemotingService.GetStockSelector().GetIndexSet(startDate.Date, DateTime.Now.Date, datalist[ii].SecurityID);
+                        dt = RemotingService.GetStockSelector().GetIndexSet(startDate.Date, DateTime.Now.Date, entry.SecurityID);
                     }
                     else
                     {
                         viewController.SetProgress(1, 2, "正在获取所选个股数据");
-                        dt = RemotingService.GetStockSelector().GetStockSet(startDate.Date, DateTime.Now.Date, datalist[ii].SecurityExchange, datalist[ii].SecurityID);
+                        dt = RemotingService.GetStockSelector().GetStockSet(startDate.Date, DateTime.Now.Date, entry.SecurityExchange, entry.SecurityID);
                     }
                 }
 
                 void bw_RunWorkerCompleted1()
                 {
+                    if (gen != reloadGen)
+                        return;
                     viewController.SetProgress(2, 2, String.Empty);
 
 
                     if (dt.Rows.Count != 0)
                     {
-                        datalist[ii].LoadItems(dt);
+                        entry.LoadItems(dt);
                     }
                     // Advance before recursing. When ii reaches Count, the else branch resets it
                     // and redraws once.
-                    ii++;
+                    int pos = datalist.IndexOf(entry);
+                    if (pos >= 0)
+                        ii = pos + 1;
                     afterChangePeriod();
                 }
             }
