@@ -36,6 +36,7 @@ namespace BRITEZA.XTrend.Modules
             // The handler is attached on load, so selections made before the control loads do not
             // toggle the colour button.
             lineTypeControl1.selectedLineType += new EventHandler(lineTypeControl1_selectedLineType);
+            base.OnLoad(e);
         }
         public void lineTypeControl1_selectedLineType(object sender, EventArgs e)
         {
