@@ -848,7 +848,7 @@ namespace BRITEZA.XTrend.Services
                 if (state)
                 {
                     int offset = 0;
-                    packet.date = packetData.Body[offset++];
+                    packet.securityExchange = packetData.Body[offset++];
                     packet.date = BitConverter.ToInt32(packetData.Body, offset); offset += 4;
                     packet.sortcol = packetData.Body[offset++];
                     packet.sort = packetData.Body[offset++];
