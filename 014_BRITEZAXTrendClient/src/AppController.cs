@@ -594,9 +594,11 @@ namespace BRITEZA.XTrend.Client
                 // The category is reset only after every exchange's lists are loaded.
                 Custom.Data.ChangedCategory(0, BRITEZA.XTrend.Data.CategoryType.Empty, null,
                     new ZLibOutputDelegate(BRITEZA.XTrend.Services.ZLibCommon.Output));
-                // InitLocalData is not raised here. A missing subscriber is only logged.
+                // InitLocalData is raised for subscribers. A missing subscriber is only logged.
                 if (InitLocalData == null)
                     Custom.Writelog("InitLocalData 为null");
+                else
+                    InitLocalData.Invoke(this, EventArgs.Empty);
                 view.Close();
 
             }
