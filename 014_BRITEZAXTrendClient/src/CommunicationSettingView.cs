@@ -252,6 +252,7 @@ namespace BRITEZA.XTrend.Client
             }
 
             //行情端口设置
+            XTrendConfig.SocketHost = txtHQhost.Text;
             if (int.TryParse(txtHQport.Text, out port))
             {
                 // The text is stored, not the parsed number. int.TryParse allows surrounding
