@@ -228,7 +228,8 @@ namespace BRITEZA.XTrend.Client
             switch (e.KeyChar)
             {
                 case '\r':
-                    Login();
+                    if (this.btnLogin.Enabled)
+                        btnLogin_Click(this.btnLogin, EventArgs.Empty);
                     break;
                 case (char)Keys.Escape:
                     base.DialogResult = DialogResult.Cancel;
