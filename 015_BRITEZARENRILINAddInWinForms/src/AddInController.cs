@@ -216,8 +216,18 @@ namespace BRITEZA.RENRILIN.AddIn.WinForms
 
                                         // The editor type name is cut at the first comma to drop
                                         // the assembly part. The type is created from the add-in's
-                                        // own assembly.
+                                        // own assembly, or resolved by its full name otherwise.
                                         UITypeEditor editor = addInPartInfo.Type.Assembly.CreateInstance(editorAttribute.EditorTypeName.Split(new char[] { ',' })[0]) as UITypeEditor;
+
+                                        if (editor == null)
+                                        {
+                                            Type editorType = Type.GetType(editorAttribute.EditorTypeName);
+
+                                            if (editorType != null)
+                                            {
+                                                editor = Activator.CreateInstance(editorType) as UITypeEditor;
+                                            }
+                                        }
 
                                         // The editor runs with a null context on the property's
                                         // current value, and its result is written back as the
@@ -718,7 +728,7 @@ namespace BRITEZA.RENRILIN.AddIn.WinForms
                 {
                     if (content.AddPart is IAddInWorkspace)
                     {
-                        return GetValue(type, (content.AddPart as IAddInWorkspace).Workspace);
+                        return GetValue(type, (content.AddPart as IAddInWorkspace).Workspace, match);
                     }
 
                     pi = Array.Find<PropertyInfo>(content.AddPart.GetType().GetProperties(),
@@ -1206,8 +1216,14 @@ namespace BRITEZA.RENRILIN.AddIn.WinForms
 
                     f.FormClosing += (sender, e) =>
                     {
-                        // Closing is cancelled and the form is hidden instead, so the cached
+                        // A user close is cancelled and the form is hidden instead, so the cached
                         // instance can be shown again.
+                        if (e.CloseReason != CloseReason.UserClosing)
+                        {
+                            WorkItem.Items.Remove(f);
+                            return;
+                        }
+
                         e.Cancel = true;
                         f.Hide();
                     };
