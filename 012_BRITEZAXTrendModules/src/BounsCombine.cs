@@ -168,14 +168,13 @@ namespace BRITEZA.XTrend.Modules
             {
                 url = string.Format("{0}?{1}{2}", url, "classid=", classId);
             }
-            // The '&' joins from here on expect classId to be set, since only the classid step
-            // adds the '?'.
+            // classId, when set, adds the '?'; without it the first parameter below adds it.
             if (!string.IsNullOrEmpty(urlSearchItem))
             {
-                url = string.Format("{0}&{1}", url, urlSearchItem);
+                url = string.Format("{0}{1}{2}", url, url.Contains("?") ? "&" : "?", urlSearchItem);
             }
             // Always asks for the first 100 items, because this panel has no paging.
-            url = string.Format("{0}&{1}&{2}", url, "size=" + pageSize, "startIndex=" + 1);
+            url = string.Format("{0}{1}{2}&{3}", url, url.Contains("?") ? "&" : "?", "size=" + pageSize, "startIndex=" + 1);
             url = string.Format("{0}&pubfrom={1}&pubto={2}", url, date.ToString("yyyy-MM-dd"), DateTime.Now.ToString("yyyy-MM-dd"));
             jxmlBrowser.Navigate(url, TemplateConfig.GetXSLTUrl(xsl));
         }
