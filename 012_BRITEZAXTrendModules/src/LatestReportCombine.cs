@@ -170,15 +170,14 @@ namespace BRITEZA.XTrend.Modules
             {
                 url = string.Format( "{0}?{1}{2}", url, "classid=", classId );
             }
-            // The '&' joins from here on expect classId to be set, since only the classid step
-            // adds the '?'.
+            // classId, when set, adds the '?'; without it the first parameter below adds it.
             if ( !string.IsNullOrEmpty( urlSearchItem ) )
             {
-                url = string.Format( "{0}&{1}", url, urlSearchItem );
+                url = string.Format( "{0}{1}{2}", url, url.Contains( "?" ) ? "&" : "?", urlSearchItem );
             }
             // startIndex is 1-based: with 10 per page, pager page 3 gives pageCurrent 2 and
             // startIndex 21.
-            url = string.Format( "{0}&{1}&{2}", url, "size=" + pageSize, "startIndex=" + ( ( this.pageSize * this.pageCurrent ) + 1 ) );
+            url = string.Format( "{0}{1}{2}&{3}", url, url.Contains( "?" ) ? "&" : "?", "size=" + pageSize, "startIndex=" + ( ( this.pageSize * this.pageCurrent ) + 1 ) );
             url = string.Format( "{0}&pubfrom={1}&pubto={2}", url, DateTime.Now.ToString( "yyyy-MM-dd" ), date.ToString( "yyyy-MM-dd" ) );
             this.jxmlBrowser.Navigate( url, TemplateConfig.GetXSLTUrl( xsl ) );
         }
@@ -204,9 +203,9 @@ namespace BRITEZA.XTrend.Modules
                 }
                 if ( !string.IsNullOrEmpty( urlSearchItem ) )
                 {
-                    mURL = string.Format( "{0}&{1}", mURL, urlSearchItem );
+                    mURL = string.Format( "{0}{1}{2}", mURL, mURL.Contains( "?" ) ? "&" : "?", urlSearchItem );
                 }
-                mURL = string.Format( "{0}&pubfrom={1}&pubto={2}", mURL, DateTime.Now.ToString( "yyyy-MM-dd" ), date.ToString( "yyyy-MM-dd" ) );
+                mURL = string.Format( "{0}{1}pubfrom={2}&pubto={3}", mURL, mURL.Contains( "?" ) ? "&" : "?", DateTime.Now.ToString( "yyyy-MM-dd" ), date.ToString( "yyyy-MM-dd" ) );
                 int mMax = 0;
                 // mMax is captured by both delegates, so the count set in the first is the value
                 // the second assigns to NMax.
