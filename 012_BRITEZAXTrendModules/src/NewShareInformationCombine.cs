@@ -190,10 +190,10 @@ namespace BRITEZA.XTrend.Modules
             }
             if (!string.IsNullOrEmpty(urlSearchItem))
             {
-                strUrl = string.Format("{0}&{1}", strUrl, urlSearchItem);
+                strUrl = string.Format("{0}{1}{2}", strUrl, strUrl.Contains("?") ? "&" : "?", urlSearchItem);
             }
             // startIndex is 1-based. With pageSize 20, zero-based page 2 gives 20*2+1 = 41.
-            strUrl = string.Format("{0}&{1}&{2}", strUrl, "size=" + pageSize, "startIndex=" + (pageSize * pageCurrent + 1));
+            strUrl = string.Format("{0}{1}{2}&{3}", strUrl, strUrl.Contains("?") ? "&" : "?", "size=" + pageSize, "startIndex=" + (pageSize * pageCurrent + 1));
             jxmlBrowser.Navigate(strUrl, TemplateConfig.GetXSLTUrl(xsl));
         }
         private void InitPaging()
@@ -210,7 +210,7 @@ namespace BRITEZA.XTrend.Modules
                 }
                 if (!string.IsNullOrEmpty(urlSearchItem))
                 {
-                    mURL = string.Format("{0}&{1}", mURL, urlSearchItem);
+                    mURL = string.Format("{0}{1}{2}", mURL, mURL.Contains("?") ? "&" : "?", urlSearchItem);
                 }
                 int max = 0;
                 // The first delegate fetches the page count, and the second puts it into the
