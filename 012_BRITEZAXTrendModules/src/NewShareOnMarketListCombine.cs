@@ -198,10 +198,10 @@ namespace BRITEZA.XTrend.Modules
             }
             if (!string.IsNullOrEmpty(urlSearchItem))
             {
-                urlWithParam = string.Format("{0}&{1}", urlWithParam, urlSearchItem);
+                urlWithParam = string.Format("{0}{1}{2}", urlWithParam, urlWithParam.Contains("?") ? "&" : "?", urlSearchItem);
             }
-            urlWithParam = string.Format("{0}&pubfrom={1}&pubto={2}",
-                                 urlWithParam, pubfrom.ToString("yyyy-MM-dd"), DateTime.Now.ToString("yyyy-MM-dd"));
+            urlWithParam = string.Format("{0}{1}pubfrom={2}&pubto={3}",
+                                 urlWithParam, urlWithParam.Contains("?") ? "&" : "?", pubfrom.ToString("yyyy-MM-dd"), DateTime.Now.ToString("yyyy-MM-dd"));
             // startIndex is 1-based. With pageSize 20 and zero-based pageCurrent 2, the request
             // asks for size=20&startIndex=41, which is rows 41 to 60.
             urlWithParam = string.Format("{0}&{1}&{2}",urlWithParam,"size="+pageSize,"startIndex="+(pageSize*pageCurrent+1));
@@ -226,12 +226,12 @@ namespace BRITEZA.XTrend.Modules
                     }
                     if (!string.IsNullOrEmpty(urlSearchItem))
                     {
-                        mURL = string.Format("{0}&{1}", mURL, urlSearchItem);
+                        mURL = string.Format("{0}{1}{2}", mURL, mURL.Contains("?") ? "&" : "?", urlSearchItem);
                     }
                     // This URL must match JumpTo's except for size and startIndex, so the page
                     // count describes the same result set that JumpTo pages through.
-                    mURL = string.Format("{0}&pubfrom={1}&pubto={2}",
-                                         mURL, pubfrom.ToString("yyyy-MM-dd"), DateTime.Now.ToString("yyyy-MM-dd"));
+                    mURL = string.Format("{0}{1}pubfrom={2}&pubto={3}",
+                                         mURL, mURL.Contains("?") ? "&" : "?", pubfrom.ToString("yyyy-MM-dd"), DateTime.Now.ToString("yyyy-MM-dd"));
                     int max = 0;
                     // max is filled by the first callback and only copied to the pager in the
                     // second. NMax stays at its old value until then.
