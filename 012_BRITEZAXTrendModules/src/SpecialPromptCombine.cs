@@ -156,12 +156,12 @@ namespace BRITEZA.XTrend.Modules
 
             if (!string.IsNullOrEmpty(urlSearchItem))
             {
-                url = string.Format("{0}&{1}",
-                    url, this.urlSearchItem);
+                url = string.Format("{0}{1}{2}",
+                    url, url.Contains("?") ? "&" : "?", this.urlSearchItem);
             }
 
             // This view always asks for the first page only; startIndex is 1-based.
-            url = String.Format("{0}&{1}&{2}", url,
+            url = String.Format("{0}{1}{2}&{3}", url, url.Contains("?") ? "&" : "?",
                 string.Concat("size=", pageSize),
                 string.Concat("startIndex=", 1));
 
