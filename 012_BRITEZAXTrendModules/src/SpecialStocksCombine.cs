@@ -183,13 +183,13 @@ namespace BRITEZA.XTrend.Modules
 
             if (!string.IsNullOrEmpty(urlSearchItem))
             {
-                url = string.Format("{0}&{1}",
-                    url, this.urlSearchItem);
+                url = string.Format("{0}{1}{2}",
+                    url, url.Contains("?") ? "&" : "?", this.urlSearchItem);
             }
 
             // startIndex is 1-based: page 3 (pageCurrent 2) with pageSize 20 gives startIndex 41,
             // covering items 41 to 60.
-            url = String.Format("{0}&{1}&{2}", url,
+            url = String.Format("{0}{1}{2}&{3}", url, url.Contains("?") ? "&" : "?",
                 string.Concat("size=", pageSize),
                 string.Concat("startIndex=", pageSize * pageCurrent + 1));
 
@@ -218,8 +218,8 @@ namespace BRITEZA.XTrend.Modules
 
                 if (!string.IsNullOrEmpty(urlSearchItem))
                 {
-                    url = string.Format("{0}&{1}",
-                        url, this.urlSearchItem);
+                    url = string.Format("{0}{1}{2}",
+                        url, url.Contains("?") ? "&" : "?", this.urlSearchItem);
                 }
 
                 int max = 0;
