@@ -251,19 +251,19 @@ namespace BRITEZA.XTrend.Modules
 			string url = string.Format(_Url, rss.TrimEnd('/'), this.url.TrimStart('/'));
 			if (!string.IsNullOrEmpty(classId))
 			{
-                // classid is the first query parameter, so it carries the '?'; later parts are
-                // joined with '&'.
+                // classid, when set, is the first query parameter and carries the '?'; without it
+                // the first parameter below carries it.
                 url = string.Format("{0}?{1}{2}", url, "classid=", classId);
 			}
             if (!string.IsNullOrEmpty(urlSearchItem))
             {
-                url = string.Format("{0}&{1}", url, urlSearchItem);
+                url = string.Format("{0}{1}{2}", url, url.Contains("?") ? "&" : "?", urlSearchItem);
             }
 
 
             // startIndex is 1-based while pageCurrent is 0-based. With pageSize 20 and pageCurrent
             // 2 this requests size=20&startIndex=41, which is items 41 to 60.
-            url = string.Format("{0}&{1}&{2}", url, "size=" + pageSize, "startIndex=" + ((pageSize * pageCurrent) + 1));
+            url = string.Format("{0}{1}{2}&{3}", url, url.Contains("?") ? "&" : "?", "size=" + pageSize, "startIndex=" + ((pageSize * pageCurrent) + 1));
 
 			jxmlBrowser.Navigate(url, TemplateConfig.GetXSLTUrl(xsl));
 		}
@@ -284,7 +284,7 @@ namespace BRITEZA.XTrend.Modules
                 {
                     // This URL has no size or startIndex, so the page count covers the whole
                     // filtered feed.
-                    mURL = string.Format("{0}&{1}", mURL, this.urlSearchItem);
+                    mURL = string.Format("{0}{1}{2}", mURL, mURL.Contains("?") ? "&" : "?", this.urlSearchItem);
                 }
                 int max = 0;
                 FOO.ExecuteAsync( () => { max = FOO.GetRssPageCount(mURL); },
