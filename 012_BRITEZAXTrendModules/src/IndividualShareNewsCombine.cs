@@ -238,11 +238,11 @@ namespace BRITEZA.XTrend.Modules
             {
                 // A search string built without a stock code starts with '&' (title first), so the
                 // leading '&' is trimmed to avoid a doubled separator.
-                url = string.Format("{0}&{1}", url, this.urlSearchItem.TrimStart('&'));
+                url = string.Format("{0}{1}{2}", url, url.Contains("?") ? "&" : "?", this.urlSearchItem.TrimStart('&'));
             }
             // Paging is appended last, with a one-based startIndex: with pageSize 30 and
             // pageCurrent 2 this gives "size=30&startIndex=61", i.e. items 61 to 90.
-            url = string.Format("{0}&{1}&{2}", url, "size=" + this.pageSize, "startIndex=" + (this.pageSize * this.pageCurrent + 1));
+            url = string.Format("{0}{1}{2}&{3}", url, url.Contains("?") ? "&" : "?", "size=" + this.pageSize, "startIndex=" + (this.pageSize * this.pageCurrent + 1));
             return url;
         }
         private void JumpTo()
@@ -261,7 +261,7 @@ namespace BRITEZA.XTrend.Modules
                 }
                 if (!string.IsNullOrEmpty(this.urlSearchItem))
                 {
-                    mURL = string.Format("{0}&{1}", mURL, this.urlSearchItem);
+                    mURL = string.Format("{0}{1}{2}", mURL, mURL.Contains("?") ? "&" : "?", this.urlSearchItem);
                 }
                 this.gridViewPagination1.PageSize = this.pageSize;
                 this.pageCurrent = 0;
