@@ -54,11 +54,15 @@ namespace BRITEZA.XTrend.Modules
                         }
                         this.stockDataViewControl1.Title = this.stockDataViewControl1.SecurityName + "(" + this.stockDataViewControl1.SecurityId + ")" + "新股资料速览";
                         this.stockDataViewControl1.FinacialDataGridView.DataSource = loadedFinacialInfoDt;
-                        // If the introduction table is empty, the introduction text already in the
-                        // control stays as it is.
+                        // If the introduction table is empty, the previous share's introduction is
+                        // cleared.
                         if (loadedCompanyIntroduceDt.Rows.Count != 0)
                         {
                             this.stockDataViewControl1.CompanyIntroduce = loadedCompanyIntroduceDt.Rows[0]["公司介绍"].ToString();
+                        }
+                        else
+                        {
+                            this.stockDataViewControl1.CompanyIntroduce = string.Empty;
                         }
                         StringBuilder sb = new StringBuilder();
                         // Every sector is followed by a comma. For example, sectors A and B give
@@ -69,11 +73,14 @@ namespace BRITEZA.XTrend.Modules
                             sb.Append(",");
                         }
                         this.stockDataViewControl1.Section = sb.ToString();
-                        // If the analysis table is empty, the analysis text already in the control
-                        // stays as it is.
+                        // If the analysis table is empty, the previous share's analysis is cleared.
                         if (loadedRunAnalysyDt.Rows.Count != 0)
                         {
                             this.stockDataViewControl1.RunAnalysy = loadedRunAnalysyDt.Rows[0]["经营分析"].ToString();
+                        }
+                        else
+                        {
+                            this.stockDataViewControl1.RunAnalysy = string.Empty;
                         }
                         viewController.SetProgress(2, 2, string.Empty);
                     },
