@@ -301,6 +301,16 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void NewSharePriceForecastHeadsEachShareWithItsWholeListingDate()
+        {
+            SignedIn();
+            System.Data.DataRow share = workItem.Services.Get<RemotingService>().GetIntelligencePrompt().GetNewShareList().Rows[0];
+            // The date, not the first nine characters of its text (e.g. "12/04/202").
+            string shown = Shows(Node<NewSharePriceForecastCombine>(workItem, "情报提示", "Report", "R207"), "[" + share[0] + "]");
+            Assert.Contains("上市日" + ((DateTime)share[4]).ToString("yyyy-MM-dd"), shown);
+        }
+
+        [Fact]
         public void MacroDataChartsTheSeriesWithItsNews()
         {
             SignedIn();
