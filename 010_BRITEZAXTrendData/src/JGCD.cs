@@ -9,6 +9,7 @@ namespace BRITEZA.XTrend.Data
     /// </summary>
     public class JGCD
     {
+        public byte securityExchange { get; set; }
         public int date { get; set; }
         public byte sortcol { get; set; }
         public byte sort { get; set; }

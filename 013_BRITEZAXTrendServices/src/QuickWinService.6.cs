@@ -51,7 +51,7 @@ namespace BRITEZA.XTrend.Services
                 if (state)
                 {
                     int index = 0;
-                    jgcd.date = packetData.Body[index];
+                    jgcd.securityExchange = packetData.Body[index];
                     index += 1;
 
                     jgcd.date = BitConverter.ToInt32(packetData.Body, index);
