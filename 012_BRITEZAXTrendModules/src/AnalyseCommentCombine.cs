@@ -154,6 +154,7 @@ namespace BRITEZA.XTrend.Modules
             // may reload it.
             if (e.Data.Affect(this))
             {
+                pageCurrent = 0;
                 this.InitPaging();
                 JumpTo();
             }

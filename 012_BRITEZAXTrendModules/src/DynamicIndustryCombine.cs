@@ -196,6 +196,8 @@ namespace BRITEZA.XTrend.Modules
                 else
                 {
 
+                    pageCurrent = 0;
+                    pageCurrentIndu = 0;
                     InitPaging();
                     JumpTo();
                     Init();

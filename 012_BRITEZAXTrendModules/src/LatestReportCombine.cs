@@ -151,6 +151,7 @@ namespace BRITEZA.XTrend.Modules
                 {
                     return;
                 }
+                this.pageCurrent = 0;
                 InitPaging();
                 JumpTo();
             }

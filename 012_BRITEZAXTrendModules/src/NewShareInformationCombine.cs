@@ -175,6 +175,7 @@ namespace BRITEZA.XTrend.Modules
                 if (!isChange)
                 {
                     urlSearchItem = string.Format("category={0}", FOO.EscapeDataString("新股提示"));
+                    pageCurrent = 0;
                     InitPaging();
                     JumpTo();
                 }

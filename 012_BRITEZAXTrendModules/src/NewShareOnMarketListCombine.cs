@@ -173,6 +173,7 @@ namespace BRITEZA.XTrend.Modules
                 if (isChange == false)
                 {
                     // Paging is set up before the first page is requested.
+                    pageCurrent = 0;
                     InitPaging();
                     JumpTo();
                 }

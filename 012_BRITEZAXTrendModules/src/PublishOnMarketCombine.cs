@@ -166,6 +166,7 @@ namespace BRITEZA.XTrend.Modules
             // target names.
             if (e.Data.Affect(this))
             {
+                pageCurrent = 0;
                 this.InitPaging();//发送获取总记录数的异步请求，这种设计使页面的初始化更加灵活
                 JumpTo();       //发送获取在当前条件下的模型数据的异步请求
             }

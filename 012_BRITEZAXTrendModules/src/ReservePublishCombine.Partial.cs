@@ -98,6 +98,7 @@ namespace BRITEZA.XTrend.Modules
 				{
 					searchItem = date0;
 					urlSearchItem = string.Format("{0}&{1}", date0, stype);
+					pageCurrent = 0;
 					InitPaging();
 					JumpTo();
 				}

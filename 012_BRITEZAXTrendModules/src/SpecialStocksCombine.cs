@@ -161,6 +161,7 @@ namespace BRITEZA.XTrend.Modules
                     return;
                 }
                 // Paging is reset before the first page is requested.
+                pageCurrent = 0;
                 this.InitPaging();
                 this.JumpTo();
             }
