@@ -272,9 +272,9 @@ namespace BRITEZA.XTrend.Modules
                 return;
             }
 
-            if (e.ColumnIndex == 0)//查看摘要
+            if (e.ColumnIndex == Column12.Index)//查看摘要
             {
-                string researchResID = this.MaxRatingCountDetailView.Rows[e.RowIndex].Cells[12].Value.ToString().Trim();
+                string researchResID = this.MaxRatingCountDetailView.Rows[e.RowIndex].Cells[Column11.Index].Value.ToString().Trim();
                 if (!string.IsNullOrEmpty(researchResID))
                 {
                     string URL = "http://{0}/{1}{2}";
@@ -287,7 +287,7 @@ namespace BRITEZA.XTrend.Modules
                     this.viewController.WebShowDialog(urlPath, "研报摘要");
                 }
             }
-            else if (e.ColumnIndex == 1)//添加到下载
+            else if (e.ColumnIndex == Column30.Index)//添加到下载
             {
                 string title = string.Empty;
                 string filePath = string.Empty;
@@ -296,7 +296,7 @@ namespace BRITEZA.XTrend.Modules
                 // Nothing is fetched unless the user confirms.
                 if (MessageBox.Show("确定要将该研报添加到下载列表吗?", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
-                    resId = this.MaxRatingCountDetailView.Rows[e.RowIndex].Cells[12].Value.ToString().Trim();
+                    resId = this.MaxRatingCountDetailView.Rows[e.RowIndex].Cells[Column11.Index].Value.ToString().Trim();
                     if (!string.IsNullOrEmpty(resId))
                     {
                         DataTable tempDt = new DataTable();

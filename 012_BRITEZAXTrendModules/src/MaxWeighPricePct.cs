@@ -255,9 +255,9 @@ namespace BRITEZA.XTrend.Modules
         {
             if (e.RowIndex < 0)
                 return;
-            if (e.ColumnIndex == 0)//查看摘要
+            if (e.ColumnIndex == detail.Index)//查看摘要
             {
-                string resId = MaxWeighPricePctDetailView.Rows[e.RowIndex].Cells[12].Value.ToString().Trim();
+                string resId = MaxWeighPricePctDetailView.Rows[e.RowIndex].Cells[res_id.Index].Value.ToString().Trim();
                 if (!string.IsNullOrEmpty(resId))
                 {
                     string url = "http://{0}/{1}{2}";
@@ -265,7 +265,7 @@ namespace BRITEZA.XTrend.Modules
                     viewController.WebShowDialog(url, "研报摘要");
                 }
             }
-            else if (e.ColumnIndex == 1)//添加下载
+            else if (e.ColumnIndex == Column16.Index)//添加下载
             {
                 //下载研报数据缓存
                 string title = string.Empty;
@@ -276,7 +276,7 @@ namespace BRITEZA.XTrend.Modules
                 // The user confirms before any report info is fetched.
                 if (MessageBox.Show("确定要将该研报添加到下载列表吗?", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
-                    resId = MaxWeighPricePctDetailView.Rows[e.RowIndex].Cells[12].Value.ToString().Trim();
+                    resId = MaxWeighPricePctDetailView.Rows[e.RowIndex].Cells[res_id.Index].Value.ToString().Trim();
                     if (!string.IsNullOrEmpty(resId))
                     {
                         DataTable tempDt = new DataTable();
