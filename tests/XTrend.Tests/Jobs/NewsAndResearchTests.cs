@@ -262,6 +262,18 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void ScheduledDisclosuresCountTheBSharesOnceSwitchedToThem()
+        {
+            SignedIn();
+            ReservePublishCombine view = Node<ReservePublishCombine>(workItem, "情报提示", "Report", "R105");
+            GridViewPagination pager = Shell.Find<GridViewPagination>(view);
+            Assert.True(Shell.Until(() => pager.NMax > 0));
+            // B股: the stand-in holds no B-share disclosures
+            ((RadioButton)view.Controls.Find("BRadio", true)[0]).Checked = true;
+            Assert.True(Shell.Until(() => pager.NMax == 0), "counted " + pager.NMax);
+        }
+
+        [Fact]
         public void DividendsListTheMonthsExRightsNotices()
         {
             SignedIn();

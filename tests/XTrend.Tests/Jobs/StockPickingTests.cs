@@ -206,6 +206,34 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void TheSelectedStocksPoolsDownloadColumnAddsThePicksReport()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            Shell.OnStandInWebHost();
+            SelectedStocksCombine view = Assert.IsType<SelectedStocksCombine>(OpenNode(workItem, "机构研究", "OrganizationResearch", "O111"));
+            DataGridView grid = (DataGridView)view.Controls.Find("ReportView", true)[0];
+            Assert.True(Shell.Until(() => grid.Rows.Count > 0));
+            ReportDownloadInfo.Clear();
+            // 添加下载 of the first pick, answered Yes; the download manager it opens is closed
+            using (Timer user = new Timer { Interval = 100 })
+            {
+                user.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && (f.Modal || f is DownloadManager)).ToList())
+                    {
+                        Button yes = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Contains("Yes") || b.Text.Contains("是"));
+                        if (yes != null) yes.PerformClick(); else form.Close();
+                    }
+                };
+                user.Start();
+                ClickCell(grid, grid.Columns["Column14"].Index, 0);
+                Assert.True(Shell.Until(() => ReportDownloadInfo.ReportDownloadDataTable.Rows.Count > 0));
+            }
+            BRITEZA.XTrend.Data.DSet.ReportDownloadRow added = ReportDownloadInfo.ReportDownloadDataTable.Cast<BRITEZA.XTrend.Data.DSet.ReportDownloadRow>().Single();
+            Assert.Equal(Convert.ToString(grid.Rows[0].Cells["Column5"].Value), added.Resid);
+        }
+
+        [Fact]
         public void TheQuickWinWatchWindowsOpen()
         {
             AppWorkItem workItem = Shell.NewWorkItem();
