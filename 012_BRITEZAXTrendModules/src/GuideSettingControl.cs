@@ -23,6 +23,7 @@ namespace BRITEZA.XTrend.Modules
 
         protected override void OnLoad(EventArgs e)
         {
+            base.OnLoad(e);
         }
 
         
