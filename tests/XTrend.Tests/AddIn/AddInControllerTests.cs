@@ -1,3 +1,5 @@
+using System.Drawing;
+using System.Windows.Forms;
 using BRITEZA.RENRILIN.AddIn;
 using BRITEZA.RENRILIN.AddIn.WinForms;
 using BRITEZA.RENRILIN.AddIn.WinForms.Docking;
@@ -52,6 +54,28 @@ namespace XTrend.Tests.AddIn
 
             picker.GetType().GetMethod("Pick").Invoke(picker, new object[] { "000001" });
             Assert.Equal("000001", chart.GetType().GetProperty("Code").GetValue(chart, null));
+        }
+
+        [Fact]
+        public void ACachedPopupFormDoesNotStopTheApplicationsExit()
+        {
+            string file = AddInLoaderTests.BuildAddIn("PopupForms", @"
+                namespace Tools { public class Popup : System.Windows.Forms.Form { } }", "System.Windows.Forms.dll");
+            WorkItem workItem = new WorkItem();
+            AddInController controller = workItem.Items.AddNew<AddInController>("addins");
+            controller.Show(file, "Tools.Popup", Point.Empty, null);
+            Form popup = Application.OpenForms[Application.OpenForms.Count - 1];
+            FormClosingEventHandler refuse = (sender, e) => e.Cancel = true;
+            using (Form last = new Form())
+            {
+                // A window opened after the popup refuses, which stops the exit before it ends
+                // the test host's message loop.
+                last.FormClosing += refuse;
+                last.Show();
+                Application.Exit();
+                last.FormClosing -= refuse;
+            }
+            Assert.True(popup.IsDisposed);
         }
     }
 }
