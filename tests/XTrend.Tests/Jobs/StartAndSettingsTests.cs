@@ -228,6 +228,28 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void TheQuoteServerTypedInTheCommunicationSettingsIsSaved()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            string host = XTrendConfig.SocketHost;
+            try
+            {
+                Shell.WhileModal(() => workItem.Commands["CommunicationSetting"].Execute(), dialog =>
+                {
+                    Named<TextBox>(dialog, "txtHQhost").Text = "localhost";
+                    Named<Button>(dialog, "btnOK").PerformClick();
+                    return 0;
+                });
+                Assert.Equal("localhost", XTrendConfig.SocketHost);
+            }
+            finally
+            {
+                XTrendConfig.SocketHost = host;
+                Config.Save();
+            }
+        }
+
+        [Fact]
         public void UnreadMessagesPopUpOnceAndTheListShowsThemAll()
         {
             AppWorkItem workItem = Shell.NewWorkItem();
