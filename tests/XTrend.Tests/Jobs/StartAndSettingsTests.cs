@@ -149,6 +149,34 @@ namespace XTrend.Tests.Jobs
             }
         }
 
+        [Fact]
+        public void EnterAtTheLoginSetsTheProxyUpAsTheButtonDoesAndTheLicenceStillRefuses()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            try
+            {
+                XTrendConfig.ProxyType = BRITEZA.XTrend.Net.ProxyType.Http;
+                XTrendConfig.ProxyHost = "127.0.0.1";
+                XTrendConfig.ProxyPort = "8080";
+                LoginDJC login = workItem.Items.AddNew<LoginDJC>("_view_login");
+                login.AppController = Shell.App(workItem);
+                login.Show();
+                typeof(LoginDJC).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(login, new object[] { new KeyPressEventArgs('\r') });
+
+                Assert.Equal((byte)BRITEZA.XTrend.Net.ProxyType.Http, Custom.Proxy);
+                Assert.Equal("8080", Custom.proxyport);
+                Assert.StartsWith("SSO错误", ((StatusStrip)login.Controls.Find("statusStrip", true)[0]).Items["lblMsg"].Text);
+                login.Close();
+            }
+            finally
+            {
+                XTrendConfig.ProxyType = BRITEZA.XTrend.Net.ProxyType.None;
+                XTrendConfig.ProxyHost = XTrendConfig.ProxyPort = string.Empty;
+                Custom.Proxy = 0;
+            }
+        }
+
         private static Timer TimerOf(ShellForm shell)
         {
             return (Timer)typeof(ShellForm).GetField("refreshTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(shell);
