@@ -354,53 +354,7 @@ namespace BRITEZA.XTrend.Modules
                         SystemStockGroup ssg = new SystemStockGroup();
                         ssg.ShowDialog();
 
-                        // The list holds one exchange/ID pair per entry in Data.SecurityList. If
-                        // that list is empty, an empty list is still sent.
-                        var list = new System.Collections.Generic.List<SecurityShare>();
-                        foreach (SecurityData data in BRITEZA.XTrend.Common.Custom.Data.SecurityList)
-                        {
-                            list.Add(new SecurityShare(data.SecurityExchange, data.SecurityID));
-                        }
-
-                        try
-                        {
-                            DataTable shareTable = null;
-                            BRITEZA.XTrend.Common.Action action2 = delegate()
-                            {
-                                this.viewController.SetProgress(1, 2, "正在获取个股技术指标数据");
-
-                                // The Board overload takes the list of exchange/ID pairs in place
-                                // of a category value string.
-                                shareTable = RemotingService.GetStaticsAnalysis().GetStockTechniqueList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.Board, list, selectDate);
-                            };
-
-                            BRITEZA.XTrend.Common.FOO.ExecuteAsync(action2, delegate()
-                            {
-                                this.marketGridView.MarketShareGridViewwInstance.DV = new DataView(shareTable, string.Empty, "涨跌幅（%）", DataViewRowState.CurrentRows);
-                                this.marketGridView.MarketShareGridViewwInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
-
-                                this.marketGridView.MarketShareGridViewwInstance.Columns[1].Visible = false;
-
-                                //股票名称、股票代码冰冻
-                                this.marketGridView.MarketShareGridViewwInstance.Columns[0].Frozen = true;
-                                this.marketGridView.MarketShareGridViewwInstance.Columns[1].Frozen = true;
-                                this.marketGridView.MarketShareGridViewwInstance.Columns[2].Frozen = true;
-                                this.marketGridView.MarketShareGridViewwInstance.Columns[3].Frozen = true;
-                                this.marketGridView.MarketShareGridViewwInstance.Columns[4].Frozen = true;
-                                this.marketGridView.MarketShareGridViewwInstance.Columns[5].Frozen = true;
-
-                                this.marketGridView.MarketShareGridViewwInstance.GetMultiDataGridView.ClearSpanInfo();
-                                this.marketGridView.MarketShareGridViewwInstance.GetMultiDataGridView.AddSpanHeader(6, 3, "指数平滑移动平均线MACD");
-                                this.marketGridView.MarketShareGridViewwInstance.GetMultiDataGridView.AddSpanHeader(9, 3, "随机指标KDJ");
-                                this.marketGridView.MarketShareGridViewwInstance.GetMultiDataGridView.AddSpanHeader(12, 3, "相对强弱指标RSI");
-                                this.viewController.SetProgress(2, 2, string.Empty);
-                            }, this.marketGridView.MarketShareGridViewwInstance);
-                        }
-                        catch (Exception ex)
-                        {
-                            throw ex;
-                        }
-
+                        LoadBoardTechniqueList(e, selectDate);
                         break;
                 }
             });
@@ -530,11 +484,66 @@ namespace BRITEZA.XTrend.Modules
 
                                 break;
                             case CategoryType.Board:
+                                LoadBoardTechniqueList(args, selectDate);
                                 break;
                         }
                         break;
                 }
             });
+        }
+
+        /// <summary>
+        /// Loads the stock technique indicators of the securities in Data.SecurityList, the board
+        /// that was chosen, for selectDate. Choosing the board and the search button both load here.
+        /// </summary>
+        private void LoadBoardTechniqueList(CategoryItemArgs e, int selectDate)
+        {
+            // The list holds one exchange/ID pair per entry in Data.SecurityList. If
+            // that list is empty, an empty list is still sent.
+            var list = new System.Collections.Generic.List<SecurityShare>();
+            foreach (SecurityData data in BRITEZA.XTrend.Common.Custom.Data.SecurityList)
+            {
+                list.Add(new SecurityShare(data.SecurityExchange, data.SecurityID));
+            }
+
+            try
+            {
+                DataTable shareTable = null;
+                BRITEZA.XTrend.Common.Action action2 = delegate()
+                {
+                    this.viewController.SetProgress(1, 2, "正在获取个股技术指标数据");
+
+                    // The Board overload takes the list of exchange/ID pairs in place
+                    // of a category value string.
+                    shareTable = RemotingService.GetStaticsAnalysis().GetStockTechniqueList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.Board, list, selectDate);
+                };
+
+                BRITEZA.XTrend.Common.FOO.ExecuteAsync(action2, delegate()
+                {
+                    this.marketGridView.MarketShareGridViewwInstance.DV = new DataView(shareTable, string.Empty, "涨跌幅（%）", DataViewRowState.CurrentRows);
+                    this.marketGridView.MarketShareGridViewwInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
+
+                    this.marketGridView.MarketShareGridViewwInstance.Columns[1].Visible = false;
+
+                    //股票名称、股票代码冰冻
+                    this.marketGridView.MarketShareGridViewwInstance.Columns[0].Frozen = true;
+                    this.marketGridView.MarketShareGridViewwInstance.Columns[1].Frozen = true;
+                    this.marketGridView.MarketShareGridViewwInstance.Columns[2].Frozen = true;
+                    this.marketGridView.MarketShareGridViewwInstance.Columns[3].Frozen = true;
+                    this.marketGridView.MarketShareGridViewwInstance.Columns[4].Frozen = true;
+                    this.marketGridView.MarketShareGridViewwInstance.Columns[5].Frozen = true;
+
+                    this.marketGridView.MarketShareGridViewwInstance.GetMultiDataGridView.ClearSpanInfo();
+                    this.marketGridView.MarketShareGridViewwInstance.GetMultiDataGridView.AddSpanHeader(6, 3, "指数平滑移动平均线MACD");
+                    this.marketGridView.MarketShareGridViewwInstance.GetMultiDataGridView.AddSpanHeader(9, 3, "随机指标KDJ");
+                    this.marketGridView.MarketShareGridViewwInstance.GetMultiDataGridView.AddSpanHeader(12, 3, "相对强弱指标RSI");
+                    this.viewController.SetProgress(2, 2, string.Empty);
+                }, this.marketGridView.MarketShareGridViewwInstance);
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
         }
 
         /// <summary>
