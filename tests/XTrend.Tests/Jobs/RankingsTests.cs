@@ -88,6 +88,34 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void TheTechniqueIndicatorsSearchReloadsTheChosenBoardForTheNewDate()
+        {
+            Control view = Node("Statistics", "S301");
+            Shell.Find<JButtonToolbar>(view).SetCurrent(1);
+            MarketShareGridView shares = Shell.Find<MarketShareGridView>(view);
+            DataGridView grid = Shell.Find<DataGridView>(shares);
+            // 系统板块 on the category bar, and 大金融 in its dialog
+            BRITEZA.XTrend.GDI.NavToolbar bar = Shell.Find<BRITEZA.XTrend.GDI.NavToolbar>(shares);
+            System.Drawing.Rectangle item = bar.GetItemBounds(2);
+            Shell.WhileModal(() => typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(bar, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.X + item.Width / 2, item.Y + item.Height / 2, 0) }), dialog =>
+            {
+                TreeView sectors = Shell.Find<TreeView>(dialog);
+                sectors.SelectedNode = sectors.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => n.Text == "大金融");
+                ((Button)dialog.Controls.Find("btnOK", true)[0]).PerformClick();
+                return true;
+            });
+            Func<string> closes = () => string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => ((System.Data.DataRowView)r.DataBoundItem)["收盘价"]));
+            Assert.True(Shell.Until(() => grid.Rows.Count == 3));
+            string lastDay = closes();
+            // 交易日期 back to an earlier day of daily.csv, then 查询
+            TechniqueSearchItem search = Shell.Find<TechniqueSearchItem>(view);
+            ((DateTimePicker)search.Controls.Find("dateSelect", true).Single()).Value = new DateTime(2023, 9, 1);
+            ((Button)search.Controls.Find("btnSearch", true).Single()).PerformClick();
+            Assert.True(Shell.Until(() => grid.Rows.Count == 3 && closes() != lastDay));
+        }
+
+        [Fact]
         public void GoalUpRangeListsTheSharesOfTheChosenMarket()
         {
             Control view = Node("Statistics", "S202");
