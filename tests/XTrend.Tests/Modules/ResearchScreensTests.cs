@@ -58,5 +58,23 @@ namespace XTrend.Tests.Modules
                 Assert.All(curves(), c => Assert.True(c.Points.Count > 0));
             }
         }
+
+        [Fact]
+        public void YieldComparisonChartsAnIndexWithoutRowsAndRemovesItWhenUnticked()
+        {
+            using (Form form = new Form())
+            {
+                YieldBetweenIndexesAndStocks screen = Shell.Shown<YieldBetweenIndexesAndStocks>(form);
+                Func<CurveList> curves = () => ((ZedGraphControl)screen.Controls.Find("britezaGraphControl1", true).Single()).GraphPane.CurveList;
+                screen.AddNewStock(new SecurityData(1, "600036"));
+                Assert.True(Shell.Until(() => curves().Count == 1));
+                // 上证50, of which the back-end holds no rows
+                CheckBox sse50 = (CheckBox)screen.Controls.Find("jCheckBox2", true).Single();
+                sse50.Checked = true;
+                Assert.True(Shell.Until(() => curves().Count == 2));
+                sse50.Checked = false;
+                Assert.True(Shell.Until(() => curves().Count == 1));
+            }
+        }
     }
 }
