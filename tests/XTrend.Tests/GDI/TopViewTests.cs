@@ -9,6 +9,7 @@ using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.GDI;
 using BRITEZA.XTrend.Modules;
 using BRITEZA.XTrend.Services;
+using XTrend.Tests.Client;
 using Xunit;
 
 namespace XTrend.Tests.GDI
@@ -73,6 +74,43 @@ namespace XTrend.Tests.GDI
             finally
             {
                 // The screen stays subscribed to Custom.Data's security changes; disabled, it ignores them.
+                screen.Enabled = false;
+            }
+        }
+
+        [Fact]
+        public void StatisticsStillLoadingWhenTheUserPagesOnAreThoseOfTheSecurityTheyWereAskedFor()
+        {
+            SecurityStaticInfoList list = Custom.Data[1].StaticInfoList;
+            if (list.IndexOf("600000") < 0)
+                list.Add(new SecurityStaticInfo { SecurityID = "600000", Symbol = "测试", PrevClosePx = 7 });
+            if (Custom.Data[2].StaticInfoList.IndexOf("000858") < 0)
+                Custom.Data[2].StaticInfoList.Add(new SecurityStaticInfo { SecurityID = "000858", Symbol = "测试", PrevClosePx = 7 });
+            Custom.Data.SetCurrent(1, "600000");
+
+            TopViewBranchCombine screen = new TopViewBranchCombine();
+            try
+            {
+                RemotingService remoting = new RemotingService(string.Format("tcp://127.0.0.1:{0}", StandIn.Ports["BackEndPort"]));
+                screen.RemotingService = remoting;
+                IStockTopViewDataSelector selector = remoting.GetStockTopViewDataSelector();
+                long[] volumes = selector.GetHolderTypeStatList("600000", TopViewPeriod.Week).Select(s => s.StockVolume).ToArray();
+                int[] exDates = selector.GetChuQuan("600000").Select(c => c.ExDate).ToArray();
+                HolderTypeStatData probe = new HolderTypeStatData(Custom.Data, TopViewPeriod.Week);
+                probe.SecurityID = "600000";
+                TopViewDataQueue<HolderTypeStatData> loaded = Custom.Data[1].HolderTypeStatDataList;
+                loaded.Remove(probe);
+                screen.OnKLinePeriodsChanged(this, new JEventArgs<KLineDatePeriods>(KLineDatePeriods.Day));
+                // The user pages on to a Shenzhen share (no statistics of its own) while 600000's statistics load.
+                Custom.Data.SetCurrent(2, "000858");
+                Assert.True(Shell.Until(() => loaded.Exist(probe)), "statistics loaded");
+
+                HolderTypeStatLineData first = loaded[1, "600000", TopViewPeriod.Week].GetHolderTypeStatLineData();
+                Assert.Equal(volumes, first.Items.Select(s => s.StockVolume));
+                Assert.Equal(exDates, first.ChuQuanItems.Select(c => c.ExDate));
+            }
+            finally
+            {
                 screen.Enabled = false;
             }
         }
