@@ -150,7 +150,7 @@ namespace BRITEZA.XTrend.Modules
         public void OnEntryView(object sender, JEventArgs<Target> e)
         {
             // Same month and day one year earlier; only items published since then are requested.
-            DateTime endTime = new DateTime(DateTime.Now.Year - 1, DateTime.Now.Month, DateTime.Now.Day);
+            DateTime endTime = DateTime.Today.AddYears(-1);
             // Runs before the Affect check, so every EntryView overwrites urlSearchItem, including
             // any value set through UrlSearchItem.
             urlSearchItem = string.Format("pubfrom={0}", endTime.ToString("yyyy-MM-dd"));
@@ -161,6 +161,7 @@ namespace BRITEZA.XTrend.Modules
                     return;
                 }
                 // Paging is reset before the first page is requested.
+                pageCurrent = 0;
                 this.InitPaging();
                 this.JumpTo();
             }
@@ -183,13 +184,13 @@ namespace BRITEZA.XTrend.Modules
 
             if (!string.IsNullOrEmpty(urlSearchItem))
             {
-                url = string.Format("{0}&{1}",
-                    url, this.urlSearchItem);
+                url = string.Format("{0}{1}{2}",
+                    url, url.Contains("?") ? "&" : "?", this.urlSearchItem);
             }
 
             // startIndex is 1-based: page 3 (pageCurrent 2) with pageSize 20 gives startIndex 41,
             // covering items 41 to 60.
-            url = String.Format("{0}&{1}&{2}", url,
+            url = String.Format("{0}{1}{2}&{3}", url, url.Contains("?") ? "&" : "?",
                 string.Concat("size=", pageSize),
                 string.Concat("startIndex=", pageSize * pageCurrent + 1));
 
@@ -218,8 +219,8 @@ namespace BRITEZA.XTrend.Modules
 
                 if (!string.IsNullOrEmpty(urlSearchItem))
                 {
-                    url = string.Format("{0}&{1}",
-                        url, this.urlSearchItem);
+                    url = string.Format("{0}{1}{2}",
+                        url, url.Contains("?") ? "&" : "?", this.urlSearchItem);
                 }
 
                 int max = 0;

@@ -262,6 +262,18 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void ScheduledDisclosuresCountTheBSharesOnceSwitchedToThem()
+        {
+            SignedIn();
+            ReservePublishCombine view = Node<ReservePublishCombine>(workItem, "情报提示", "Report", "R105");
+            GridViewPagination pager = Shell.Find<GridViewPagination>(view);
+            Assert.True(Shell.Until(() => pager.NMax > 0));
+            // B股: the stand-in holds no B-share disclosures
+            ((RadioButton)view.Controls.Find("BRadio", true)[0]).Checked = true;
+            Assert.True(Shell.Until(() => pager.NMax == 0), "counted " + pager.NMax);
+        }
+
+        [Fact]
         public void DividendsListTheMonthsExRightsNotices()
         {
             SignedIn();
@@ -298,6 +310,16 @@ namespace XTrend.Tests.Jobs
             Shows(Node<NewShareWaitingOnMarketList>(workItem, "情报提示", "Report", "R205"), "安和医疗");
             Shows(Node<NewShareTrackCombine>(workItem, "情报提示", "Report", "R206"), "中科智联");
             Shows(Node<NewSharePriceForecastCombine>(workItem, "情报提示", "Report", "R207"), "恒通电气");
+        }
+
+        [Fact]
+        public void NewSharePriceForecastHeadsEachShareWithItsWholeListingDate()
+        {
+            SignedIn();
+            System.Data.DataRow share = workItem.Services.Get<RemotingService>().GetIntelligencePrompt().GetNewShareList().Rows[0];
+            // The date, not the first nine characters of its text (e.g. "12/04/202").
+            string shown = Shows(Node<NewSharePriceForecastCombine>(workItem, "情报提示", "Report", "R207"), "[" + share[0] + "]");
+            Assert.Contains("上市日" + ((DateTime)share[4]).ToString("yyyy-MM-dd"), shown);
         }
 
         [Fact]

@@ -149,6 +149,34 @@ namespace XTrend.Tests.Jobs
             }
         }
 
+        [Fact]
+        public void EnterAtTheLoginSetsTheProxyUpAsTheButtonDoesAndTheLicenceStillRefuses()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            try
+            {
+                XTrendConfig.ProxyType = BRITEZA.XTrend.Net.ProxyType.Http;
+                XTrendConfig.ProxyHost = "127.0.0.1";
+                XTrendConfig.ProxyPort = "8080";
+                LoginDJC login = workItem.Items.AddNew<LoginDJC>("_view_login");
+                login.AppController = Shell.App(workItem);
+                login.Show();
+                typeof(LoginDJC).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(login, new object[] { new KeyPressEventArgs('\r') });
+
+                Assert.Equal((byte)BRITEZA.XTrend.Net.ProxyType.Http, Custom.Proxy);
+                Assert.Equal("8080", Custom.proxyport);
+                Assert.StartsWith("SSO错误", ((StatusStrip)login.Controls.Find("statusStrip", true)[0]).Items["lblMsg"].Text);
+                login.Close();
+            }
+            finally
+            {
+                XTrendConfig.ProxyType = BRITEZA.XTrend.Net.ProxyType.None;
+                XTrendConfig.ProxyHost = XTrendConfig.ProxyPort = string.Empty;
+                Custom.Proxy = 0;
+            }
+        }
+
         private static Timer TimerOf(ShellForm shell)
         {
             return (Timer)typeof(ShellForm).GetField("refreshTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(shell);
@@ -224,6 +252,28 @@ namespace XTrend.Tests.Jobs
             finally
             {
                 CustomConfig.RemotingChannelType = "TCP";
+            }
+        }
+
+        [Fact]
+        public void TheQuoteServerTypedInTheCommunicationSettingsIsSaved()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            string host = XTrendConfig.SocketHost;
+            try
+            {
+                Shell.WhileModal(() => workItem.Commands["CommunicationSetting"].Execute(), dialog =>
+                {
+                    Named<TextBox>(dialog, "txtHQhost").Text = "localhost";
+                    Named<Button>(dialog, "btnOK").PerformClick();
+                    return 0;
+                });
+                Assert.Equal("localhost", XTrendConfig.SocketHost);
+            }
+            finally
+            {
+                XTrendConfig.SocketHost = host;
+                Config.Save();
             }
         }
 
