@@ -184,10 +184,10 @@ namespace BRITEZA.XTrend.Modules
                     if (isIndex)
                     {
                         // An empty ID skips the fetch and leaves dt with no rows.
-                        if (newIndexSecurityID != String.Empty)
+                        if (indexID != String.Empty)
                         {
                             viewController.SetProgress(1, 2, "正在获取所选指数数据");
-                            dt = RemotingService.GetStockSelector().GetIndexSet(startDate.Date, DateTime.Now.Date, newIndexSecurityID);
+                            dt = RemotingService.GetStockSelector().GetIndexSet(startDate.Date, DateTime.Now.Date, indexID);
                             ypData.IsIndex = true;
                         }
                     }

@@ -198,5 +198,26 @@ namespace XTrend.Tests.Client
             }
             return result;
         }
+
+        /// <summary>
+        /// Runs act as a user who answers Yes to each message box it opens and closes the download
+        /// manager that a download opens.
+        /// </summary>
+        public static void AnsweringYes(System.Action act)
+        {
+            using (System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                user.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && (f.Modal || f is DownloadManager)).ToList())
+                    {
+                        Button yes = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Contains("Yes") || b.Text.Contains("是"));
+                        if (yes != null) yes.PerformClick(); else form.Close();
+                    }
+                };
+                user.Start();
+                act();
+            }
+        }
     }
 }

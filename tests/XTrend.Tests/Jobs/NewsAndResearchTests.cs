@@ -135,20 +135,8 @@ namespace XTrend.Tests.Jobs
 
             // 添加下载 of the first report, answered Yes: its title, file and length in the download list
             ReportDownloadInfo.Clear();
-            using (Timer user = new Timer { Interval = 100 })
-            {
-                user.Tick += delegate
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && (f.Modal || f is DownloadManager)).ToList())
-                    {
-                        Button yes = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Contains("Yes") || b.Text.Contains("是"));
-                        if (yes != null) yes.PerformClick(); else form.Close();
-                    }
-                };
-                user.Start();
-                typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["Column5"].Index, 0) });
-            }
+            Shell.AnsweringYes(() => typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["Column5"].Index, 0) }));
             BRITEZA.XTrend.Data.DSet.ReportDownloadRow added = ReportDownloadInfo.ReportDownloadDataTable.Cast<BRITEZA.XTrend.Data.DSet.ReportDownloadRow>().Single();
             Assert.Equal(new[] { grid.Rows[0].Cells["Column1"].Value, grid.Rows[0].Cells["Column6"].Value, grid.Rows[0].Cells["Column8"].Value }.Select(Convert.ToString), new[] { added.Title, added.FilePath, added.Size });
         }

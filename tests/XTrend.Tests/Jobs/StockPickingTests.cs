@@ -215,20 +215,11 @@ namespace XTrend.Tests.Jobs
             Assert.True(Shell.Until(() => grid.Rows.Count > 0));
             ReportDownloadInfo.Clear();
             // 添加下载 of the first pick, answered Yes; the download manager it opens is closed
-            using (Timer user = new Timer { Interval = 100 })
+            Shell.AnsweringYes(() =>
             {
-                user.Tick += delegate
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && (f.Modal || f is DownloadManager)).ToList())
-                    {
-                        Button yes = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Contains("Yes") || b.Text.Contains("是"));
-                        if (yes != null) yes.PerformClick(); else form.Close();
-                    }
-                };
-                user.Start();
                 ClickCell(grid, grid.Columns["Column14"].Index, 0);
                 Assert.True(Shell.Until(() => ReportDownloadInfo.ReportDownloadDataTable.Rows.Count > 0));
-            }
+            });
             BRITEZA.XTrend.Data.DSet.ReportDownloadRow added = ReportDownloadInfo.ReportDownloadDataTable.Cast<BRITEZA.XTrend.Data.DSet.ReportDownloadRow>().Single();
             Assert.Equal(Convert.ToString(grid.Rows[0].Cells["Column5"].Value), added.Resid);
         }
