@@ -7,7 +7,7 @@ using Xunit;
 namespace XTrend.Tests.Common
 {
     /// <summary>
-    /// FOO.ExecuteAsync, through which the views load their tables off the UI thread.
+    /// Utility.ExecuteAsync, through which the views load their tables off the UI thread.
     /// </summary>
     public class ExecuteAsyncTests
     {

@@ -1,7 +1,7 @@
 namespace BRITEZA.XTrend.Common
 {
     /// <summary>
-    /// 无参数无返回值的委托（FOO.ExecuteAsync 的后台动作与完成动作）
+    /// 无参数无返回值的委托（Utility.ExecuteAsync 的后台动作与完成动作）
     /// </summary>
     public delegate void Action();
 }

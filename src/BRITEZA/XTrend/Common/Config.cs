@@ -189,7 +189,7 @@ namespace BRITEZA.XTrend.Common
 
 	}
 
-	public static class FOO
+	public static class Utility
 	{
 		/// <summary>
 		/// 根据c#2.0中使用的UrlEncode和UrlDecode方法重写的转换函数，用于替代之前方法中有误的自定义转换函数

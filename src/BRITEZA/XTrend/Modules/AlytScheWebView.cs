@@ -167,7 +167,7 @@ namespace BRITEZA.XTrend.Modules
 
                 this.orgUrl = this.url;
                 if (this.encrypt)
-                    this.webBrowser1.Navigate(this.url + "&e=" + FOO.EscapeDataString(DataConfig.UsedToken));
+                    this.webBrowser1.Navigate(this.url + "&e=" + Utility.EscapeDataString(DataConfig.UsedToken));
                 else
                     this.webBrowser1.Navigate(this.url);
             }

@@ -226,11 +226,11 @@ namespace BRITEZA.XTrend.Modules
                 max = 0;
 
                 //启用获取最大记录的异步，提高系统初始化时的响应速度
-                FOO.ExecuteAsync(() =>
+                Utility.ExecuteAsync(() =>
                 {
                     // max is written inside the first delegate and read by the second, so the
                     // pager gets NMax only after the count request has finished.
-                    max = FOO.GetRssPageCount(sURL);//向中间件发送者条请求，表示要获得最大记录数
+                    max = Utility.GetRssPageCount(sURL);//向中间件发送者条请求，表示要获得最大记录数
                 },
                      () =>
                      {

@@ -49,7 +49,7 @@ namespace BRITEZA.XTrend.Modules
 
             System.Action<Exception> exceptionAction = (ex) => { MessageBox.Show(ex.Message); };
 
-            Common.FOO.ExecuteAsync(workAction, completeAction, exceptionAction
+            Common.Utility.ExecuteAsync(workAction, completeAction, exceptionAction
                                         , jComboBox_analyst as System.ComponentModel.ISynchronizeInvoke);
         }
 

@@ -51,9 +51,9 @@ namespace BRITEZA.XTrend.Modules
                 {
                     // This is filled by the first delegate and read by the second.
                     string mURL = string.Empty;
-                    FOO.ExecuteAsync(()=>
+                    Utility.ExecuteAsync(()=>
                     {
-                        mURL = FOO.GetRssFirstItemLink(this.GetUrl());
+                        mURL = Utility.GetRssFirstItemLink(this.GetUrl());
                     },
                     ()=>
                     {
@@ -223,7 +223,7 @@ namespace BRITEZA.XTrend.Modules
             {
                 // The paper name is escaped so spaces or '&' in it cannot split the query. It is
                 // omitted when empty.
-                url = string.Format("{0}&source={1}", url, FOO.EscapeDataString(this.newsName));
+                url = string.Format("{0}&source={1}", url, Utility.EscapeDataString(this.newsName));
             }
             return url;
         }

@@ -86,7 +86,7 @@ namespace BRITEZA.XTrend.Modules
             // share this captured local.
             DataTable dt = new DataTable();
 
-            FOO.ExecuteAsync(
+            Utility.ExecuteAsync(
                 delegate
                 {
                     // Each fetch reports its own two-step progress: 1 of 2 while loading, then 2
@@ -127,7 +127,7 @@ namespace BRITEZA.XTrend.Modules
         {
             DataTable dt = new DataTable();
 
-            FOO.ExecuteAsync(
+            Utility.ExecuteAsync(
                 delegate
                 {
                     viewController.SetProgress(1, 2, "正在获取最佳分析师数据");

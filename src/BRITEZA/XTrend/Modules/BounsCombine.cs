@@ -16,7 +16,7 @@ using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Services;
 
-using FOO = BRITEZA.XTrend.Common.FOO;
+using Utility = BRITEZA.XTrend.Common.Utility;
 
 namespace BRITEZA.XTrend.Modules
 {

@@ -19,7 +19,7 @@ namespace BRITEZA.XTrend.Modules
 {
     /// <summary>
     /// Buy-side versus sell-side statistics, with toolbar item 0 for indices and item 1 for stocks.
-    /// Each load passes a fetch delegate to FOO.ExecuteAsync, then a delegate that binds the table
+    /// Each load passes a fetch delegate to Utility.ExecuteAsync, then a delegate that binds the table
     /// that load fetched to one grid.
     /// </summary>
     [SmartPart]
@@ -69,7 +69,7 @@ namespace BRITEZA.XTrend.Modules
                             int indexSelectPeriod = classificationSearchItem.SelectedPerod;
                             DataTable indexTable = null;
                             // The index tab reloads on every switch, unlike the stock tab.
-                            FOO.ExecuteAsync(() =>
+                            Utility.ExecuteAsync(() =>
                             {
                                 indexTable = RemotingService.GetStaticsAnalysis().GetBuySellIndexList(indexSelectPeriod, tvDate);
                             },
@@ -89,7 +89,7 @@ namespace BRITEZA.XTrend.Modules
                          {
                             int shareSelectPeriod = classificationSearchItem.SelectedPerod;
                             DataTable shareTable = null;
-                            FOO.ExecuteAsync(() =>
+                            Utility.ExecuteAsync(() =>
                             {
                                 // The default query uses exchange 1, Classified and "CNAEquity",
                                 // the same set ClassificationAccountCombine starts with.
@@ -122,7 +122,7 @@ namespace BRITEZA.XTrend.Modules
                         {
                             int indexSelectPeriod = classificationSearchItem.SelectedPerod;
                             DataTable indexTable = null;
-                            FOO.ExecuteAsync(() =>
+                            Utility.ExecuteAsync(() =>
                             {
                                 indexTable = RemotingService.GetStaticsAnalysis().GetBuySellIndexList(indexSelectPeriod, tvDate);
                             },
@@ -179,7 +179,7 @@ namespace BRITEZA.XTrend.Modules
                         {
                             int shareSelectPeriod = classificationSearchItem.SelectedPerod;
                             DataTable shareTable = null;
-                            FOO.ExecuteAsync(() =>
+                            Utility.ExecuteAsync(() =>
                             {
                                 // The exchange and value come from the picked category, not the
                                 // defaults used on first load.
@@ -220,7 +220,7 @@ namespace BRITEZA.XTrend.Modules
                 {
                     int indexSelectPeriod = classificationSearchItem.SelectedPerod;
                     DataTable indexTable = null;
-                    FOO.ExecuteAsync(() =>
+                    Utility.ExecuteAsync(() =>
                     {
                         indexTable = RemotingService.GetStaticsAnalysis().GetBuySellIndexList(indexSelectPeriod, tvDate);
                     },

@@ -429,7 +429,7 @@ namespace BRITEZA.XTrend.Modules
         /// <param name="FormulaID"></param>
         private void RequestCanalData(int FormulaID)
         {
-            FOO.ExecuteAsync(delegate
+            Utility.ExecuteAsync(delegate
             {
                 Common.Canal.GetBinaryData (Common.Canal.DataType.Custom, "V_APOLLO_STOCKVALUE", int.MaxValue, "", new string[] {
                         string.Format("FORMULAID-int={0}", FormulaID),

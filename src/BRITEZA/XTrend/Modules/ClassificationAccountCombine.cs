@@ -67,7 +67,7 @@ namespace BRITEZA.XTrend.Modules
                                 // The period is read before the call, so the fetch delegate never
                                 // touches the control.
                                 int selectedPeriod = classificationSearchItem.SelectedPerod;
-                                FOO.ExecuteAsync(() =>
+                                Utility.ExecuteAsync(() =>
                                 {
 
                                     this.dt = RemotingService.GetStaticsAnalysis().GetClassificationAccountStocks(currentItem.Exchange,BRITEZA.RENRILIN.Remoting.CategoryType.Classified,currentItem.Value.ToString(), selectedPeriod,tvDate);
@@ -110,7 +110,7 @@ namespace BRITEZA.XTrend.Modules
                             case CategoryType.Classified:
                                 {
                                     int selectedPeriod = classificationSearchItem.SelectedPerod;
-                                    FOO.ExecuteAsync(() =>
+                                    Utility.ExecuteAsync(() =>
                                     {
 
                                         // e is the same object just stored in currentItem.
@@ -154,7 +154,7 @@ namespace BRITEZA.XTrend.Modules
                 tvDate = RemotingService.GetStaticsAnalysis().GetTopviewLastDate();
                 {
                     int selectedPeriod = classificationSearchItem.SelectedPerod;
-                    FOO.ExecuteAsync(() =>
+                    Utility.ExecuteAsync(() =>
                     {
 
                         // These must stay equal to the initial currentItem, or the search button

@@ -28,12 +28,12 @@ namespace BRITEZA.XTrend.Modules
                 if (e.CurrentProgress == e.MaximumProgress)
                 {
                     string mURL = string.Empty;
-                    FOO.ExecuteAsync(
+                    Utility.ExecuteAsync(
                         () =>
                         {
                             // mURL is set here and read in the next delegate, so that delegate
                             // must run after this one finishes.
-                            mURL = FOO.GetRssFirstItemLink(this.GetUrl());
+                            mURL = Utility.GetRssFirstItemLink(this.GetUrl());
                         },
                         () =>
                         {

@@ -129,7 +129,7 @@ namespace BRITEZA.XTrend.Modules
                         // empty counts as success; any other text is shown to the user as the
                         // reply.
                         string returnStr = string.Empty;
-                        FOO.ExecuteAsync(() =>
+                        Utility.ExecuteAsync(() =>
                        {
                            viewController.SetProgress(1, 2, "正在发送邮件");
                            returnStr = remoting.GetOrganizationResearcher().SendEmail(emailAddress, ids, titles, paths);

@@ -322,9 +322,9 @@ namespace BRITEZA.XTrend.Modules
                 int max = 0;
                 // max is written by the first delegate, and only the second delegate copies it
                 // into NMax.
-                FOO.ExecuteAsync(delegate()
+                Utility.ExecuteAsync(delegate()
                 {
-                    max = FOO.GetRssPageCount(mURL);
+                    max = Utility.GetRssPageCount(mURL);
                 },
                 delegate()
                 {
@@ -353,9 +353,9 @@ namespace BRITEZA.XTrend.Modules
                 {
                     mURL = string.Format("http://{0}/{1}", Resx.GetObject<string>("RSS").TrimEnd('/'), this.comurl.TrimStart('/'));
                     mURL = string.Format("{0}&{1}={2}", mURL, "category", induCode);
-                    FOO.ExecuteAsync(delegate()
+                    Utility.ExecuteAsync(delegate()
                     {
-                        max = FOO.GetRssPageCount(mURL);
+                        max = Utility.GetRssPageCount(mURL);
                     },
                     delegate()
                     {
@@ -368,9 +368,9 @@ namespace BRITEZA.XTrend.Modules
                     {
                         mURL = string.Format("http://{0}/{1}", Resx.GetObject<string>("RSS").TrimEnd('/'), this.url.TrimStart('/'));
                         mURL = string.Format("{0}&{1}={2}", mURL, "category", induCodeRel);
-                        FOO.ExecuteAsync(delegate()
+                        Utility.ExecuteAsync(delegate()
                         {
-                            max = FOO.GetRssPageCount(mURL);
+                            max = Utility.GetRssPageCount(mURL);
                         },
                         delegate()
                         {

@@ -63,7 +63,7 @@ namespace BRITEZA.XTrend.Modules
             string requestedID = securityID;
             ZedGraphControl requestedControl = britezaGraphControl1;
             SortedList<int, float> fetched = null;
-            FOO.ExecuteAsync(delegate
+            Utility.ExecuteAsync(delegate
             {
                 fetched = RemotingService.GetOrganizationResearcher().GetDynamicPEList(requestedID);
             }, delegate

@@ -159,7 +159,7 @@ namespace BRITEZA.XTrend.Modules
         {
             // The first delegate fetches into dt, the second binds it, and the third reports the
             // error. Progress ends at 2 of 2 either way.
-            FOO.ExecuteAsync(
+            Utility.ExecuteAsync(
                 delegate()
                 {
                     viewController.SetProgress(1, 2, "正在获取盈利预测调低股票数据");
@@ -260,7 +260,7 @@ namespace BRITEZA.XTrend.Modules
                     if (!string.IsNullOrEmpty(downdt.resId))
                     {
                         DataTable tempDt = new DataTable();
-                        FOO.ExecuteAsync(
+                        Utility.ExecuteAsync(
                             delegate()
                             {
                                 tempDt = RemotingService.GetOrganizationResearcher().GetReportInfoByResId(downdt.resId);

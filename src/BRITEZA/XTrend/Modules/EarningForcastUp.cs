@@ -183,7 +183,7 @@ namespace BRITEZA.XTrend.Modules
         /// </summary>
         private void Init_EarningForcastUpView()
         {
-            FOO.ExecuteAsync(
+            Utility.ExecuteAsync(
                 () =>
                 {
                     viewController.SetProgress(1, 2, "正在获取盈利预测调高股票数据");
@@ -250,7 +250,7 @@ namespace BRITEZA.XTrend.Modules
                     {
                         //从数据库中获取研报文件名,研报文件大小,研报文件路径
                         DataTable tempDt = new DataTable();
-                        FOO.ExecuteAsync(
+                        Utility.ExecuteAsync(
                             () =>
                             {
                                 tempDt = RemotingService.GetOrganizationResearcher().GetReportInfoByResId(item.resId);

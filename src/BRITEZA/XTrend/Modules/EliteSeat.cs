@@ -53,7 +53,7 @@ namespace BRITEZA.XTrend.Modules {
                 // Both bounds are passed by ref and may be rewritten. The fetch below uses
                 // whatever values this call leaves.
                 RemotingService.GetStaticsAnalysis().GetTopviewMaxDate(ref begin, ref end);
-                FOO.ExecuteAsync(delegate() {
+                Utility.ExecuteAsync(delegate() {
                     viewController.SetProgress(1, 2, "正在获取精锐席位数据");
                     IStatisticsAnalysis sa = RemotingService.GetStaticsAnalysis();
                     dt = sa.GetEliteList(begin, end);
@@ -73,7 +73,7 @@ namespace BRITEZA.XTrend.Modules {
         /// </summary>
         public void Init() {
             tvDate = RemotingService.GetStaticsAnalysis().GetTopviewLastDate();
-            FOO.ExecuteAsync(delegate() {
+            Utility.ExecuteAsync(delegate() {
                 viewController.SetProgress(1, 2, "正在获取精锐席位数据");
                 IStatisticsAnalysis sa = RemotingService.GetStaticsAnalysis();
                 // The first load covers only the single latest day, tvDate to tvDate.

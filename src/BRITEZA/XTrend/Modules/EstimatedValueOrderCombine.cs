@@ -102,7 +102,7 @@ namespace BRITEZA.XTrend.Modules
                                 this.estimateOrderGridView.EstimateGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 this.viewController.SetProgress(2, 2, string.Empty);
                             };
-                            FOO.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateGridViewInstance);
+                            Utility.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateGridViewInstance);
                         }
                         catch (Exception exception)
                         {
@@ -134,7 +134,7 @@ namespace BRITEZA.XTrend.Modules
                                 this.estimateOrderGridView.EstimateGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 this.viewController.SetProgress(2, 2, string.Empty);
                             };
-                            FOO.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateGridViewInstance);
+                            Utility.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateGridViewInstance);
                         }
                         catch (Exception exception)
                         {
@@ -163,7 +163,7 @@ namespace BRITEZA.XTrend.Modules
                                 this.estimateOrderGridView.EstimateGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 this.viewController.SetProgress(2, 2, string.Empty);
                             };
-                            FOO.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateGridViewInstance);
+                            Utility.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateGridViewInstance);
                         }
                         catch (Exception exception)
                         {
@@ -206,7 +206,7 @@ namespace BRITEZA.XTrend.Modules
                                     this.estimateOrderGridView.EstimateShareGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                     this.viewController.SetProgress(2, 2, string.Empty);
                                 };
-                                FOO.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateShareGridViewInstance);
+                                Utility.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateShareGridViewInstance);
                             }
                             catch (Exception exception)
                             {
@@ -245,7 +245,7 @@ namespace BRITEZA.XTrend.Modules
                                 this.estimateOrderGridView.EstimateShareGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 this.viewController.SetProgress(2, 2, string.Empty);
                             };
-                            FOO.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateShareGridViewInstance);
+                            Utility.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateShareGridViewInstance);
                         }
                         catch (Exception exception)
                         {
@@ -285,7 +285,7 @@ namespace BRITEZA.XTrend.Modules
                                 this.estimateOrderGridView.EstimateShareGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 this.viewController.SetProgress(2, 2, string.Empty);
                             };
-                            FOO.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateShareGridViewInstance);
+                            Utility.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateShareGridViewInstance);
                         }
                         catch (Exception exception)
                         {
@@ -326,7 +326,7 @@ namespace BRITEZA.XTrend.Modules
                                 this.estimateOrderGridView.EstimateGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill; 
                                 this.viewController.SetProgress(2, 2, string.Empty);
                             };
-                            FOO.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateGridViewInstance);
+                            Utility.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateGridViewInstance);
                         }
                         catch (Exception exception)
                         {
@@ -356,7 +356,7 @@ namespace BRITEZA.XTrend.Modules
                                 this.estimateOrderGridView.EstimateGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 this.viewController.SetProgress(2, 2, string.Empty);
                             };
-                            FOO.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateGridViewInstance);
+                            Utility.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateGridViewInstance);
                         }
                         catch (Exception exception)
                         {
@@ -385,7 +385,7 @@ namespace BRITEZA.XTrend.Modules
                                 this.estimateOrderGridView.EstimateGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 this.viewController.SetProgress(2, 2, string.Empty);
                             };
-                            FOO.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateGridViewInstance);
+                            Utility.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateGridViewInstance);
                         }
                         catch (Exception exception)
                         {
@@ -423,7 +423,7 @@ namespace BRITEZA.XTrend.Modules
                                     this.estimateOrderGridView.EstimateShareGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                     this.viewController.SetProgress(2, 2, string.Empty);
                                 };
-                                FOO.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateShareGridViewInstance);
+                                Utility.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateShareGridViewInstance);
                             }
                             catch (Exception exception)
                             {
@@ -521,7 +521,7 @@ namespace BRITEZA.XTrend.Modules
                         this.estimateOrderGridView.EstimateGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                         this.viewController.SetProgress(2, 2, string.Empty);
                     };
-                    FOO.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateGridViewInstance);
+                    Utility.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateGridViewInstance);
                 }
                 catch (Exception exception)
                 {

@@ -73,7 +73,7 @@ namespace BRITEZA.XTrend.Modules
                             // fundGridView passed alongside. ChangeColumnName must run before
                             // InitGridView, since InitGridView binds dt and then addresses its
                             // columns by position.
-                            FOO.ExecuteAsync(
+                            Utility.ExecuteAsync(
                                     delegate()
                                     {
                                         // Progress is reported as step 1 of 2 here and step 2 of
@@ -102,7 +102,7 @@ namespace BRITEZA.XTrend.Modules
                         orderType = 1;
                         try
                         {
-                            FOO.ExecuteAsync(
+                            Utility.ExecuteAsync(
                             delegate()
                             {
                                 viewController.SetProgress(1, 2, "正在获取板块专家排序数据");
@@ -128,7 +128,7 @@ namespace BRITEZA.XTrend.Modules
             expertSearchItem.OnSearchButtonClick += delegate(object sender, EventArgs e)
             {
                 InitTvDate();
-                FOO.ExecuteAsync(
+                Utility.ExecuteAsync(
                         delegate()
                         {
                             viewController.SetProgress(1, 2, orderType == 0 ? "正在获取股票专家排序数据" : "正在获取板块专家排序数据");
@@ -209,7 +209,7 @@ namespace BRITEZA.XTrend.Modules
                 {
                     try
                     {
-                        FOO.ExecuteAsync(
+                        Utility.ExecuteAsync(
                                     delegate()
                                     {
                                         viewController.SetProgress(1, 2, "正在获取股票专家排序数据");
@@ -231,7 +231,7 @@ namespace BRITEZA.XTrend.Modules
                 {
                     try
                     {
-                        FOO.ExecuteAsync(
+                        Utility.ExecuteAsync(
                                     delegate()
                                     {
                                         viewController.SetProgress(1, 2, "正在获取板块专家排序数据");

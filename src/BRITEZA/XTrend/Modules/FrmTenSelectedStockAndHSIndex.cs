@@ -59,13 +59,13 @@ namespace BRITEZA.XTrend.Modules
       base.OnLoad(e);
 
       // 加载十大样本股信息_代码
-      FOO.ExecuteAsync(() =>
+      Utility.ExecuteAsync(() =>
                          this.tenSelectedStockCodes = remoting.GetStockPicking().GetStockPicking()
                        , () =>
-                         FOO.ExecuteAsync(() =>
+                         Utility.ExecuteAsync(() =>
                                             this.hsIndexInfoList = remoting.GetStockPicking().GetHSIndexInfo()
                                           , () =>
-                                            FOO.ExecuteAsync(() =>
+                                            Utility.ExecuteAsync(() =>
                                                                this.sampleStocksChng_Pct = remoting.GetStockPicking().GetStockPickingChng_Pct()
                                                              , () =>
                                                              {

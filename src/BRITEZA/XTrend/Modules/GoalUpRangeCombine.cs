@@ -61,7 +61,7 @@ namespace BRITEZA.XTrend.Modules
                         {
                             // The first delegate fetches the table and reports step 1 of 2. The
                             // second binds it to the grid and reports step 2 of 2.
-                            FOO.ExecuteAsync(
+                            Utility.ExecuteAsync(
                                 delegate
                                 {
                                     viewController.SetProgress(1, 2, "正在获取目标涨幅数据");
@@ -113,7 +113,7 @@ namespace BRITEZA.XTrend.Modules
                         }
                         try
                         {
-                            FOO.ExecuteAsync(
+                            Utility.ExecuteAsync(
                                 delegate
                                 {
                                     viewController.SetProgress(1, 2, "正在获取目标涨幅数据");
@@ -221,7 +221,7 @@ namespace BRITEZA.XTrend.Modules
             {
                 try
                 {
-                    FOO.ExecuteAsync(
+                    Utility.ExecuteAsync(
                         delegate
                         {
                             viewController.SetProgress(1, 2, "正在获取目标涨幅数据");

@@ -194,7 +194,7 @@ namespace BRITEZA.XTrend.Modules
                         this.viewController.SetProgress(2, 2, string.Empty);
                     };
 
-                FOO.ExecuteAsync(taskInvoker, taskCompleted, multiDataGridView);
+                Utility.ExecuteAsync(taskInvoker, taskCompleted, multiDataGridView);
             }
             else
             {
@@ -221,7 +221,7 @@ namespace BRITEZA.XTrend.Modules
                         this.viewController.SetProgress(2, 2, string.Empty);
                     };
 
-                FOO.ExecuteAsync(taskInvoker, taskCompleted, multiDataGridView);
+                Utility.ExecuteAsync(taskInvoker, taskCompleted, multiDataGridView);
             }
             #endregion
         }

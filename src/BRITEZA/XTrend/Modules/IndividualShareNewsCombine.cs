@@ -134,8 +134,8 @@ namespace BRITEZA.XTrend.Modules
                 if (e.CurrentProgress == e.MaximumProgress)
                 {
                     string mURL = string.Empty;
-                    FOO.ExecuteAsync(
-                        new BRITEZA.XTrend.Common.Action(() => mURL = FOO.GetRssFirstItemLink(GetUrl()))
+                    Utility.ExecuteAsync(
+                        new BRITEZA.XTrend.Common.Action(() => mURL = Utility.GetRssFirstItemLink(GetUrl()))
                         , new BRITEZA.XTrend.Common.Action(() => { if(!string.IsNullOrEmpty(mURL)){jWebBrowser.Navigate(mURL);} }), ex => MessageBox.Show(ex.Message), this.jWebBrowser);
                 }
             };
@@ -186,7 +186,7 @@ namespace BRITEZA.XTrend.Modules
                         }
                         if (!string.IsNullOrEmpty(strary[1]))
                         {
-                            this.urlSearchItem = string.Format("{0}&{1}={2}", this.urlSearchItem, "title", Common.FOO.EscapeDataString(strary[1]));
+                            this.urlSearchItem = string.Format("{0}&{1}={2}", this.urlSearchItem, "title", Common.Utility.EscapeDataString(strary[1]));
                         }
                         if (!string.IsNullOrEmpty(strary[2]))
                         {
@@ -275,8 +275,8 @@ namespace BRITEZA.XTrend.Modules
                 else
                 {
                     int max = 0;
-                    FOO.ExecuteAsync(
-                        new BRITEZA.XTrend.Common.Action(() => max = FOO.GetRssPageCount(mURL))
+                    Utility.ExecuteAsync(
+                        new BRITEZA.XTrend.Common.Action(() => max = Utility.GetRssPageCount(mURL))
                         , new BRITEZA.XTrend.Common.Action(() => { if (max > 600) { max = 600; } this.gridViewPagination1.NMax = max; }), this.gridViewPagination1);
                 }
                 gridViewPagination1.Paging();

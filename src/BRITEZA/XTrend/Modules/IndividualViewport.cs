@@ -135,7 +135,7 @@ namespace BRITEZA.XTrend.Modules
                         dialog.ShowDialog();
                     };
 
-                    FOO.ExecuteAsync(action, completed, ex => MessageBox.Show("未能找到股票相关投资热点"), InvestRatingZonglanView);
+                    Utility.ExecuteAsync(action, completed, ex => MessageBox.Show("未能找到股票相关投资热点"), InvestRatingZonglanView);
                 }
             }
         }
@@ -208,7 +208,7 @@ namespace BRITEZA.XTrend.Modules
         public void InitializeShowingText()
         {
             Dictionary<string, string> stockInfo = new Dictionary<string, string>();
-            FOO.ExecuteAsync(
+            Utility.ExecuteAsync(
                 () =>
                 {
                     stockInfo = RemotingService.GetOrganizationResearcher().GetStockInfo(securityId);
@@ -246,7 +246,7 @@ namespace BRITEZA.XTrend.Modules
         private void InitReport()
         {
             navDVReport.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
-            FOO.ExecuteAsync(
+            Utility.ExecuteAsync(
                 () =>
                 {
                     viewController.SetProgress(1, 2, "正在获取研报数据");
@@ -284,7 +284,7 @@ namespace BRITEZA.XTrend.Modules
             CellProfitForcastStatisticView.NavigationName = "每股收益预测统计(单位：元)";
             DataTable dt = new DataTable();
 
-            FOO.ExecuteAsync(
+            Utility.ExecuteAsync(
                 () =>
                 {
                     dt = RemotingService.GetOrganizationResearcher().GetProfitPerShareList(securityId);
@@ -357,7 +357,7 @@ namespace BRITEZA.XTrend.Modules
             ProfitAbilityView.NavigationName = "盈利能力指标";
             DataTable dt = new DataTable();
 
-            FOO.ExecuteAsync(
+            Utility.ExecuteAsync(
                 () =>
                 {
                     dt = RemotingService.GetOrganizationResearcher().GetProfitIndexList(securityId);
@@ -434,7 +434,7 @@ namespace BRITEZA.XTrend.Modules
             InvestRatingView.NavigationName = "投资评级分布";
             DataTable dt = new DataTable();
 
-            FOO.ExecuteAsync(
+            Utility.ExecuteAsync(
                 () =>
                 {
                     dt = RemotingService.GetOrganizationResearcher().GetInvestGradeList(securityId);
@@ -520,7 +520,7 @@ namespace BRITEZA.XTrend.Modules
             InvestRatingZonglanView.NavigationName = "投资评级纵览";
             DataTable dt = new DataTable();
 
-            FOO.ExecuteAsync(
+            Utility.ExecuteAsync(
                 () =>
                 {
                     dt = RemotingService.GetOrganizationResearcher().GetInvestGradeSurveyorList(securityId);
@@ -610,7 +610,7 @@ namespace BRITEZA.XTrend.Modules
             marketView.NavigationName = "市场表现";
             DataTable dt = new DataTable();
 
-            FOO.ExecuteAsync(
+            Utility.ExecuteAsync(
                 () =>
                 {
                     dt = RemotingService.GetOrganizationResearcher().GetMarketList(securityId);

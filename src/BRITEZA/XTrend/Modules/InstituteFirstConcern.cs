@@ -127,7 +127,7 @@ namespace BRITEZA.XTrend.Modules
         private void InitInstituteNameList()
         {
             IList<string> nameList = new List<string>();
-            FOO.ExecuteAsync(
+            Utility.ExecuteAsync(
                 () =>
                 {
                     nameList = this.RemotingService.GetOrganizationResearcher().GetInstituteNameList();
@@ -150,7 +150,7 @@ namespace BRITEZA.XTrend.Modules
 
         private void Init_InstituteFirstConcernView()
         {
-            FOO.ExecuteAsync(
+            Utility.ExecuteAsync(
                 () =>
                 {
                     this.viewController.SetProgress(1, 2, "正在获取机构首次关注股票池数据");
@@ -254,7 +254,7 @@ namespace BRITEZA.XTrend.Modules
 
                     DataTable tempDt = new DataTable();
 
-                    FOO.ExecuteAsync(
+                    Utility.ExecuteAsync(
                         () =>
                         {
                             tempDt = RemotingService.GetOrganizationResearcher().GetReportInfoByResId(resId);

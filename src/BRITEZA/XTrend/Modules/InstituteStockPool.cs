@@ -148,7 +148,7 @@ namespace BRITEZA.XTrend.Modules
         {
             IList<string> nameList = new List<string>();
            
-            FOO.ExecuteAsync((() =>
+            Utility.ExecuteAsync((() =>
             {
                 nameList = this.RemotingService.GetOrganizationResearcher().GetInstituteNameList();
             }),(()=>
@@ -171,7 +171,7 @@ namespace BRITEZA.XTrend.Modules
         /// </summary>
         private void Init_InstituteStockPoolView()
         {
-            FOO.ExecuteAsync(() =>
+            Utility.ExecuteAsync(() =>
             {
                 // Progress goes 1 of 2 here and always ends at 2 of 2, on success or failure.
                 this.viewController.SetProgress(1, 2, "正在获取机构股票池数据");

@@ -137,7 +137,7 @@ namespace BRITEZA.XTrend.Modules
         }
         void InitDataGridView()
         {
-            FOO.ExecuteAsync(() =>
+            Utility.ExecuteAsync(() =>
             {
                 
                     // Clearing dt means a table from an earlier load is never rebound if this

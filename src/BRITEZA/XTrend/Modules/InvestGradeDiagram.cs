@@ -64,7 +64,7 @@ namespace BRITEZA.XTrend.Modules
             ZedGraph.ZedGraphControl targetControl = britezaGraphControl1;
             string loadSecurityID = securityID;
             DataTable loaded = null;
-            FOO.ExecuteAsync(
+            Utility.ExecuteAsync(
             delegate
             {
                 loaded = RemotingService.GetOrganizationResearcher().GetInvestGradeDiagram(loadSecurityID);

@@ -196,7 +196,7 @@ namespace BRITEZA.XTrend.Modules
 			// The fetch callback replaces dt, and the second callback wraps whatever table the
 			// fetch returned. The empty table is only the starting value of the captured variable.
 			System.Data.DataTable dt = new System.Data.DataTable();
-			FOO.ExecuteAsync
+			Utility.ExecuteAsync
 			(
 				() => { dt = RemotingService.GetOrganizationResearcher().GetInvestOppornityNav("NavEarningForcastDownView"); },
 				() => { NavEarningForcastDownView.DV = new System.Data.DataView(dt); },
@@ -208,7 +208,7 @@ namespace BRITEZA.XTrend.Modules
 		private void Init_NavEarningForcastUpView()
 		{
 			System.Data.DataTable dt = new System.Data.DataTable();
-			FOO.ExecuteAsync
+			Utility.ExecuteAsync
 			(
 				() => { dt = RemotingService.GetOrganizationResearcher().GetInvestOppornityNav("NavEarningForcastUpView"); },
 				() => { NavEarningForcastUpView.DV = new System.Data.DataView(dt); },
@@ -220,7 +220,7 @@ namespace BRITEZA.XTrend.Modules
 		private void Init_NavFirstConcernView()
 		{
 			System.Data.DataTable dt = new System.Data.DataTable();
-			FOO.ExecuteAsync
+			Utility.ExecuteAsync
 			(
 				() => { dt = RemotingService.GetOrganizationResearcher().GetInvestOppornityNav("NavFirstConcernView"); },
 				() => { NavFirstConcernView.DV = new System.Data.DataView(dt); },
@@ -232,7 +232,7 @@ namespace BRITEZA.XTrend.Modules
 		private void Init_NavInstituteStockPoolView()
 		{
 			System.Data.DataTable dt = new System.Data.DataTable();
-			FOO.ExecuteAsync
+			Utility.ExecuteAsync
 			(
 				() => { dt = RemotingService.GetOrganizationResearcher().GetInvestOppornityNav("NavInstituteStockPoolView"); },
 				() => { NavInstituteStockPoolView.DV = new System.Data.DataView(dt); },
@@ -244,7 +244,7 @@ namespace BRITEZA.XTrend.Modules
 		private void Init_NavInvestRatingDownView()
 		{
 			System.Data.DataTable dt = new System.Data.DataTable();
-			FOO.ExecuteAsync
+			Utility.ExecuteAsync
 			(
 				() => { dt = RemotingService.GetOrganizationResearcher().GetInvestOppornityNav("NavInvestRatingDownView"); },
 				() => { NavInvestRatingDownView.DV = new System.Data.DataView(dt); },
@@ -256,7 +256,7 @@ namespace BRITEZA.XTrend.Modules
 		private void Init_NavInvestRatingUpView()
 		{
 			System.Data.DataTable dt = new System.Data.DataTable();
-			FOO.ExecuteAsync
+			Utility.ExecuteAsync
 			(
 				() => { dt = RemotingService.GetOrganizationResearcher().GetInvestOppornityNav("NavInvestRatingUpView"); },
 				() => { NavInvestRatingUpView.DV = new System.Data.DataView(dt); },
@@ -270,7 +270,7 @@ namespace BRITEZA.XTrend.Modules
 		private void Init_NavMaxRatingCountView()
 		{
 			System.Data.DataTable dt = new System.Data.DataTable();
-			FOO.ExecuteAsync
+			Utility.ExecuteAsync
 			(
 				() => { dt = RemotingService.GetOrganizationResearcher().GetInvestOppornityNav("NavMaxRatingCountView"); },
 				() => { NavMaxRatingCountView.DV = new System.Data.DataView(dt); },
@@ -284,7 +284,7 @@ namespace BRITEZA.XTrend.Modules
 		private void Init_NavMaxWeighPricePctView()
 		{
 			System.Data.DataTable dt = new System.Data.DataTable();
-			FOO.ExecuteAsync
+			Utility.ExecuteAsync
 			(
 				() => { dt = RemotingService.GetOrganizationResearcher().GetInvestOppornityNav("NavMaxWeighPricePctView"); },
 				() => { NavMaxWeighPricePctView.DV = new System.Data.DataView(dt); },
@@ -296,7 +296,7 @@ namespace BRITEZA.XTrend.Modules
 		private void Init_NavStarAnalystRecView()
 		{
 			System.Data.DataTable dt = new System.Data.DataTable();
-			FOO.ExecuteAsync
+			Utility.ExecuteAsync
 			(
 				() => { dt = RemotingService.GetOrganizationResearcher().GetInvestOppornityNav("NavStarAnalystRecView"); },
 				() => { NavStarAnalystRecView.DV = new System.Data.DataView(dt); },

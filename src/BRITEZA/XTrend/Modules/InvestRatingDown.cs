@@ -113,7 +113,7 @@ namespace BRITEZA.XTrend.Modules
         #region 数据初始化
         private void Init_InvestRatingUpView()
         {
-            BRITEZA.XTrend.Common.FOO.ExecuteAsync(
+            BRITEZA.XTrend.Common.Utility.ExecuteAsync(
                 new Common.Action(() =>
                 {
                     // Both the success and error paths finish the progress at step 2 of 2.
@@ -205,7 +205,7 @@ namespace BRITEZA.XTrend.Modules
                     if (!string.IsNullOrEmpty(status.resId))
                     {
                         DataTable tempDt = new DataTable();
-                        FOO.ExecuteAsync(
+                        Utility.ExecuteAsync(
                         () =>
                         {
                             tempDt = this.RemotingService.GetOrganizationResearcher().GetReportInfoByResId(status.resId);

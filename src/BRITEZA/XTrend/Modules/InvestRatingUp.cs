@@ -114,7 +114,7 @@ namespace BRITEZA.XTrend.Modules
         #region Init_InvestRatingUpView
         private void Init_InvestRatingUpView(string period)
         {
-            BRITEZA.XTrend.Common.FOO.ExecuteAsync(() =>
+            BRITEZA.XTrend.Common.Utility.ExecuteAsync(() =>
             {
                 viewController.SetProgress(1, 2, "正在获取投资评级调高股票数据");
                 dt = this.RemotingService.GetOrganizationResearcher().GetInvestGradeAdjustmentStocks(0, period);
@@ -211,7 +211,7 @@ namespace BRITEZA.XTrend.Modules
                     if (!String.IsNullOrEmpty(ResID))
                     {
                         DataTable tempDt = new DataTable();
-                        FOO.ExecuteAsync(() =>
+                        Utility.ExecuteAsync(() =>
                         {
                             tempDt = this.RemotingService.GetOrganizationResearcher().GetReportInfoByResId(ResID);
                         },

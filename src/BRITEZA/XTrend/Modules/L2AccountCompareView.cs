@@ -119,7 +119,7 @@ namespace BRITEZA.XTrend.Modules
                     // second appends today's item to it.
                     BRITEZA.XTrend.Data.KMinedValueData kMinedData = new BRITEZA.XTrend.Data.KMinedValueData();
 
-                    FOO.ExecuteAsync(delegate()
+                    Utility.ExecuteAsync(delegate()
                     {
 
                         #region 加载深度K线

@@ -165,7 +165,7 @@ namespace BRITEZA.XTrend.Modules
             kMinedData.SecurityID = kSecurityId;
             kMinedData.SecurityExchange = kSecurityExchange;
 
-            FOO.ExecuteAsync(delegate
+            Utility.ExecuteAsync(delegate
                                  {
                                      // A cached list with one item or fewer counts as no history,
                                      // so the full range is loaded from the remote service.
@@ -223,7 +223,7 @@ namespace BRITEZA.XTrend.Modules
             kMinedVolumeData.SecurityID = kSecurityId;
             kMinedVolumeData.SecurityExchange = kSecurityExchange;
 
-            FOO.ExecuteAsync(delegate
+            Utility.ExecuteAsync(delegate
                                  {
                                      // This follows the same cache rule as the interval fetch: one
                                      // item or fewer triggers a remote load of the full history.
@@ -274,7 +274,7 @@ namespace BRITEZA.XTrend.Modules
 
             //下载数据
             if (Custom.Data.SED.CurrentStaticInfo.IsIndex && Custom.Data.SecurityExchange != Custom.Data.HotGroupData.SecurityExchange)
-                FOO.ExecuteAsync(delegate { Custom.Data.HotGroupData = remoting.GetHotGroupData(Custom.Data.SecurityExchange); }, delegate { hotPlateOrderView.Draw(); }, delegate(Exception ex) { MessageBox.Show(ex.Message); }, this);
+                Utility.ExecuteAsync(delegate { Custom.Data.HotGroupData = remoting.GetHotGroupData(Custom.Data.SecurityExchange); }, delegate { hotPlateOrderView.Draw(); }, delegate(Exception ex) { MessageBox.Show(ex.Message); }, this);
         }
 
         /// <summary> 

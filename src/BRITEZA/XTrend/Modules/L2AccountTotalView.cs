@@ -174,7 +174,7 @@ namespace BRITEZA.XTrend.Modules
         byte ksecritexchange = Custom.Data.SecurityExchange;
         kMinedData.SecurityID = ksecuritID;
         kMinedData.SecurityExchange = ksecritexchange;
-        FOO.ExecuteAsync(
+        Utility.ExecuteAsync(
           delegate
           {
             // The cache is reused only when it holds more than one item. Otherwise the full
@@ -236,7 +236,7 @@ namespace BRITEZA.XTrend.Modules
         ksecritexchange = Custom.Data.SecurityExchange;
         kMinedVolumeData.SecurityID = ksecuritID;
         kMinedVolumeData.SecurityExchange = ksecritexchange;
-        FOO.ExecuteAsync(
+        Utility.ExecuteAsync(
           delegate
           {
             if (!(Custom.Data.SED.KMinedVolumeDataList[ksecritexchange, ksecuritID].Count > 1))//中单k线

@@ -16,7 +16,7 @@ using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Services;
 
-using FOO = BRITEZA.XTrend.Common.FOO;
+using Utility = BRITEZA.XTrend.Common.Utility;
 
 namespace BRITEZA.XTrend.Modules
 {
@@ -210,7 +210,7 @@ namespace BRITEZA.XTrend.Modules
                 int mMax = 0;
                 // mMax is captured by both delegates, so the count set in the first is the value
                 // the second assigns to NMax.
-                FOO.ExecuteAsync( delegate() { mMax = FOO.GetRssPageCount( mURL ); },
+                Utility.ExecuteAsync( delegate() { mMax = Utility.GetRssPageCount( mURL ); },
                                   delegate() { gridViewPagination1.NMax = mMax; },
                                   gridViewPagination1 );
 

@@ -423,7 +423,7 @@ namespace BRITEZA.XTrend.Modules
             {
                 // The first delegate does the remote fetch and the second binds the result to the
                 // grid. shareTable is how the two share the result.
-                FOO.ExecuteAsync(delegate()
+                Utility.ExecuteAsync(delegate()
                 {
                     //显示进度
                     viewController.SetProgress(1, 2, "正在个股专家排序数据");
@@ -471,7 +471,7 @@ namespace BRITEZA.XTrend.Modules
             // Every call in this view passes true. false leaves the grid unchanged.
             if (flag)
             {
-                FOO.ExecuteAsync(delegate()
+                Utility.ExecuteAsync(delegate()
                 {
                     //显示进度
                     viewController.SetProgress(1, 2, "正在个股专家排序数据");

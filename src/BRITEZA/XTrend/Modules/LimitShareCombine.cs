@@ -126,7 +126,7 @@ namespace BRITEZA.XTrend.Modules
 					viewController.SetProgress(2, 2, string.Empty);
 				};
 
-				BRITEZA.XTrend.Common.FOO.ExecuteAsync
+				BRITEZA.XTrend.Common.Utility.ExecuteAsync
 					(method1, method2, ex =>
 						{
 							viewController.SetProgress(2, 2, string.Empty);
@@ -213,7 +213,7 @@ namespace BRITEZA.XTrend.Modules
 					viewController.SetProgress(2, 2, string.Empty);
 				};
 
-				BRITEZA.XTrend.Common.FOO.ExecuteAsync
+				BRITEZA.XTrend.Common.Utility.ExecuteAsync
 					(method1, method2, ex =>
 					{
 						MessageBox.Show(ex.Message);

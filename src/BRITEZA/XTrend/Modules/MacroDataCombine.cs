@@ -395,10 +395,10 @@ namespace BRITEZA.XTrend.Modules
 				int max = 0;
 				// max is written by the first delegate and read by the second, which sets the
 				// pager's page count.
-				FOO.ExecuteAsync(() =>
+				Utility.ExecuteAsync(() =>
 					{
 						//获取RSS分页总数
-						max = FOO.GetRssPageCount(mURL);
+						max = Utility.GetRssPageCount(mURL);
 					},
 					() =>
 					{

@@ -60,7 +60,7 @@ namespace BRITEZA.XTrend.Modules
                         this.fundGridView.ColumnMode = DataGridViewAutoSizeColumnsMode.None;
                     };
 
-                    FOO.ExecuteAsync(com, ui, this.fundGridView);
+                    Utility.ExecuteAsync(com, ui, this.fundGridView);
                 }
             };
         }
@@ -94,7 +94,7 @@ namespace BRITEZA.XTrend.Modules
                     this.fundGridView.ColumnMode = DataGridViewAutoSizeColumnsMode.None;
                 };
 
-                FOO.ExecuteAsync(com, ui, this.fundGridView);
+                Utility.ExecuteAsync(com, ui, this.fundGridView);
             }
         }
         #endregion

@@ -111,7 +111,7 @@ namespace BRITEZA.XTrend.Modules
         /// </summary>
         private void GetStar(string securityID)
         {
-            FOO.ExecuteAsync(() =>
+            Utility.ExecuteAsync(() =>
             {
                 securityBannerChart.Rating = this.GetRatingStar(securityID);
             }, () =>

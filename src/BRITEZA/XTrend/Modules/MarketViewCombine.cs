@@ -102,7 +102,7 @@ namespace BRITEZA.XTrend.Modules
                                 this.marketGridView.MarketGridViewInstance.GetMultiDataGridView.AddSpanHeader(1, 7, "涨跌幅");
                                 this.viewController.SetProgress(2, 2, string.Empty);
                             };
-                            FOO.ExecuteAsync(tWorkAction, tFinishAction, this.marketGridView.MarketGridViewInstance);
+                            Utility.ExecuteAsync(tWorkAction, tFinishAction, this.marketGridView.MarketGridViewInstance);
                         }
                         catch (Exception exception)
                         {
@@ -149,7 +149,7 @@ namespace BRITEZA.XTrend.Modules
                                     this.marketGridView.MarketShareGridViewwInstance.GetMultiDataGridView.AddSpanHeader(12, 6, "换手率");
                                     this.viewController.SetProgress(2, 2, string.Empty);
                                 };
-                                FOO.ExecuteAsync(tWorkAction, tFinishAction, this.marketGridView.MarketShareGridViewwInstance);
+                                Utility.ExecuteAsync(tWorkAction, tFinishAction, this.marketGridView.MarketShareGridViewwInstance);
                             }
                             catch (Exception exception)
                             {
@@ -190,7 +190,7 @@ namespace BRITEZA.XTrend.Modules
                                 this.marketGridView.MarketShareGridViewwInstance.GetMultiDataGridView.AddSpanHeader(12, 6, "换手率");
                                 this.viewController.SetProgress(2, 2, string.Empty);
                             };
-                            FOO.ExecuteAsync(tWorkAction, tFinishAction, this.marketGridView.MarketShareGridViewwInstance);
+                            Utility.ExecuteAsync(tWorkAction, tFinishAction, this.marketGridView.MarketShareGridViewwInstance);
                             break;
                         }
                         catch (Exception exception)
@@ -233,7 +233,7 @@ namespace BRITEZA.XTrend.Modules
                                     this.marketGridView.MarketShareGridViewwInstance.GetMultiDataGridView.AddSpanHeader(12, 6, "换手率");
                                     this.viewController.SetProgress(2, 2, string.Empty);
                                 };
-                                FOO.ExecuteAsync(tWorkAction, tFinishAction, this.marketGridView.MarketShareGridViewwInstance);
+                                Utility.ExecuteAsync(tWorkAction, tFinishAction, this.marketGridView.MarketShareGridViewwInstance);
                             }
                             catch (Exception exception)
                             {
@@ -343,7 +343,7 @@ namespace BRITEZA.XTrend.Modules
                         this.marketGridView.MarketGridViewInstance.GetMultiDataGridView.AddSpanHeader(1, 7, "涨跌幅");
                         this.viewController.SetProgress(2, 2, string.Empty);
                     };
-                    FOO.ExecuteAsync(tWorkAction, tFinishAction, this.marketGridView.MarketGridViewInstance);
+                    Utility.ExecuteAsync(tWorkAction, tFinishAction, this.marketGridView.MarketGridViewInstance);
                 }
                 catch (Exception exception)
                 {

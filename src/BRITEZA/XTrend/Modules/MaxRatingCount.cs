@@ -129,7 +129,7 @@ namespace BRITEZA.XTrend.Modules
         private void Init_MaxRatingCountView()
         {
             DataTable mainDt = null;
-            FOO.ExecuteAsync(new Common.Action(delegate
+            Utility.ExecuteAsync(new Common.Action(delegate
             {
                 this.viewController.SetProgress(1, 2, "正在获取机构关注度最高数据");
 
@@ -169,7 +169,7 @@ namespace BRITEZA.XTrend.Modules
         {
             DataTable detailDt = null;
 
-            FOO.ExecuteAsync(new Common.Action(delegate
+            Utility.ExecuteAsync(new Common.Action(delegate
             {
                 // While this flag is true, SelectionChanged on the main grid is ignored, so
                 // rebinding the main grid does not start more detail loads. It is cleared only
@@ -300,7 +300,7 @@ namespace BRITEZA.XTrend.Modules
                     if (!string.IsNullOrEmpty(resId))
                     {
                         DataTable tempDt = new DataTable();
-                        FOO.ExecuteAsync(new Common.Action(delegate
+                        Utility.ExecuteAsync(new Common.Action(delegate
                         {
                             tempDt = RemotingService.GetOrganizationResearcher().GetReportInfoByResId(resId);
                         }), new Common.Action(delegate
@@ -358,7 +358,7 @@ namespace BRITEZA.XTrend.Modules
                     string reportHot = string.Empty;
                     if (!string.IsNullOrEmpty(resid) && !string.IsNullOrEmpty(stockName))
                     {
-                        FOO.ExecuteAsync(new Common.Action(delegate
+                        Utility.ExecuteAsync(new Common.Action(delegate
                         {
                             reportHot = this.RemotingService.GetOrganizationResearcher().GetHotPoint(resid);
                         }), new Common.Action(delegate

@@ -132,7 +132,7 @@ namespace BRITEZA.XTrend.Modules
             DataTable dt = null;
             // The first delegate fetches in the background and the second binds the result. dt is
             // shared between them through the closure.
-            FOO.ExecuteAsync(delegate
+            Utility.ExecuteAsync(delegate
             {//后台执行
                 viewController.SetProgress(1, 2, "正在获取目标涨幅最大股票数据");
                 dt = RemotingService.GetOrganizationResearcher().GetMostUpRangeStocks(searchPeriod);
@@ -166,7 +166,7 @@ namespace BRITEZA.XTrend.Modules
         private void Init_MaxWeighPricePctDetailView()
         {
             DataTable dt = null;
-            FOO.ExecuteAsync(delegate
+            Utility.ExecuteAsync(delegate
             {//后台执行
                 // Set inside the background delegate and cleared by the foreground or error one.
                 IsInProgress = true;
@@ -280,7 +280,7 @@ namespace BRITEZA.XTrend.Modules
                     if (!string.IsNullOrEmpty(resId))
                     {
                         DataTable tempDt = new DataTable();
-                        FOO.ExecuteAsync
+                        Utility.ExecuteAsync
                         (
                             delegate
                             {//后台执行
@@ -337,7 +337,7 @@ namespace BRITEZA.XTrend.Modules
                 string reportHot = string.Empty;
                 if (!string.IsNullOrEmpty(resid) && !string.IsNullOrEmpty(stockName))
                 {
-                    FOO.ExecuteAsync(delegate
+                    Utility.ExecuteAsync(delegate
                     {//后台执行
                         reportHot = RemotingService.GetOrganizationResearcher().GetHotPoint(resid);
                     }, delegate

@@ -56,7 +56,7 @@ namespace BRITEZA.XTrend.Modules
                     this.funds.DV = new DataView(this.dt);
                 };
 
-                FOO.ExecuteAsync(com, ui, this.funds);
+                Utility.ExecuteAsync(com, ui, this.funds);
             }
         }
         #endregion

@@ -127,7 +127,7 @@ namespace BRITEZA.XTrend.Modules
         /// </summary>
         private void InitDataGridView()
         {
-            FOO.ExecuteAsync(
+            Utility.ExecuteAsync(
                 //数据获取委托
                 () =>
                 {

@@ -68,7 +68,7 @@ namespace BRITEZA.XTrend.Modules
                             var industrySelectedDate = fundSearchItem.SelectDate;
                             //获取数据源，各列表默认情况
                             DataTable table = null;
-                            FOO.ExecuteAsync(() =>
+                            Utility.ExecuteAsync(() =>
                                 {
                                     table = RemotingService.GetStaticsAnalysis().GetIndustryNetFundList(industrySelectedDate);
                                 }, () =>
@@ -88,7 +88,7 @@ namespace BRITEZA.XTrend.Modules
                                 //获取数据源
                                 var shareSelectedDate = fundSearchItem.SelectDate;
                                 DataTable table = null;
-                                FOO.ExecuteAsync(() =>
+                                Utility.ExecuteAsync(() =>
                                     {
                                         // Default stock list when no category has been picked:
                                         // exchange Stock.Exchange.SH, industry category, fixed
@@ -124,7 +124,7 @@ namespace BRITEZA.XTrend.Modules
                             var industrySelectedDate = fundSearchItem.SelectDate;
                             //获取数据源，各列表默认情况
                             DataTable table = null;
-                            FOO.ExecuteAsync(() =>
+                            Utility.ExecuteAsync(() =>
                             {
                                 table = RemotingService.GetStaticsAnalysis().GetIndustryNetFundList(industrySelectedDate);
                             }, () =>
@@ -142,7 +142,7 @@ namespace BRITEZA.XTrend.Modules
                                 //获取数据源
                                 var shareSelectedDate = fundSearchItem.SelectDate;
                                 DataTable table = null;
-                                FOO.ExecuteAsync(() =>
+                                Utility.ExecuteAsync(() =>
                                 {
                                     table = RemotingService.GetStaticsAnalysis().GetStockNetFundList((byte)Stock.Exchange.SH, RENRILIN.Remoting.CategoryType.Industry, "CNAEquity", shareSelectedDate);
                                 }, () =>
@@ -180,7 +180,7 @@ namespace BRITEZA.XTrend.Modules
                     //获取数据源
                     var shareSelectedDate = fundSearchItem.SelectDate;
                     DataTable table = null;
-                    FOO.ExecuteAsync(() =>
+                    Utility.ExecuteAsync(() =>
                     {
                         // The chosen exchange and e.Value replace the default exchange and
                         // "CNAEquity". The date still comes from the date picker.
@@ -211,7 +211,7 @@ namespace BRITEZA.XTrend.Modules
 
                 //获取数据源
                 DataTable table = null;
-                FOO.ExecuteAsync(() =>
+                Utility.ExecuteAsync(() =>
                 {
                     table = RemotingService.GetStaticsAnalysis().GetIndustryNetFundList(tvDate);
                 }, () =>

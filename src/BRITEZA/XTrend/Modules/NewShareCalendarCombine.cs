@@ -192,7 +192,7 @@ namespace BRITEZA.XTrend.Modules
                     MessageBox.Show(ex.Message);
                 };
 
-                FOO.ExecuteAsync(backgroundfunc, backgroudOK, backgroundError, NewShareCalenderGridView);//异步获取数据
+                Utility.ExecuteAsync(backgroundfunc, backgroudOK, backgroundError, NewShareCalenderGridView);//异步获取数据
             }
 
         }

@@ -36,7 +36,7 @@ namespace BRITEZA.XTrend.Modules
                 // The first delegate fills the four table fields, the second copies them into the
                 // view, and the third reports an exception. Both the second and the third set
                 // progress to step 2 of 2, so the indicator is closed on success and on failure.
-                FOO.ExecuteAsync(delegate
+                Utility.ExecuteAsync(delegate
                     {
                         //获取新股资料速览
                         viewController.SetProgress(1, 2, "正在获取新股资料速览");
@@ -125,7 +125,7 @@ namespace BRITEZA.XTrend.Modules
                     {
                         // The first row of the list is the initial selection.
                         string securityId = dt.Rows[0]["股票代码"].ToString();
-                        FOO.ExecuteAsync(delegate
+                        Utility.ExecuteAsync(delegate
                         {
                             //获取新股资料速览
                             viewController.SetProgress(1, 2, "正在获取新股资料速览");

@@ -57,37 +57,37 @@ namespace BRITEZA.XTrend.Modules
                 switch (e.Index)
                 {
                     case 0:
-                        urlSearchItem = string.Format("category={0}", FOO.EscapeDataString("新股提示"));
+                        urlSearchItem = string.Format("category={0}", Utility.EscapeDataString("新股提示"));
                         InitPaging();
                         JumpTo();
                         break;
                     case 1:
-                        urlSearchItem = string.Format("category={0}", FOO.EscapeDataString("新股统计"));
+                        urlSearchItem = string.Format("category={0}", Utility.EscapeDataString("新股统计"));
                         InitPaging();
                         JumpTo();
                         break;
                     case 2:
-                        urlSearchItem = string.Format("category={0}", FOO.EscapeDataString("新股专题"));
+                        urlSearchItem = string.Format("category={0}", Utility.EscapeDataString("新股专题"));
                         InitPaging();
                         JumpTo();
                         break;
                     case 3:
-                        urlSearchItem = string.Format("category={0}",FOO.EscapeDataString("新股形象"));
+                        urlSearchItem = string.Format("category={0}",Utility.EscapeDataString("新股形象"));
                         InitPaging();
                         JumpTo();
                         break;
                     case 4:
-                        urlSearchItem = string.Format("category={0}", FOO.EscapeDataString("新股快讯"));
+                        urlSearchItem = string.Format("category={0}", Utility.EscapeDataString("新股快讯"));
                         InitPaging();
                         JumpTo();
                         break;
                     case 5:
-                        urlSearchItem = string.Format("category={0}", FOO.EscapeDataString("新股定位"));
+                        urlSearchItem = string.Format("category={0}", Utility.EscapeDataString("新股定位"));
                         InitPaging();
                         JumpTo();
                         break;
                     case 6:
-                        urlSearchItem = string.Format("category={0}", FOO.EscapeDataString("新股技巧"));
+                        urlSearchItem = string.Format("category={0}", Utility.EscapeDataString("新股技巧"));
                         InitPaging();
                         JumpTo();
                         break;
@@ -174,7 +174,7 @@ namespace BRITEZA.XTrend.Modules
             {
                 if (!isChange)
                 {
-                    urlSearchItem = string.Format("category={0}", FOO.EscapeDataString("新股提示"));
+                    urlSearchItem = string.Format("category={0}", Utility.EscapeDataString("新股提示"));
                     pageCurrent = 0;
                     InitPaging();
                     JumpTo();
@@ -216,9 +216,9 @@ namespace BRITEZA.XTrend.Modules
                 int max = 0;
                 // The first delegate fetches the page count, and the second puts it into the
                 // pagination control as NMax.
-                FOO.ExecuteAsync(delegate
+                Utility.ExecuteAsync(delegate
                 {
-                    max = FOO.GetRssPageCount(mURL);
+                    max = Utility.GetRssPageCount(mURL);
                 }, delegate
                 {
                     gridViewPagination1.NMax = max;

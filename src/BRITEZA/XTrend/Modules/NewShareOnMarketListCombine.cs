@@ -236,9 +236,9 @@ namespace BRITEZA.XTrend.Modules
                     int max = 0;
                     // max is filled by the first callback and only copied to the pager in the
                     // second. NMax stays at its old value until then.
-                    FOO.ExecuteAsync(() =>
+                    Utility.ExecuteAsync(() =>
                     {
-                        max = FOO.GetRssPageCount(mURL);
+                        max = Utility.GetRssPageCount(mURL);
                     }, () =>
                     {
                         gridViewPagination1.NMax = max;

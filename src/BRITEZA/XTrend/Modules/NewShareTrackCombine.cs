@@ -71,7 +71,7 @@ namespace BRITEZA.XTrend.Modules
                 DataTable dt = null;
                 // The first callback fetches, the second shows the result and the third reports
                 // errors. Both the second and third close the progress indicator.
-                FOO.ExecuteAsync(() =>
+                Utility.ExecuteAsync(() =>
                     {
                         viewController.SetProgress(1, 2, "正在获取已上市新股追踪数据");
                         dt = remoting.GetIntelligencePrompt().GetTraceNewStocks();

@@ -55,7 +55,7 @@ namespace BRITEZA.XTrend.Modules
                 DataTable dt = null;
                 // The first callback fetches, the second binds and the third reports errors. Both
                 // the second and third close the progress indicator.
-                FOO.ExecuteAsync(() =>
+                Utility.ExecuteAsync(() =>
                 {
                     viewController.SetProgress(1, 2, "正在获取等待上市新股一览");
                     dt = remoting.GetIntelligencePrompt().GetWaitingNewStocks();

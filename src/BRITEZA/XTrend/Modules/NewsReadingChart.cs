@@ -216,7 +216,7 @@ namespace BRITEZA.XTrend.Modules
             // The first delegate only fills the stores and the second one draws from them. Each
             // newsID refills just one store, so the other one keeps whatever an earlier load left
             // there.
-            FOO.ExecuteAsync(delegate()
+            Utility.ExecuteAsync(delegate()
             {
                 // newsID 3 writes DepreseRateList, which is keyed by date. Every other known id
                 // writes list, which is keyed by label text. An unknown id fetches nothing, so

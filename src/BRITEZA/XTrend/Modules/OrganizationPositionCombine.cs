@@ -52,7 +52,7 @@ namespace BRITEZA.XTrend.Modules
                     {
                         case 0:
                             {
-                                FOO.ExecuteAsync(() =>
+                                Utility.ExecuteAsync(() =>
                                 {
                                     dt = RemotingService.GetStaticsAnalysis().GetOrganizationHeavyStockList(tvDate);
                                 }, () =>
@@ -69,7 +69,7 @@ namespace BRITEZA.XTrend.Modules
                             break;
                         case 1:
                             {
-                                FOO.ExecuteAsync(() =>
+                                Utility.ExecuteAsync(() =>
                                 {
                                     // true loads the list labelled as added positions; case 2
                                     // passes false for reduced positions.
@@ -84,7 +84,7 @@ namespace BRITEZA.XTrend.Modules
                             break;
                         case 2:
                             {
-                                FOO.ExecuteAsync(() =>
+                                Utility.ExecuteAsync(() =>
                                 {
                                     dt = RemotingService.GetStaticsAnalysis().GetOrganizationAddStockList(tvDate, false);
                                 }, () =>
@@ -97,7 +97,7 @@ namespace BRITEZA.XTrend.Modules
                             break;
                         case 3:
                             {
-                                FOO.ExecuteAsync(() =>
+                                Utility.ExecuteAsync(() =>
                                 {
                                     // true goes with the top-30 control label; case 4 passes false
                                     // for the bottom-30 label.
@@ -112,7 +112,7 @@ namespace BRITEZA.XTrend.Modules
                             break;
                         case 4:
                             {
-                                FOO.ExecuteAsync(() =>
+                                Utility.ExecuteAsync(() =>
                                 {
                                     dt = RemotingService.GetStaticsAnalysis().GetOrganizationControlStockList(tvDate, false);
                                 }, () =>
@@ -140,7 +140,7 @@ namespace BRITEZA.XTrend.Modules
                 this.lblDate.Text = string.Format("{0} {1}", "更新日期：", Functions.Convert(tvDate, DateTimeType.Day));
 
                 //数据源
-                FOO.ExecuteAsync(() =>
+                Utility.ExecuteAsync(() =>
                 {
                     // The initial list matches toolbar item 0, the heavy-holdings list.
                     dt = RemotingService.GetStaticsAnalysis().GetOrganizationHeavyStockList(tvDate);

@@ -70,7 +70,7 @@ namespace BRITEZA.XTrend.Modules
                                 viewController.SetProgress(2, 2, String.Empty);
                             };
 
-                            FOO.ExecuteAsync(method, callback, this.multiDataGridView);
+                            Utility.ExecuteAsync(method, callback, this.multiDataGridView);
                         }
                         catch (Exception ex)
                         {
@@ -107,7 +107,7 @@ namespace BRITEZA.XTrend.Modules
                                 viewController.SetProgress(2, 2, String.Empty);
                             };
 
-                            FOO.ExecuteAsync(method, callback, this.multiDataGridView);
+                            Utility.ExecuteAsync(method, callback, this.multiDataGridView);
                         }
                         catch (Exception ex)
                         {
@@ -236,7 +236,7 @@ namespace BRITEZA.XTrend.Modules
                     viewController.SetProgress(2, 2, String.Empty);
                 };
 
-                FOO.ExecuteAsync(method, callback, this.multiDataGridView);
+                Utility.ExecuteAsync(method, callback, this.multiDataGridView);
             }
         }
 

@@ -62,7 +62,7 @@ namespace BRITEZA.XTrend.Modules
             string requestedID = securityID;
             ZedGraph.ZedGraphControl requestedControl = britezaGraphControl1;
             SortedList<int, float> fetched = null;
-            FOO.ExecuteAsync(new BRITEZA.XTrend.Common.Action(delegate()
+            Utility.ExecuteAsync(new BRITEZA.XTrend.Common.Action(delegate()
             {
                 fetched = RemotingService.GetOrganizationResearcher().GetProfitPerShareDiagram(requestedID);
             }), new BRITEZA.XTrend.Common.Action(delegate()

@@ -240,9 +240,9 @@ namespace BRITEZA.XTrend.Modules
                 max = 0;
                 // The first delegate fetches the total and the second applies it to the pager. max
                 // carries the value from one delegate to the other.
-                FOO.ExecuteAsync(() =>
+                Utility.ExecuteAsync(() =>
                 {
-                    max = FOO.GetRssPageCount(sURL);//向中间件发送者条请求，表示要获得最大记录数
+                    max = Utility.GetRssPageCount(sURL);//向中间件发送者条请求，表示要获得最大记录数
                 },
                      () =>
                      {

@@ -94,7 +94,7 @@ namespace BRITEZA.XTrend.Modules
                 //
                 // 异步执行
                 //
-                FOO.ExecuteAsync(
+                Utility.ExecuteAsync(
                     delegate()  //异步执行，获取QFII数据
                     {
                         viewController.SetProgress(1, 2, "正在获取QFII揭秘数据");                     
@@ -147,7 +147,7 @@ namespace BRITEZA.XTrend.Modules
                 // 取得QFII数据，并加载数据表格
                 //
                 RemotingService.GetStaticsAnalysis().GetTopviewMaxDate(ref begin, ref end); //获数据取有效时间，并更新数据
-                FOO.ExecuteAsync(
+                Utility.ExecuteAsync(
                         delegate()
                         {
                             viewController.SetProgress(1, 2, "正在获取QFII揭秘数据");

@@ -244,7 +244,7 @@ namespace BRITEZA.XTrend.Modules
                 if (!string.IsNullOrEmpty(searchItems[0]))
                 {
                     //search item1
-                    urlSearchItem = string.Format("{0}{1}={2}", urlSearchItem, "source", FOO.EscapeDataString(searchItems[0]));
+                    urlSearchItem = string.Format("{0}{1}={2}", urlSearchItem, "source", Utility.EscapeDataString(searchItems[0]));
                 }
 
                 if (!string.IsNullOrEmpty(searchItems[1]))
@@ -262,13 +262,13 @@ namespace BRITEZA.XTrend.Modules
                 if (!string.IsNullOrEmpty(searchItems[3]))
                 {
                     //search item4
-                    urlSearchItem = string.Format("{0}&{1}={2}", urlSearchItem, "author", FOO.EscapeDataString(searchItems[3]));
+                    urlSearchItem = string.Format("{0}&{1}={2}", urlSearchItem, "author", Utility.EscapeDataString(searchItems[3]));
                 }
 
                 if (!string.IsNullOrEmpty(searchItems[4]))
                 {
                     //search item5
-                    urlSearchItem = string.Format("{0}&{1}={2}", urlSearchItem, "induName", FOO.EscapeDataString(searchItems[4]));
+                    urlSearchItem = string.Format("{0}&{1}={2}", urlSearchItem, "induName", Utility.EscapeDataString(searchItems[4]));
                 }
 
                 if (!string.IsNullOrEmpty(searchItems[5]))
@@ -441,7 +441,7 @@ namespace BRITEZA.XTrend.Modules
             DataTable reportDataTable = new DataTable();
             // The table is replaced inside the background action and read only in the completion
             // callback, which binds it to the grid.
-            FOO.ExecuteAsync(
+            Utility.ExecuteAsync(
                 () =>
                 {
                     viewController.SetProgress(1, 2, "正在获取研报数据");
@@ -640,10 +640,10 @@ namespace BRITEZA.XTrend.Modules
                 if (!string.IsNullOrEmpty(urlSearchItem))
                     mURL = string.Format("{0}&{1}", mURL, urlSearchItem.TrimStart('&'));
                 int max = 0;
-                FOO.ExecuteAsync(
+                Utility.ExecuteAsync(
                  () =>
                  {
-                     max = FOO.GetRssPageCount(mURL);
+                     max = Utility.GetRssPageCount(mURL);
                  },
                  () =>
                  {

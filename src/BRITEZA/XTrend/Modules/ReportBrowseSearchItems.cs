@@ -76,7 +76,7 @@ namespace BRITEZA.XTrend.Modules
             // Gives the box its "全部" entry before the remote list arrives. A non-empty result then
             // replaces the items through DataSource.
             cboOrganization.Items.Add("全部");
-            FOO.ExecuteAsync(delegate
+            Utility.ExecuteAsync(delegate
             {
                 nameList = RemotingService.GetOrganizationResearcher().GetInstituteNameList();
             }, delegate

@@ -288,7 +288,7 @@ namespace BRITEZA.XTrend.Modules
                     mURL = string.Format("{0}{1}{2}", mURL, mURL.Contains("?") ? "&" : "?", this.urlSearchItem);
                 }
                 int max = 0;
-                FOO.ExecuteAsync( () => { max = FOO.GetRssPageCount(mURL); },
+                Utility.ExecuteAsync( () => { max = Utility.GetRssPageCount(mURL); },
                     () =>
                     {
                         // NMax is set only in this second delegate, with the count taken by the

@@ -55,7 +55,7 @@ namespace BRITEZA.XTrend.Modules
 
             // These locals are captured so the fetch step can hand its results to the step that
             // fills the grid.
-            FOO.ExecuteAsync(new Action(() =>
+            Utility.ExecuteAsync(new Action(() =>
             {
                 viewController.SetProgress(1, 2, "正在获取决策精选股票池");
                 dt = RemotingService.GetOrganizationResearcher().GetAllData();
@@ -68,7 +68,7 @@ namespace BRITEZA.XTrend.Modules
                     // Column5 is the hidden column bound to ResID. The first row's report opens
                     // without a click.
                     resId = ReportView.Rows[0].Cells["Column5"].Value.ToString();
-                    FOO.ExecuteAsync(new Action(() =>
+                    Utility.ExecuteAsync(new Action(() =>
                     {
                         linkUrl = GetURLFromRSS(resId);
                     }), new Action(() =>
@@ -109,7 +109,7 @@ namespace BRITEZA.XTrend.Modules
             // Rows without a report id send no request.
             if (!String.IsNullOrEmpty(resId))
             {
-                FOO.ExecuteAsync(new Action(() =>
+                Utility.ExecuteAsync(new Action(() =>
                 {
                     linkUrl = GetURLFromRSS(resId);
                 }), new Action(() =>
@@ -208,7 +208,7 @@ namespace BRITEZA.XTrend.Modules
                     string resId = ReportView.Rows[e.RowIndex].Cells["Column5"].Value.ToString().Trim();
                     if (!string.IsNullOrEmpty(resId))
                     {
-                        FOO.ExecuteAsync(new Action(() =>
+                        Utility.ExecuteAsync(new Action(() =>
                         {
                             tempDt = RemotingService.GetOrganizationResearcher().GetReportInfoByResId(resId);
                         }), new Action(() =>

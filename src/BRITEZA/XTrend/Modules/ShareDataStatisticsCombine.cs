@@ -46,7 +46,7 @@ namespace BRITEZA.XTrend.Modules {
                         // currentIndex is set before the load starts, so a later security change
                         // reloads the view the user last picked.
                         currentIndex = 0;
-                        FOO.ExecuteAsync(() => {
+                        Utility.ExecuteAsync(() => {
                             // Progress is reported as step 1 of 2 before fetching and step 2 of 2
                             // once the grid is bound.
                             viewController.SetProgress(1, 2, "正在获取大单统计数据");
@@ -62,7 +62,7 @@ namespace BRITEZA.XTrend.Modules {
                         break;
                     case 4:
                         currentIndex = 4;
-                        FOO.ExecuteAsync(() => {
+                        Utility.ExecuteAsync(() => {
                             viewController.SetProgress(1, 2, "正在获取拖拉机单统计数据");
                             if (null == tljTable) {
                                 tljTable = RemotingService.GetLevel2History().GetFiveDayShareTLJOrder(Custom.Data.SecurityExchange, Custom.Data.SecurityID);
@@ -86,7 +86,7 @@ namespace BRITEZA.XTrend.Modules {
                 switch (currentIndex) { 
                     case 0:
                         currentIndex = 0;
-                        FOO.ExecuteAsync(() => {
+                        Utility.ExecuteAsync(() => {
                             viewController.SetProgress(1, 2, "正在获取大单统计数据");
                             largeOrderTable = RemotingService.GetLevel2History().GetFiveDayShareLargeOrder(Custom.Data.SecurityExchange, Custom.Data.SecurityID);
                         }, () => {
@@ -97,7 +97,7 @@ namespace BRITEZA.XTrend.Modules {
                         break;
                     case 4:
                         currentIndex = 4;
-                        FOO.ExecuteAsync(() => {
+                        Utility.ExecuteAsync(() => {
                             viewController.SetProgress(1, 2, "正在获取拖拉机单统计数据");
                             tljTable = RemotingService.GetLevel2History().GetFiveDayShareTLJOrder(Custom.Data.SecurityExchange, Custom.Data.SecurityID);
                         }, () => {
@@ -124,7 +124,7 @@ namespace BRITEZA.XTrend.Modules {
             // InitView events carry a target ID; requests whose ID is not this type's full name
             // are ignored.
             if (e.Data.ID == GetType().FullName) {
-                FOO.ExecuteAsync(() => {
+                Utility.ExecuteAsync(() => {
                     viewController.SetProgress(1, 2, "正在获取大单统计数据");
                     // Same cached large-order load as toolbar index 0, so the first view shown
                     // matches currentIndex's initial value of 0.

@@ -226,8 +226,8 @@ namespace BRITEZA.XTrend.Modules
                 int max = 0;
                 // max is filled by the first delegate and handed to the pager by the second, which
                 // is also given the pager control.
-                FOO.ExecuteAsync(
-                    () => max = FOO.GetRssPageCount(url),
+                Utility.ExecuteAsync(
+                    () => max = Utility.GetRssPageCount(url),
                     () => this.gridViewPagination1.NMax = max, this.gridViewPagination1);
                 // Must equal pageSize, the step JumpTo uses to compute startIndex.
                 gridViewPagination1.PageSize = pageSize;

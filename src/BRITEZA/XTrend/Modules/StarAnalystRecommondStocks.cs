@@ -76,7 +76,7 @@ namespace BRITEZA.XTrend.Modules
             {
                 isFirstTime = false;
                 IList<string> nameList = new List<string>();
-                FOO.ExecuteAsync(() => { nameList = RemotingService.GetOrganizationResearcher().GetStarAnalystNameList(); },
+                Utility.ExecuteAsync(() => { nameList = RemotingService.GetOrganizationResearcher().GetStarAnalystNameList(); },
                     () =>
                     {
                         // SetAnalystDataSource puts "全部" first itself; the bound list takes the place
@@ -89,7 +89,7 @@ namespace BRITEZA.XTrend.Modules
             string analyst = starAnalystBar1.SelectedAnalyst == "全部" ? string.Empty : starAnalystBar1.SelectedAnalyst;
             string rating = starAnalystBar1.SelectedRating == "全部" ? string.Empty : starAnalystBar1.SelectedRating;
             string period = starAnalystBar1.SelectedPeriod;
-            FOO.ExecuteAsync(() =>
+            Utility.ExecuteAsync(() =>
             {
                 viewController.SetProgress(1, 2, "正在获取明星分析师推荐股票");
                 dt = RemotingService.GetOrganizationResearcher().GetStarAnalystStocks(analyst, rating, period);

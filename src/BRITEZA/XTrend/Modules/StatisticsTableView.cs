@@ -36,7 +36,7 @@ namespace BRITEZA.XTrend.Modules
         /// </summary>
         protected void Run(string message, System.Action fetch, System.Action show)
         {
-            FOO.ExecuteAsync(delegate()
+            Utility.ExecuteAsync(delegate()
             {
                 if (viewController != null) viewController.SetProgress(1, 2, message);
                 fetch();

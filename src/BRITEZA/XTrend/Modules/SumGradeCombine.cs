@@ -157,7 +157,7 @@ namespace BRITEZA.XTrend.Modules
                                                                           // must come after the fetch has assigned it. The
                                                                           // search and category handlers both write the same
                                                                           // dt field.
-                                                                          FOO.ExecuteAsync(action2, action1, jDataGridView);
+                                                                          Utility.ExecuteAsync(action2, action1, jDataGridView);
                                                                       }
                                                                       catch (Exception ex)
                                                                       {
@@ -211,7 +211,7 @@ namespace BRITEZA.XTrend.Modules
                                                                                       viewController.SetProgress(2,2,string.Empty);
                                                                                   }
                                                                                   ;
-                                                                          FOO.ExecuteAsync(action2, action1, jDataGridView);
+                                                                          Utility.ExecuteAsync(action2, action1, jDataGridView);
                                                                       }
                                                                       catch (Exception ex)
                                                                       {
@@ -278,7 +278,7 @@ namespace BRITEZA.XTrend.Modules
                                                                                jDataGridView.Columns[1].Visible = false;
                                                                                viewController.SetProgress(2,2,string.Empty);}
                                                                                ;
-                                                                   FOO.ExecuteAsync(action2, action1, jDataGridView);
+                                                                   Utility.ExecuteAsync(action2, action1, jDataGridView);
                                                                }
                                                                catch (Exception ex)
                                                                {
@@ -333,7 +333,7 @@ namespace BRITEZA.XTrend.Modules
                                                                                jDataGridView.Columns[1].Visible = false;
                                                                                viewController.SetProgress(2, 2, string.Empty);
                                                                            };
-                                                                   FOO.ExecuteAsync(action2, action1, jDataGridView);
+                                                                   Utility.ExecuteAsync(action2, action1, jDataGridView);
                                                                }
                                                                catch (Exception ex)
                                                                {
@@ -628,7 +628,7 @@ namespace BRITEZA.XTrend.Modules
                                                 jDataGridView.Columns[1].Visible = false;
                                                 viewController.SetProgress(2,2,string.Empty);}
                                                 ;
-                            FOO.ExecuteAsync(action, cb, jDataGridView);
+                            Utility.ExecuteAsync(action, cb, jDataGridView);
                         }
                         catch (Exception ex)
                         {

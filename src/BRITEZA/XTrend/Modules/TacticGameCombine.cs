@@ -54,11 +54,11 @@ namespace BRITEZA.XTrend.Modules
                 if (e.CurrentProgress == e.MaximumProgress)
                 {
                     string mURL = string.Empty;
-                    FOO.ExecuteAsync(
+                    Utility.ExecuteAsync(
                         () =>
                         {
                             //取得第一片文章连接
-                            mURL = FOO.GetRssFirstItemLink(searchUrl);
+                            mURL = Utility.GetRssFirstItemLink(searchUrl);
                         },
                         () =>
                         {

@@ -159,7 +159,7 @@ namespace BRITEZA.XTrend.Modules
                             // The fetch and the grid update are passed as separate delegates, so
                             // only the second one works on grid controls. The grid is passed as
                             // the third argument.
-                            BRITEZA.XTrend.Common.FOO.ExecuteAsync(action, delegate()
+                            BRITEZA.XTrend.Common.Utility.ExecuteAsync(action, delegate()
                             {
                                 // Rows are sorted ascending on the "涨跌幅（%）" column, so every table
                                 // the service returns must carry a column with exactly that name,
@@ -246,7 +246,7 @@ namespace BRITEZA.XTrend.Modules
                                     shareTable = RemotingService.GetStaticsAnalysis().GetStockTechniqueList(1, BRITEZA.RENRILIN.Remoting.CategoryType.Industry, "CNAEquity", selectDate);
                                 };
 
-                                BRITEZA.XTrend.Common.FOO.ExecuteAsync(action, delegate()
+                                BRITEZA.XTrend.Common.Utility.ExecuteAsync(action, delegate()
                                 {
                                     this.marketGridView.MarketShareGridViewwInstance.DV = new DataView(shareTable, string.Empty, "涨跌幅（%）", DataViewRowState.CurrentRows);
                                     this.marketGridView.MarketShareGridViewwInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
@@ -319,7 +319,7 @@ namespace BRITEZA.XTrend.Modules
                                 shareTable = RemotingService.GetStaticsAnalysis().GetStockTechniqueList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.Industry, e.Value.ToString(), selectDate);
                             };
 
-                            BRITEZA.XTrend.Common.FOO.ExecuteAsync(action2, delegate()
+                            BRITEZA.XTrend.Common.Utility.ExecuteAsync(action2, delegate()
                             {
                                 this.marketGridView.MarketShareGridViewwInstance.DV = new DataView(shareTable, string.Empty, "涨跌幅（%）", DataViewRowState.CurrentRows);
                                 this.marketGridView.MarketShareGridViewwInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
@@ -387,7 +387,7 @@ namespace BRITEZA.XTrend.Modules
                                 indexTable = RemotingService.GetStaticsAnalysis().GetIndexTechniqueList(selectDate);
                             };
 
-                            BRITEZA.XTrend.Common.FOO.ExecuteAsync(action, delegate()
+                            BRITEZA.XTrend.Common.Utility.ExecuteAsync(action, delegate()
                             {
                                 this.marketGridView.MarketGridViewInstance.DV = new DataView(indexTable, string.Empty, "涨跌幅（%）", DataViewRowState.CurrentRows);
 
@@ -453,7 +453,7 @@ namespace BRITEZA.XTrend.Modules
                                         shareTable = RemotingService.GetStaticsAnalysis().GetStockTechniqueList(args.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.Industry, args.Value.ToString(), selectDate);
                                     };
 
-                                    BRITEZA.XTrend.Common.FOO.ExecuteAsync(action, delegate()
+                                    BRITEZA.XTrend.Common.Utility.ExecuteAsync(action, delegate()
                                     {
                                         this.marketGridView.MarketShareGridViewwInstance.DV = new DataView(shareTable, string.Empty, "涨跌幅（%）", DataViewRowState.CurrentRows);
                                         this.marketGridView.MarketShareGridViewwInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
@@ -518,7 +518,7 @@ namespace BRITEZA.XTrend.Modules
                     shareTable = RemotingService.GetStaticsAnalysis().GetStockTechniqueList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.Board, list, selectDate);
                 };
 
-                BRITEZA.XTrend.Common.FOO.ExecuteAsync(action2, delegate()
+                BRITEZA.XTrend.Common.Utility.ExecuteAsync(action2, delegate()
                 {
                     this.marketGridView.MarketShareGridViewwInstance.DV = new DataView(shareTable, string.Empty, "涨跌幅（%）", DataViewRowState.CurrentRows);
                     this.marketGridView.MarketShareGridViewwInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
@@ -580,7 +580,7 @@ namespace BRITEZA.XTrend.Modules
                         indexTable = RemotingService.GetStaticsAnalysis().GetIndexTechniqueList(selectDate);
                     };
 
-                    BRITEZA.XTrend.Common.FOO.ExecuteAsync(action, delegate()
+                    BRITEZA.XTrend.Common.Utility.ExecuteAsync(action, delegate()
                     {
                         this.marketGridView.MarketGridViewInstance.DV = new DataView(indexTable, string.Empty, "涨跌幅（%）", DataViewRowState.CurrentRows);
 

@@ -98,7 +98,7 @@ namespace BRITEZA.XTrend.Modules
                     {
                         totalFundsFlowChart.Draw();
                     };
-                    FOO.ExecuteAsync(tmpDelegate,tmpDelegate2,this);
+                    Utility.ExecuteAsync(tmpDelegate,tmpDelegate2,this);
                 }
 
                 HolderTypeStatData holderTypeStatData = new HolderTypeStatData(Custom.Data, period);
@@ -119,7 +119,7 @@ namespace BRITEZA.XTrend.Modules
                     {
                         categoryHolderChart.Draw();
                     };
-                    FOO.ExecuteAsync(tmpDelegate1,tmpDelegate3,this);
+                    Utility.ExecuteAsync(tmpDelegate1,tmpDelegate3,this);
                 }
             }
             else if (Custom.Data.SecurityExchange == (byte)SecurityExchange.Shanghai && Custom.Data.SecurityID == "000001")
@@ -138,7 +138,7 @@ namespace BRITEZA.XTrend.Modules
                     {
                         categoryHolderChart.Draw();
                     };
-                    FOO.ExecuteAsync(tmpDelegate1, tmpDelegate2, categoryHolderChart);
+                    Utility.ExecuteAsync(tmpDelegate1, tmpDelegate2, categoryHolderChart);
                 }
 
                 IndexTopViewDataData indexTopViewDataData = new IndexTopViewDataData(Custom.Data,period);
@@ -156,7 +156,7 @@ namespace BRITEZA.XTrend.Modules
                         totalFundsFlowChart.Draw();
                     };
  
-                    FOO.ExecuteAsync(tmpDelegate3, tmpDelegate4, totalFundsFlowChart);
+                    Utility.ExecuteAsync(tmpDelegate3, tmpDelegate4, totalFundsFlowChart);
                 }
             }
         }

@@ -102,7 +102,7 @@ namespace BRITEZA.XTrend.Modules
                         };
 
                     // The callback redraws this same chart once the data has been stored.
-                    FOO.ExecuteAsync(action, callback, categoryAccountChart);
+                    Utility.ExecuteAsync(action, callback, categoryAccountChart);
                 }
 
                 IndexHolderTypeStatData indexHolderTypeStatData = new IndexHolderTypeStatData(Custom.Data, period);
@@ -122,7 +122,7 @@ namespace BRITEZA.XTrend.Modules
                             categoryFundsFlowChart.Draw();
                         };
 
-                    FOO.ExecuteAsync(action2, callback2, categoryFundsFlowChart);
+                    Utility.ExecuteAsync(action2, callback2, categoryFundsFlowChart);
                 }
             }
         }

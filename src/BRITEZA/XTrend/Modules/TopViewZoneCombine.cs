@@ -150,7 +150,7 @@ namespace BRITEZA.XTrend.Modules
                         {
                             categoryAccountChart.Draw();
                         };
-                        FOO.ExecuteAsync(action1, endAction1, categoryAccountChart);
+                        Utility.ExecuteAsync(action1, endAction1, categoryAccountChart);
                     }
                     if (!Custom.Data[PrimaryProvider].AreaTypeStatDataList.Exist(areaTypeStatData))
                     {
@@ -163,7 +163,7 @@ namespace BRITEZA.XTrend.Modules
                         {
 							categoryIntervalElementsChart.Draw();
                         };
-                        FOO.ExecuteAsync(action2, endAction2, categoryIntervalElementsChart);
+                        Utility.ExecuteAsync(action2, endAction2, categoryIntervalElementsChart);
                     }
                     if (!Custom.Data[PrimaryProvider].HolderTypeStatDataList.Exist(holderTypeStatData))
                     {
@@ -182,7 +182,7 @@ namespace BRITEZA.XTrend.Modules
                         {
 							categoryFundsFlowChart.Draw();
                         };
-                        FOO.ExecuteAsync(action3, endAction3, categoryFundsFlowChart);
+                        Utility.ExecuteAsync(action3, endAction3, categoryFundsFlowChart);
                     }
 
                     break;

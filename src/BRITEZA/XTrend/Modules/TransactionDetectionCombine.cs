@@ -52,7 +52,7 @@ namespace BRITEZA.XTrend.Modules {
 
                 // The type is read before this call so the fetch delegate doesn't touch the search
                 // control; the second delegate fills the grid.
-                FOO.ExecuteAsync(() => {
+                Utility.ExecuteAsync(() => {
                     //状态栏
                     viewController.SetProgress(1, 2, "正在获取异动监测数据");
                     //异动监测数据
@@ -98,7 +98,7 @@ namespace BRITEZA.XTrend.Modules {
             //异动类别
             TransactionType _enumTransaction = (TransactionType)(byte)transactionSearchItem.SelectedTransactionType;
 
-            FOO.ExecuteAsync(() => {
+            Utility.ExecuteAsync(() => {
                 //状态栏
                 viewController.SetProgress(1, 2, "正在获取异动监测数据");
                 //异动监测数据

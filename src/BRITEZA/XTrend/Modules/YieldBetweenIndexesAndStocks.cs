@@ -178,7 +178,7 @@ namespace BRITEZA.XTrend.Modules
                 // dt and ypData are captured by both local functions, so the completion step sees
                 // what the work step assigned.
                 string indexID = newIndexSecurityID;
-                FOO.ExecuteAsync(bw_DoWork, bw_RunWorkerCompleted, this);
+                Utility.ExecuteAsync(bw_DoWork, bw_RunWorkerCompleted, this);
                 void bw_DoWork()
                 {
                     if (isIndex)
@@ -268,7 +268,7 @@ namespace BRITEZA.XTrend.Modules
             {
                 DataTable dt = new DataTable();
                 YieldBetweenIndexesAndStocksData entry = datalist[ii];
-                FOO.ExecuteAsync(bw_DoWork1, bw_RunWorkerCompleted1, this);
+                Utility.ExecuteAsync(bw_DoWork1, bw_RunWorkerCompleted1, this);
                 void bw_DoWork1()
                 {
                     if (entry.IsIndex)
