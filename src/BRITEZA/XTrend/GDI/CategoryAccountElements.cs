@@ -372,9 +372,9 @@ namespace BRITEZA.XTrend.GDI
                         DrawString(CommonFunction.ConvertToString(convenientI.StockMoneyRate * 100, 2), bounds.X + 50 + (2 * (i - 1) + 1) * (bounds.Width - 50) / 8 - g.MeasureString(CommonFunction.ConvertToString(convenientI.StockMoneyRate * 100, 2), Style.DefaultFont).Width / 2, bounds.Y + bounds.Height - 20, StringAlignment.Near, Style.TagColor, Style.DefaultFont, g);
 
                         // This uses the same stacking rules as the stock view, applied to
-                        // StockMoneyRate cast to float.
-                        float a1 = maxStockMoneyRate * (float)convenientI.StockMoneyRate, b1 = maxStockMoneyRate * (float)convenientILast.StockMoneyRate - a1;
-                        float timeRate = ((float)convenientI.StockMoneyRate - (float)convenientILast.StockMoneyRate) / (float)convenientILast.StockMoneyRate *100;
+                        // StockMoneyRate.
+                        float a1 = maxStockMoneyRate * convenientI.StockMoneyRate, b1 = maxStockMoneyRate * convenientILast.StockMoneyRate - a1;
+                        float timeRate = (convenientI.StockMoneyRate - convenientILast.StockMoneyRate) / convenientILast.StockMoneyRate *100;
                         if (convenientI.StockMoneyRate > convenientILast.StockMoneyRate)//涨色块上小下大
                         {
                             Cylinder tube1 = new Cylinder(rectWidth, a1);
@@ -406,7 +406,7 @@ namespace BRITEZA.XTrend.GDI
                             g.DrawRectangle(p, bounds.X + 50 + (2 * (i - 1) + 1) * (bounds.Width - 50) / 8 - rectWidth / 2,
                                 bounds.Y + bounds.Height - 50 - a1 - b1, rectWidth, b1);
 
-                            DrawString(CommonFunction.ConvertToString(timeRate, 2) + "%", bounds.X + 50 + (2 * (i - 1) + 1) * (bounds.Width - 50) / 8 - g.MeasureString(CommonFunction.ConvertToString(timeRate, 2) + "%", Style.DefaultFont).Width / 2, bounds.Y + maxStockMoneyRate - maxStockMoneyRate * (float)convenientILast.StockMoneyRate, StringAlignment.Near, Style.KDownColor, Style.DefaultFont, g);
+                            DrawString(CommonFunction.ConvertToString(timeRate, 2) + "%", bounds.X + 50 + (2 * (i - 1) + 1) * (bounds.Width - 50) / 8 - g.MeasureString(CommonFunction.ConvertToString(timeRate, 2) + "%", Style.DefaultFont).Width / 2, bounds.Y + maxStockMoneyRate - maxStockMoneyRate * convenientILast.StockMoneyRate, StringAlignment.Near, Style.KDownColor, Style.DefaultFont, g);
                             p.DashStyle = DashStyle.Solid;
                         }
                     }

@@ -119,7 +119,7 @@ namespace BRITEZA.XTrend.GDI
                         // Only the kinds not listed above are divided by 100 before formatting, so
                         // 1234 is passed as 12.34. The listed percentage kinds pass Value
                         // unscaled.
-                        DrawString(CommonFunction.ConvertToPercent((float)(oV.Value) / 100, Custom.Style.Decimals),
+                        DrawString(CommonFunction.ConvertToPercent(oV.Value / 100, Custom.Style.Decimals),
                             bounds.Right - Custom.Style.TextSpace, y, oV.LastPx, SI.PrevClosePx, g);
                         break;
                 }   

@@ -11,12 +11,12 @@ namespace BRITEZA.XTrend.GDI
         /// <summary>
         /// 左上角点的X坐标。
         /// </summary>
-        public float X { get { return bounds.X; } set { bounds.X = (float)value; } }
+        public float X { get { return bounds.X; } set { bounds.X = value; } }
 
         /// <summary>
         /// 左上角点的Y坐标。
         /// </summary>
-        public float Y { get { return bounds.Y; } set { bounds.Y = (float)value; } }
+        public float Y { get { return bounds.Y; } set { bounds.Y = value; } }
 
         /// <summary>
         /// 绘制的数据。
