@@ -61,8 +61,7 @@ namespace BRITEZA.XTrend.GDI
 
         int ChoosedPathIndex(XYElementEventArgs<Data.CWDataItem> e)
         {
-            int pathIndex = e.Datas[e.Index].CWStyle;
-            return pathIndex; 
+            return e.Datas[e.Index].CWStyle;
         }
 
     }

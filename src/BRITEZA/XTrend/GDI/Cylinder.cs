@@ -60,11 +60,9 @@ namespace BRITEZA.XTrend.GDI
             // The container keeps the smoothing change below from affecting the caller once
             // EndContainer restores state.
             GraphicsContainer container = g.BeginContainer();  //启动向量区域
-            float x0 = (float)x;
-            float y0 = (float)y;
             // The point given is the bottom-left corner, so the rectangle goes upward from y. For
             // example, y=100 with height=40 covers 60 to 100.
-            RectangleF outRect = new RectangleF(x0, y0 - this.height, this.width, this.height);
+            RectangleF outRect = new RectangleF(x, y - this.height, this.width, this.height);
 
             GraphicsPath gp = new GraphicsPath();
 
@@ -86,10 +84,8 @@ namespace BRITEZA.XTrend.GDI
         public void DrawHorPipe(Graphics g, float x, float y, Color BeginColor, Color EndColor)
         {
             GraphicsContainer container = g.BeginContainer();  //启动向量区域
-            float x0 = (float)x;
-            float y0 = (float)y;
             // Here height runs along X and width along Y. The rectangle still sits above y.
-            RectangleF outRect = new RectangleF(x0, y0 - this.width, this.height, this.width);
+            RectangleF outRect = new RectangleF(x, y - this.width, this.height, this.width);
 
             GraphicsPath gp = new GraphicsPath();
 

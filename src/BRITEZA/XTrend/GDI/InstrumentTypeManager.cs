@@ -19,8 +19,7 @@ namespace BRITEZA.XTrend.GDI
         /// </summary>
         public static List<string> ReadScopePlates()
         {
-            List<string> list = new List<string> { "上证A股","深证A股","上证B股","深证B股","上证权证","深证权证","中小企业板块" };
-            return list;
+            return new List<string> { "上证A股","深证A股","上证B股","深证B股","上证权证","深证权证","中小企业板块" };
         }
 
         /// <summary>
@@ -29,10 +28,9 @@ namespace BRITEZA.XTrend.GDI
         /// </summary>
         public static List<string> ReadCategoryPlates()
         {
-            List<string> list = new List<string> { "上证A股","深证A股","上证B股","深证B股","上证权证","深证权证",
+            return new List<string> { "上证A股","深证A股","上证B股","深证B股","上证权证","深证权证",
                                                    "上证基金","深证基金","上证国债","深证国债","上证企债","深证企债",
                                                    "上证可转债","深证可转债","沪深回购债券","中小企业板块","创业板"};
-            return list;
         }
 
 

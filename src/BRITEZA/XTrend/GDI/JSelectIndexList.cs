@@ -129,8 +129,7 @@ namespace BRITEZA.XTrend.GDI
                 if (e.Node.Tag != null)
                 {
                     string name = ((JTableColumnAttribute)e.Node.Tag).ColumnName;
-                    SelectIndexEventArgs eventArgs = new SelectIndexEventArgs(name);
-                    TreeViewSelectIndex_AfterSelect(this, eventArgs);
+                    TreeViewSelectIndex_AfterSelect(this, new SelectIndexEventArgs(name));
                 }
             }
         }
@@ -143,8 +142,7 @@ namespace BRITEZA.XTrend.GDI
                 {
                     // Uses the display text, because group nodes have no column attribute.
                     string name = e.Node.Text;
-                    SelectIndexEventArgs eventArgs = new SelectIndexEventArgs(name);
-                    TreeViewSelectIndex_AfterCollapse(this, eventArgs);
+                    TreeViewSelectIndex_AfterCollapse(this, new SelectIndexEventArgs(name));
                 }
             }
         }

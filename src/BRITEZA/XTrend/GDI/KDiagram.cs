@@ -348,8 +348,7 @@ namespace BRITEZA.XTrend.GDI
             int sideNum = 0;
             // The guide is reloaded by name on every call, so the parameters used for blanking are
             // the ones loaded from XML, not the ones held in guideData.
-            xmlGuideLoad ggg = new xmlGuideLoad();
-            Guide rightGuide = ggg.LoadFromXML(guideData.Guide.Name);
+            Guide rightGuide = new xmlGuideLoad().LoadFromXML(guideData.Guide.Name);
 
             switch (item.BeginIndex)
             {

@@ -127,10 +127,9 @@ namespace BRITEZA.XTrend.GDI
 		private void ChooseBeginIndex(GuideItem item)
 		{
 			int nCount = 0,m_Count = 0;
-			xmlGuideLoad xml = new xmlGuideLoad();
 			// The guide is reloaded from XML by name so the period parameters are read from the
 			// stored definition.
-			Guide m_Guide = xml.LoadFromXML(guideData.Guide.Name);
+			Guide m_Guide = new xmlGuideLoad().LoadFromXML(guideData.Guide.Name);
 			switch(item.BeginIndex)
 			{
 				case GuideBeginIndex.First://第一天数据开始计算

@@ -81,8 +81,7 @@ namespace BRITEZA.XTrend.GDI
                 if (item_index >= 0 && item_index < SED.SpecialRank.GetSingleSepcialRankByType(SpecialRankType.CancelBuy).Count)
                 {
                     SingleSpecialRankItem item = SED.SpecialRank.GetSingleSepcialRankByType(SpecialRankType.CancelBuy).Items[item_index];
-                    SecurityData securityData = new SecurityData(item.SecurityExchange, item.SecurityID);
-                    return securityData;
+                    return new SecurityData(item.SecurityExchange, item.SecurityID);
                 }
 
             return base.GetSecurityData(height, y);

@@ -100,9 +100,7 @@ namespace BRITEZA.XTrend.GDI
                 if (index >= 0 && index < Data.SED.SpecialRank.GetSingleSepcialRankByType(SpecialRankType.SingleCancelSell).Count)
                 {
                     SingleSpecialRankItem item = Data.SED.SpecialRank.GetSingleSepcialRankByType(SpecialRankType.SingleCancelSell).Items[index];
-                    SecurityData security = new SecurityData(item.SecurityExchange, item.SecurityID);
-
-                    return security;
+                    return new SecurityData(item.SecurityExchange, item.SecurityID);
                 }
             }
 

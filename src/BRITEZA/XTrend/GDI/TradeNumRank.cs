@@ -96,9 +96,7 @@ namespace BRITEZA.XTrend.GDI
                 if (index >= 0 && index < Data.SED.SpecialRank.GetSingleSepcialRankByType(SpecialRankType.TradeNum).Count)
                 {
                     SingleSpecialRankItem item = Data.SED.SpecialRank.GetSingleSepcialRankByType(SpecialRankType.TradeNum).Items[index];
-                    SecurityData security = new SecurityData(item.SecurityExchange, item.SecurityID);
-
-                    return security;
+                    return new SecurityData(item.SecurityExchange, item.SecurityID);
                 }
             }
             return base.GetSecurityData(height, y);

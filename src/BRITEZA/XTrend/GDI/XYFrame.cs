@@ -114,8 +114,7 @@ namespace BRITEZA.XTrend.GDI
 		public float GetY(float data)
 		{
 			// Y grows downward, so data at Y_Max maps to the top edge and at Y_Min to the bottom.
-			float y = (y_bounds - data - y_offset) * GetSpaceY() + bounds.Y;
-			return y;
+			return (y_bounds - data - y_offset) * GetSpaceY() + bounds.Y;
 		}
 
 		/// <summary>
@@ -158,8 +157,7 @@ namespace BRITEZA.XTrend.GDI
 		{
 			if (bounds.Width > 0)
 			{
-				int index = (int)((x - bounds.X) / GetSpaceX() - x_offset);
-				return index;
+				return (int)((x - bounds.X) / GetSpaceX() - x_offset);
 			}
 			else
 				return -1;
@@ -172,8 +170,7 @@ namespace BRITEZA.XTrend.GDI
 		{
 			if (bounds.Height > 0)
 			{
-				float data = y_bounds - (y - bounds.Y) / GetSpaceY() - y_offset;
-				return data;
+				return y_bounds - (y - bounds.Y) / GetSpaceY() - y_offset;
 			}
 			else
 				return -1f;
@@ -186,8 +183,7 @@ namespace BRITEZA.XTrend.GDI
 		{
 			if (bounds.Width > 0)
 			{
-				int index = Convert.ToInt32((x + x_offset) * GetSpaceX() + bounds.X);
-				return index;
+				return Convert.ToInt32((x + x_offset) * GetSpaceX() + bounds.X);
 			}
 			else
 				return 0;
