@@ -110,7 +110,7 @@ namespace BRITEZA.XTrend.GDI
             {
                 // Index statistics are always read for the fixed code "000001", whatever index is
                 // shown.
-                indexAreaTypeStatList = Common.Custom.Data.SED.IndexAreaTypeStatDataList[(byte)1, "000001", period].GetIndexAreaTypeStatLineData().Items;
+                indexAreaTypeStatList = Common.Custom.Data.SED.IndexAreaTypeStatDataList[(byte)1, TopViewItems.IndexID, period].GetIndexAreaTypeStatLineData().Items;
             }
 
             // Without a selected zone (Zone < 0), the range is the single bar at Current.
