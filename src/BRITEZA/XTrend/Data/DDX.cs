@@ -78,7 +78,7 @@ namespace BRITEZA.XTrend.Data
                         {
                             if (source[j].TradeDate == klineData[i].TradeDate)
                             {
-                                ddx[i] = (float)source[j].DDX * 10;
+                                ddx[i] = source[j].DDX * 10;
                             }
                         }
                     }

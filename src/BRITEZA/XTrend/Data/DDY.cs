@@ -67,7 +67,7 @@ namespace BRITEZA.XTrend.Data
                     {
                         if (source[j].TradeDate == klineData[i].TradeDate)
                         {
-                            ddy[i] = (float)source[j].DDY;
+                            ddy[i] = source[j].DDY;
                         }
                     }
                 }

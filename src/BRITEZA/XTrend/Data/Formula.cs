@@ -1222,7 +1222,7 @@ namespace BRITEZA.XTrend.Data
                     FloagShareChangedItem floatShare = publicFloatShare[klData[i + 1].TradeDate];
                     if (floatShare != null && floatShare.FloatQty > 0)
                     {
-                        per[i + 1] = (float)(klData[i + 1].TradeQty / floatShare.FloatQty);
+                        per[i + 1] = klData[i + 1].TradeQty / floatShare.FloatQty;
                     }
                     else
                     {
@@ -1473,7 +1473,7 @@ namespace BRITEZA.XTrend.Data
                 FloagShareChangedItem floatShare = publicFloatShare[klData[i].TradeDate];
                 if (floatShare != null && floatShare.FloatQty > 0)
                 {
-                    per[i] = (float)(klData[i].TradeQty / floatShare.FloatQty * 100);
+                    per[i] = klData[i].TradeQty / floatShare.FloatQty * 100;
                 }
                 else
                 {
@@ -2071,7 +2071,7 @@ namespace BRITEZA.XTrend.Data
                 FloagShareChangedItem floatShare = publicFloatShare[klData[i].TradeDate];
                 if (floatShare != null && floatShare.FloatQty > 0)
                 {
-                    per[i] = (float)(klData[i].TradeQty / floatShare.FloatQty);
+                    per[i] = klData[i].TradeQty / floatShare.FloatQty;
                 }
                 else
                 {
