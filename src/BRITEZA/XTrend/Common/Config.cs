@@ -534,8 +534,7 @@ namespace BRITEZA.XTrend.Common
 				if (fns.Count > 0)
 				{
 					int count = fns.Count - 1;
-					T t = fns[count];
-					return t;
+					return fns[count];
 				}
 				else
 				{

@@ -51,8 +51,7 @@ namespace BRITEZA.XTrend.Data
             try
             {
                 Marshal.Copy(blob, iStart, pt, size);
-                object obj = Marshal.PtrToStructure(pt, typeof(T));
-                return (T)obj;
+                return (T)Marshal.PtrToStructure(pt, typeof(T));
             }
             catch (OutOfMemoryException e)
             {

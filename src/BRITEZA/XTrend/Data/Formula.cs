@@ -373,8 +373,7 @@ namespace BRITEZA.XTrend.Data
         #region MAVR
         public static float[] MAVR(int m, float[] vr)
         {
-            float[] mavr = MA(m, vr);
-            return mavr;
+            return MA(m, vr);
         }
         #endregion
 
@@ -414,8 +413,7 @@ namespace BRITEZA.XTrend.Data
         /// <returns></returns>
         public static float[] MAOBV(int m, float[] obv)
         {
-            float[] maobv = MA(m, obv);
-            return maobv;
+            return MA(m, obv);
         }
         #endregion
 
@@ -2236,8 +2234,7 @@ namespace BRITEZA.XTrend.Data
                 return 0.0f;
             }
             // The work is done on a clone, so the caller's array keeps its order.
-            object temp = px.Clone();
-            float[] fs = temp as float[];
+            float[] fs = px.Clone() as float[];
             if (index == 1)
             {
                 return fs[0];
@@ -2283,8 +2280,7 @@ namespace BRITEZA.XTrend.Data
             {
                 return 0.0f;
             }
-            object temp = px.Clone();
-            float[] fs = temp as float[];
+            float[] fs = px.Clone() as float[];
             if (index == 1)
             {
                 return fs[0];

@@ -157,8 +157,7 @@ namespace BRITEZA.XTrend.Data
             // Float market value uses the last price, or the previous close when there has been no
             // trade yet today, so the value is not shown as zero before the first trade. Price 10
             // times 50,000,000 float shares gives 500,000,000.
-            float totalPrice = (jdata[securityExchange].MarketDataList[securityExchange, securityID].LastPx == 0 ? jdata[securityExchange].StaticInfoList[securityID].PrevClosePx * jdata[securityExchange].FinanceInfoList[securityID].PublicFloatShareQty : jdata[securityExchange].MarketDataList[securityExchange, securityID].LastPx * jdata[securityExchange].FinanceInfoList[securityID].PublicFloatShareQty);
-            return totalPrice;
+            return (jdata[securityExchange].MarketDataList[securityExchange, securityID].LastPx == 0 ? jdata[securityExchange].StaticInfoList[securityID].PrevClosePx * jdata[securityExchange].FinanceInfoList[securityID].PublicFloatShareQty : jdata[securityExchange].MarketDataList[securityExchange, securityID].LastPx * jdata[securityExchange].FinanceInfoList[securityID].PublicFloatShareQty);
         }
 
         /// <summary>
