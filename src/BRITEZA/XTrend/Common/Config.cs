@@ -468,7 +468,7 @@ namespace BRITEZA.XTrend.Common
 			}
 		}
 
-		private BRITEZA.XTrend.Data.Guide kXYLGuid = new xmlGuideLoad().LoadFromXML("BRITEZA.XTrend.Data.SYL");
+		private BRITEZA.XTrend.Data.Guide kSYLGuide = new xmlGuideLoad().LoadFromXML("BRITEZA.XTrend.Data.SYL");
 		/// <summary>
 		/// 信用量指标
 		/// </summary>
@@ -476,13 +476,13 @@ namespace BRITEZA.XTrend.Common
 		{
 			get
 			{
-				return kXYLGuid;
+				return kSYLGuide;
 			}
 			set
 			{
 				if (value != null)
 				{
-					kXYLGuid = value;
+					kSYLGuide = value;
 					if (GuideChanged != null)
 					{
 						GuideChanged(this, EventArgs.Empty);

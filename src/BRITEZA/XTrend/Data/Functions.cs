@@ -57,12 +57,11 @@ namespace BRITEZA.XTrend.Data
 
         public static string ConvertTimeWithoutSenconds(int time)
         {
-            // This takes hours and minutes from an HHmmss value despite the variable names, so
-            // 93000 gives "09:30".
+            // This takes hours and minutes from an HHmmss value, so 93000 gives "09:30".
             string str = string.Format("{0:D6}", time);
-            string ss = str.Substring(str.Length - 4, 2);
-            string mm = str.Substring(str.Length - 6, 2);
-            return string.Format("{0}:{1}", mm, ss);
+            string mm = str.Substring(str.Length - 4, 2);
+            string hh = str.Substring(str.Length - 6, 2);
+            return string.Format("{0}:{1}", hh, mm);
         }
 
         public static string ConvertTime(int time, byte type)

@@ -37,8 +37,7 @@ namespace BRITEZA.XTrend.Data
 
         public override IDictionary<string, float[]> GetValues(KLineData klineData, FloatShareItem publicFloatShare)
         {
-            // Despite its name, this variable holds volumes rather than prices.
-            float[] lastPrice = klineData.GetVolumnItems();
+            float[] volumes = klineData.GetVolumnItems();
 
             Dictionary<string, float[]> ret = new Dictionary<string, float[]>();
             foreach (GuideItem item in this.Items)
@@ -47,7 +46,7 @@ namespace BRITEZA.XTrend.Data
                 // 30.
                 if (item.FormulaData.FormulaName == "MA")
                 {
-                    ret.Add(item.FormulaData.Name, Formula.MA(item.FormulaData.Parameters[0], lastPrice));
+                    ret.Add(item.FormulaData.Name, Formula.MA(item.FormulaData.Parameters[0], volumes));
                 }
             }
 
