@@ -116,7 +116,7 @@ namespace BRITEZA.XTrend.Data
                     if (!jdata.IsPointingBonus) BonusIndex = int.MaxValue;
                     switch(this.KLineType)
                     {
-                        case 1:
+                        case KLineRequestType.KC_DAY_CLOSE:
                             this.bonusItem = new float[0];
                             break;
                     }
@@ -840,7 +840,7 @@ namespace BRITEZA.XTrend.Data
             // to day, matching the codes returned by KLineType.
             switch (kLineType)
             {
-                case 1:
+                case KLineRequestType.KC_DAY_CLOSE:
                     return this.dayData;
                 case 2:
                     return m5Data;
@@ -858,7 +858,7 @@ namespace BRITEZA.XTrend.Data
             // This uses the same codes as GetKLineData. Unknown codes clear the day series.
             switch (kLineType)
             {
-                case 1:
+                case KLineRequestType.KC_DAY_CLOSE:
                     this.dayData.Clear();
                     break;
                 case 2:
@@ -885,7 +885,7 @@ namespace BRITEZA.XTrend.Data
                     case KLineDatePeriods.Week:
                     case KLineDatePeriods.Month:
                     case KLineDatePeriods.Year:
-                        return 1;
+                        return KLineRequestType.KC_DAY_CLOSE;
                     default:
                         return 2;
                 }

@@ -29,14 +29,14 @@ namespace BRITEZA.XTrend.Data
 
                 switch (klineType)
                 {
-                    case 1:
+                    case KLineRequestType.KC_DAY_CLOSE:
                         #region
                         path = string.Format("{0}\\{1}\\{2}\\{3}{4}", "Data", kd.SecurityExchange, "DayKLine", kd.SecurityID, ".db");
                         path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path);
 
                         // An existing day file is read first; if it exists but kd.Items is null,
                         // nothing is written and true is still returned.
-                        KLineData ekd = ReadKLineData(new SecurityData(kd.SecurityExchange, kd.SecurityID), (byte)1);
+                        KLineData ekd = ReadKLineData(new SecurityData(kd.SecurityExchange, kd.SecurityID), KLineRequestType.KC_DAY_CLOSE);
 
                         if (null != ekd)
                         {
@@ -144,7 +144,7 @@ namespace BRITEZA.XTrend.Data
 
                 switch (klineType)
                 {
-                    case 1:
+                    case KLineRequestType.KC_DAY_CLOSE:
                         #region
                         path = string.Format("{0}\\{1}\\{2}\\{3}{4}", "Data", kd.SecurityExchange, "DayKLine", kd.SecurityID, ".db");
                         path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path);
@@ -199,7 +199,7 @@ namespace BRITEZA.XTrend.Data
 
             switch (klineType)
             {
-                case 1:
+                case KLineRequestType.KC_DAY_CLOSE:
                     path = string.Format("{0}\\{1}\\{2}\\{3}{4}", "Data", sd.SecurityExchange, "DayKLine", sd.SecurityID, ".db");
                     break;
                 case 2:
@@ -241,7 +241,7 @@ namespace BRITEZA.XTrend.Data
             {
                 // Only day data (type 1) is read; securities without a file are skipped, so the
                 // result can be shorter than sds and indexes need not match.
-                kd = ReadKLineData(sd, (byte)1);
+                kd = ReadKLineData(sd, KLineRequestType.KC_DAY_CLOSE);
                 if (null != kd)
                 {
                     kds.Add(kd);
