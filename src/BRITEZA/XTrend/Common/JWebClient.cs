@@ -1,4 +1,5 @@
 using System.Net;
+using BRITEZA.XTrend.Net;
 
 namespace BRITEZA.XTrend.Common
 {
@@ -11,7 +12,7 @@ namespace BRITEZA.XTrend.Common
 		{
 			// Proxy settings are applied for an HTTP proxy, and for another proxy type only when
 			// IsCheckUser is true; IsCheckUser selects explicit or default credentials.
-			if (Custom.Proxy == 3 || (Custom.Proxy > 0 && Custom.IsCheckUser))
+			if (Custom.Proxy == (byte)ProxyType.Http || (Custom.Proxy > 0 && Custom.IsCheckUser))
 			{
 				IWebProxy p = new WebProxy(Common.Custom.proxyhost + ":" + Common.Custom.proxyport, true);
 				if (Custom.IsCheckUser)
