@@ -87,7 +87,7 @@ namespace BRITEZA.XTrend.Modules
                             {
                                 if (Math.Abs(A[J, K]) >= BIG)
                                 {
-                                    BIG = (float)Math.Abs(A[J, K]);
+                                    BIG = Math.Abs(A[J, K]);
                                     IROW = J;
                                     ICOL = K;
                                 }

@@ -50,7 +50,7 @@ namespace BRITEZA.XTrend.Modules
             System.Action<Exception> exceptionAction = (ex) => { MessageBox.Show(ex.Message); };
 
             Common.Utility.ExecuteAsync(workAction, completeAction, exceptionAction
-                                        , jComboBox_analyst as System.ComponentModel.ISynchronizeInvoke);
+                                        , jComboBox_analyst);
         }
 
         public string SelectedName
