@@ -46,8 +46,7 @@ namespace BRITEZA.XTrend.Modules
             Array.Copy(AllBytes, 0, readContext, 0, size);
             // BytesToStuct returns null for a short buffer, and unboxing null would throw. Both
             // callers pass buffers of exactly the struct size.
-            F10FileStruct.IndexHead t = (F10FileStruct.IndexHead)BytesToStuct(readContext, typeof(F10FileStruct.IndexHead));
-            return t;
+            return (F10FileStruct.IndexHead)BytesToStuct(readContext, typeof(F10FileStruct.IndexHead));
         }
 
         /// <summary>
@@ -62,8 +61,7 @@ namespace BRITEZA.XTrend.Modules
             // 256 × 2 = 528. num must stay below the header's IdxNum and the buffer must hold the
             // whole record, or Array.Copy throws.
             Array.Copy(AllBytes, 16 + size * num, readContext, 0, size);
-            F10FileStruct.IndexRecord t = (F10FileStruct.IndexRecord)BytesToStuct(readContext, typeof(F10FileStruct.IndexRecord));
-            return t;
+            return (F10FileStruct.IndexRecord)BytesToStuct(readContext, typeof(F10FileStruct.IndexRecord));
         }
 
         /// <summary>
@@ -127,8 +125,7 @@ namespace BRITEZA.XTrend.Modules
             txtBytes = ZLibCommon.OutputZlib(txtBytes);
             // beginIndex and count refer to the decompressed bytes, which are decoded in the
             // system ANSI code page.
-            string str2 = Encoding.Default.GetString(txtBytes, beginIndex, count);
-            return str2;
+            return Encoding.Default.GetString(txtBytes, beginIndex, count);
         }
 
         /// <summary>
