@@ -30,22 +30,22 @@ namespace BRITEZA.XTrend.Modules
         }
 
         //完成事件
-        private EventHandler aib;
+        private EventHandler overHandler;
         public event EventHandler over
         {
             // Synchronized accessors lock on the instance, so handlers added or removed from
             // different threads are not lost.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { aib += value; }
+            add { overHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { aib -= value; }
+            remove { overHandler -= value; }
         }
 
         public void OnOver(object sender, EventArgs e)
         {
-            if (aib != null)
+            if (overHandler != null)
             {
-                aib(this, new EventArgs());
+                overHandler(this, new EventArgs());
             }
         }
 
