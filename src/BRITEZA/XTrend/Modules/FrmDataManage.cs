@@ -105,8 +105,8 @@ namespace BRITEZA.XTrend.Modules
         {
             // A disabled close button on the download panel means a download is running. Closing
             // is refused until the user cancels it.
-            Button isClose = this.jDataDownLoad.GetDownLoadClose();
-            if (!isClose.Enabled)
+            Button closeButton = this.jDataDownLoad.GetDownLoadClose();
+            if (!closeButton.Enabled)
             { 
                 MessageBox.Show("请先取消盘后数据下载！","数据管理");
                 e.Cancel = true;
@@ -141,23 +141,23 @@ namespace BRITEZA.XTrend.Modules
                         {
                             string path = string.Format("{0}\\{1}", System.AppDomain.CurrentDomain.BaseDirectory, "ViewConfig.xml"); ;
                             // Files are read from the Personal subfolder that backup writes.
-                            string str3 = string.Format("{0}\\{1}\\{2}", this.jDataRestore.FileName, "Personal", "ViewConfig.xml");
-                            if (File.Exists(str3))
+                            string backupViewConfig = string.Format("{0}\\{1}\\{2}", this.jDataRestore.FileName, "Personal", "ViewConfig.xml");
+                            if (File.Exists(backupViewConfig))
                             {
                                 // Overwrites the live file in the application directory. A copy
                                 // failure is not caught here and propagates out of the handler.
-                                File.Copy(str3, path, true);
+                                File.Copy(backupViewConfig, path, true);
                                 str += "个性化版面设置数据恢复成功. \n";
                             }
                             else
                             {
                                 str += "没有要恢复的个性化版面设置设置数据. \n";
                             }
-                            string str4 = string.Format("{0}\\{1}", System.AppDomain.CurrentDomain.BaseDirectory, "ColorScheme.xml"); ;
-                            string str5 = string.Format("{0}\\{1}\\{2}", this.jDataRestore.FileName, "Personal", "ColorScheme.xml");
-                            if (File.Exists(str5))
+                            string colorSchemePath = string.Format("{0}\\{1}", System.AppDomain.CurrentDomain.BaseDirectory, "ColorScheme.xml"); ;
+                            string backupColorScheme = string.Format("{0}\\{1}\\{2}", this.jDataRestore.FileName, "Personal", "ColorScheme.xml");
+                            if (File.Exists(backupColorScheme))
                             {
-                                File.Copy(str5, str4, true);
+                                File.Copy(backupColorScheme, colorSchemePath, true);
                                 str = str + "个性化颜色设置数据恢复成功. \n";
                                 // The break sits inside the if and ends the whole case, so the
                                 // line after it runs only when ColorScheme.xml is absent.
@@ -168,12 +168,12 @@ namespace BRITEZA.XTrend.Modules
                         }
                     case BackupFileType.SelectStock:
                         {
-                            string str6 = string.Format("{0}\\{1}", System.AppDomain.CurrentDomain.BaseDirectory, "UserStockGroup.xml");
+                            string stockGroupPath = string.Format("{0}\\{1}", System.AppDomain.CurrentDomain.BaseDirectory, "UserStockGroup.xml");
                             // Read from the SelectStock subfolder that backup writes.
-                            string str7 = string.Format("{0}\\{1}\\{2}", this.jDataRestore.FileName, "SelectStock", "UserStockGroup.xml");
-                            if (File.Exists(str7))
+                            string backupStockGroup = string.Format("{0}\\{1}\\{2}", this.jDataRestore.FileName, "SelectStock", "UserStockGroup.xml");
+                            if (File.Exists(backupStockGroup))
                             {
-                                File.Copy(str7, str6, true);
+                                File.Copy(backupStockGroup, stockGroupPath, true);
                                 str += "自选股数据恢复成功. \n";
                             }
                             else
