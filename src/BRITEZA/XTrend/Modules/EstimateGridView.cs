@@ -142,16 +142,16 @@ namespace BRITEZA.XTrend.Modules
                 index = e.RowIndex;
 
                 object stockCode = this.jDataGridView.Rows[e.RowIndex].Cells[0].Value;
-                object inducls = this.jDataGridView.Rows[e.RowIndex].Cells[1].Value;
+                object exchangeName = this.jDataGridView.Rows[e.RowIndex].Cells[1].Value;
                 // Cells can hold null or DBNull.Value, and either one skips the update.
-                if (stockCode != DBNull.Value && inducls != DBNull.Value && stockCode != null && null != inducls)
+                if (stockCode != DBNull.Value && exchangeName != DBNull.Value && stockCode != null && null != exchangeName)
                 {
                     this.securityId = Convert.ToString(stockCode);
-                    if (inducls.ToString() == "上海证券交易所")
+                    if (exchangeName.ToString() == "上海证券交易所")
                     {
                         this.exchange = 1;
                     }
-                    else if (inducls.ToString() == "深圳证券交易所")
+                    else if (exchangeName.ToString() == "深圳证券交易所")
                     {
                         this.exchange = 2;
                     }
@@ -165,15 +165,15 @@ namespace BRITEZA.XTrend.Modules
             if (e.RowIndex >= 0 && this.isRightButton)
             {
                 object stockCode = this.jDataGridView.Rows[e.RowIndex].Cells[0].Value;
-                object inducls = this.jDataGridView.Rows[e.RowIndex].Cells[1].Value;
-                if (stockCode != DBNull.Value && inducls != DBNull.Value && stockCode != null && null != inducls)
+                object exchangeName = this.jDataGridView.Rows[e.RowIndex].Cells[1].Value;
+                if (stockCode != DBNull.Value && exchangeName != DBNull.Value && stockCode != null && null != exchangeName)
                 {
                     this.securityId = Convert.ToString(stockCode);
-                    if (inducls.ToString() == "上海证券交易所")
+                    if (exchangeName.ToString() == "上海证券交易所")
                     {
                         this.exchange = 1;
                     }
-                    else if (inducls.ToString() == "深圳证券交易所")
+                    else if (exchangeName.ToString() == "深圳证券交易所")
                     {
                         this.exchange = 2;
                     }
@@ -198,15 +198,15 @@ namespace BRITEZA.XTrend.Modules
                     this.jDataGridView.Rows[e.RowIndex].Selected = true;
 
                     object stockCode = this.jDataGridView.Rows[e.RowIndex].Cells[0].Value;
-                    object inducls = this.jDataGridView.Rows[e.RowIndex].Cells[1].Value;
-                    if (stockCode != DBNull.Value && inducls != DBNull.Value && stockCode != null && null != inducls)
+                    object exchangeName = this.jDataGridView.Rows[e.RowIndex].Cells[1].Value;
+                    if (stockCode != DBNull.Value && exchangeName != DBNull.Value && stockCode != null && null != exchangeName)
                     {
                         this.securityId = Convert.ToString(stockCode);
-                        if (inducls.ToString() == "上海证券交易所")
+                        if (exchangeName.ToString() == "上海证券交易所")
                         {
                             this.exchange = 1;
                         }
-                        else if (inducls.ToString() == "深圳证券交易所")
+                        else if (exchangeName.ToString() == "深圳证券交易所")
                         {
                             this.exchange = 2;
                         }
