@@ -69,26 +69,27 @@ namespace BRITEZA.XTrend.Modules
                         this.estimateOrderGridView.EstimateGridViewInstance.IsRightButton = true;
                         this.estimateOrderGridView.BringToFrontControl(true);
                         #region
-                        // The date is parsed once on the UI thread, before A is built, so the
-                        // fetch uses the date shown at click time even if the search box changes
-                        // during the load. Convert.ToDateTime throws FormatException on text it
-                        // cannot parse, and this line sits outside the try. A null SearchStr gives
-                        // DateTime.MinValue.
+                        // The date is parsed once on the UI thread, before workAction is built, so
+                        // the fetch uses the date shown at click time even if the search box
+                        // changes during the load. Convert.ToDateTime throws FormatException on
+                        // text it cannot parse, and this line sits outside the try. A null
+                        // SearchStr gives DateTime.MinValue.
                         DateTime indexSearStr = Convert.ToDateTime(this.estimateOrderSearchItem.SearchStr);
                         try
                         {
-                            // A only fetches and stores the result in table, and B builds the view
-                            // from table, so B has to run after A has finished. All grid and column
-                            // changes stay in B.
+                            // workAction only fetches and stores the result in table, and
+                            // completeAction builds the view from table, so completeAction has to
+                            // run after workAction has finished. All grid and column changes stay
+                            // in completeAction.
                             DataTable table = null;
-                            Action A = delegate
+                            Action workAction = delegate
                             {
                                 // Progress is reported as step 1 of 2 here, and as step 2 of 2
-                                // with empty text at the end of B.
+                                // with empty text at the end of completeAction.
                                 this.viewController.SetProgress(1, 2, "正在获取估值排名数据");
                                 table = this.RemotingService.GetStaticsAnalysis().GetIndexEstimateValueList(indexSearStr);
                             };
-                            Action B = delegate
+                            Action completeAction = delegate
                             {
                                 this.estimateOrderGridView.EstimateGridViewInstance.DV = new DataView();
                                 // A sort string with no direction sorts ascending, so the smallest
@@ -102,7 +103,7 @@ namespace BRITEZA.XTrend.Modules
                                 this.estimateOrderGridView.EstimateGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 this.viewController.SetProgress(2, 2, string.Empty);
                             };
-                            Utility.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateGridViewInstance);
+                            Utility.ExecuteAsync(workAction, completeAction, this.estimateOrderGridView.EstimateGridViewInstance);
                         }
                         catch (Exception exception)
                         {
@@ -123,18 +124,18 @@ namespace BRITEZA.XTrend.Modules
                         try
                         {
                             DataTable table = null;
-                            Action A = delegate
+                            Action workAction = delegate
                             {
                                 this.viewController.SetProgress(1, 2, "正在获取估值排名数据");
                                 table = this.RemotingService.GetStaticsAnalysis().GetIndustryEstimateValueList(industrySearStr, 0);
                             };
-                            Action B = delegate
+                            Action completeAction = delegate
                             {
                                 this.estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(table, string.Empty, "行业整体市盈率", DataViewRowState.CurrentRows);
                                 this.estimateOrderGridView.EstimateGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 this.viewController.SetProgress(2, 2, string.Empty);
                             };
-                            Utility.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateGridViewInstance);
+                            Utility.ExecuteAsync(workAction, completeAction, this.estimateOrderGridView.EstimateGridViewInstance);
                         }
                         catch (Exception exception)
                         {
@@ -152,18 +153,18 @@ namespace BRITEZA.XTrend.Modules
                         try
                         {
                             DataTable table = null;
-                            Action A = delegate
+                            Action workAction = delegate
                             {
                                 this.viewController.SetProgress(1, 2, "正在获取估值排名数据");
                                 table = this.RemotingService.GetStaticsAnalysis().GetConceptEstimateValueList(plateSearchStr);
                             };
-                            Action B = delegate
+                            Action completeAction = delegate
                             {
                                 this.estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(table, string.Empty, "指数整体市盈率", DataViewRowState.CurrentRows);
                                 this.estimateOrderGridView.EstimateGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 this.viewController.SetProgress(2, 2, string.Empty);
                             };
-                            Utility.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateGridViewInstance);
+                            Utility.ExecuteAsync(workAction, completeAction, this.estimateOrderGridView.EstimateGridViewInstance);
                         }
                         catch (Exception exception)
                         {
@@ -191,12 +192,12 @@ namespace BRITEZA.XTrend.Modules
                             try
                             {
                                 DataTable table = null;
-                                Action A = delegate
+                                Action workAction = delegate
                                 {
                                     this.viewController.SetProgress(1, 2, "正在获取估值排名数据");
                                     table = this.RemotingService.GetStaticsAnalysis().GetStockEstimateValueList(1, BRITEZA.RENRILIN.Remoting.CategoryType.A, "CNAEquity", shareSearchStr);
                                 };
-                                Action B = delegate
+                                Action completeAction = delegate
                                 {
                                     // DESC puts the largest value first, e.g. 45.0 above 12.3.
                                     // This is the reverse of the ascending sort used for index,
@@ -206,7 +207,7 @@ namespace BRITEZA.XTrend.Modules
                                     this.estimateOrderGridView.EstimateShareGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                     this.viewController.SetProgress(2, 2, string.Empty);
                                 };
-                                Utility.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateShareGridViewInstance);
+                                Utility.ExecuteAsync(workAction, completeAction, this.estimateOrderGridView.EstimateShareGridViewInstance);
                             }
                             catch (Exception exception)
                             {
@@ -233,19 +234,19 @@ namespace BRITEZA.XTrend.Modules
                         try
                         {
                             DataTable table = null;
-                            Action A = delegate
+                            Action workAction = delegate
                             {
                                 this.viewController.SetProgress(1, 2, "正在获取估值排名数据");
                                 table = this.RemotingService.GetStaticsAnalysis().GetStockEstimateValueList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.A, e.Value.ToString(), shareSearchStr);
                             };
-                            Action B = delegate
+                            Action completeAction = delegate
                             {
                                 this.estimateOrderGridView.EstimateShareGridViewInstance.DV = new DataView(table, string.Empty, "市盈率 DESC", DataViewRowState.CurrentRows);
                                 this.estimateOrderGridView.EstimateShareGridViewInstance.Columns[1].Visible = false;
                                 this.estimateOrderGridView.EstimateShareGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 this.viewController.SetProgress(2, 2, string.Empty);
                             };
-                            Utility.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateShareGridViewInstance);
+                            Utility.ExecuteAsync(workAction, completeAction, this.estimateOrderGridView.EstimateShareGridViewInstance);
                         }
                         catch (Exception exception)
                         {
@@ -260,9 +261,9 @@ namespace BRITEZA.XTrend.Modules
                         SystemStockGroup systemStockGroup = new SystemStockGroup();
                         systemStockGroup.ShowDialog();
 
-                        // The list is built on the UI thread before A is created, and A only
-                        // captures the finished list. If SecurityList is empty, the request is
-                        // sent with an empty list.
+                        // The list is built on the UI thread before workAction is created, and
+                        // workAction only captures the finished list. If SecurityList is empty,
+                        // the request is sent with an empty list.
                         List<SecurityShare> list = new List<SecurityShare>();
 
                         foreach (SecurityData item in BRITEZA.XTrend.Common.Custom.Data.SecurityList)
@@ -273,19 +274,19 @@ namespace BRITEZA.XTrend.Modules
                         try
                         {
                             DataTable table = null;
-                            Action A = delegate
+                            Action workAction = delegate
                             {
                                 this.viewController.SetProgress(1, 2, "正在获取估值排名数据");
                                 table = this.RemotingService.GetStaticsAnalysis().GetStockEstimateValueList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.B, list, shareSearchStr);
                             };
-                            Action B = delegate
+                            Action completeAction = delegate
                             {
                                 this.estimateOrderGridView.EstimateShareGridViewInstance.DV = new DataView(table, string.Empty, "市盈率 DESC", DataViewRowState.CurrentRows);
                                 this.estimateOrderGridView.EstimateShareGridViewInstance.Columns[1].Visible = false;
                                 this.estimateOrderGridView.EstimateShareGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 this.viewController.SetProgress(2, 2, string.Empty);
                             };
-                            Utility.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateShareGridViewInstance);
+                            Utility.ExecuteAsync(workAction, completeAction, this.estimateOrderGridView.EstimateShareGridViewInstance);
                         }
                         catch (Exception exception)
                         {
@@ -313,12 +314,12 @@ namespace BRITEZA.XTrend.Modules
                         try
                         {
                             DataTable table = null;
-                            Action A = delegate
+                            Action workAction = delegate
                             {
                                 this.viewController.SetProgress(1, 2, "正在获取估值排名数据");
                                 table = this.RemotingService.GetStaticsAnalysis().GetIndexEstimateValueList(indexSearStr);
                             };
-                            Action B = delegate
+                            Action completeAction = delegate
                             {
                                 this.estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(table, string.Empty, "指数整体市盈率", DataViewRowState.CurrentRows);
                                 this.estimateOrderGridView.EstimateGridViewInstance.Columns[0].Visible = false;
@@ -326,7 +327,7 @@ namespace BRITEZA.XTrend.Modules
                                 this.estimateOrderGridView.EstimateGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill; 
                                 this.viewController.SetProgress(2, 2, string.Empty);
                             };
-                            Utility.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateGridViewInstance);
+                            Utility.ExecuteAsync(workAction, completeAction, this.estimateOrderGridView.EstimateGridViewInstance);
                         }
                         catch (Exception exception)
                         {
@@ -345,18 +346,18 @@ namespace BRITEZA.XTrend.Modules
                         try
                         {
                             DataTable table = null;
-                            Action A = delegate
+                            Action workAction = delegate
                             {
                                 this.viewController.SetProgress(1, 2, "正在获取估值排名数据");
                                 table = this.RemotingService.GetStaticsAnalysis().GetIndustryEstimateValueList(industrySearStr, 0);
                             };
-                            Action B = delegate
+                            Action completeAction = delegate
                             {
                                 this.estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(table, string.Empty, "行业整体市盈率", DataViewRowState.CurrentRows);
                                 this.estimateOrderGridView.EstimateGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 this.viewController.SetProgress(2, 2, string.Empty);
                             };
-                            Utility.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateGridViewInstance);
+                            Utility.ExecuteAsync(workAction, completeAction, this.estimateOrderGridView.EstimateGridViewInstance);
                         }
                         catch (Exception exception)
                         {
@@ -374,18 +375,18 @@ namespace BRITEZA.XTrend.Modules
                         try
                         {
                             DataTable table = null;
-                            Action A = delegate
+                            Action workAction = delegate
                             {
                                 this.viewController.SetProgress(1, 2, "正在获取估值排名数据");
                                 table = this.RemotingService.GetStaticsAnalysis().GetConceptEstimateValueList(plateSearchStr);
                             };
-                            Action B = delegate
+                            Action completeAction = delegate
                             {
                                 this.estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(table, string.Empty, "指数整体市盈率", DataViewRowState.CurrentRows);
                                 this.estimateOrderGridView.EstimateGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                 this.viewController.SetProgress(2, 2, string.Empty);
                             };
-                            Utility.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateGridViewInstance);
+                            Utility.ExecuteAsync(workAction, completeAction, this.estimateOrderGridView.EstimateGridViewInstance);
                         }
                         catch (Exception exception)
                         {
@@ -410,20 +411,20 @@ namespace BRITEZA.XTrend.Modules
                             try
                             {
                                 DataTable table = null;
-                                Action A = delegate
+                                Action workAction = delegate
                                 {
                                     this.viewController.SetProgress(1, 2, "正在获取估值排名数据");
                                     table = this.RemotingService.GetStaticsAnalysis().GetStockEstimateValueList
                                     (1, BRITEZA.RENRILIN.Remoting.CategoryType.A, "CNAEquity", shareSearchStr);
                                 };
-                                Action B = delegate
+                                Action completeAction = delegate
                                 {
                                     this.estimateOrderGridView.EstimateShareGridViewInstance.DV = new DataView(table, string.Empty, "市盈率 DESC", DataViewRowState.CurrentRows);
                                     this.estimateOrderGridView.EstimateShareGridViewInstance.Columns[1].Visible = false;
                                     this.estimateOrderGridView.EstimateShareGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                                     this.viewController.SetProgress(2, 2, string.Empty);
                                 };
-                                Utility.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateShareGridViewInstance);
+                                Utility.ExecuteAsync(workAction, completeAction, this.estimateOrderGridView.EstimateShareGridViewInstance);
                             }
                             catch (Exception exception)
                             {
@@ -508,12 +509,12 @@ namespace BRITEZA.XTrend.Modules
                 try
                 {
                     DataTable table = null;
-                    Action A = delegate
+                    Action workAction = delegate
                     {
                         this.viewController.SetProgress(1, 2, "正在获取估值排名数据");
                         table = this.RemotingService.GetStaticsAnalysis().GetIndexEstimateValueList(date);
                     };
-                    Action B = delegate
+                    Action completeAction = delegate
                     {
                         this.estimateOrderGridView.EstimateGridViewInstance.DV = new DataView(table, string.Empty, "指数整体市盈率", DataViewRowState.CurrentRows);
                         this.estimateOrderGridView.EstimateGridViewInstance.Columns[0].Visible = false;
@@ -521,7 +522,7 @@ namespace BRITEZA.XTrend.Modules
                         this.estimateOrderGridView.EstimateGridViewInstance.ColumnMode = DataGridViewAutoSizeColumnsMode.Fill;
                         this.viewController.SetProgress(2, 2, string.Empty);
                     };
-                    Utility.ExecuteAsync(A, B, this.estimateOrderGridView.EstimateGridViewInstance);
+                    Utility.ExecuteAsync(workAction, completeAction, this.estimateOrderGridView.EstimateGridViewInstance);
                 }
                 catch (Exception exception)
                 {
