@@ -134,7 +134,7 @@ namespace BRITEZA.XTrend.Modules
                                         item2.Color = p.color;
                                         item2.FormulaData.Name = p.parameterName;
                                         item2.FormulaData.FormulaName = p.parameterName;
-                                        ((RENRILIN.Data.Parms)item2.FormulaData).InitParameters(p.GetParms());
+                                        item2.FormulaData.InitParameters(p.GetParms());
                                         guide.Items.Add(item2);
                                     }
                                     foreach (Control p22 in p1.Controls)
@@ -144,7 +144,7 @@ namespace BRITEZA.XTrend.Modules
                                         if (p22.GetType().Equals(typeof(FormulaParmsControl)))
                                         {
                                             FormulaParmsControl f = p22 as FormulaParmsControl;
-                                            ((RENRILIN.Data.Parms)guide).InitParameters(f.GetParms());
+                                            guide.InitParameters(f.GetParms());
                                         }
                                     }
 
