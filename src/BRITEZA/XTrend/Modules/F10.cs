@@ -501,15 +501,15 @@ namespace BRITEZA.XTrend.Modules
                     else
                         urlF10 += "sourceSZa/";
                 }
-                string f10f10 = string.Format("{0}{1}.{2}", urlF10, Custom.Data.SecurityID, "f10");
-                string f10tet = string.Format("{0}{1}.{2}", urlF10, Custom.Data.SecurityID, "txt");
+                string urlF10File = string.Format("{0}{1}.{2}", urlF10, Custom.Data.SecurityID, "f10");
+                string urlF10Text = string.Format("{0}{1}.{2}", urlF10, Custom.Data.SecurityID, "txt");
 
                 // Set to 2 before either download starts. Each successful completion for the still-current
                 // security takes one off, and the table is initialized only at zero, after both
                 // files have been written.
                 count = 2;
-                DownLoadFile(f10f10, physicalPathF10);
-                DownLoadFile(f10tet, physicalPathF10Text);
+                DownLoadFile(urlF10File, physicalPathF10);
+                DownLoadFile(urlF10Text, physicalPathF10Text);
 
             }
         }
