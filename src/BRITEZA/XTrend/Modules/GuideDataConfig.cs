@@ -11,7 +11,7 @@ namespace BRITEZA.XTrend.Modules
     public  class GuideDataConfig
     {
         //用于将字符串转成线性图
-        private Dictionary<string, GuideLineType> d = LineTypeControl.LineTypes;
+        private Dictionary<string, GuideLineType> lineTypes = LineTypeControl.LineTypes;
 
         private Guide guide;
         public static string guideName;
@@ -294,11 +294,11 @@ namespace BRITEZA.XTrend.Modules
             // Reverse lookup by value. It returns the first key whose value matches, or null when
             // none does.
             string strResult=null;
-            Dictionary<string, GuideLineType>.KeyCollection keys = d.Keys;
+            Dictionary<string, GuideLineType>.KeyCollection keys = lineTypes.Keys;
 
             foreach (string key in keys)
             {
-                if (d[key] == g)
+                if (lineTypes[key] == g)
                 {
                     strResult = key;
                     break;
@@ -315,7 +315,7 @@ namespace BRITEZA.XTrend.Modules
         {
             // A null or unknown string falls back to default(GuideLineType).
             string str = null;
-            Dictionary<string, GuideLineType>.KeyCollection keys = d.Keys;
+            Dictionary<string, GuideLineType>.KeyCollection keys = lineTypes.Keys;
 
             foreach (string key in keys)
             {
@@ -328,7 +328,7 @@ namespace BRITEZA.XTrend.Modules
 
             if (str!=null)
             {
-                return d[str];
+                return lineTypes[str];
             }
 
             return default(GuideLineType);
