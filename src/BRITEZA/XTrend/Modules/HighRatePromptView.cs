@@ -219,7 +219,7 @@ namespace BRITEZA.XTrend.Modules
         /// <param name="sender"></param>
         /// <param name="e"></param>
         [EventSubscription("topic://BRITEZA.RENRILIN.Client/Services/StockQuote/HIGHT_RATE_PROMPT_RESPONSE")]
-        public void OnIndustryRankResponse(object sender, ResponseEventArgs<HighRatePrompt, LargeOrderResponseTag> e)
+        public void OnHighRatePromptResponse(object sender, ResponseEventArgs<HighRatePrompt, LargeOrderResponseTag> e)
         {
             // A disabled view drops the response without storing it.
             if (!this.Enabled)
