@@ -24,7 +24,7 @@ namespace BRITEZA.XTrend.Services
                 using (MemoryStream stream = new MemoryStream())
                 {
                     stream.Write(BitConverter.GetBytes(securityExchange), 0, 1);
-                    stream.Write(BitConverter.GetBytes((int)((SecurityItemList<SecurityStaticInfo>)BRITEZA.XTrend.Common.Custom.Data[(byte)SecurityExchangeType.SHARES_EX_SH].StaticInfoList).TradeDate), 0, 4);
+                    stream.Write(BitConverter.GetBytes(((SecurityItemList<SecurityStaticInfo>)BRITEZA.XTrend.Common.Custom.Data[(byte)SecurityExchangeType.SHARES_EX_SH].StaticInfoList).TradeDate), 0, 4);
                     stream.Write(BitConverter.GetBytes(sortcol), 0, 1);
                     stream.Write(BitConverter.GetBytes(sort), 0, 1);
                     stream.Write(BitConverter.GetBytes(offset), 0, 4);
@@ -394,8 +394,8 @@ namespace BRITEZA.XTrend.Services
                 {
                     // The product id goes first, ahead of the exchange, unlike the other requests,
                     // which start with the exchange byte.
-                    writerStream.WriteByte((byte)productid);
-                    writerStream.WriteByte((byte)securityexchange);
+                    writerStream.WriteByte(productid);
+                    writerStream.WriteByte(securityexchange);
                     byte[] buffer = Encoding.Unicode.GetBytes(securityId);
                     Array.Resize<byte>(ref buffer, 12);
                     writerStream.Write(buffer, 0, buffer.Length);

@@ -81,7 +81,7 @@ namespace BRITEZA.XTrend.Services
             {
                 using (MemoryStream stream = new MemoryStream())
                 {
-                    stream.WriteByte((byte)securityExchange);
+                    stream.WriteByte(securityExchange);
                     // UTF-16 uses two bytes per character, so the 12-byte field holds 6
                     // characters.
                     byte[] marketId = Encoding.Unicode.GetBytes(MarketId);
@@ -164,7 +164,7 @@ namespace BRITEZA.XTrend.Services
             {
                 using (MemoryStream stream = new MemoryStream())
                 {
-                    stream.WriteByte((byte)securityExchange);
+                    stream.WriteByte(securityExchange);
                     byte[] marketId = Encoding.Unicode.GetBytes(MarketId);
                     Array.Resize(ref marketId, 12);
                     stream.Write(marketId, 0, marketId.Length);
@@ -230,7 +230,7 @@ namespace BRITEZA.XTrend.Services
             {
                 using (MemoryStream stream = new MemoryStream())
                 {
-                    stream.WriteByte((byte)securityExchange);
+                    stream.WriteByte(securityExchange);
                     stream.Write(BitConverter.GetBytes(sortcol), 0, 2);
                     stream.Write(BitConverter.GetBytes(sort), 0, 1);
                     stream.Write(BitConverter.GetBytes(offset), 0, 4);
@@ -290,7 +290,7 @@ namespace BRITEZA.XTrend.Services
             {
                 using (MemoryStream stream = new MemoryStream())
                 {
-                    stream.WriteByte((byte)securityExchange);
+                    stream.WriteByte(securityExchange);
                     stream.Write(BitConverter.GetBytes(daycount), 0, 1);
                     stream.Write(BitConverter.GetBytes(offset), 0, 4);
                     stream.Write(BitConverter.GetBytes(count), 0, 4);
@@ -354,7 +354,7 @@ namespace BRITEZA.XTrend.Services
             {
                 using (MemoryStream stream = new MemoryStream())
                 {
-                    stream.WriteByte((byte)securityExchange);
+                    stream.WriteByte(securityExchange);
                     byte[] marketId = Encoding.Unicode.GetBytes(MarketId);
                     Array.Resize(ref marketId, 12);
                     stream.Write(marketId, 0, marketId.Length);
@@ -422,7 +422,7 @@ namespace BRITEZA.XTrend.Services
             {
                 using (MemoryStream stream = new MemoryStream())
                 {
-                    stream.WriteByte((byte)securityExchange);
+                    stream.WriteByte(securityExchange);
                     stream.Write(BitConverter.GetBytes(daycount), 0, 1);
                     stream.Write(BitConverter.GetBytes(offset), 0, 4);
                     stream.Write(BitConverter.GetBytes(count), 0, 4);
@@ -480,7 +480,7 @@ namespace BRITEZA.XTrend.Services
             {
                 using (MemoryStream stream = new MemoryStream())
                 {
-                    stream.WriteByte((byte)securityExchange);
+                    stream.WriteByte(securityExchange);
                     stream.Write(BitConverter.GetBytes(sortcol), 0, 2);
                     stream.Write(BitConverter.GetBytes(sort), 0, 1);
                     stream.Write(BitConverter.GetBytes(offset), 0, 4);
@@ -546,7 +546,7 @@ namespace BRITEZA.XTrend.Services
             {
                 using (MemoryStream stream = new MemoryStream())
                 {
-                    stream.WriteByte((byte)securityExchange);
+                    stream.WriteByte(securityExchange);
                     stream.Write(BitConverter.GetBytes(sortcol), 0, 2);
                     stream.Write(BitConverter.GetBytes(sort), 0, 1);
                     stream.Write(BitConverter.GetBytes(offset), 0, 4);
@@ -620,7 +620,7 @@ namespace BRITEZA.XTrend.Services
                     // The trade date always comes from the SHARES_EX_SH static info list, whatever
                     // exchange is passed in. That list must be loaded before this call, or the
                     // lookup or the cast fails before sending.
-                    stream.Write(BitConverter.GetBytes((int)((SecurityItemList<SecurityStaticInfo>)BRITEZA.XTrend.Common.Custom.Data[(byte)SecurityExchangeType.SHARES_EX_SH].StaticInfoList).TradeDate), 0, 4);
+                    stream.Write(BitConverter.GetBytes(((SecurityItemList<SecurityStaticInfo>)BRITEZA.XTrend.Common.Custom.Data[(byte)SecurityExchangeType.SHARES_EX_SH].StaticInfoList).TradeDate), 0, 4);
                     // Only the low byte is sent, so sort columns above 255 wrap.
                     stream.Write(BitConverter.GetBytes(sortcol), 0, 1);
                     stream.Write(BitConverter.GetBytes(sort), 0, 1);
@@ -689,7 +689,7 @@ namespace BRITEZA.XTrend.Services
                 {
                     stream.Write(BitConverter.GetBytes(securityExchange), 0, 1);
                     // As in Request50041, the date always comes from the SHARES_EX_SH list.
-                    stream.Write(BitConverter.GetBytes((int)((SecurityItemList<SecurityStaticInfo>)BRITEZA.XTrend.Common.Custom.Data[(byte)SecurityExchangeType.SHARES_EX_SH].StaticInfoList).TradeDate), 0, 4);
+                    stream.Write(BitConverter.GetBytes(((SecurityItemList<SecurityStaticInfo>)BRITEZA.XTrend.Common.Custom.Data[(byte)SecurityExchangeType.SHARES_EX_SH].StaticInfoList).TradeDate), 0, 4);
                     stream.Write(BitConverter.GetBytes(sortcol), 0, 1);
                     stream.Write(BitConverter.GetBytes(sort), 0, 1);
                     stream.Write(BitConverter.GetBytes(offset), 0, 4);
@@ -754,7 +754,7 @@ namespace BRITEZA.XTrend.Services
                 using (MemoryStream stream = new MemoryStream())
                 {
                     stream.Write(BitConverter.GetBytes(securityExchange), 0, 1);
-                    stream.Write(BitConverter.GetBytes((int)((SecurityItemList<SecurityStaticInfo>)BRITEZA.XTrend.Common.Custom.Data[(byte)SecurityExchangeType.SHARES_EX_SH].StaticInfoList).TradeDate), 0, 4);
+                    stream.Write(BitConverter.GetBytes(((SecurityItemList<SecurityStaticInfo>)BRITEZA.XTrend.Common.Custom.Data[(byte)SecurityExchangeType.SHARES_EX_SH].StaticInfoList).TradeDate), 0, 4);
                     stream.Write(BitConverter.GetBytes(sortcol), 0, 1);
                     stream.Write(BitConverter.GetBytes(sort), 0, 1);
                     stream.Write(BitConverter.GetBytes(offset), 0, 4);
@@ -815,7 +815,7 @@ namespace BRITEZA.XTrend.Services
                 using (MemoryStream stream = new MemoryStream())
                 {
                     stream.Write(BitConverter.GetBytes(securityExchange), 0, 1);
-                    stream.Write(BitConverter.GetBytes((int)((SecurityItemList<SecurityStaticInfo>)BRITEZA.XTrend.Common.Custom.Data[(byte)SecurityExchangeType.SHARES_EX_SH].StaticInfoList).TradeDate), 0, 4);
+                    stream.Write(BitConverter.GetBytes(((SecurityItemList<SecurityStaticInfo>)BRITEZA.XTrend.Common.Custom.Data[(byte)SecurityExchangeType.SHARES_EX_SH].StaticInfoList).TradeDate), 0, 4);
                     stream.Write(BitConverter.GetBytes(sortcol), 0, 1);
                     stream.Write(BitConverter.GetBytes(sort), 0, 1);
                     stream.Write(BitConverter.GetBytes(offset), 0, 4);
