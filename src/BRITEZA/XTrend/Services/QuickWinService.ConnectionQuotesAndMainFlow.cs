@@ -210,7 +210,7 @@ namespace BRITEZA.XTrend.Services
             {
                 // Command 8 with only the exchange byte; the matching handler MARKET_OVERVIEW does
                 // nothing with the reply.
-                xTrend.Send(8, new ExchangeData(securityExchange));
+                xTrend.Send(MARKET_OVERVIEW_COMMAND, new ExchangeData(securityExchange));
             }
         }
 
