@@ -560,7 +560,7 @@ namespace BRITEZA.XTrend.Services
                 {
                     ms.WriteByte(securityExchange);
                     byte[] securityIDBytes = System.Text.Encoding.Unicode.GetBytes(securityID);
-                    Array.Resize<byte>(ref securityIDBytes, MARKET_RANGKNG_COMMAND);
+                    Array.Resize<byte>(ref securityIDBytes, 12);
                     ms.Write(securityIDBytes, 0, securityIDBytes.Length);
                     ms.Write(BitConverter.GetBytes(offset), 0, sizeof(int));
                     ms.Write(BitConverter.GetBytes(count), 0, sizeof(int));
@@ -579,7 +579,7 @@ namespace BRITEZA.XTrend.Services
                 {
                     ms.WriteByte(securityExchange);
                     byte[] securityIDBytes = System.Text.Encoding.Unicode.GetBytes(securityID);
-                    Array.Resize<byte>(ref securityIDBytes, MARKET_RANGKNG_COMMAND);
+                    Array.Resize<byte>(ref securityIDBytes, 12);
                     ms.Write(securityIDBytes, 0, securityIDBytes.Length);
                     ms.Write(BitConverter.GetBytes(reqDate), 0, sizeof(int));
                     ms.Write(BitConverter.GetBytes(offset), 0, sizeof(short));
@@ -911,7 +911,7 @@ namespace BRITEZA.XTrend.Services
                 {
                     ms.WriteByte(securityExchange);
                     byte[] securityIDBytes = System.Text.Encoding.Unicode.GetBytes(securityID);
-                    Array.Resize<byte>(ref securityIDBytes, MARKET_RANGKNG_COMMAND);
+                    Array.Resize<byte>(ref securityIDBytes, 12);
                     ms.Write(securityIDBytes, 0, securityIDBytes.Length);
                     ms.Write(BitConverter.GetBytes(tradeDate), 0, sizeof(int));
 
@@ -973,7 +973,7 @@ namespace BRITEZA.XTrend.Services
 
             for (int i = 0; i < 251; i++)
             {
-                if (i < KLINE_DATA_COMMAND)//取9:30：00之前的数据
+                if (i < 11)//取9:30：00之前的数据
                 {
                     shareMinData = new MinuteDataItem();
                     shareMinData.TimeStamp = 900 + M900++;
@@ -983,7 +983,7 @@ namespace BRITEZA.XTrend.Services
                     shareMinData.AveragePx = (shareMinData.Amount / shareMinData.Volume) / 100;
                     ItemsObj.Add(shareMinData);
                 }
-                else if (i < CURRENT_DAYSHARE_STATISTICS_COMMAND && i >= KLINE_DATA_COMMAND)//取9:30：00之后的数据
+                else if (i < 41 && i >= 11)//取9:30：00之后的数据
                 {
                     shareMinData = new MinuteDataItem();
                     shareMinData.TimeStamp = 900 + M1000++;
@@ -993,7 +993,7 @@ namespace BRITEZA.XTrend.Services
                     shareMinData.AveragePx = (shareMinData.Amount / shareMinData.Volume) / 100;
                     ItemsObj.Add(shareMinData);
                 }
-                else if (i < 101 && i >= CURRENT_DAYSHARE_STATISTICS_COMMAND)//取10:00：00之后的数据
+                else if (i < 101 && i >= 41)//取10:00：00之后的数据
                 {
                     shareMinData = new MinuteDataItem();
                     shareMinData.TimeStamp = 1000 + M1030++;
@@ -1078,8 +1078,8 @@ namespace BRITEZA.XTrend.Services
                 {
                     int index = 0;
                     minuteData.SecurityExchange = packetData.Body[index]; index++;
-                    minuteData.SecurityID = Encoding.Unicode.GetString(packetData.Body, index, MARKET_RANGKNG_COMMAND);
-                    index += MARKET_RANGKNG_COMMAND;
+                    minuteData.SecurityID = Encoding.Unicode.GetString(packetData.Body, index, 12);
+                    index += 12;
                     count = BitConverter.ToInt32(packetData.Body, index);
                     index += 4;
                     int tradeDate = BitConverter.ToInt32(packetData.Body, index);
@@ -1264,7 +1264,7 @@ namespace BRITEZA.XTrend.Services
                         using (System.IO.BinaryReader br = new System.IO.BinaryReader(ms, Encoding.Unicode))
                         {
                             tran.SecurityExchange = br.ReadByte();
-                            tran.SecurityID = Encoding.Unicode.GetString(br.ReadBytes(MARKET_RANGKNG_COMMAND));
+                            tran.SecurityID = Encoding.Unicode.GetString(br.ReadBytes(12));
                             count = br.ReadInt32();
                             int tCount = br.ReadInt32();
                             if (tCount > 0)
@@ -1290,7 +1290,7 @@ namespace BRITEZA.XTrend.Services
                 {
                     ms.WriteByte(securityExchange);//交易所类型编码
                     byte[] securityIDBytes = System.Text.Encoding.Unicode.GetBytes(securityID);
-                    Array.Resize<byte>(ref securityIDBytes, MARKET_RANGKNG_COMMAND);
+                    Array.Resize<byte>(ref securityIDBytes, 12);
                     ms.Write(securityIDBytes, 0, securityIDBytes.Length);
                     ms.WriteByte(klineType);//k线类型编码
                     ms.WriteByte(mode);     //开始位置计算模式
@@ -1322,8 +1322,8 @@ namespace BRITEZA.XTrend.Services
                 {
                     int index = 0;
                     kline.SecurityExchange = packetData.Body[index]; index++;
-                    kline.SecurityID = Encoding.Unicode.GetString(packetData.Body, index, MARKET_RANGKNG_COMMAND);
-                    index += MARKET_RANGKNG_COMMAND;
+                    kline.SecurityID = Encoding.Unicode.GetString(packetData.Body, index, 12);
+                    index += 12;
                     byte klineType = packetData.Body[index]; index++;
                     byte mode = packetData.Body[index]; index++;
                     int beginDate = BitConverter.ToInt32(packetData.Body, index);
@@ -1350,7 +1350,7 @@ namespace BRITEZA.XTrend.Services
                 {
                     ms.WriteByte(securityExchange);
                     byte[] securityIDBytes = System.Text.Encoding.Unicode.GetBytes(securityID);
-                    Array.Resize<byte>(ref securityIDBytes, MARKET_RANGKNG_COMMAND);
+                    Array.Resize<byte>(ref securityIDBytes, 12);
                     ms.Write(securityIDBytes, 0, securityIDBytes.Length);
                     ms.WriteByte(klineType);
                     ms.WriteByte(mode);
@@ -1381,8 +1381,8 @@ namespace BRITEZA.XTrend.Services
                 {
                     int index = 0;
                     kline.SecurityExchange = packetData.Body[index]; index++;
-                    kline.SecurityID = Encoding.Unicode.GetString(packetData.Body, index, MARKET_RANGKNG_COMMAND);
-                    index += MARKET_RANGKNG_COMMAND;
+                    kline.SecurityID = Encoding.Unicode.GetString(packetData.Body, index, 12);
+                    index += 12;
                     byte klineType = packetData.Body[index]; index++;
                     byte mode = packetData.Body[index]; index++;
                     int beginDate = BitConverter.ToInt32(packetData.Body, index);
@@ -1499,7 +1499,7 @@ namespace BRITEZA.XTrend.Services
                         {
                             ms.WriteByte(sd.SecurityExchange);
                             byte[] secID = System.Text.Encoding.Unicode.GetBytes(sd.SecurityID);
-                            Array.Resize<byte>(ref secID, MARKET_RANGKNG_COMMAND);
+                            Array.Resize<byte>(ref secID, 12);
                             ms.Write(secID, 0, secID.Length);
                         }
                     }
@@ -1641,8 +1641,8 @@ namespace BRITEZA.XTrend.Services
                     int index = 0;
                     pd.SecurityExchange = packetData.Body[index];
                     index++;
-                    pd.SecurityID = Encoding.Unicode.GetString(packetData.Body, index, MARKET_RANGKNG_COMMAND);
-                    index += MARKET_RANGKNG_COMMAND;
+                    pd.SecurityID = Encoding.Unicode.GetString(packetData.Body, index, 12);
+                    index += 12;
 
                     count = BitConverter.ToInt32(packetData.Body, index);
                     index += 4;
@@ -1735,8 +1735,8 @@ namespace BRITEZA.XTrend.Services
                     int index = 0;
                     mcd.SecurityExchange = packetData.Body[index];
                     index++;
-                    mcd.SecurityID = Encoding.Unicode.GetString(packetData.Body, index, MARKET_RANGKNG_COMMAND);
-                    index += MARKET_RANGKNG_COMMAND;
+                    mcd.SecurityID = Encoding.Unicode.GetString(packetData.Body, index, 12);
+                    index += 12;
 
                     count = BitConverter.ToInt32(packetData.Body, index);
                     index += 4;
@@ -1782,8 +1782,8 @@ namespace BRITEZA.XTrend.Services
                     int index = 0;
                     nbs.SecurityExchange = packetData.Body[index];
                     index++;
-                    nbs.SecurityID = Encoding.Unicode.GetString(packetData.Body, index, MARKET_RANGKNG_COMMAND);
-                    index += MARKET_RANGKNG_COMMAND;
+                    nbs.SecurityID = Encoding.Unicode.GetString(packetData.Body, index, 12);
+                    index += 12;
 
                     count = BitConverter.ToInt32(packetData.Body, index);
                     index += 4;
@@ -2340,7 +2340,7 @@ namespace BRITEZA.XTrend.Services
                 using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
                 {
                     byte[] securityIDBytes = System.Text.Encoding.Unicode.GetBytes(securityId);
-                    Array.Resize<byte>(ref securityIDBytes, MARKET_RANGKNG_COMMAND);
+                    Array.Resize<byte>(ref securityIDBytes, 12);
                     ms.Write(securityIDBytes, 0, securityIDBytes.Length);
                     ms.WriteByte(securityExchange);
                     Packet packet = new Packet() { Header = new Header { Command = CURRENT_DAYSHARE_STATISTICS_COMMAND }, Body = ms.ToArray() };
@@ -2379,7 +2379,7 @@ namespace BRITEZA.XTrend.Services
                 using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
                 {
                     byte[] securityIDBytes = System.Text.Encoding.Unicode.GetBytes(securityId);
-                    Array.Resize<byte>(ref securityIDBytes, MARKET_RANGKNG_COMMAND);
+                    Array.Resize<byte>(ref securityIDBytes, 12);
                     ms.Write(securityIDBytes, 0, securityIDBytes.Length);
                     ms.WriteByte(securityExchange);
                     Packet packet = new Packet() { Header = new Header { Command = CURRENT_DAYSHARE_LARGE_ORDER_COMMAND }, Body = ms.ToArray() };
@@ -2661,7 +2661,7 @@ namespace BRITEZA.XTrend.Services
                 {
                     ms.Write(BitConverter.GetBytes((Int16)securityExchange), 0, sizeof(byte));
                     byte[] securityIDBytes = System.Text.Encoding.Unicode.GetBytes(securityID);
-                    Array.Resize<byte>(ref securityIDBytes, MARKET_RANGKNG_COMMAND);
+                    Array.Resize<byte>(ref securityIDBytes, 12);
                     ms.Write(securityIDBytes, 0, securityIDBytes.Length);
                     ms.Write(BitConverter.GetBytes((Int16)flag), 0, sizeof(byte));
                     ms.Write(BitConverter.GetBytes(price), 0, sizeof(Single));
@@ -2728,7 +2728,7 @@ namespace BRITEZA.XTrend.Services
                     {
                         ms.Write(BitConverter.GetBytes((Int16)securityExchange), 0, sizeof(byte));
                         byte[] securityIDBytes = System.Text.Encoding.Unicode.GetBytes(securityID);
-                        Array.Resize<byte>(ref securityIDBytes, MARKET_RANGKNG_COMMAND);
+                        Array.Resize<byte>(ref securityIDBytes, 12);
                         ms.Write(securityIDBytes, 0, securityIDBytes.Length);
                         ms.Write(BitConverter.GetBytes((Int16)flag), 0, sizeof(byte));
                         ms.Write(BitConverter.GetBytes(offset), 0, sizeof(int));
@@ -2808,8 +2808,8 @@ namespace BRITEZA.XTrend.Services
                         {
                             returnData.SecurityExchange = packetData.Body[index];
                             index += 1;
-                            returnData.SecurityID = Encoding.Unicode.GetString(packetData.Body, index, MARKET_RANGKNG_COMMAND);
-                            index += MARKET_RANGKNG_COMMAND;
+                            returnData.SecurityID = Encoding.Unicode.GetString(packetData.Body, index, 12);
+                            index += 12;
                             returnData.CloseIndex = BitConverter.ToSingle(packetData.Body, index);
                             index += 4;
                             returnData.Turnover = BitConverter.ToSingle(packetData.Body, index);
@@ -2853,7 +2853,7 @@ namespace BRITEZA.XTrend.Services
                         {
                             ms.WriteByte(securityData.SecurityExchange);
                             byte[] securityIDBytes = System.Text.Encoding.Unicode.GetBytes(securityData.SecurityID);
-                            Array.Resize<byte>(ref securityIDBytes, MARKET_RANGKNG_COMMAND);
+                            Array.Resize<byte>(ref securityIDBytes, 12);
                             ms.Write(securityIDBytes, 0, securityIDBytes.Length);                       
                         }
                         head.Command = MINE_INDEX_OVERVIEW_COMMAND;
@@ -2888,8 +2888,8 @@ namespace BRITEZA.XTrend.Services
                         {
                             returnData.SecurityExchange = packetData.Body[index];
                             index += 1;
-                            returnData.SecurityID = Encoding.Unicode.GetString(packetData.Body, index, MARKET_RANGKNG_COMMAND);
-                            index += MARKET_RANGKNG_COMMAND;
+                            returnData.SecurityID = Encoding.Unicode.GetString(packetData.Body, index, 12);
+                            index += 12;
                             returnData.CloseIndex = BitConverter.ToSingle(packetData.Body, index);
                             index += 4;
                             returnData.Turnover = BitConverter.ToSingle(packetData.Body, index);
