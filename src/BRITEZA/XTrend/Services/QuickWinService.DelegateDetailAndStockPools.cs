@@ -72,8 +72,7 @@ namespace BRITEZA.XTrend.Services
                     {
                        // The items are read starting right after the 15-byte header (1 + 4 + 1 + 1
                        // + 4 + 4 bytes read so far, ending at offset 15).
-                       JGCDItems[] ds=Common.GetObjects<JGCDItems>(packetData.Body,index,jgcd.count);
-                       jgcd.items = ds;
+                       jgcd.items = Common.GetObjects<JGCDItems>(packetData.Body,index,jgcd.count);
                     }
 
                     QUICKWIN_45_RESPONSE(this, new ResponseEventArgs<JGCD>(jgcd, state));
@@ -151,8 +150,7 @@ namespace BRITEZA.XTrend.Services
                         {
                             // The event is raised only when at least one item arrived, so an empty
                             // page gives subscribers no callback.
-                            DeleDetailInTimeItem[] deleDetailInTime = Common.GetObjects<DeleDetailInTimeItem>(packetData.Body, reciveDataIndex, data.Count);
-                            data.AddRange(deleDetailInTime);
+                            data.AddRange(Common.GetObjects<DeleDetailInTimeItem>(packetData.Body, reciveDataIndex, data.Count));
                             DELEGATE_DETAIL_INTIME_RESPONSE(this, new ResponseEventArgs<DeleDetailInTime>(data, state));
                         }
                     }
@@ -222,8 +220,7 @@ namespace BRITEZA.XTrend.Services
                         if (data.Count > packetData.Body.Length - reciveDataIndex) return;
                         if (data.Count > 0)
                         {
-                            DeleDetailInPriceItem[] items = Common.GetObjects<DeleDetailInPriceItem>(packetData.Body, reciveDataIndex, data.Count);
-                            data.Items = items;
+                            data.Items = Common.GetObjects<DeleDetailInPriceItem>(packetData.Body, reciveDataIndex, data.Count);
                             // Like the time-based handler, subscribers get nothing for a zero-item
                             // reply.
                             DELEGATE_DETAIL_INPRICE_RESPONSE(this, new ResponseEventArgs<DeleDetailInPrice>(data, state));
@@ -320,8 +317,7 @@ namespace BRITEZA.XTrend.Services
                     if (cot > packetData.Body.Length - index) return;
                     if (cot > 0)
                     {
-                        NewTransactionSharesItem[] items = Common.GetObjects<NewTransactionSharesItem>(packetData.Body, index, cot);
-                        newTransactionShares.AddItem(items);
+                        newTransactionShares.AddItem(Common.GetObjects<NewTransactionSharesItem>(packetData.Body, index, cot));
                         newTransactionShares.Count = newTransactionShares.Items.Count;
                         QUICKWIN_50_RESPONSE(this, new ResponseEventArgs<NewTransactionShares>(newTransactionShares, state));
                     }
@@ -432,8 +428,7 @@ namespace BRITEZA.XTrend.Services
                     if (cot > packetData.Body.Length - index) return;
                     if (cot > 0)
                     {
-                        StockPoolItem2[] items = Common.GetObjects<StockPoolItem2>(packetData.Body, index, cot);
-                        stockPool2.Items.AddRange(items);
+                        stockPool2.Items.AddRange(Common.GetObjects<StockPoolItem2>(packetData.Body, index, cot));
                         stockPool2.Count = stockPool2.Items.Count;
                         // The event is raised only when the reply holds at least one item.
                         QUICKWIN_52_RESPONSE(this, new ResponseEventArgs<StockPool2>(stockPool2, state));
@@ -479,8 +474,7 @@ namespace BRITEZA.XTrend.Services
                     if (count > 0)
                     {
                         ztlstate.Count=count;
-                        ZTLSFundDataItem[] items =Common.GetObjects<ZTLSFundDataItem>(packetData.Body,index,count);
-                        ztlstate.Items = items;
+                        ztlstate.Items = Common.GetObjects<ZTLSFundDataItem>(packetData.Body,index,count);
                         QUICKWIN_53_RESPONSE(this, new ResponseEventArgs<ZTLSFundData>(ztlstate, state));
                     }
                 }
@@ -529,8 +523,7 @@ namespace BRITEZA.XTrend.Services
                     if (count > 0)
                     {
                         fsydData.Count = count;
-                        FSYDItems[] items=Common.GetObjects<FSYDItems>(packetData.Body,index,count);
-                        fsydData.Items=items;
+                        fsydData.Items=Common.GetObjects<FSYDItems>(packetData.Body,index,count);
                         QUICKWIN_54_RESPONSE(this, new ResponseEventArgs<FSYDData>(fsydData, state));
                     }
                 }
@@ -577,8 +570,7 @@ namespace BRITEZA.XTrend.Services
                     if (count > 0)
                     {
                         jhjJYD.Count = count;
-                        JHJJJDItems[] items = Common.GetObjects<JHJJJDItems>(packetData.Body, index, count);
-                        jhjJYD.Items = items;
+                        jhjJYD.Items = Common.GetObjects<JHJJJDItems>(packetData.Body, index, count);
                         QUICKWIN_55_RESPONSE(this, new ResponseEventArgs<JHJJYDData>(jhjJYD, state));
                     }
                 }
@@ -623,8 +615,7 @@ namespace BRITEZA.XTrend.Services
                     if (count > 0)
                     {
                         smlsData.Count = count;
-                        LSFundDataItem[] items = Common.GetObjects<LSFundDataItem>(packetData.Body, index, count);
-                        smlsData.Items = items;
+                        smlsData.Items = Common.GetObjects<LSFundDataItem>(packetData.Body, index, count);
                         QUICKWIN_56_RESPONSE(this, new ResponseEventArgs<SMLSData>(smlsData, state));
                     }
                 }
@@ -676,8 +667,7 @@ namespace BRITEZA.XTrend.Services
                     if (count > 0)
                     {
                         smypData.Count = count;
-                        YPDataItem[] items = Common.GetObjects<YPDataItem>(packetData.Body, index, count);
-                        smypData.Items = items;
+                        smypData.Items = Common.GetObjects<YPDataItem>(packetData.Body, index, count);
                         QUICKWIN_57_RESPONSE(this, new ResponseEventArgs<SMYPData>(smypData, state));
                     }
                 }
@@ -726,8 +716,7 @@ namespace BRITEZA.XTrend.Services
                     if (count > 0)
                     {
                         zlsdData.Count = count;
-                        ZLSDDataItem[] items = Common.GetObjects<ZLSDDataItem>(packetData.Body, index, count);
-                        zlsdData.Items = items;
+                        zlsdData.Items = Common.GetObjects<ZLSDDataItem>(packetData.Body, index, count);
                         QUICKWIN_58_RESPONSE(this, new ResponseEventArgs<ZLSDData>(zlsdData, state));
                     }
                 }

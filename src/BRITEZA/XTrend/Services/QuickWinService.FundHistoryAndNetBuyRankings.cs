@@ -146,7 +146,7 @@ namespace BRITEZA.XTrend.Services
                     {
                         // Items begin right after the 24-byte header (1+12+2+1+4+4). The count
                         // comes from the server and is passed through unchecked.
-                        StockSortItem[] items = Data.Common.GetObjects<StockSortItem>(packetData.Body, index, stocksort.Count); stocksort.Items = items;
+                        stocksort.Items = Data.Common.GetObjects<StockSortItem>(packetData.Body, index, stocksort.Count);
                     }
                     this.QUICKWIN_25_RESPONSE(this, new ResponseEventArgs<StockSort>(stocksort, result));
                 }
@@ -205,7 +205,7 @@ namespace BRITEZA.XTrend.Services
                     stocksort.Count = BitConverter.ToInt32(packetData.Body, index); index += 4;
                     if (stocksort.Count > 0)
                     {
-                        StockSortItem[] items = Data.Common.GetObjects<StockSortItem>(packetData.Body, index, stocksort.Count); stocksort.Items = items;
+                        stocksort.Items = Data.Common.GetObjects<StockSortItem>(packetData.Body, index, stocksort.Count);
                     }
                     this.QUICKWIN_26_RESPONSE(this, new ResponseEventArgs<StockHistorySort>(stocksort, result));
                 }
@@ -264,7 +264,7 @@ namespace BRITEZA.XTrend.Services
                     marketort.Count = BitConverter.ToInt32(packetData.Body, index); index += 4;
                     if (marketort.Count > 0)
                     {
-                        MarketSortItem[] items = Data.Common.GetObjects<MarketSortItem>(packetData.Body, index, marketort.Count); marketort.Items = items;
+                        marketort.Items = Data.Common.GetObjects<MarketSortItem>(packetData.Body, index, marketort.Count);
                     }
                     this.QUICKWIN_27_RESPONSE(this, new ResponseEventArgs<MarketSort>(marketort, result));
                 }

@@ -61,8 +61,7 @@ namespace BRITEZA.XTrend.Services
                     // header fields.
                     if (packet.Count > 0)
                     {
-                        MarketSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<MarketSortItem>(packetData.Body, offset, packet.Count);
-                        packet.Items = items;
+                        packet.Items = BRITEZA.XTrend.Data.Common.GetObjects<MarketSortItem>(packetData.Body, offset, packet.Count);
                     }
                     this.QUICKWIN_28_RESPONSE(this, new ResponseEventArgs<MarketHistorySort>(packet, state));
                 }
@@ -146,8 +145,7 @@ namespace BRITEZA.XTrend.Services
                         return;
                     if (packet.Count > 0)
                     {
-                        ZLDStockSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZLDStockSortItem>(packetData.Body, offset, packet.Count);
-                        packet.Items = items;
+                        packet.Items = BRITEZA.XTrend.Data.Common.GetObjects<ZLDStockSortItem>(packetData.Body, offset, packet.Count);
                     }
                     this.QUICKWIN_29_RESPONSE(this, new ResponseEventArgs<ZLDStockSort>(packet, state));
                 }
@@ -212,8 +210,7 @@ namespace BRITEZA.XTrend.Services
                         return;
                     if (packet.Count > 0)
                     {
-                        ZLDStockSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZLDStockSortItem>(packetData.Body, offset, packet.Count);
-                        packet.Items = items;
+                        packet.Items = BRITEZA.XTrend.Data.Common.GetObjects<ZLDStockSortItem>(packetData.Body, offset, packet.Count);
                     }
                     this.QUICKWIN_30_RESPONSE(this, new ResponseEventArgs<ZLDStockHistorySort>(packet, state));
                 }
@@ -272,8 +269,7 @@ namespace BRITEZA.XTrend.Services
                         return;
                     if (packet.Count > 0)
                     {
-                        ZLDMarketSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZLDMarketSortItem>(packetData.Body, offset, packet.Count);
-                        packet.Items = items;
+                        packet.Items = BRITEZA.XTrend.Data.Common.GetObjects<ZLDMarketSortItem>(packetData.Body, offset, packet.Count);
                     }
                     this.QUICKWIN_31_RESPONSE(this, new ResponseEventArgs<ZLDMarketSort>(packet, state));
                 }
@@ -330,8 +326,7 @@ namespace BRITEZA.XTrend.Services
                         return;
                     if (packet.Count > 0)
                     {
-                        ZLDMarketSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZLDMarketSortItem>(packetData.Body, offset, packet.Count);
-                        packet.Items = items;
+                        packet.Items = BRITEZA.XTrend.Data.Common.GetObjects<ZLDMarketSortItem>(packetData.Body, offset, packet.Count);
                     }
                     this.QUICKWIN_32_RESPONSE(this, new ResponseEventArgs<ZLDMarketHistorySort>(packet, state));
                 }
@@ -398,8 +393,7 @@ namespace BRITEZA.XTrend.Services
                         return;
                     if (packet.Count > 0)
                     {
-                        ZZJStockSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZZJStockSortItem>(packetData.Body, offset, packet.Count);
-                        packet.Items = items;
+                        packet.Items = BRITEZA.XTrend.Data.Common.GetObjects<ZZJStockSortItem>(packetData.Body, offset, packet.Count);
                     }
                     this.QUICKWIN_34_RESPONSE(this, new ResponseEventArgs<ZZJStockHistorySort>(packet, state));
                 }
@@ -462,8 +456,7 @@ namespace BRITEZA.XTrend.Services
                         return;
                     if (packet.Count > 0)
                     {
-                        ZZJMarketSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZZJMarketSortItem>(packetData.Body, offset, packet.Count);
-                        packet.Items = items;
+                        packet.Items = BRITEZA.XTrend.Data.Common.GetObjects<ZZJMarketSortItem>(packetData.Body, offset, packet.Count);
                     }
                     this.QUICKWIN_36_RESPONSE(this, new ResponseEventArgs<ZZJMarketHistorySort>(packet, state));
                 }
@@ -522,8 +515,7 @@ namespace BRITEZA.XTrend.Services
                         return;
                     if (packet.Count > 0)
                     {
-                        ZLZJStockSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZLZJStockSortItem>(packetData.Body, offset, packet.Count);
-                        packet.Items = items;
+                        packet.Items = BRITEZA.XTrend.Data.Common.GetObjects<ZLZJStockSortItem>(packetData.Body, offset, packet.Count);
                     }
                     this.QUICKWIN_37_RESPONSE(this, new ResponseEventArgs<ZLZJStockSort>(packet, state));
                 }
@@ -588,8 +580,7 @@ namespace BRITEZA.XTrend.Services
                         return;
                     if (packet.Count > 0)
                     {
-                        ZZJJCSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZZJJCSortItem>(packetData.Body, offset, packet.Count);
-                        packet.Items = items;
+                        packet.Items = BRITEZA.XTrend.Data.Common.GetObjects<ZZJJCSortItem>(packetData.Body, offset, packet.Count);
                     }
                     this.QUICKWIN_39_RESPONSE(this, new ResponseEventArgs<ZZJJCSort>(packet, state));
                 }
@@ -668,8 +659,7 @@ namespace BRITEZA.XTrend.Services
                             return;
                         if (packet.count > 0)
                         {
-                            JJFYItems[] items = BRITEZA.XTrend.Data.Common.GetObjects<JJFYItems>(packetData.Body, offset, packet.count);
-                            packet.items = items;
+                            packet.items = BRITEZA.XTrend.Data.Common.GetObjects<JJFYItems>(packetData.Body, offset, packet.count);
                         }
                         this.QUICKWIN_41_RESPONSE(this, new ResponseEventArgs<JJFY>(packet, state));
                     }
@@ -734,8 +724,7 @@ namespace BRITEZA.XTrend.Services
                             return;
                         if (packet.count > 0)
                         {
-                            QLGItems[] items = BRITEZA.XTrend.Data.Common.GetObjects<QLGItems>(packetData.Body, offset, packet.count);
-                            packet.items = items;
+                            packet.items = BRITEZA.XTrend.Data.Common.GetObjects<QLGItems>(packetData.Body, offset, packet.count);
                         }
                         this.QUICKWIN_42_RESPONSE(this, new ResponseEventArgs<QLG>(packet, state));
                     }
@@ -797,8 +786,7 @@ namespace BRITEZA.XTrend.Services
                         return;
                     if (packet.count > 0)
                     {
-                        SGDZItems[] items = BRITEZA.XTrend.Data.Common.GetObjects<SGDZItems>(packetData.Body, offset, packet.count);
-                        packet.items = items;
+                        packet.items = BRITEZA.XTrend.Data.Common.GetObjects<SGDZItems>(packetData.Body, offset, packet.count);
                     }
                     this.QUICKWIN_43_RESPONSE(this, new ResponseEventArgs<SGDZ>(packet, state));
                 }
@@ -859,8 +847,7 @@ namespace BRITEZA.XTrend.Services
                         return;
                     if (packet.count > 0)
                     {
-                        YJDItems[] items = BRITEZA.XTrend.Data.Common.GetObjects<YJDItems>(packetData.Body, offset, packet.count);
-                        packet.items = items;
+                        packet.items = BRITEZA.XTrend.Data.Common.GetObjects<YJDItems>(packetData.Body, offset, packet.count);
                     }
                     this.QUICKWIN_44_RESPONSE(this, new ResponseEventArgs<YJD>(packet, state));
                 }

@@ -83,8 +83,7 @@ namespace BRITEZA.XTrend.Services
                     // are read.
                     if (!IsItemCountInBody(packetData.Body, charPos, itemCount))
                         return;
-                    var items = BRITEZA.XTrend.Data.Common.GetObjects<PSOItem>(packetData.Body, charPos, itemCount);
-                    data.AddRange(items);
+                    data.AddRange(BRITEZA.XTrend.Data.Common.GetObjects<PSOItem>(packetData.Body, charPos, itemCount));
                     PSODATA_RESPONSE(this, new ResponseEventArgs<PSOData>(data, IsSuccess));
                 }
             }
@@ -149,8 +148,7 @@ namespace BRITEZA.XTrend.Services
                         int itemCount = BitConverter.ToInt32(packetData.Body, charPos); charPos += 4;
                         if (!IsItemCountInBody(packetData.Body, charPos, itemCount))
                             return;
-                        var items = BRITEZA.XTrend.Data.Common.GetObjects<CWDataItem>(packetData.Body, charPos, itemCount);
-                        data.AddRange(items);
+                        data.AddRange(BRITEZA.XTrend.Data.Common.GetObjects<CWDataItem>(packetData.Body, charPos, itemCount));
                         QUICKWIN_62_RESPONSE(this, new ResponseEventArgs<CWData>(data, IsSuccess));
                     }
                     else if (flag == 2)
@@ -163,8 +161,7 @@ namespace BRITEZA.XTrend.Services
                         int itemCount = BitConverter.ToInt32(packetData.Body, charPos); charPos += 4;
                         if (!IsItemCountInBody(packetData.Body, charPos, itemCount))
                             return;
-                        var items = BRITEZA.XTrend.Data.Common.GetObjects<CWDataItem>(packetData.Body, charPos, itemCount);
-                        data.AddRange(items);
+                        data.AddRange(BRITEZA.XTrend.Data.Common.GetObjects<CWDataItem>(packetData.Body, charPos, itemCount));
                         // Set before QUICKWIN_62_RESPONSE1 is checked, so the flag records a flag-2 reply even when
                         // no QUICKWIN_62_RESPONSE1 handler is attached.
                         Custom.isForCW = true;
@@ -221,8 +218,7 @@ namespace BRITEZA.XTrend.Services
                     // With zero items, Items is left unassigned and the event still fires.
                     if (itemCount > 0)
                     {
-                        var items = BRITEZA.XTrend.Data.Common.GetObjects<FutCodeItem>(packetData.Body, charPos, itemCount);
-                        data.Items = items;
+                        data.Items = BRITEZA.XTrend.Data.Common.GetObjects<FutCodeItem>(packetData.Body, charPos, itemCount);
                     }
                     Futures_01_RESPONSE(this, new ResponseEventArgs<FutCode>(data, IsSuccess));
                 }

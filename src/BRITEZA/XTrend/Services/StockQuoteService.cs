@@ -1332,8 +1332,7 @@ namespace BRITEZA.XTrend.Services
                     index += 4;
                     if (count > 0)
                     {
-                         KLineDataItem[]   klinedata = Data.Common.GetObjects<KLineDataItem>(packetData.Body, index, count);
-                         kline.Items = klinedata;
+                         kline.Items = Data.Common.GetObjects<KLineDataItem>(packetData.Body, index, count);
                     }
 
                     tag = new KLineDataResponseTag(klineType, mode, beginDate, count);
@@ -1391,8 +1390,7 @@ namespace BRITEZA.XTrend.Services
                     index += 4;
                     if (count > 0)
                     {
-                      KLineDataItem[]   klinedata = Data.Common.GetObjects<KLineDataItem>(packetData.Body, index, count);
-                       kline.Items = klinedata ;
+                       kline.Items = Data.Common.GetObjects<KLineDataItem>(packetData.Body, index, count);
                     }
 
                     tag = new KLineDataResponseTag(klineType, mode, beginDate, count);
@@ -2702,8 +2700,7 @@ namespace BRITEZA.XTrend.Services
                         index += 4;
                         if (returnData.Count > 0)
                         {
-                            DeleDetailInTimeItem[] list = Data.Common.GetObjects<DeleDetailInTimeItem>(packetData.Body, index, returnData.Count);
-                            returnData.AddRange(list);
+                            returnData.AddRange(Data.Common.GetObjects<DeleDetailInTimeItem>(packetData.Body, index, returnData.Count));
                             DELEGATE_DETAIL_INTIME_RESPONSE(this, new ResponseEventArgs<DeleDetailInTime>(returnData, ok));
                         }
                     }
@@ -2767,9 +2764,8 @@ namespace BRITEZA.XTrend.Services
                         index += 4;
                         if (returnData.Count > 0)
                         {
-                            DeleDetailInPriceItem[] list =
+                            returnData.Items =
                                 Data.Common.GetObjects<DeleDetailInPriceItem>(packetData.Body, index, returnData.Count);
-                            returnData.Items= list;
                             DELEGATE_DETAIL_INPRICE_RESPONSE(this,
                                                              new ResponseEventArgs<DeleDetailInPrice>(returnData, ok));
                         }
