@@ -373,22 +373,22 @@ namespace BRITEZA.XTrend.Client
         {
             // Both services get the same pair of overview requests before the index list is sent.
             IStockQuote svs = base.WorkItem.Services.Get<IStockQuote>();
-            svs.RequestMarketOverview(1);
-            svs.RequestMarketOverview(2);
+            svs.RequestMarketOverview(Const.ExchangeOfSHA);
+            svs.RequestMarketOverview(Const.ExchangeOfSZA);
 
             IQuickWin q = base.WorkItem.Services.Get<IQuickWin>();
-            q.RequestMarketOverview(1);
-            q.RequestMarketOverview(2);
+            q.RequestMarketOverview(Const.ExchangeOfSHA);
+            q.RequestMarketOverview(Const.ExchangeOfSZA);
 
 
             // The list is passed to RequestMineIndexOverView in this order.
             List<SecurityData> list = new List<SecurityData>();
-            list.Add(new SecurityData(1, "000001"));
-            list.Add(new SecurityData(2, "399001"));
-            list.Add(new SecurityData(2, "399006"));
-            list.Add(new SecurityData(2, "399300"));
-            list.Add(new SecurityData(2, "399005"));
-            list.Add(new SecurityData(1, "000903"));
+            list.Add(new SecurityData(Const.ExchangeOfSHA, "000001"));
+            list.Add(new SecurityData(Const.ExchangeOfSZA, "399001"));
+            list.Add(new SecurityData(Const.ExchangeOfSZA, "399006"));
+            list.Add(new SecurityData(Const.ExchangeOfSZA, "399300"));
+            list.Add(new SecurityData(Const.ExchangeOfSZA, "399005"));
+            list.Add(new SecurityData(Const.ExchangeOfSHA, "000903"));
 
             svs.RequestMineIndexOverView(list);
 

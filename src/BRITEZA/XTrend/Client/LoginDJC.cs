@@ -311,15 +311,15 @@ namespace BRITEZA.XTrend.Client
 
             if (this.Visible)
             {
-                Custom.Data[1].MinuteMinedDataList.Clear();
-                Custom.Data[1].KMinedRealTimeDataList.Clear();
-                Custom.Data[2].MinuteMinedDataList.Clear();
-                Custom.Data[2].KMinedRealTimeDataList.Clear();
+                Custom.Data[Const.ExchangeOfSHA].MinuteMinedDataList.Clear();
+                Custom.Data[Const.ExchangeOfSHA].KMinedRealTimeDataList.Clear();
+                Custom.Data[Const.ExchangeOfSZA].MinuteMinedDataList.Clear();
+                Custom.Data[Const.ExchangeOfSZA].KMinedRealTimeDataList.Clear();
                 Custom.QWGuideData.ClearData();
-                Custom.Data[1].MinuteDataList.Clear();
-                Custom.Data[2].MinuteDataList.Clear();
-                Custom.Data[1].KMinedValueDataList.Clear();
-                Custom.Data[2].KMinedValueDataList.Clear();
+                Custom.Data[Const.ExchangeOfSHA].MinuteDataList.Clear();
+                Custom.Data[Const.ExchangeOfSZA].MinuteDataList.Clear();
+                Custom.Data[Const.ExchangeOfSHA].KMinedValueDataList.Clear();
+                Custom.Data[Const.ExchangeOfSZA].KMinedValueDataList.Clear();
                 Custom.TranscationShareData.Clear();
             }
 
