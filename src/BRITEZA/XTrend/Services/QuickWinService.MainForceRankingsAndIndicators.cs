@@ -61,8 +61,7 @@ namespace BRITEZA.XTrend.Services
                     // header fields.
                     if (packet.Count > 0)
                     {
-                        MarketSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<MarketSortItem>(packetData.Body, offset, packet.Count);
-                        packet.Items = items;
+                        packet.Items = BRITEZA.XTrend.Data.Common.GetObjects<MarketSortItem>(packetData.Body, offset, packet.Count);
                     }
                     this.QUICKWIN_28_RESPONSE(this, new ResponseEventArgs<MarketHistorySort>(packet, state));
                 }
@@ -81,7 +80,7 @@ namespace BRITEZA.XTrend.Services
             {
                 using (MemoryStream stream = new MemoryStream())
                 {
-                    stream.WriteByte((byte)securityExchange);
+                    stream.WriteByte(securityExchange);
                     // UTF-16 uses two bytes per character, so the 12-byte field holds 6
                     // characters.
                     byte[] marketId = Encoding.Unicode.GetBytes(MarketId);
@@ -146,8 +145,7 @@ namespace BRITEZA.XTrend.Services
                         return;
                     if (packet.Count > 0)
                     {
-                        ZLDStockSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZLDStockSortItem>(packetData.Body, offset, packet.Count);
-                        packet.Items = items;
+                        packet.Items = BRITEZA.XTrend.Data.Common.GetObjects<ZLDStockSortItem>(packetData.Body, offset, packet.Count);
                     }
                     this.QUICKWIN_29_RESPONSE(this, new ResponseEventArgs<ZLDStockSort>(packet, state));
                 }
@@ -164,7 +162,7 @@ namespace BRITEZA.XTrend.Services
             {
                 using (MemoryStream stream = new MemoryStream())
                 {
-                    stream.WriteByte((byte)securityExchange);
+                    stream.WriteByte(securityExchange);
                     byte[] marketId = Encoding.Unicode.GetBytes(MarketId);
                     Array.Resize(ref marketId, 12);
                     stream.Write(marketId, 0, marketId.Length);
@@ -212,8 +210,7 @@ namespace BRITEZA.XTrend.Services
                         return;
                     if (packet.Count > 0)
                     {
-                        ZLDStockSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZLDStockSortItem>(packetData.Body, offset, packet.Count);
-                        packet.Items = items;
+                        packet.Items = BRITEZA.XTrend.Data.Common.GetObjects<ZLDStockSortItem>(packetData.Body, offset, packet.Count);
                     }
                     this.QUICKWIN_30_RESPONSE(this, new ResponseEventArgs<ZLDStockHistorySort>(packet, state));
                 }
@@ -230,7 +227,7 @@ namespace BRITEZA.XTrend.Services
             {
                 using (MemoryStream stream = new MemoryStream())
                 {
-                    stream.WriteByte((byte)securityExchange);
+                    stream.WriteByte(securityExchange);
                     stream.Write(BitConverter.GetBytes(sortcol), 0, 2);
                     stream.Write(BitConverter.GetBytes(sort), 0, 1);
                     stream.Write(BitConverter.GetBytes(offset), 0, 4);
@@ -272,8 +269,7 @@ namespace BRITEZA.XTrend.Services
                         return;
                     if (packet.Count > 0)
                     {
-                        ZLDMarketSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZLDMarketSortItem>(packetData.Body, offset, packet.Count);
-                        packet.Items = items;
+                        packet.Items = BRITEZA.XTrend.Data.Common.GetObjects<ZLDMarketSortItem>(packetData.Body, offset, packet.Count);
                     }
                     this.QUICKWIN_31_RESPONSE(this, new ResponseEventArgs<ZLDMarketSort>(packet, state));
                 }
@@ -290,7 +286,7 @@ namespace BRITEZA.XTrend.Services
             {
                 using (MemoryStream stream = new MemoryStream())
                 {
-                    stream.WriteByte((byte)securityExchange);
+                    stream.WriteByte(securityExchange);
                     stream.Write(BitConverter.GetBytes(daycount), 0, 1);
                     stream.Write(BitConverter.GetBytes(offset), 0, 4);
                     stream.Write(BitConverter.GetBytes(count), 0, 4);
@@ -330,8 +326,7 @@ namespace BRITEZA.XTrend.Services
                         return;
                     if (packet.Count > 0)
                     {
-                        ZLDMarketSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZLDMarketSortItem>(packetData.Body, offset, packet.Count);
-                        packet.Items = items;
+                        packet.Items = BRITEZA.XTrend.Data.Common.GetObjects<ZLDMarketSortItem>(packetData.Body, offset, packet.Count);
                     }
                     this.QUICKWIN_32_RESPONSE(this, new ResponseEventArgs<ZLDMarketHistorySort>(packet, state));
                 }
@@ -354,7 +349,7 @@ namespace BRITEZA.XTrend.Services
             {
                 using (MemoryStream stream = new MemoryStream())
                 {
-                    stream.WriteByte((byte)securityExchange);
+                    stream.WriteByte(securityExchange);
                     byte[] marketId = Encoding.Unicode.GetBytes(MarketId);
                     Array.Resize(ref marketId, 12);
                     stream.Write(marketId, 0, marketId.Length);
@@ -398,8 +393,7 @@ namespace BRITEZA.XTrend.Services
                         return;
                     if (packet.Count > 0)
                     {
-                        ZZJStockSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZZJStockSortItem>(packetData.Body, offset, packet.Count);
-                        packet.Items = items;
+                        packet.Items = BRITEZA.XTrend.Data.Common.GetObjects<ZZJStockSortItem>(packetData.Body, offset, packet.Count);
                     }
                     this.QUICKWIN_34_RESPONSE(this, new ResponseEventArgs<ZZJStockHistorySort>(packet, state));
                 }
@@ -422,7 +416,7 @@ namespace BRITEZA.XTrend.Services
             {
                 using (MemoryStream stream = new MemoryStream())
                 {
-                    stream.WriteByte((byte)securityExchange);
+                    stream.WriteByte(securityExchange);
                     stream.Write(BitConverter.GetBytes(daycount), 0, 1);
                     stream.Write(BitConverter.GetBytes(offset), 0, 4);
                     stream.Write(BitConverter.GetBytes(count), 0, 4);
@@ -462,8 +456,7 @@ namespace BRITEZA.XTrend.Services
                         return;
                     if (packet.Count > 0)
                     {
-                        ZZJMarketSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZZJMarketSortItem>(packetData.Body, offset, packet.Count);
-                        packet.Items = items;
+                        packet.Items = BRITEZA.XTrend.Data.Common.GetObjects<ZZJMarketSortItem>(packetData.Body, offset, packet.Count);
                     }
                     this.QUICKWIN_36_RESPONSE(this, new ResponseEventArgs<ZZJMarketHistorySort>(packet, state));
                 }
@@ -480,7 +473,7 @@ namespace BRITEZA.XTrend.Services
             {
                 using (MemoryStream stream = new MemoryStream())
                 {
-                    stream.WriteByte((byte)securityExchange);
+                    stream.WriteByte(securityExchange);
                     stream.Write(BitConverter.GetBytes(sortcol), 0, 2);
                     stream.Write(BitConverter.GetBytes(sort), 0, 1);
                     stream.Write(BitConverter.GetBytes(offset), 0, 4);
@@ -522,8 +515,7 @@ namespace BRITEZA.XTrend.Services
                         return;
                     if (packet.Count > 0)
                     {
-                        ZLZJStockSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZLZJStockSortItem>(packetData.Body, offset, packet.Count);
-                        packet.Items = items;
+                        packet.Items = BRITEZA.XTrend.Data.Common.GetObjects<ZLZJStockSortItem>(packetData.Body, offset, packet.Count);
                     }
                     this.QUICKWIN_37_RESPONSE(this, new ResponseEventArgs<ZLZJStockSort>(packet, state));
                 }
@@ -546,7 +538,7 @@ namespace BRITEZA.XTrend.Services
             {
                 using (MemoryStream stream = new MemoryStream())
                 {
-                    stream.WriteByte((byte)securityExchange);
+                    stream.WriteByte(securityExchange);
                     stream.Write(BitConverter.GetBytes(sortcol), 0, 2);
                     stream.Write(BitConverter.GetBytes(sort), 0, 1);
                     stream.Write(BitConverter.GetBytes(offset), 0, 4);
@@ -588,8 +580,7 @@ namespace BRITEZA.XTrend.Services
                         return;
                     if (packet.Count > 0)
                     {
-                        ZZJJCSortItem[] items = BRITEZA.XTrend.Data.Common.GetObjects<ZZJJCSortItem>(packetData.Body, offset, packet.Count);
-                        packet.Items = items;
+                        packet.Items = BRITEZA.XTrend.Data.Common.GetObjects<ZZJJCSortItem>(packetData.Body, offset, packet.Count);
                     }
                     this.QUICKWIN_39_RESPONSE(this, new ResponseEventArgs<ZZJJCSort>(packet, state));
                 }
@@ -620,7 +611,7 @@ namespace BRITEZA.XTrend.Services
                     // The trade date always comes from the SHARES_EX_SH static info list, whatever
                     // exchange is passed in. That list must be loaded before this call, or the
                     // lookup or the cast fails before sending.
-                    stream.Write(BitConverter.GetBytes((int)((SecurityItemList<SecurityStaticInfo>)BRITEZA.XTrend.Common.Custom.Data[(byte)SecurityExchangeType.SHARES_EX_SH].StaticInfoList).TradeDate), 0, 4);
+                    stream.Write(BitConverter.GetBytes(((SecurityItemList<SecurityStaticInfo>)BRITEZA.XTrend.Common.Custom.Data[(byte)SecurityExchangeType.SHARES_EX_SH].StaticInfoList).TradeDate), 0, 4);
                     // Only the low byte is sent, so sort columns above 255 wrap.
                     stream.Write(BitConverter.GetBytes(sortcol), 0, 1);
                     stream.Write(BitConverter.GetBytes(sort), 0, 1);
@@ -668,8 +659,7 @@ namespace BRITEZA.XTrend.Services
                             return;
                         if (packet.count > 0)
                         {
-                            JJFYItems[] items = BRITEZA.XTrend.Data.Common.GetObjects<JJFYItems>(packetData.Body, offset, packet.count);
-                            packet.items = items;
+                            packet.items = BRITEZA.XTrend.Data.Common.GetObjects<JJFYItems>(packetData.Body, offset, packet.count);
                         }
                         this.QUICKWIN_41_RESPONSE(this, new ResponseEventArgs<JJFY>(packet, state));
                     }
@@ -689,7 +679,7 @@ namespace BRITEZA.XTrend.Services
                 {
                     stream.Write(BitConverter.GetBytes(securityExchange), 0, 1);
                     // As in Request50041, the date always comes from the SHARES_EX_SH list.
-                    stream.Write(BitConverter.GetBytes((int)((SecurityItemList<SecurityStaticInfo>)BRITEZA.XTrend.Common.Custom.Data[(byte)SecurityExchangeType.SHARES_EX_SH].StaticInfoList).TradeDate), 0, 4);
+                    stream.Write(BitConverter.GetBytes(((SecurityItemList<SecurityStaticInfo>)BRITEZA.XTrend.Common.Custom.Data[(byte)SecurityExchangeType.SHARES_EX_SH].StaticInfoList).TradeDate), 0, 4);
                     stream.Write(BitConverter.GetBytes(sortcol), 0, 1);
                     stream.Write(BitConverter.GetBytes(sort), 0, 1);
                     stream.Write(BitConverter.GetBytes(offset), 0, 4);
@@ -734,8 +724,7 @@ namespace BRITEZA.XTrend.Services
                             return;
                         if (packet.count > 0)
                         {
-                            QLGItems[] items = BRITEZA.XTrend.Data.Common.GetObjects<QLGItems>(packetData.Body, offset, packet.count);
-                            packet.items = items;
+                            packet.items = BRITEZA.XTrend.Data.Common.GetObjects<QLGItems>(packetData.Body, offset, packet.count);
                         }
                         this.QUICKWIN_42_RESPONSE(this, new ResponseEventArgs<QLG>(packet, state));
                     }
@@ -754,7 +743,7 @@ namespace BRITEZA.XTrend.Services
                 using (MemoryStream stream = new MemoryStream())
                 {
                     stream.Write(BitConverter.GetBytes(securityExchange), 0, 1);
-                    stream.Write(BitConverter.GetBytes((int)((SecurityItemList<SecurityStaticInfo>)BRITEZA.XTrend.Common.Custom.Data[(byte)SecurityExchangeType.SHARES_EX_SH].StaticInfoList).TradeDate), 0, 4);
+                    stream.Write(BitConverter.GetBytes(((SecurityItemList<SecurityStaticInfo>)BRITEZA.XTrend.Common.Custom.Data[(byte)SecurityExchangeType.SHARES_EX_SH].StaticInfoList).TradeDate), 0, 4);
                     stream.Write(BitConverter.GetBytes(sortcol), 0, 1);
                     stream.Write(BitConverter.GetBytes(sort), 0, 1);
                     stream.Write(BitConverter.GetBytes(offset), 0, 4);
@@ -797,8 +786,7 @@ namespace BRITEZA.XTrend.Services
                         return;
                     if (packet.count > 0)
                     {
-                        SGDZItems[] items = BRITEZA.XTrend.Data.Common.GetObjects<SGDZItems>(packetData.Body, offset, packet.count);
-                        packet.items = items;
+                        packet.items = BRITEZA.XTrend.Data.Common.GetObjects<SGDZItems>(packetData.Body, offset, packet.count);
                     }
                     this.QUICKWIN_43_RESPONSE(this, new ResponseEventArgs<SGDZ>(packet, state));
                 }
@@ -815,7 +803,7 @@ namespace BRITEZA.XTrend.Services
                 using (MemoryStream stream = new MemoryStream())
                 {
                     stream.Write(BitConverter.GetBytes(securityExchange), 0, 1);
-                    stream.Write(BitConverter.GetBytes((int)((SecurityItemList<SecurityStaticInfo>)BRITEZA.XTrend.Common.Custom.Data[(byte)SecurityExchangeType.SHARES_EX_SH].StaticInfoList).TradeDate), 0, 4);
+                    stream.Write(BitConverter.GetBytes(((SecurityItemList<SecurityStaticInfo>)BRITEZA.XTrend.Common.Custom.Data[(byte)SecurityExchangeType.SHARES_EX_SH].StaticInfoList).TradeDate), 0, 4);
                     stream.Write(BitConverter.GetBytes(sortcol), 0, 1);
                     stream.Write(BitConverter.GetBytes(sort), 0, 1);
                     stream.Write(BitConverter.GetBytes(offset), 0, 4);
@@ -859,8 +847,7 @@ namespace BRITEZA.XTrend.Services
                         return;
                     if (packet.count > 0)
                     {
-                        YJDItems[] items = BRITEZA.XTrend.Data.Common.GetObjects<YJDItems>(packetData.Body, offset, packet.count);
-                        packet.items = items;
+                        packet.items = BRITEZA.XTrend.Data.Common.GetObjects<YJDItems>(packetData.Body, offset, packet.count);
                     }
                     this.QUICKWIN_44_RESPONSE(this, new ResponseEventArgs<YJD>(packet, state));
                 }
