@@ -27,7 +27,7 @@ namespace BRITEZA.XTrend.FS.Core
 	    /// </summary>
 	    public override object AcceptVisitor(IAstVisitor visitor, object data)
         {
-            return (object)data;
+            return data;
         }
         
 		public override string ToString()
