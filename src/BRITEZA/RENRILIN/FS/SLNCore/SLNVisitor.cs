@@ -31,8 +31,7 @@ namespace BRITEZA.RENRILIN.FS.SLNCore
                 FileContent fc = Globals.SymTable[sln];
                 Globals.kdp = fc.SLNPeriods;
 
-                List<bool> lb = getSLNResults(fc.Node);
-                return lb;
+                return getSLNResults(fc.Node);
             }
 
             // Returns null when the name is unknown, and also when the result is not a bool array.

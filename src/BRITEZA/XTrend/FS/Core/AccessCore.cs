@@ -108,8 +108,7 @@ namespace BRITEZA.XTrend.FS.Core
             idx = idx.ToUpper();
             if (Globals.NsToIDXTable.ContainsKey(ns) && Globals.NsToIDXTable[ns].ContainsKey(idx))
             {
-                FileContent func = Globals.NsToIDXTable[ns][idx];
-                return func.ParaList.Count;
+                return Globals.NsToIDXTable[ns][idx].ParaList.Count;
             }
             return -1;
 

@@ -440,8 +440,7 @@ namespace BRITEZA.XTrend.FS.Core
             // registered.
             if (NsToIDXTable.ContainsKey(ns) && NsToIDXTable[ns].ContainsKey(idx))
             {
-                FileContent fc = NsToIDXTable[ns][idx];
-                return fc.FileName;
+                return NsToIDXTable[ns][idx].FileName;
             }
             else return null;
         }
