@@ -38,7 +38,7 @@ namespace BRITEZA.RENRILIN.FS.SLNCore
         private static List<string> keywordList = new List<string>();
         public static BRITEZA.XTrend.FS.DataInterface.IFinanceScript ifscript;
         private static string stockid;
-        public static BRITEZA.XTrend.FS.DataInterface.KLineDatePeriods kdp = 0;
+        public static BRITEZA.XTrend.FS.DataInterface.KLineDatePeriods kdp = BRITEZA.XTrend.FS.DataInterface.KLineDatePeriods.Day;
 
         /// <summary>
         /// Public mutable statics shared across all scripts. Their values depend on what the last
