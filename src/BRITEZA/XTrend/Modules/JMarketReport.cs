@@ -155,7 +155,7 @@ namespace BRITEZA.XTrend.Modules
         {
             get
             {
-                int n = (int)((this.Height - 2 * Style.ReportRowHeight) / Style.ReportRowHeight);
+                int n = (this.Height - 2 * Style.ReportRowHeight) / Style.ReportRowHeight;
                 return Math.Max(n, 1);
             }
         }

@@ -111,7 +111,7 @@ namespace BRITEZA.XTrend.Modules
 
                 for (int i = 0; i < indexNames.Count; i++)
                 {
-                    contextMenuInstrument.Items.Add(indexNames[i] as string);
+                    contextMenuInstrument.Items.Add(indexNames[i]);
                 }
             }
             else if (this.categoryShowType == 1)
@@ -123,7 +123,7 @@ namespace BRITEZA.XTrend.Modules
 
                 for (int i = 0; i < indexNames.Count; i++)
                 {
-                    contextMenuInstrument.Items.Add(indexNames[i] as string);
+                    contextMenuInstrument.Items.Add(indexNames[i]);
                 }
             }
         }

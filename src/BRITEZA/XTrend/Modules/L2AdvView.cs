@@ -110,7 +110,7 @@ namespace BRITEZA.XTrend.Modules
 		{
             if (this.Equals(e.Data))
             {
-                this.techAnalysisController.RequestStockQuoteData(((DeckWorkspace)l2AdvWorkspace).ActiveSmartPart);
+                this.techAnalysisController.RequestStockQuoteData(l2AdvWorkspace.ActiveSmartPart);
             }
 		}
         #endregion     

@@ -124,7 +124,7 @@ namespace BRITEZA.XTrend.Modules.QuickWin
                         btn_FYB.BackColor = Color.FromArgb(255, 192, 128);
                         if (stockQuote != null)
                         {
-                            stockQuote.Request50041((byte)markettype, 1, 1, 0, 0);
+                            stockQuote.Request50041(markettype, 1, 1, 0, 0);
                         }
                         break;
                     case 2://潜力股
@@ -136,7 +136,7 @@ namespace BRITEZA.XTrend.Modules.QuickWin
                         btn_QLG.BackColor = Color.FromArgb(255, 192, 128);
                         if (stockQuote != null)
                         {
-                            stockQuote.Request50042((byte)markettype, 1, 1, 0, 0);
+                            stockQuote.Request50042(markettype, 1, 1, 0, 0);
                         }
                         break;
                     case 3://收官大战
@@ -148,7 +148,7 @@ namespace BRITEZA.XTrend.Modules.QuickWin
                         btn_SGDZ.BackColor = Color.FromArgb(255, 192, 128);
                         if (stockQuote != null)
                         {
-                            stockQuote.Request50043((byte)markettype, 1, 1, 0, 0);
+                            stockQuote.Request50043(markettype, 1, 1, 0, 0);
                         }
                         break;
                     case 4://游资队
@@ -160,7 +160,7 @@ namespace BRITEZA.XTrend.Modules.QuickWin
                         btn_YJD.BackColor = Color.FromArgb(255, 192, 128);
                         if (stockQuote != null)
                         {
-                            stockQuote.Request50044((byte)markettype, 1, 1, 0, 0);
+                            stockQuote.Request50044(markettype, 1, 1, 0, 0);
                         }
                         break;
                     case 5://机构撤单
@@ -169,7 +169,7 @@ namespace BRITEZA.XTrend.Modules.QuickWin
                         btn_JGCD.BackColor = Color.FromArgb(255, 192, 128);
                         if (stockQuote != null)
                         {
-                            stockQuote.Request50045((byte)markettype, 1, 1, 0, 0);
+                            stockQuote.Request50045(markettype, 1, 1, 0, 0);
                         }
                         break;
                 }
