@@ -129,7 +129,7 @@ namespace BRITEZA.XTrend.Modules
                                     this.viewController.SetProgress(1, 2, "正在获取市场表现数据");
                                     // This is the default stock list, loaded only while no
                                     // industry or group has been picked.
-                                    this.dt = this.RemotingService.GetStaticsAnalysis().GetStockMarketList(1, BRITEZA.RENRILIN.Remoting.CategoryType.SecurityType, (object)"CNAEquity");
+                                    this.dt = this.RemotingService.GetStaticsAnalysis().GetStockMarketList(1, BRITEZA.RENRILIN.Remoting.CategoryType.SecurityType, "CNAEquity");
                                 };
                                 Action tFinishAction = delegate
                                 {
@@ -174,7 +174,7 @@ namespace BRITEZA.XTrend.Modules
                                 this.viewController.SetProgress(1, 2, "正在获取市场表现数据");
                                 // The industry chosen in the selector is passed as its string
                                 // form, together with the exchange from the event.
-                                this.dt = this.RemotingService.GetStaticsAnalysis().GetStockMarketList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.SecurityType, (object)e.Value.ToString());
+                                this.dt = this.RemotingService.GetStaticsAnalysis().GetStockMarketList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.SecurityType, e.Value.ToString());
                             };
                             Action tFinishAction = delegate
                             {
@@ -217,7 +217,7 @@ namespace BRITEZA.XTrend.Modules
                                 Action tWorkAction = delegate
                                 {
                                     this.viewController.SetProgress(1, 2, "正在获取市场表现数据");
-                                    this.dt = this.RemotingService.GetStaticsAnalysis().GetStockMarketList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.CustomSecurity, (object)list);
+                                    this.dt = this.RemotingService.GetStaticsAnalysis().GetStockMarketList(e.Exchange, BRITEZA.RENRILIN.Remoting.CategoryType.CustomSecurity, list);
                                 };
                                 Action tFinishAction = delegate
                                 {

@@ -25,14 +25,14 @@ namespace BRITEZA.XTrend.Modules
                     return;
                 }
                 DataChart.Init();
-                ((JStyleChart)DataChart).Draw();
+                DataChart.Draw();
             };
 
             // A recalculation redraws without any Enabled check.
             DataChart.OnCalculate += delegate(object sender, EventArgs e)
             {
                 DataChart.Init();
-                ((JStyleChart)DataChart).Draw();
+                DataChart.Draw();
             };
         }
 
@@ -42,7 +42,7 @@ namespace BRITEZA.XTrend.Modules
             if (e.Data.Affect(this))
             {
                 DataChart.Init();
-                ((JStyleChart)DataChart).Draw();
+                DataChart.Draw();
             }
         }
 

@@ -211,7 +211,7 @@ namespace BRITEZA.XTrend.Modules
             if (this.historyMinuteLineShown != null)
             {
                 this.historyMinuteLineShown(this, new JEventArgs<Int32, bool>(date, true));
-                ((Form)view).ShowDialog();
+                view.ShowDialog();
                 this.historyMinuteLineShown(this, new JEventArgs<Int32, bool>(date, false));
             }
         }
