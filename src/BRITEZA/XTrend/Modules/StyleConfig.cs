@@ -347,9 +347,7 @@ namespace BRITEZA.XTrend.Modules
             {
                 // InnerXml leaves out the Scheme element and its attributes, matching the form
                 // AddColorScheme stores from JStyle.SaveToXML.
-                string node_Scheme = node.InnerXml;
-
-                return node_Scheme;
+                return node.InnerXml;
             }
             else
                 return null;

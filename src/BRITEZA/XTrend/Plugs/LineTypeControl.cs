@@ -56,8 +56,7 @@ namespace BRITEZA.XTrend.Plugs
             {
                 if (guideLineTypeList.SelectedItem != null)
                 {
-                    string lineTypeText = guideLineTypeList.SelectedItem.ToString();
-                    return lineTypeText;
+                    return guideLineTypeList.SelectedItem.ToString();
                 }
                 // With nothing selected, the broken-line text is returned.
                 return "曲折线";
