@@ -65,10 +65,10 @@ namespace BRITEZA.XTrend.Modules
         {
             if (e.Data.Affect(this) && !string.IsNullOrEmpty(url))
             {
-                const string ssz = @"http://{0}/{1}";
+                const string urlFormat = @"http://{0}/{1}";
                 string serverAddr = Resx.GetObject<string>("RSS");
 
-                string fullUrl = string.Format(ssz,
+                string fullUrl = string.Format(urlFormat,
                     serverAddr.TrimEnd('/'),
                     url.TrimStart('/'));
 

@@ -46,7 +46,7 @@ namespace BRITEZA.XTrend.Modules
         /// Starts as complaint to match RComplaint being checked by default in the designer; keep
         /// the two in step.
         /// </summary>
-        private string rint = "投诉";
+        private string feedbackType = "投诉";
         System.Windows.Forms.Timer t = new System.Windows.Forms.Timer(); 
         private System.ComponentModel.IContainer components = null;
         public UserComplaintContent(BRITEZA.RENRILIN.Remoting.Identity id, BRITEZA.XTrend.Services.RemotingService remoting)
@@ -87,7 +87,7 @@ namespace BRITEZA.XTrend.Modules
 
             // The remote call reads these by position, so the order of this array must not change.
             object[] args = new object[]{userId, appTypeId, appCompanyId, txtAcountName.Text, txtPhone.Text, 
-            txtEmail.Text, txtComplaitRemark.Text, rint};
+            txtEmail.Text, txtComplaitRemark.Text, feedbackType};
             remoting.GetUserComplaint().AddToComplait(args);
             ltishi.Text = " 提交成功!";
             // Stored on Custom rather than the dialog, so the block outlasts this window; set only
@@ -130,7 +130,7 @@ namespace BRITEZA.XTrend.Modules
             // the button now checked; switching discards the typed text.
             if (RSuggest.Checked)//建议
             {
-                rint = "建议";
+                feedbackType = "建议";
                 jLabel4.Text = "建议内容:";
                 txtComplaitRemark.Text = string.Empty;
                 if (t.Enabled) { t.Stop(); }
@@ -138,7 +138,7 @@ namespace BRITEZA.XTrend.Modules
             }
             if (RComplaint.Checked)//投诉
             {
-                rint = "投诉";
+                feedbackType = "投诉";
                 jLabel4.Text = "投诉内容:";
                 txtComplaitRemark.Text = string.Empty;
                 if (t.Enabled) { t.Stop(); }
