@@ -18,10 +18,10 @@ namespace BRITEZA.XTrend.Modules
     {
         #region Fields
         /// <summary>
-        /// Provider index passed to Custom.Data for every Exist and Add in GetTopViewData; changing
+        /// Exchange passed to Custom.Data for every Exist and Add in GetTopViewData; changing
         /// it changes which cached lists are checked and filled.
         /// </summary>
-        private const byte PrimaryProvider = 1;
+        private const byte ShanghaiExchange = 1;
         #endregion
 
         #region Constructors
@@ -139,12 +139,12 @@ namespace BRITEZA.XTrend.Modules
                     HolderTypeStatData holderTypeStatData = new HolderTypeStatData(Custom.Data, period);
                     holderTypeStatData.SecurityID = Custom.Data.SecurityID;
 
-                    if (!Custom.Data[PrimaryProvider].AreaBigTypeStatDataList.Exist(areaBigTypeStatData))
+                    if (!Custom.Data[ShanghaiExchange].AreaBigTypeStatDataList.Exist(areaBigTypeStatData))
                     {
                         if (action1 == null) action1 = delegate
                         {
                             areaBigTypeStatData.GetAreaBigTypeStatLineData().Items = remoting.GetStockTopViewDataSelector().GetAreaBigTypeStatListByStockCode(areaBigTypeStatData.SecurityID, period);
-                            Custom.Data[PrimaryProvider].AreaBigTypeStatDataList.Add(areaBigTypeStatData);
+                            Custom.Data[ShanghaiExchange].AreaBigTypeStatDataList.Add(areaBigTypeStatData);
                         };
                         Common.Action endAction1 = delegate
                         {
@@ -152,12 +152,12 @@ namespace BRITEZA.XTrend.Modules
                         };
                         Utility.ExecuteAsync(action1, endAction1, categoryAccountChart);
                     }
-                    if (!Custom.Data[PrimaryProvider].AreaTypeStatDataList.Exist(areaTypeStatData))
+                    if (!Custom.Data[ShanghaiExchange].AreaTypeStatDataList.Exist(areaTypeStatData))
                     {
                         if (action2 == null) action2 = delegate
                         {
                             areaTypeStatData.GetAreaTypeStatLineData().Items = remoting.GetStockTopViewDataSelector().GetAreaTypeStat(areaTypeStatData.SecurityID, period);
-                            Custom.Data[PrimaryProvider].AreaTypeStatDataList.Add(areaTypeStatData);
+                            Custom.Data[ShanghaiExchange].AreaTypeStatDataList.Add(areaTypeStatData);
                         };
                         Common.Action endAction2 = delegate
                         {
@@ -165,7 +165,7 @@ namespace BRITEZA.XTrend.Modules
                         };
                         Utility.ExecuteAsync(action2, endAction2, categoryIntervalElementsChart);
                     }
-                    if (!Custom.Data[PrimaryProvider].HolderTypeStatDataList.Exist(holderTypeStatData))
+                    if (!Custom.Data[ShanghaiExchange].HolderTypeStatDataList.Exist(holderTypeStatData))
                     {
                         if (action3 == null) action3 = delegate
                         {
@@ -175,8 +175,8 @@ namespace BRITEZA.XTrend.Modules
                             // Checked again before adding, since another load for the same
                             // security and period may have started before this one finished and
                             // added its entry first.
-                            if (!Custom.Data[PrimaryProvider].HolderTypeStatDataList.Exist(holderTypeStatData))
-                                Custom.Data[PrimaryProvider].HolderTypeStatDataList.Add(holderTypeStatData);
+                            if (!Custom.Data[ShanghaiExchange].HolderTypeStatDataList.Exist(holderTypeStatData))
+                                Custom.Data[ShanghaiExchange].HolderTypeStatDataList.Add(holderTypeStatData);
                         };
                         Common.Action endAction3 = delegate
                         {
