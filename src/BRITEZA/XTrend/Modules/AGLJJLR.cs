@@ -204,11 +204,11 @@ namespace BRITEZA.XTrend.Modules
                 {
                     // The radio buttons map to market codes 1, 2 and 0 for Shanghai, Shenzhen and
                     // the whole market.
-                    dt = remoting.GetLevel2DeepToDig().GetAccNetInA((byte)1, iDate, -1);
+                    dt = remoting.GetLevel2DeepToDig().GetAccNetInA(Const.ExchangeOfSHA, iDate, -1);
                 }
                 else if (rbShenZhen.Checked)
                 {
-                    dt = remoting.GetLevel2DeepToDig().GetAccNetInA((byte)2, iDate, -1);
+                    dt = remoting.GetLevel2DeepToDig().GetAccNetInA(Const.ExchangeOfSZA, iDate, -1);
                 }
                 else
                 {

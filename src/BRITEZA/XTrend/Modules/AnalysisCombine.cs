@@ -72,7 +72,7 @@ namespace BRITEZA.XTrend.Modules
 
                 // Exchange 1 and indices have no toolbar. The tab is forced back to 0, so the
                 // fifty-level view cannot stay selected.
-                if (e.Data.SecurityExchange == 1 || Common.Custom.Data.SED.CurrentStaticInfo.IsIndex)
+                if (e.Data.SecurityExchange == Const.ExchangeOfSHA || Common.Custom.Data.SED.CurrentStaticInfo.IsIndex)
                 {
                     panel1.Visible = false;
                     this.jToolbar1.Current = 0;
@@ -122,7 +122,7 @@ namespace BRITEZA.XTrend.Modules
                                 // On tab 1 nothing changes here unless the exchange is 2. Then the
                                 // code falls back to tab 0 and reshows the panel only if the user
                                 // has not hidden it.
-                                if (Common.Custom.Data.SecurityExchange == 2)//深圳暂时不显示50档
+                                if (Common.Custom.Data.SecurityExchange == Const.ExchangeOfSZA)//深圳暂时不显示50档
                                 {
                                     if (IsL2AccountVisible)
                                     {
@@ -178,7 +178,7 @@ namespace BRITEZA.XTrend.Modules
                                 }
                                 else if (this.jToolbar1.Current == 1)
                                 {
-                                    if (Common.Custom.Data.SecurityExchange == 2)//深圳暂时不显示50档
+                                    if (Common.Custom.Data.SecurityExchange == Const.ExchangeOfSZA)//深圳暂时不显示50档
                                     {
                                         if (IsL2AccountVisible)
                                         {
@@ -279,7 +279,7 @@ namespace BRITEZA.XTrend.Modules
                 linkController.AnalysisGraphicsType = AnalysisGraphicsType.MinuteLine;
             }
             l2AdvView.Visible = true;
-            if (Common.Custom.Data.SecurityExchange == 1 || Common.Custom.Data.SED.CurrentStaticInfo.IsIndex)
+            if (Common.Custom.Data.SecurityExchange == Const.ExchangeOfSHA || Common.Custom.Data.SED.CurrentStaticInfo.IsIndex)
             {
                 panel1.Visible = false;
                 this.jToolbar1.Current = 0;

@@ -65,7 +65,7 @@ namespace BRITEZA.XTrend.Modules
         {
             // The second tab exists only when SecurityExchange is 2 and the security is not an
             // index; any other security forces the panel back to trade details.
-            if (Custom.Data.SecurityExchange != 2 || Custom.Data.SED.CurrentStaticInfo.IsIndex)
+            if (Custom.Data.SecurityExchange != Const.ExchangeOfSZA || Custom.Data.SED.CurrentStaticInfo.IsIndex)
             {
                 // Views are switched to trade details before the second tab is removed, so no
                 // entrust view stays enabled or on top.

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using BRITEZA.RENRILIN.IoC;
 using System.Data;
 using BRITEZA.XTrend.Common;
+using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Services;
 using BRITEZA.RENRILIN.MVC;
 
@@ -149,11 +150,11 @@ namespace BRITEZA.XTrend.Modules
                     this.securityId = Convert.ToString(stockCode);
                     if (exchangeName.ToString() == "上海证券交易所")
                     {
-                        this.exchange = 1;
+                        this.exchange = Const.ExchangeOfSHA;
                     }
                     else if (exchangeName.ToString() == "深圳证券交易所")
                     {
-                        this.exchange = 2;
+                        this.exchange = Const.ExchangeOfSZA;
                     }
                 }
             }
@@ -171,11 +172,11 @@ namespace BRITEZA.XTrend.Modules
                     this.securityId = Convert.ToString(stockCode);
                     if (exchangeName.ToString() == "上海证券交易所")
                     {
-                        this.exchange = 1;
+                        this.exchange = Const.ExchangeOfSHA;
                     }
                     else if (exchangeName.ToString() == "深圳证券交易所")
                     {
-                        this.exchange = 2;
+                        this.exchange = Const.ExchangeOfSZA;
                     }
                 }
                 // If the row's cells were empty, the code and exchange stored from an earlier row
@@ -204,11 +205,11 @@ namespace BRITEZA.XTrend.Modules
                         this.securityId = Convert.ToString(stockCode);
                         if (exchangeName.ToString() == "上海证券交易所")
                         {
-                            this.exchange = 1;
+                            this.exchange = Const.ExchangeOfSHA;
                         }
                         else if (exchangeName.ToString() == "深圳证券交易所")
                         {
-                            this.exchange = 2;
+                            this.exchange = Const.ExchangeOfSZA;
                         }
                     }
                 }

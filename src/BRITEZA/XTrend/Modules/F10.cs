@@ -487,14 +487,14 @@ namespace BRITEZA.XTrend.Modules
                 }
                 // Exchanges 1 and 2 get their own subfolder, which is laid out differently under
                 // the history URL. Any other exchange uses the base URL unchanged.
-                if (Custom.Data.SecurityExchange == 1)
+                if (Custom.Data.SecurityExchange == Const.ExchangeOfSHA)
                 {
                     if (urlF10 == "http://203.0.113.10/F10Data/JLF10/History/")
                         urlF10 += "SHase/base/";
                     else
                         urlF10 += "sourceSHa/";
                 }
-                else if (Custom.Data.SecurityExchange == 2)
+                else if (Custom.Data.SecurityExchange == Const.ExchangeOfSZA)
                 {
                     if (urlF10 == "http://203.0.113.10/F10Data/JLF10/History/")
                         urlF10 += "SZnse/base/";

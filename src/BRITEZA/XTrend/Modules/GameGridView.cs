@@ -114,7 +114,7 @@ namespace BRITEZA.XTrend.Modules
 
             // Cell 2 of the entered row holds the security code; a row without a value there
             // cannot be entered without an exception.
-            sd = new SecurityData(1, jDataGridView.Rows[index].Cells[2].Value.ToString());
+            sd = new SecurityData(Const.ExchangeOfSHA, jDataGridView.Rows[index].Cells[2].Value.ToString());
 
             BRITEZA.XTrend.Common.Custom.Data.SetCurrent(sd.SecurityExchange, sd.SecurityID);
         }

@@ -22,11 +22,11 @@ namespace BRITEZA.XTrend.Modules
         /// <summary>
         /// 标记上次查询的市场，用于市场切换时清空，用于排除时间乱序
         /// </summary>
-        private byte beforeMarketId = 1;
+        private byte beforeMarketId = Const.ExchangeOfSHA;
         /// <summary>
         /// 市场ID
         /// </summary>
-        private byte securityexchange = 1;
+        private byte securityexchange = Const.ExchangeOfSHA;
         /// <summary>
         /// 时间轴控制器
         /// </summary>

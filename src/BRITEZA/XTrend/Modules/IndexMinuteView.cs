@@ -41,7 +41,7 @@ namespace BRITEZA.XTrend.Modules
             {
                 // Exchange 1 maps to index 000001 and any other exchange to 399001; tag 0 marks
                 // the reply this view accepts.
-                stockQuote.RequestMinuteData(Custom.Data.SecurityExchange, (Custom.Data.SecurityExchange == 1) ? "000001" : "399001", 0);
+                stockQuote.RequestMinuteData(Custom.Data.SecurityExchange, (Custom.Data.SecurityExchange == Const.ExchangeOfSHA) ? "000001" : "399001", 0);
             }
         }
 
@@ -67,16 +67,16 @@ namespace BRITEZA.XTrend.Modules
                 {
                     // The reply is kept only when it is the index of the exchange currently
                     // chosen, so a reply for the other exchange is not added to the list.
-                    if(Custom.Data.SED.SecurityExchange == 1 &&
-                        1 == e.Data.SecurityExchange && 
+                    if(Custom.Data.SED.SecurityExchange == Const.ExchangeOfSHA &&
+                        Const.ExchangeOfSHA == e.Data.SecurityExchange && 
                         "000001" == e.Data.SecurityID)
                     {
                         // Replies are appended, so each accepted reply adds to MinuteDataList.
                         Custom.Data.SED.MinuteDataList.Add(e.Data);
                         DataChart.Draw();
                     }
-                    else if (Custom.Data.SED.SecurityExchange == 2 &&
-                        2 == e.Data.SecurityExchange && 
+                    else if (Custom.Data.SED.SecurityExchange == Const.ExchangeOfSZA &&
+                        Const.ExchangeOfSZA == e.Data.SecurityExchange && 
                         "399001" == e.Data.SecurityID)
                     {
                         Custom.Data.SED.MinuteDataList.Add(e.Data);

@@ -89,9 +89,9 @@ namespace BRITEZA.XTrend.Modules
             dgvIndustryShareRank.Columns[2].DefaultCellStyle = nameColumnStyle;
         }
 
-        byte beforeMarketId = 1;
+        byte beforeMarketId = Const.ExchangeOfSHA;
 
-        byte securityexchange = 1;
+        byte securityexchange = Const.ExchangeOfSHA;
         public byte MarketID
         {
             get { return securityexchange; }

@@ -242,22 +242,22 @@ namespace BRITEZA.XTrend.Modules
 
             List<StaticScopeInfo> scopeInfos = new List<StaticScopeInfo>();
             //上海
-            for (int i = 0; i < Custom.Data[1].StaticInfoList.Count; i++)
+            for (int i = 0; i < Custom.Data[Const.ExchangeOfSHA].StaticInfoList.Count; i++)
             {
-                SecurityStaticInfo info = Custom.Data[1].StaticInfoList[i];
+                SecurityStaticInfo info = Custom.Data[Const.ExchangeOfSHA].StaticInfoList[i];
                 // Exchange 1 is labelled Shanghai and 2 Shenzhen. Each stock goes both into the
                 // display list and into the download list.
-                scopeInfos.Add(new StaticScopeInfo((byte)1, info.SecurityID, info.Symbol));
+                scopeInfos.Add(new StaticScopeInfo(Const.ExchangeOfSHA, info.SecurityID, info.Symbol));
 
-                targetSDS.Add(new SecurityData((byte)1, info.SecurityID));
+                targetSDS.Add(new SecurityData(Const.ExchangeOfSHA, info.SecurityID));
             }
             //深圳
-            for (int i = 0; i < Custom.Data[2].StaticInfoList.Count; i++)
+            for (int i = 0; i < Custom.Data[Const.ExchangeOfSZA].StaticInfoList.Count; i++)
             {
-                SecurityStaticInfo info = Custom.Data[2].StaticInfoList[i];
-                scopeInfos.Add(new StaticScopeInfo((byte)2, info.SecurityID, info.Symbol));
+                SecurityStaticInfo info = Custom.Data[Const.ExchangeOfSZA].StaticInfoList[i];
+                scopeInfos.Add(new StaticScopeInfo(Const.ExchangeOfSZA, info.SecurityID, info.Symbol));
 
-                targetSDS.Add(new SecurityData((byte)2, info.SecurityID));
+                targetSDS.Add(new SecurityData(Const.ExchangeOfSZA, info.SecurityID));
             }
 
             // Both info objects get the very same list instance. Clearing it or adding to it
@@ -276,13 +276,13 @@ namespace BRITEZA.XTrend.Modules
         private List<SecurityData> GetMarketSecurities()
         {
             List<SecurityData> sds = new List<SecurityData>();
-            for (int i = 0; i < Custom.Data[1].StaticInfoList.Count; i++)
+            for (int i = 0; i < Custom.Data[Const.ExchangeOfSHA].StaticInfoList.Count; i++)
             {
-                sds.Add(new SecurityData((byte)1, Custom.Data[1].StaticInfoList[i].SecurityID));
+                sds.Add(new SecurityData(Const.ExchangeOfSHA, Custom.Data[Const.ExchangeOfSHA].StaticInfoList[i].SecurityID));
             }
-            for (int i = 0; i < Custom.Data[2].StaticInfoList.Count; i++)
+            for (int i = 0; i < Custom.Data[Const.ExchangeOfSZA].StaticInfoList.Count; i++)
             {
-                sds.Add(new SecurityData((byte)2, Custom.Data[2].StaticInfoList[i].SecurityID));
+                sds.Add(new SecurityData(Const.ExchangeOfSZA, Custom.Data[Const.ExchangeOfSZA].StaticInfoList[i].SecurityID));
             }
             return sds;
         }

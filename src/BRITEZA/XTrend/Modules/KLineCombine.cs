@@ -155,12 +155,12 @@ namespace BRITEZA.XTrend.Modules
 
                 // Exchange 1 and 2 each request one bar of their market index for today (start and
                 // end are both the market date). Any other exchange requests nothing.
-                if (Common.Custom.Data.SecurityExchange == 1)
+                if (Common.Custom.Data.SecurityExchange == Const.ExchangeOfSHA)
                 {
                     stockQuote.RequestKLineData(securtyExchange, "000001", kLineType, 1,
                         Common.Custom.Data.SED.MarketOverview.OrigDate, Common.Custom.Data.SED.MarketOverview.OrigDate);
                 }
-                else if (Common.Custom.Data.SecurityExchange == 2)
+                else if (Common.Custom.Data.SecurityExchange == Const.ExchangeOfSZA)
                 {
                     stockQuote.RequestKLineData(securtyExchange, "399001", kLineType, 1,
                         Common.Custom.Data.SED.MarketOverview.OrigDate, Common.Custom.Data.SED.MarketOverview.OrigDate);
@@ -671,12 +671,12 @@ namespace BRITEZA.XTrend.Modules
             {
                 Common.Custom.QWGuideData.ClearData();
 
-                if (Common.Custom.Data.SecurityExchange == 1)
+                if (Common.Custom.Data.SecurityExchange == Const.ExchangeOfSHA)
                 {
                     stockQuote.RequestKLineData(securtyExchange, "000001", kLineType, 1,
                         Common.Custom.Data.SED.MarketOverview.OrigDate, Common.Custom.Data.SED.MarketOverview.OrigDate);
                 }
-                else if (Common.Custom.Data.SecurityExchange == 2)
+                else if (Common.Custom.Data.SecurityExchange == Const.ExchangeOfSZA)
                 {
                     stockQuote.RequestKLineData(securtyExchange, "399001", kLineType, 1,
                         Common.Custom.Data.SED.MarketOverview.OrigDate, Common.Custom.Data.SED.MarketOverview.OrigDate);
@@ -723,12 +723,12 @@ namespace BRITEZA.XTrend.Modules
                 kLineType = 0;
                 OnRequest(null, new JEventArgs<object>(this));
 
-                if (Common.Custom.Data.SecurityExchange == 1)
+                if (Common.Custom.Data.SecurityExchange == Const.ExchangeOfSHA)
                 {
                     stockQuote.RequestKLineData(securtyExchange, "000001", kLineType, 1,
                         Common.Custom.Data.SED.MarketOverview.OrigDate, Common.Custom.Data.SED.MarketOverview.OrigDate);
                 }
-                else if (Common.Custom.Data.SecurityExchange == 2)
+                else if (Common.Custom.Data.SecurityExchange == Const.ExchangeOfSZA)
                 {
                     stockQuote.RequestKLineData(securtyExchange, "399001", kLineType, 1,
                         Common.Custom.Data.SED.MarketOverview.OrigDate, Common.Custom.Data.SED.MarketOverview.OrigDate);
@@ -906,8 +906,8 @@ namespace BRITEZA.XTrend.Modules
                 }
                 #endregion
                 else if (this.kLineType == periodsType
-                    && ((e.Data.SecurityExchange == 1 && e.Data.SecurityID == "000001")
-                    || (e.Data.SecurityExchange == 2 && e.Data.SecurityID == "399001")))
+                    && ((e.Data.SecurityExchange == Const.ExchangeOfSHA && e.Data.SecurityID == "000001")
+                    || (e.Data.SecurityExchange == Const.ExchangeOfSZA && e.Data.SecurityID == "399001")))
                 {
                     KLineDataItem begItem = Common.Custom.Data[e.Data.SecurityExchange].KDataList[e.Data.SecurityExchange, e.Data.SecurityID].KLineData[DataChart.XYStatus.End];
                     KLineDataItem currItem = Common.Custom.Data[e.Data.SecurityExchange].KDataList[e.Data.SecurityExchange, e.Data.SecurityID].KLineData[DataChart.XYStatus.Current];
@@ -1223,42 +1223,42 @@ namespace BRITEZA.XTrend.Modules
 
                 // Loads the exchange's own index for the market-index overlay, but only when that
                 // cache is still empty.
-                if (Common.Custom.Data[1].KDataList[1, "000001"].KLineData.Count == 0 && Common.Custom.Data.SecurityExchange == 1)
+                if (Common.Custom.Data[Const.ExchangeOfSHA].KDataList[Const.ExchangeOfSHA, "000001"].KLineData.Count == 0 && Common.Custom.Data.SecurityExchange == Const.ExchangeOfSHA)
                 {
-                    KLineData kd = Common.Custom.Data.SED.KDataList[1, "000001"].KLineData;
+                    KLineData kd = Common.Custom.Data.SED.KDataList[Const.ExchangeOfSHA, "000001"].KLineData;
                     if (kd == null)
                     {
-                        kd = KLineDataManager.ReadKLineData(new SecurityData(1, "000001"), kLineType);
+                        kd = KLineDataManager.ReadKLineData(new SecurityData(Const.ExchangeOfSHA, "000001"), kLineType);
                     }
 
                     if (kd == null || (kd != null && kd.Count < 2))
                     {
                         if (kLineType == 1)
                         {
-                            stockQuote.RequestKLineData2(1, "000001", 3, 2, 0, -1);
+                            stockQuote.RequestKLineData2(Const.ExchangeOfSHA, "000001", 3, 2, 0, -1);
                         }
                         else
                         {
-                            stockQuote.RequestKLineData2(1, "000001", 4, 2, 0, -1 * 1440);
+                            stockQuote.RequestKLineData2(Const.ExchangeOfSHA, "000001", 4, 2, 0, -1 * 1440);
                         }
                     }
                 }
 
-                if (Common.Custom.Data[2].KDataList[2, "399001"].KLineData.Count == 0 && Common.Custom.Data.SecurityExchange == 2)
+                if (Common.Custom.Data[Const.ExchangeOfSZA].KDataList[Const.ExchangeOfSZA, "399001"].KLineData.Count == 0 && Common.Custom.Data.SecurityExchange == Const.ExchangeOfSZA)
                 {
-                    KLineData kd = Common.Custom.Data.SED.KDataList[2, "399001"].KLineData;
+                    KLineData kd = Common.Custom.Data.SED.KDataList[Const.ExchangeOfSZA, "399001"].KLineData;
                     if (kd == null)
-                        kd = KLineDataManager.ReadKLineData(new SecurityData(2, "399001"), kLineType);
+                        kd = KLineDataManager.ReadKLineData(new SecurityData(Const.ExchangeOfSZA, "399001"), kLineType);
 
                     if (kd == null || (kd != null && kd.Count < 2))
                     {
                         if (kLineType == 1)
                         {
-                            stockQuote.RequestKLineData2(2, "399001", 3, 2, 0, -1);
+                            stockQuote.RequestKLineData2(Const.ExchangeOfSZA, "399001", 3, 2, 0, -1);
                         }
                         else
                         {
-                            stockQuote.RequestKLineData2(2, "399001", 4, 2, 0, -1 * 1440);
+                            stockQuote.RequestKLineData2(Const.ExchangeOfSZA, "399001", 4, 2, 0, -1 * 1440);
                         }
                     }
                 }
@@ -1497,11 +1497,11 @@ namespace BRITEZA.XTrend.Modules
                     bool add = false;
                     switch (Common.Custom.Data.SecurityExchange)
                     {
-                        case 1:
-                            add = Common.Custom.SecurityPlugs.Exists(sd => sd.SecurityExchange.Equals(1) && sd.SecurityID.Equals("000001"));
+                        case Const.ExchangeOfSHA:
+                            add = Common.Custom.SecurityPlugs.Exists(sd => sd.SecurityExchange.Equals(Const.ExchangeOfSHA) && sd.SecurityID.Equals("000001"));
                             break;
-                        case 2:
-                            add = Common.Custom.SecurityPlugs.Exists(sd => sd.SecurityExchange.Equals(2) && sd.SecurityID.Equals("399001"));
+                        case Const.ExchangeOfSZA:
+                            add = Common.Custom.SecurityPlugs.Exists(sd => sd.SecurityExchange.Equals(Const.ExchangeOfSZA) && sd.SecurityID.Equals("399001"));
                             break;
                         default:
                             break;
@@ -1516,26 +1516,26 @@ namespace BRITEZA.XTrend.Modules
                         {
                             switch (Common.Custom.Data.SecurityExchange)
                             {
-                                case 1:
-                                    Common.Custom.SecurityPlugs.Add(new SecurityData(1, "000001"));
+                                case Const.ExchangeOfSHA:
+                                    Common.Custom.SecurityPlugs.Add(new SecurityData(Const.ExchangeOfSHA, "000001"));
                                     if (kLineType == 1)
                                     {
-                                        stockQuote.RequestKLineData2(1, "000001", 3, 2, 0, -1);
+                                        stockQuote.RequestKLineData2(Const.ExchangeOfSHA, "000001", 3, 2, 0, -1);
                                     }
                                     else
                                     {
-                                        stockQuote.RequestKLineData(1, "000001", kLineType, 2, Custom.Data.SED.MarketOverview.OrigDate, OFFSET);
+                                        stockQuote.RequestKLineData(Const.ExchangeOfSHA, "000001", kLineType, 2, Custom.Data.SED.MarketOverview.OrigDate, OFFSET);
                                     }
                                     break;
-                                case 2:
-                                    Common.Custom.SecurityPlugs.Add(new SecurityData(2, "399001"));
+                                case Const.ExchangeOfSZA:
+                                    Common.Custom.SecurityPlugs.Add(new SecurityData(Const.ExchangeOfSZA, "399001"));
                                     if (kLineType == 1)
                                     {
-                                        stockQuote.RequestKLineData2(2, "399001", 3, 2, 0, -1);
+                                        stockQuote.RequestKLineData2(Const.ExchangeOfSZA, "399001", 3, 2, 0, -1);
                                     }
                                     else
                                     {
-                                        stockQuote.RequestKLineData(2, "399001", kLineType, 2, Custom.Data.SED.MarketOverview.OrigDate, OFFSET);
+                                        stockQuote.RequestKLineData(Const.ExchangeOfSZA, "399001", kLineType, 2, Custom.Data.SED.MarketOverview.OrigDate, OFFSET);
                                     }
                                     break;
                                 default:
@@ -1547,11 +1547,11 @@ namespace BRITEZA.XTrend.Modules
                     {
                         switch (Common.Custom.Data.SecurityExchange)
                         {
-                            case 1:
-                                Common.Custom.SecurityPlugs.RemoveAll(sd => sd.SecurityExchange.Equals(1) && sd.SecurityID.Equals("000001"));
+                            case Const.ExchangeOfSHA:
+                                Common.Custom.SecurityPlugs.RemoveAll(sd => sd.SecurityExchange.Equals(Const.ExchangeOfSHA) && sd.SecurityID.Equals("000001"));
                                 break;
-                            case 2:
-                                Common.Custom.SecurityPlugs.RemoveAll(sd => sd.SecurityExchange.Equals(2) && sd.SecurityID.Equals("399001"));
+                            case Const.ExchangeOfSZA:
+                                Common.Custom.SecurityPlugs.RemoveAll(sd => sd.SecurityExchange.Equals(Const.ExchangeOfSZA) && sd.SecurityID.Equals("399001"));
                                 break;
                             default:
                                 break;
@@ -1571,11 +1571,11 @@ namespace BRITEZA.XTrend.Modules
 
                 switch (Common.Custom.Data.SecurityExchange)
                 {
-                    case 1:
-                        plugs.Checked = Common.Custom.SecurityPlugs.Exists(sd => sd.SecurityExchange.Equals(1) && sd.SecurityID.Equals("000001"));
+                    case Const.ExchangeOfSHA:
+                        plugs.Checked = Common.Custom.SecurityPlugs.Exists(sd => sd.SecurityExchange.Equals(Const.ExchangeOfSHA) && sd.SecurityID.Equals("000001"));
                         break;
-                    case 2:
-                        plugs.Checked = Common.Custom.SecurityPlugs.Exists(sd => sd.SecurityExchange.Equals(2) && sd.SecurityID.Equals("399001"));
+                    case Const.ExchangeOfSZA:
+                        plugs.Checked = Common.Custom.SecurityPlugs.Exists(sd => sd.SecurityExchange.Equals(Const.ExchangeOfSZA) && sd.SecurityID.Equals("399001"));
                         break;
                     default:
                         break;
@@ -1787,7 +1787,7 @@ namespace BRITEZA.XTrend.Modules
                         // Shenzhen ones.
                         if (!indexFundType.ToString().EndsWith("Index"))
                             continue;
-                        if (Common.Custom.Data.SecurityExchange == 1)
+                        if (Common.Custom.Data.SecurityExchange == Const.ExchangeOfSHA)
                         {
                             if (indexFundType == IndexFundType.SMEIndex || indexFundType == IndexFundType.SZAIndex)
                                 continue;
@@ -1803,7 +1803,7 @@ namespace BRITEZA.XTrend.Modules
                         switch (indexFundType)
                         {
                             case IndexFundType.SMEIndex:
-                                if (Common.Custom.Data.SecurityExchange == 1)
+                                if (Common.Custom.Data.SecurityExchange == Const.ExchangeOfSHA)
                                     continue;
                                 buffer = "中小企业指数";
                                 break;
@@ -2303,7 +2303,7 @@ namespace BRITEZA.XTrend.Modules
                         // Securities on exchange 1's composite index, or whose code starts with 6,
                         // may use only BigIndex or SHAIndex. Others are moved off SHAIndex onto
                         // SZAIndex.
-                        if (Common.Custom.Data.SecurityID == "000001" && Common.Custom.Data.SecurityExchange == 1 || Common.Custom.Data.SecurityID.Substring(0, 1) == "6")
+                        if (Common.Custom.Data.SecurityID == "000001" && Common.Custom.Data.SecurityExchange == Const.ExchangeOfSHA || Common.Custom.Data.SecurityID.Substring(0, 1) == "6")
                         {
                             if (zszj.CurrentFundType != IndexFundType.BigIndex && zszj.CurrentFundType != IndexFundType.SHAIndex)
                                 zszj.CurrentFundType = IndexFundType.SHAIndex;
@@ -2566,7 +2566,7 @@ namespace BRITEZA.XTrend.Modules
                             if (type.ToString() == returns[1])
                             {
                                 ZSZJ zszj = new ZSZJ();
-                                if (Common.Custom.Data.SecurityID == "000001" && Common.Custom.Data.SecurityExchange == 1 || Common.Custom.Data.SecurityID.Substring(0, 1) == "6")
+                                if (Common.Custom.Data.SecurityID == "000001" && Common.Custom.Data.SecurityExchange == Const.ExchangeOfSHA || Common.Custom.Data.SecurityID.Substring(0, 1) == "6")
                                 {
                                     if (type != IndexFundType.BigIndex && type != IndexFundType.SHAIndex)
                                         zszj.CurrentFundType = IndexFundType.SHAIndex;

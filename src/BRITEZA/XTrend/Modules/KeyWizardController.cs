@@ -178,13 +178,13 @@ namespace BRITEZA.XTrend.Modules
                         commandChanged(this, new JEventArgs<string>(ki.ID));
                     }
                     break;
-                case 2:
+                case Const.ExchangeOfSZA:
                     if(securityChanged!=null)
                     {
                         securityChanged(this,new JEventArgs<SecurityData>(new SecurityData(ki.Exchange,ki.ID)));
                     }
                     break;
-                case 1:
+                case Const.ExchangeOfSHA:
                     if (securityChanged != null)
                     {
                         securityChanged(this, new JEventArgs<SecurityData>(new SecurityData(ki.Exchange, ki.ID)));

@@ -130,7 +130,7 @@ namespace BRITEZA.XTrend.Modules
             if (fillCounts < Custom.Data.SED.CurrentMarketData.Bids.Length - 1)
             {
                 //如果已经休市
-                if (Custom.Data[1].MarketOverview.Closed && !closedRetried)
+                if (Custom.Data[Const.ExchangeOfSHA].MarketOverview.Closed && !closedRetried)
                 {
                     closedRetried = true;
                     GetData();

@@ -133,20 +133,20 @@ namespace BRITEZA.XTrend.Modules
         /// </summary>
         private void rbtSH_Click(object sender, EventArgs e)
         {
-            this.industryRankView.MarketID = (byte)1;
-            this.marketActiveShareView.MarketID = (byte)1;
-            this.largeOrderView.MarketID = (byte)1;
-            this.highRatePromptView.MarketID = (byte)1;
+            this.industryRankView.MarketID = Const.ExchangeOfSHA;
+            this.marketActiveShareView.MarketID = Const.ExchangeOfSHA;
+            this.largeOrderView.MarketID = Const.ExchangeOfSHA;
+            this.highRatePromptView.MarketID = Const.ExchangeOfSHA;
             this.industryRankView.CurrentIndustryCode = string.Empty;
             this.OnRequest(null, new JEventArgs<Object>(this));
         }
 
         private void rbtSZ_Click(object sender, EventArgs e)
         {
-            this.industryRankView.MarketID = (byte)2;
-            this.marketActiveShareView.MarketID = (byte)2;
-            this.largeOrderView.MarketID = (byte)2;
-            this.highRatePromptView.MarketID = (byte)2;
+            this.industryRankView.MarketID = Const.ExchangeOfSZA;
+            this.marketActiveShareView.MarketID = Const.ExchangeOfSZA;
+            this.largeOrderView.MarketID = Const.ExchangeOfSZA;
+            this.highRatePromptView.MarketID = Const.ExchangeOfSZA;
             this.OnRequest(null, new JEventArgs<Object>(this));
         }
 

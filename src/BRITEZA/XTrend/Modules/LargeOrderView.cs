@@ -28,7 +28,7 @@ namespace BRITEZA.XTrend.Modules
         private DataGridViewCellStyle industryColumnStyle = new DataGridViewCellStyle();
         private DataGridViewCellStyle nameColumnStyle = new DataGridViewCellStyle();
 
-        private byte beforeMarketId = 1;
+        private byte beforeMarketId = BRITEZA.XTrend.Data.Const.ExchangeOfSHA;
         /// <summary>
         /// 市场ID
         /// </summary>
@@ -49,7 +49,7 @@ namespace BRITEZA.XTrend.Modules
             }
         }
 
-        private byte securityexchange = 1;
+        private byte securityexchange = BRITEZA.XTrend.Data.Const.ExchangeOfSHA;
 
         private TechAnalysisController techAnalysisController = null;
         [CreateNewAttribute]

@@ -52,7 +52,7 @@ namespace BRITEZA.XTrend.Modules
         /// <summary>
         /// 保存当前SH还是SZ
         /// </summary>
-        private byte currentExchange = 1; //sh
+        private byte currentExchange = Const.ExchangeOfSHA; //sh
 
         /// <summary>
         /// 市场ID号
@@ -223,7 +223,7 @@ namespace BRITEZA.XTrend.Modules
                 // Set the exchange before reloading, because InitDataGridView reads
                 // currentExchange inside the fetch. selectedIndex is left alone, so switching
                 // market keeps the chosen period.
-                this.currentExchange = 1;
+                this.currentExchange = Const.ExchangeOfSHA;
                 InitDataGridView(true);
             };
 
@@ -231,7 +231,7 @@ namespace BRITEZA.XTrend.Modules
             level2ExpertSearchItem.OnSZRadioButtonClick += delegate(object sender, EventArgs e)
             {
                 // 2 selects SZ. The same ordering rule applies as in the SH handler.
-                this.currentExchange = 2;
+                this.currentExchange = Const.ExchangeOfSZA;
                 InitDataGridView(true);
             };
             
