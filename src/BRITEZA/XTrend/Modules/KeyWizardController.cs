@@ -166,13 +166,13 @@ namespace BRITEZA.XTrend.Modules
             // notice.
             switch (ki.Exchange)
             {
-                case 254:
+                case KeyWizardItem.ExchangeOfGuide:
                     if (guideChanged != null)
                     {
                         guideChanged(this, new JEventArgs<string>(ki.ID));
                     }
                     break;
-                case 255:
+                case KeyWizardItem.ExchangeOfCommand:
                     if (commandChanged != null)
                     {
                         commandChanged(this, new JEventArgs<string>(ki.ID));
