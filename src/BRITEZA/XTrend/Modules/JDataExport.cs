@@ -12,7 +12,7 @@ namespace BRITEZA.XTrend.Modules
 		/// <summary>
 		/// Export's handlers; null until one is added.
 		/// </summary>
-		EventHandler ud=null;
+		EventHandler exportHandler=null;
 
 		/// <summary>
 		/// 构造函数
@@ -32,13 +32,13 @@ namespace BRITEZA.XTrend.Modules
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				ud+=value;
+				exportHandler+=value;
 			}
 
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				ud-=value;
+				exportHandler-=value;
 			}
 		}
 
@@ -89,8 +89,8 @@ namespace BRITEZA.XTrend.Modules
 		private void btnExport_Click(object sender, EventArgs e)
 		{
 			// No subscribers means the click does nothing; handlers get the button as sender.
-			if(ud!= null)
-				ud(sender ,e);
+			if(exportHandler!= null)
+				exportHandler(sender ,e);
 		}
 		/// <summary>
 		/// 设置文件类型
