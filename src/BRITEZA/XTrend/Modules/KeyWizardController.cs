@@ -166,25 +166,25 @@ namespace BRITEZA.XTrend.Modules
             // notice.
             switch (ki.Exchange)
             {
-                case 254:
+                case KeyWizardItem.ExchangeOfGuide:
                     if (guideChanged != null)
                     {
                         guideChanged(this, new JEventArgs<string>(ki.ID));
                     }
                     break;
-                case 255:
+                case KeyWizardItem.ExchangeOfCommand:
                     if (commandChanged != null)
                     {
                         commandChanged(this, new JEventArgs<string>(ki.ID));
                     }
                     break;
-                case 2:
+                case Const.ExchangeOfSZA:
                     if(securityChanged!=null)
                     {
                         securityChanged(this,new JEventArgs<SecurityData>(new SecurityData(ki.Exchange,ki.ID)));
                     }
                     break;
-                case 1:
+                case Const.ExchangeOfSHA:
                     if (securityChanged != null)
                     {
                         securityChanged(this, new JEventArgs<SecurityData>(new SecurityData(ki.Exchange, ki.ID)));
