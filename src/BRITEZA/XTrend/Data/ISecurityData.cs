@@ -64,7 +64,7 @@ namespace BRITEZA.XTrend.Data
         /// <summary>
         /// Constant exchange value, so every instance matches the same exchange in queue lookups.
         /// </summary>
-        public byte SecurityExchange { get { return 1; } }
+        public byte SecurityExchange { get { return Const.ExchangeOfSHA; } }
 
         public TopViewPeriod Period
         {
@@ -152,7 +152,7 @@ namespace BRITEZA.XTrend.Data
         /// <summary>
         /// Fixed exchange value shared by every instance.
         /// </summary>
-        public byte SecurityExchange { get { return 1; } }
+        public byte SecurityExchange { get { return Const.ExchangeOfSHA; } }
 
         public TopViewPeriod Period
         {
@@ -232,7 +232,7 @@ namespace BRITEZA.XTrend.Data
         /// <summary>
         /// Always the same exchange value, so lookups tell instances apart by code and period only.
         /// </summary>
-        public byte SecurityExchange { get { return 1; } }
+        public byte SecurityExchange { get { return Const.ExchangeOfSHA; } }
 
         public TopViewPeriod Period
         {
@@ -309,7 +309,7 @@ namespace BRITEZA.XTrend.Data
             }
         }
 
-        public byte SecurityExchange { get { return 1; } }
+        public byte SecurityExchange { get { return Const.ExchangeOfSHA; } }
 
         public TopViewPeriod Period
         {
@@ -385,7 +385,7 @@ namespace BRITEZA.XTrend.Data
             }
         }
 
-        public byte SecurityExchange { get { return 1; } }
+        public byte SecurityExchange { get { return Const.ExchangeOfSHA; } }
 
         public TopViewPeriod Period
         {
@@ -461,7 +461,7 @@ namespace BRITEZA.XTrend.Data
             }
         }
 
-        public byte SecurityExchange { get { return 1; } }
+        public byte SecurityExchange { get { return Const.ExchangeOfSHA; } }
 
         public TopViewPeriod Period
         {

@@ -78,7 +78,7 @@ namespace BRITEZA.XTrend.Data
         public byte SecurityExchange
         {
             // Always reports exchange 1, which equals Const.ExchangeOfSHA, whatever security ID is held.
-            get { return 1; }
+            get { return Const.ExchangeOfSHA; }
         }
 
         #endregion

@@ -104,13 +104,13 @@ namespace BRITEZA.XTrend.GDI
             // whatever it last held.
             if (!Common.Custom.Data.SED.CurrentStaticInfo.IsIndex)
             {
-                areaBigTypeStatList = Common.Custom.Data.SED.AreaBigTypeStatDataList[(byte)1, Common.Custom.Data.SecurityID, period].GetAreaBigTypeStatLineData().Items;
+                areaBigTypeStatList = Common.Custom.Data.SED.AreaBigTypeStatDataList[Const.ExchangeOfSHA, Common.Custom.Data.SecurityID, period].GetAreaBigTypeStatLineData().Items;
             }
             else
             {
                 // Index statistics are always read for the fixed code "000001", whatever index is
                 // shown.
-                indexAreaTypeStatList = Common.Custom.Data.SED.IndexAreaTypeStatDataList[(byte)1, TopViewItems.IndexID, period].GetIndexAreaTypeStatLineData().Items;
+                indexAreaTypeStatList = Common.Custom.Data.SED.IndexAreaTypeStatDataList[Const.ExchangeOfSHA, TopViewItems.IndexID, period].GetIndexAreaTypeStatLineData().Items;
             }
 
             // Without a selected zone (Zone < 0), the range is the single bar at Current.

@@ -163,7 +163,7 @@ namespace BRITEZA.XTrend.GDI
             stkRow.PERadio = jdata.Calc.GetPERadio(pk.SecurityExchange, pk.SecurityID);
 
             // For exchange 1 and STOCKB only, the P/E from Calc is multiplied by a fixed 6.8.
-            if (pk.SecurityExchange == 1 && Custom.Data[pk.SecurityExchange].StaticInfoList[pk.SecurityID].InstrumentType == InstrumentType.STOCKB)
+            if (pk.SecurityExchange == Const.ExchangeOfSHA && Custom.Data[pk.SecurityExchange].StaticInfoList[pk.SecurityID].InstrumentType == InstrumentType.STOCKB)
             {
                 stkRow.PERadio = stkRow.PERadio * 6.8f;
             }

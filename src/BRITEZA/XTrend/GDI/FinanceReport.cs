@@ -47,7 +47,7 @@ namespace BRITEZA.XTrend.GDI
    float pe = sc.GetPERadio(exchange, code); 
    if (pe > 0) 
    { 
-    if (exchange == 1) 
+    if (exchange == Const.ExchangeOfSHA) 
     { 
      // For exchange 1 only, a bond instrument has its ratio multiplied by 6.8 before display.
      if (Data[exchange].StaticInfoList[code].InstrumentType == InstrumentType.Bond) 

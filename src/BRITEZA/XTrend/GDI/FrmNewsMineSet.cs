@@ -295,19 +295,19 @@ namespace BRITEZA.XTrend.GDI
                 // not null, empties the marker items.
                 if (newsMine.EOrS == ExchangeOrStock.Exchange)
                 {
-                    Custom.Data[1].KDataList[1, "000001"].NewsMineItem = new float[0];
-                    Custom.Data[2].KDataList[2, "399001"].NewsMineItem = new float[0];
+                    Custom.Data[Const.ExchangeOfSHA].KDataList[Const.ExchangeOfSHA, "000001"].NewsMineItem = new float[0];
+                    Custom.Data[Const.ExchangeOfSZA].KDataList[Const.ExchangeOfSZA, "399001"].NewsMineItem = new float[0];
                 }
                 else
                 {
                     // A stock marker's security is looked up in Data[1] first, and only if absent
                     // there is it taken from Data[2], which then has to hold it.
-                    if (Custom.Data[1].KDataList[1, newsMine.SecurityID] != null)
+                    if (Custom.Data[Const.ExchangeOfSHA].KDataList[Const.ExchangeOfSHA, newsMine.SecurityID] != null)
                     {
-                        Custom.Data[1].KDataList[1, newsMine.SecurityID].NewsMineItem = new float[0];
+                        Custom.Data[Const.ExchangeOfSHA].KDataList[Const.ExchangeOfSHA, newsMine.SecurityID].NewsMineItem = new float[0];
                     }
                     else
-                        Custom.Data[2].KDataList[2, newsMine.SecurityID].NewsMineItem = new float[0];
+                        Custom.Data[Const.ExchangeOfSZA].KDataList[Const.ExchangeOfSZA, newsMine.SecurityID].NewsMineItem = new float[0];
                 }
             }
             //设置分时新闻地雷可见性
@@ -316,17 +316,17 @@ namespace BRITEZA.XTrend.GDI
                 // Intraday markers are reset by the same rules as the K-line pass above.
                 if (newsMine.EOrS == ExchangeOrStock.Exchange)
                 {
-                    Custom.Data[1].KDataList[1, "000001"].NewsMineItem = new float[0];
-                    Custom.Data[2].KDataList[2, "399001"].NewsMineItem = new float[0];
+                    Custom.Data[Const.ExchangeOfSHA].KDataList[Const.ExchangeOfSHA, "000001"].NewsMineItem = new float[0];
+                    Custom.Data[Const.ExchangeOfSZA].KDataList[Const.ExchangeOfSZA, "399001"].NewsMineItem = new float[0];
                 }
                 else
                 {
-                    if (Custom.Data[1].KDataList[1, newsMine.SecurityID] != null)
+                    if (Custom.Data[Const.ExchangeOfSHA].KDataList[Const.ExchangeOfSHA, newsMine.SecurityID] != null)
                     {
-                        Custom.Data[1].KDataList[1, newsMine.SecurityID].NewsMineItem = new float[0];
+                        Custom.Data[Const.ExchangeOfSHA].KDataList[Const.ExchangeOfSHA, newsMine.SecurityID].NewsMineItem = new float[0];
                     }
                     else
-                        Custom.Data[2].KDataList[2, newsMine.SecurityID].NewsMineItem = new float[0];
+                        Custom.Data[Const.ExchangeOfSZA].KDataList[Const.ExchangeOfSZA, newsMine.SecurityID].NewsMineItem = new float[0];
                 }
             }
             // The lists are cleared only after both loops have walked them. Clearing first would

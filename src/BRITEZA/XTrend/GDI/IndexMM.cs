@@ -16,12 +16,12 @@ namespace BRITEZA.XTrend.GDI
 			SecurityStaticInfo securityStaticInfo = new SecurityStaticInfo();
 			switch(Custom.Data.SecurityExchange)
 			{
-				case 1:
-					minuteData = Custom.Data.SED.MinuteDataList[1,"000001"];
+				case Const.ExchangeOfSHA:
+					minuteData = Custom.Data.SED.MinuteDataList[Const.ExchangeOfSHA,"000001"];
 					securityStaticInfo = Custom.Data.SED.StaticInfoList["000001"];
 					break;
-				case 2:
-					minuteData = Custom.Data.SED.MinuteDataList[2,"399001"];
+				case Const.ExchangeOfSZA:
+					minuteData = Custom.Data.SED.MinuteDataList[Const.ExchangeOfSZA,"399001"];
 					securityStaticInfo = Custom.Data.SED.StaticInfoList["399001"];
 					break;
 			}

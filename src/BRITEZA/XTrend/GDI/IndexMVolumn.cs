@@ -12,11 +12,11 @@ namespace BRITEZA.XTrend.GDI
 			MinuteData minuteData = new MinuteData();
 			switch(Custom.Data.SecurityExchange)
 			{
-				case 1:
-					minuteData = Custom.Data.SED.MinuteDataList[1,"000001"];
+				case Const.ExchangeOfSHA:
+					minuteData = Custom.Data.SED.MinuteDataList[Const.ExchangeOfSHA,"000001"];
 					break;
-				case 2:
-					minuteData = Custom.Data.SED.MinuteDataList[2,"399001"];
+				case Const.ExchangeOfSZA:
+					minuteData = Custom.Data.SED.MinuteDataList[Const.ExchangeOfSZA,"399001"];
 					break;
 			}
 			int nVolumn =0,nAmount = 0;

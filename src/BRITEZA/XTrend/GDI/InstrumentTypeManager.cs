@@ -170,11 +170,11 @@ namespace BRITEZA.XTrend.GDI
             byte securityExchange = 0;
             if (text.Contains("上证"))
             {
-                securityExchange = 1;
+                securityExchange = Const.ExchangeOfSHA;
             }
             if (text.Contains("深证"))
             {
-                securityExchange = 2;
+                securityExchange = Const.ExchangeOfSZA;
 
             }
 

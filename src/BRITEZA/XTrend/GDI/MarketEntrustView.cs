@@ -35,7 +35,7 @@ namespace BRITEZA.XTrend.GDI
             };
         }
 
-        private byte securityexchange = 1;
+        private byte securityexchange = Const.ExchangeOfSHA;
         public byte SecurityExchange
         {
             get

@@ -16,7 +16,7 @@ namespace BRITEZA.XTrend.GDI
         private BRITEZA.XTrend.Controls.JVScrollBar jvScrollBar1;
         private System.ComponentModel.IContainer components = null;
         private int preCount = 0;
-        private Byte securityexchange = 1;//证券类型，上证或深证
+        private Byte securityexchange = Const.ExchangeOfSHA;//证券类型，上证或深证
         private string securityID = "";//证券代码
         public MarketPriceEntrustView()
         {

@@ -25,7 +25,7 @@ namespace BRITEZA.XTrend.GDI
         {
             // For exchange 2 only the 20-pixel title strip and a centred "not available" notice
             // are drawn, and the base drawing and rank lookup are skipped.
-            if (SED.SecurityExchange == 2)
+            if (SED.SecurityExchange == Const.ExchangeOfSZA)
             {
                 DrawRectangle(new RectangleF(bounds.X, bounds.Y, bounds.Width, 20), Style.ForeColor, DrawMode.Fill, g);
                 DrawString("当前不可用", bounds.X + (bounds.Width - g.MeasureString("当前不可用", Style.DefaultFont).Width) / 2f, bounds.Y + 20 + (bounds.Height - 20) / 2, StringAlignment.Near, Style.TagColor, Style.DefaultFont, g);

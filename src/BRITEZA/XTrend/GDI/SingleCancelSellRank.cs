@@ -17,7 +17,7 @@ namespace BRITEZA.XTrend.GDI
         {
             // Exchange code 2 gets a placeholder instead of the ranking; the base drawing and the
             // header are skipped entirely for it.
-            if (Data.SED.SecurityExchange == 2)
+            if (Data.SED.SecurityExchange == Const.ExchangeOfSZA)
             {
                 this.DrawRectangle(new RectangleF(bounds.X, bounds.Y, bounds.Width, 20), Style.ForeColor, DrawMode.Transparent, g);
 

@@ -34,12 +34,12 @@ namespace BRITEZA.XTrend.GDI
 
         public static HolderTypeStatLineData HolderTypeStats(TopViewPeriod period)
         {
-            return Data.SED.HolderTypeStatDataList[1, Data.SecurityID, period].GetHolderTypeStatLineData();
+            return Data.SED.HolderTypeStatDataList[Const.ExchangeOfSHA, Data.SecurityID, period].GetHolderTypeStatLineData();
         }
 
         public static IList<IndexHolderTypeStat> IndexHolderTypeStats(TopViewPeriod period)
         {
-            return Data.SED.IndexHolderTypeStatDataList[1, IndexID, period].GetIndexHolderTypeStatLineData().Items;
+            return Data.SED.IndexHolderTypeStatDataList[Const.ExchangeOfSHA, IndexID, period].GetIndexHolderTypeStatLineData().Items;
         }
 
         /// <summary>
@@ -151,12 +151,12 @@ namespace BRITEZA.XTrend.GDI
             float[] values;
             if (SED.CurrentStaticInfo.IsIndex)
             {
-                IList<IndexTopViewData> items = SED.IndexTopViewDataList[1, TopViewItems.IndexID, period].GetIndexTopViewDataLineData().Items;
+                IList<IndexTopViewData> items = SED.IndexTopViewDataList[Const.ExchangeOfSHA, TopViewItems.IndexID, period].GetIndexTopViewDataLineData().Items;
                 values = AlignByTradeDate(items, i => i.ReportDate, i => i.NetInflow, 0);
             }
             else
             {
-                IList<StockTopViewData> items = SED.StockTopViewDataList[1, Data.SecurityID, period].GetStockTopViewDataLineData().Items;
+                IList<StockTopViewData> items = SED.StockTopViewDataList[Const.ExchangeOfSHA, Data.SecurityID, period].GetStockTopViewDataLineData().Items;
                 values = AlignByTradeDate(items, i => i.ReportDate, i => i.NetInflow, 0);
             }
             return new Series[] { new Series("主力净流入", Style.UpColor, values, true) };
@@ -261,7 +261,7 @@ namespace BRITEZA.XTrend.GDI
             if (!TopViewItems.GetInterval(DrawStatus, LabelIndex, out beginDate, out endDate))
                 return items;
             TopViewPeriod period = TopViewItems.GetPeriod(TopViewPeriod.Day);
-            IList<AreaTypeStat> stats = SED.AreaTypeStatDataList[1, Data.SecurityID, period].GetAreaTypeStatLineData().Items;
+            IList<AreaTypeStat> stats = SED.AreaTypeStatDataList[Const.ExchangeOfSHA, Data.SecurityID, period].GetAreaTypeStatLineData().Items;
             IList<ChuQuan> chuQuanItems = TopViewItems.HolderTypeStats(period).ChuQuanItems;
             foreach (KeyValuePair<string, List<AreaTypeStat>> g in TopViewItems.GroupByType(stats, i => i.AreaName, i => i.ReportDate))
             {
