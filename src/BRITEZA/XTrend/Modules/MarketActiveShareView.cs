@@ -41,7 +41,7 @@ namespace BRITEZA.XTrend.Modules
         /// <summary>
         /// Market whose rows are currently in dt. It starts at 1 to match securityexchange.
         /// </summary>
-        private Byte beforeMarketId = 1;
+        private Byte beforeMarketId = Const.ExchangeOfSHA;
 
         [CreateNew]
         public TechAnalysisController TechAnalysisController
@@ -68,7 +68,7 @@ namespace BRITEZA.XTrend.Modules
         private DataGridViewCellStyle industryColumnStyle = new DataGridViewCellStyle();
         private DataGridViewCellStyle nameColumnStyle = new DataGridViewCellStyle();
 
-        private byte securityexchange = 1;
+        private byte securityexchange = Const.ExchangeOfSHA;
 
         public MarketActiveShareView()
         {

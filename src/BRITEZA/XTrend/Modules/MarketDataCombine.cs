@@ -58,7 +58,7 @@ namespace BRITEZA.XTrend.Modules
                 marketReportChart.DoubleClick -= new EventHandler(this.Chart_DoubleClick);
                
           
-                if (e.Data.SecurityExchange == 1)
+                if (e.Data.SecurityExchange == Const.ExchangeOfSHA)
                 {
                     marketReportChart.DoubleClick -= new EventHandler(this.Chart_DoubleClick);
                 }
@@ -90,7 +90,7 @@ namespace BRITEZA.XTrend.Modules
 
                 OnRequest(null, new JEventArgs<object>(this));
             };
-            if (Custom.Data.SED.StaticInfoList.SecurityExchange == 1)
+            if (Custom.Data.SED.StaticInfoList.SecurityExchange == Const.ExchangeOfSHA)
             {
                 marketReportChart.DoubleClick -= new EventHandler(this.Chart_DoubleClick);
             }
@@ -350,7 +350,7 @@ namespace BRITEZA.XTrend.Modules
                     {
 
                         // Only exchange 1 is offered the holdings tab.
-                        if (Custom.Data.SecurityExchange == 1)
+                        if (Custom.Data.SecurityExchange == Const.ExchangeOfSHA)
                         {
                             tbMarketData.Items = new string[] { "笔", "价", "财", "指", "筹", "统", "仓", "快赢" };
                           }
@@ -571,7 +571,7 @@ namespace BRITEZA.XTrend.Modules
            
             // Exchange 1 never gets this handler attached; this return also covers a call made
             // while the security is switching.
-            if (Custom.Data.SecurityExchange == 1) return;
+            if (Custom.Data.SecurityExchange == Const.ExchangeOfSHA) return;
 
             int index = 0;
             float postPrice = 0;

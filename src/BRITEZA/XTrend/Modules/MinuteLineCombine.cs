@@ -533,18 +533,18 @@ public class MinuteLineCombine : JStockView<MChart> {
 				// The index overlay depends on the exchange: 000001 for exchange 1 and 399001 for
 				// exchange 2. Other exchanges get no index overlay.
 				switch (Custom.Data.SecurityExchange) {
-					case 1:
+					case Const.ExchangeOfSHA:
 						exist = Custom.SecurityPlugs.Exists(
 						delegate(SecurityData sd) {
-							return sd.SecurityExchange.Equals((byte)1) && sd.SecurityID.Equals("000001");
+							return sd.SecurityExchange.Equals(Const.ExchangeOfSHA) && sd.SecurityID.Equals("000001");
 						}
 					);
 						DataChart.Draw();
 						break;
-					case 2:
+					case Const.ExchangeOfSZA:
 						exist = Custom.SecurityPlugs.Exists(
 							delegate(SecurityData sd) {
-								return sd.SecurityExchange.Equals((byte)2) && sd.SecurityID.Equals("399001");
+								return sd.SecurityExchange.Equals(Const.ExchangeOfSZA) && sd.SecurityID.Equals("399001");
 							}
 						);
 						DataChart.Draw();
@@ -558,31 +558,31 @@ public class MinuteLineCombine : JStockView<MChart> {
 						MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					else {
 						switch (Custom.Data.SecurityExchange) {
-							case 1:
-								Custom.SecurityPlugs.Add(new SecurityData(1, "000001"));
+							case Const.ExchangeOfSHA:
+								Custom.SecurityPlugs.Add(new SecurityData(Const.ExchangeOfSHA, "000001"));
 
-								stockQuote.RequestMinuteData(1, "000001", DataChart.TradeDate);
+								stockQuote.RequestMinuteData(Const.ExchangeOfSHA, "000001", DataChart.TradeDate);
 								DataChart.Draw();
 								break;
-							case 2:
-								Custom.SecurityPlugs.Add(new SecurityData(2, "399001"));
+							case Const.ExchangeOfSZA:
+								Custom.SecurityPlugs.Add(new SecurityData(Const.ExchangeOfSZA, "399001"));
 
-								stockQuote.RequestMinuteData(2, "399001", DataChart.TradeDate);
+								stockQuote.RequestMinuteData(Const.ExchangeOfSZA, "399001", DataChart.TradeDate);
 								DataChart.Draw();
 								break;
 						}
 					}
 				} else {
 					switch (Custom.Data.SecurityExchange) {
-						case 1:
+						case Const.ExchangeOfSHA:
 							Custom.SecurityPlugs.RemoveAll(delegate(SecurityData sd) {
-								return sd.SecurityExchange.Equals((byte)1) && sd.SecurityID.Equals("000001");
+								return sd.SecurityExchange.Equals(Const.ExchangeOfSHA) && sd.SecurityID.Equals("000001");
 							});
 							DataChart.Draw();
 							break;
-						case 2:
+						case Const.ExchangeOfSZA:
 							Custom.SecurityPlugs.RemoveAll(delegate(SecurityData sd) {
-								return sd.SecurityExchange.Equals((byte)2) && sd.SecurityID.Equals("399001");
+								return sd.SecurityExchange.Equals(Const.ExchangeOfSZA) && sd.SecurityID.Equals("399001");
 							});
 							DataChart.Draw();
 							break;
@@ -591,18 +591,18 @@ public class MinuteLineCombine : JStockView<MChart> {
 			});
 
 			switch (Custom.Data.SecurityExchange) {
-				case 1:
+				case Const.ExchangeOfSHA:
 					tsmi3.Checked = Custom.SecurityPlugs.Exists(
 					delegate(SecurityData sd) {
-						return sd.SecurityExchange.Equals((byte)1) && sd.SecurityID.Equals("000001");
+						return sd.SecurityExchange.Equals(Const.ExchangeOfSHA) && sd.SecurityID.Equals("000001");
 					}
 					);
 					DataChart.Draw();
 					break;
-				case 2:
+				case Const.ExchangeOfSZA:
 					tsmi3.Checked = Custom.SecurityPlugs.Exists(
 						delegate(SecurityData sd) {
-							return sd.SecurityExchange.Equals((byte)2) && sd.SecurityID.Equals("399001");
+							return sd.SecurityExchange.Equals(Const.ExchangeOfSZA) && sd.SecurityID.Equals("399001");
 						}
 					);
 					DataChart.Draw();

@@ -186,7 +186,7 @@ namespace BRITEZA.XTrend.Modules
                         }
                         // The index series is requested once per load and is the "+ 1" in
                         // rowCount.
-                        stockQuote.RequestKLineData(1, "000300", 1, 2, lastTradeDate, -1000000);
+                        stockQuote.RequestKLineData(Const.ExchangeOfSHA, "000300", 1, 2, lastTradeDate, -1000000);
                     }
                     jDataGridView.DataSource = new DataView(dt);
                     // Column 1 holds the row's Guid, which the remove and clear commands parse,
@@ -260,7 +260,7 @@ namespace BRITEZA.XTrend.Modules
                     // latest close.
                     bool isSelectedInTheStage = (dr[8].ToString() == "是" ? true : false);
                     //通过选入日期不能找到沪深300的履历，找离该日期最近的交易日期的数据
-                    KLineData data = KLineDataManager.ReadKLineData(new SecurityData((byte)1, "000300"), 1);
+                    KLineData data = KLineDataManager.ReadKLineData(new SecurityData(Const.ExchangeOfSHA, "000300"), 1);
                     float shenIndexSum = 0;
                     if (null != data)
                     {

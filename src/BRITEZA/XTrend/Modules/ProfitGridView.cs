@@ -108,9 +108,9 @@ namespace BRITEZA.XTrend.Modules {
                     // Only these two names set a code: the first gives 1 and the second gives 2.
                     // Any other text leaves exchange as it was.
                     if (temp_exchange.ToString() == "上海证券交易所") {
-                        this.exchange = 1;
+                        this.exchange = Const.ExchangeOfSHA;
                     } else if (temp_exchange.ToString() == "深圳证券交易所") {
-                        this.exchange = 2;
+                        this.exchange = Const.ExchangeOfSZA;
                     }
                 }
             }
@@ -124,9 +124,9 @@ namespace BRITEZA.XTrend.Modules {
                     if (temp_secId != DBNull.Value && temp_exchange != DBNull.Value && temp_secId != null && null != temp_exchange) {
                         securityId = Convert.ToString(temp_secId);
                         if (temp_exchange.ToString() == "上海证券交易所") {
-                            this.exchange = 1;
+                            this.exchange = Const.ExchangeOfSHA;
                         } else if (temp_exchange.ToString() == "深圳证券交易所") {
-                            this.exchange = 2;
+                            this.exchange = Const.ExchangeOfSZA;
                         }
                     }
                     // This runs even when the cells are empty, so it uses the security tracked
@@ -169,9 +169,9 @@ namespace BRITEZA.XTrend.Modules {
                     if (temp_secId != DBNull.Value && temp_exchange != DBNull.Value && temp_secId != null && null != temp_exchange) {
                         securityId = Convert.ToString(temp_secId);
                         if (temp_exchange.ToString() == "上海证券交易所") {
-                            this.exchange = 1;
+                            this.exchange = Const.ExchangeOfSHA;
                         } else if (temp_exchange.ToString() == "深圳证券交易所") {
-                            this.exchange = 2;
+                            this.exchange = Const.ExchangeOfSZA;
                         }
                     }
                 }

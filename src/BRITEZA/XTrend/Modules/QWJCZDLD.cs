@@ -35,7 +35,7 @@ namespace BRITEZA.XTrend.Modules
             InitializeComponent();
             // 先看当前证券所在的市场
             byte exchange = Custom.Data.SecurityExchange;
-            cbMarket.SelectedIndex = exchange == 2 ? 1 : 0;
+            cbMarket.SelectedIndex = exchange == Const.ExchangeOfSZA ? 1 : 0;
             cbMarket.SelectedIndexChanged += delegate { if (!suppress) Request(); };
         }
 
@@ -87,7 +87,7 @@ namespace BRITEZA.XTrend.Modules
         public void ShowData(QWJCData data)
         {
             byte exchange = data.SecurityExchange;
-            if (exchange == 1 || exchange == 2)
+            if (exchange == Const.ExchangeOfSHA || exchange == Const.ExchangeOfSZA)
             {
                 if (cbMarket.SelectedIndex != exchange - 1)
                 {

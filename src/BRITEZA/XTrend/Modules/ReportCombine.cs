@@ -36,7 +36,7 @@ namespace BRITEZA.XTrend.Modules
 			// Keeps the chart title in step when the shared category changes elsewhere.
 			Common.Custom.Data.CategoryChanged += delegate { DataChart.ChangeTitleMessage(); };
 			
-			DataChart.SecurityExchange = (byte)1;
+			DataChart.SecurityExchange = Const.ExchangeOfSHA;
 			DataChart.Selected += new EventHandler(DataChart_Selected);
 			DataChart.DCSelected += new EventHandler(DataChart_DCSelected);
 			DataChart.PagiNationChanged += new EventHandler<PagiNationEventArgs>(DataChart_PagiNationChanged);

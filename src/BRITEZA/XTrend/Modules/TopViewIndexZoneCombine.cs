@@ -20,7 +20,7 @@ namespace BRITEZA.XTrend.Modules
     [SmartPart]
     public partial class TopViewIndexZoneCombine : UserControl
     {
-        private const byte HQ = 1;
+        private const byte HQ = Const.ExchangeOfSHA;
 
         private RemotingService remoting = null;
 
@@ -62,7 +62,7 @@ namespace BRITEZA.XTrend.Modules
             // Statistics are fetched only when SecurityExchange is 1 and the current security is
             // an index. Any other security gets no fetch and keeps whatever the charts already
             // hold.
-            if (Custom.Data.SecurityExchange == 1 && Custom.Data[HQ].CurrentStaticInfo.IsIndex)
+            if (Custom.Data.SecurityExchange == Const.ExchangeOfSHA && Custom.Data[HQ].CurrentStaticInfo.IsIndex)
             {
                 TopViewPeriod period;
                 switch (Custom.Data.SED.CurrentKData.Periods)

@@ -21,7 +21,7 @@ namespace BRITEZA.XTrend.Modules
         /// Exchange passed to Custom.Data for every Exist and Add in GetTopViewData; changing
         /// it changes which cached lists are checked and filled.
         /// </summary>
-        private const byte ShanghaiExchange = 1;
+        private const byte ShanghaiExchange = Const.ExchangeOfSHA;
         #endregion
 
         #region Constructors
@@ -111,7 +111,7 @@ namespace BRITEZA.XTrend.Modules
             {
                 case 0:
                     if (Custom.Data.SED.CurrentStaticInfo.IsIndex) return;
-                    if (Custom.Data.SecurityExchange != 1) return;
+                    if (Custom.Data.SecurityExchange != Const.ExchangeOfSHA) return;
 
                     Common.Action action1 = null;
                     Common.Action action2 = null;

@@ -76,8 +76,8 @@ namespace BRITEZA.XTrend.Modules.QuickWin
             InitializeComponent();
             progressBar1.Visible = false;
             dt_Sel.Value = DateTime.Now;
-            label1.Text = Custom.Data[1].MarketOverview.OrigDate.ToString();
-            label1.Text = Data.Functions.Convert(Custom.Data[1].MarketOverview.OrigDate, "-");    
+            label1.Text = Custom.Data[Const.ExchangeOfSHA].MarketOverview.OrigDate.ToString();
+            label1.Text = Data.Functions.Convert(Custom.Data[Const.ExchangeOfSHA].MarketOverview.OrigDate, "-");    
             markettype = 1;
             // Style must be set before AddCol, because AddCol builds the columns from datalist and
             // only the Style setter assigns it. Without this, AddCol would loop over a null array.
