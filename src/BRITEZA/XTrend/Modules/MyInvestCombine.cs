@@ -182,11 +182,11 @@ namespace BRITEZA.XTrend.Modules
                         {
                             byte exchange = Convert.ToByte(dr[4]);
                             string id = Convert.ToString(dr[2]);
-                            stockQuote.RequestKLineData(exchange, id, 1, 2, lastTradeDate, -1000000);
+                            stockQuote.RequestKLineData(exchange, id, KLineRequestType.KC_DAY_CLOSE, 2, lastTradeDate, -1000000);
                         }
                         // The index series is requested once per load and is the "+ 1" in
                         // rowCount.
-                        stockQuote.RequestKLineData(Const.ExchangeOfSHA, "000300", 1, 2, lastTradeDate, -1000000);
+                        stockQuote.RequestKLineData(Const.ExchangeOfSHA, "000300", KLineRequestType.KC_DAY_CLOSE, 2, lastTradeDate, -1000000);
                     }
                     jDataGridView.DataSource = new DataView(dt);
                     // Column 1 holds the row's Guid, which the remove and clear commands parse,
@@ -223,7 +223,7 @@ namespace BRITEZA.XTrend.Modules
             {
                 if (e.Data.Count > 0)
                 {
-                    KLineDataManager.SaveSingleKLineData(e.Data, (byte)1);
+                    KLineDataManager.SaveSingleKLineData(e.Data, KLineRequestType.KC_DAY_CLOSE);
                 }
             }
             //如果所有的请求数据已经接受完毕
@@ -260,7 +260,7 @@ namespace BRITEZA.XTrend.Modules
                     // latest close.
                     bool isSelectedInTheStage = (dr[8].ToString() == "是" ? true : false);
                     //通过选入日期不能找到沪深300的履历，找离该日期最近的交易日期的数据
-                    KLineData data = KLineDataManager.ReadKLineData(new SecurityData(Const.ExchangeOfSHA, "000300"), 1);
+                    KLineData data = KLineDataManager.ReadKLineData(new SecurityData(Const.ExchangeOfSHA, "000300"), KLineRequestType.KC_DAY_CLOSE);
                     float shenIndexSum = 0;
                     if (null != data)
                     {
@@ -304,7 +304,7 @@ namespace BRITEZA.XTrend.Modules
                         }
                     }
 
-                    KLineData kd = KLineDataManager.ReadKLineData(new SecurityData(exchange, id), 1);
+                    KLineData kd = KLineDataManager.ReadKLineData(new SecurityData(exchange, id), KLineRequestType.KC_DAY_CLOSE);
                     if (null != kd)
                     {
                         // The stock's gain starts as the index gain. In the branch where the stock
