@@ -44,9 +44,11 @@ namespace BRITEZA.XTrend.FS.Core
 			bool sceneSaved = false;
 			try
 			{
-				// Cache key, "ns_idx"; results are stored under ns plus the variable name, so this
-				// hits only when the result variable shares the indicator's name.
-				string seed = ns + "_" + idx;
+				// Cache key, "ns_idx" then the parameters and the date offset; results are stored under
+				// ns plus the variable name and the same suffix, so this hits only when the result
+				// variable shares the indicator's name and was computed with the same parameters.
+				string paraSeed = "\n" + (paracustomList == null ? "" : GetParaString(paracustomList)) + dateoffset;
+				string seed = ns + "_" + idx + paraSeed;
 
 				//声明内存
 				foreach (var i in Globals.NsToIDXTable[ns][idx].Idxes)
@@ -238,8 +240,8 @@ namespace BRITEZA.XTrend.FS.Core
 				foreach (var i in Globals.NsToIDXTable[ns][idx].Idxes)
 				{
 					// Only result variables are copied into the global cache, keyed "ns_" plus the
-					// variable name; Dictionary.Add throws if that key already exists, so
-					// cleanAllList must run between recomputations.
+					// variable name plus the parameters and date offset; Dictionary.Add throws if that
+					// key already exists, so cleanAllList must run between recomputations.
 					if (i.Value.IdxType == DeclareKind.ResK)
 					{
 						List<object> tempList = new List<object>();
@@ -247,7 +249,7 @@ namespace BRITEZA.XTrend.FS.Core
 						{
 							tempList.Add(i.Value.TempValList[j]);
 						}
-						Globals.valList.Add(ns + "_" + i.Key, tempList);
+						Globals.valList.Add(ns + "_" + i.Key + paraSeed, tempList);
 					}
 					// Every slot is emptied, so the next call starts from empty lists.
 					i.Value.TempValList.Clear();
