@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using BRITEZA.RENRILIN.Remoting;
 
@@ -192,6 +193,7 @@ namespace BRITEZA.XTrend.FS.Core
                     try
                     {
                     BinaryFormatter bf = new BinaryFormatter();
+                    bf.Binder = new IdxFileBinder();
 
 
                     IndexFileInfo idxfile = bf.Deserialize(filestream) as IndexFileInfo;
@@ -299,6 +301,7 @@ namespace BRITEZA.XTrend.FS.Core
                     try
                     {
                     BinaryFormatter bf = new BinaryFormatter();
+                    bf.Binder = new IdxFileBinder();
                     idxfile = bf.Deserialize(fileStream) as IndexFileInfo;
 
                     fileStream.Close();
@@ -350,5 +353,18 @@ namespace BRITEZA.XTrend.FS.Core
             set { idb = value; }
         }
         #endregion
+
+        /// <summary>
+        /// 指标文件只含 IndexFileInfo 和它的两个列表，其他类型不载入
+        /// </summary>
+        sealed class IdxFileBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                foreach (Type type in new Type[] { typeof(IndexFileInfo), typeof(List<string>), typeof(List<double>) })
+                    if (type.FullName == typeName) return type;
+                throw new SerializationException(typeName);
+            }
+        }
     }
 }
