@@ -67,9 +67,9 @@ namespace BRITEZA.RENRILIN.FS.SLNCore
             // one-character ones.
             tokenList.Add(",", TokenType.COMMA);
             tokenList.Add(";", TokenType.SEMI);
-            // "+" and "&" map to the same token type, so the parser cannot tell them apart after
-            // lexing.
-            tokenList.Add("+", TokenType.AND);
+            // "+" maps to PLUS and "&" to AND, so the parser can tell addition from the logical
+            // AND after lexing.
+            tokenList.Add("+", TokenType.PLUS);
             tokenList.Add("-", TokenType.MINUS);
             tokenList.Add("*", TokenType.MUL);
             tokenList.Add("/", TokenType.DIV);

@@ -51,9 +51,9 @@ namespace BRITEZA.XTrend.FS.Core
             tokenList["FALSE"] = TokenType.FALSE;
             tokenList[","] = TokenType.COMMA;
             tokenList[";"] = TokenType.SEMI;
-            // "+" is mapped to TokenType.AND, the same token as "&", so the two cannot be told
+            // "+" is mapped to TokenType.PLUS and "&" to TokenType.AND, so the two can be told
             // apart after lookup.
-            tokenList["+"] = TokenType.AND;
+            tokenList["+"] = TokenType.PLUS;
             tokenList["-"] = TokenType.MINUS;
             tokenList["*"] = TokenType.MUL;
             tokenList["/"] = TokenType.DIV;
