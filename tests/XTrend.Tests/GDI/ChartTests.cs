@@ -108,6 +108,26 @@ namespace XTrend.Tests.GDI
         }
 
         [Fact]
+        public void OXChartCountsItsBarsBackFromTheChosenEndDate()
+        {
+            ShowSecurity(Const.ExchangeOfSHA, "600000", 10);
+            Custom.Data.SED.CurrentKData.GetKLineData(1).ResetItems(Enumerable.Range(0, 30).Select(i => new KLineDataItem
+            {
+                TradeDate = 20240101 + i, OpenPx = 10, HighPx = 11, LowPx = 9, LastPx = 10, TradeQty = 1000, TradeValue = 10000
+            }).ToArray());
+            using (OXDataControl control = new OXDataControl())
+            {
+                // 10 bars ending on 20 January, ten days before the last bar
+                ((DateTimePicker)control.Controls.Find("dateTimePicker", true).Single()).Value = new DateTime(2024, 1, 20);
+                ((NumericUpDown)control.Controls.Find("numericUpDownKNumber", true).Single()).Value = 10;
+                control.Init();
+                OXDataDiagramControl chart = (OXDataDiagramControl)control.Controls.Find("oxDataDiagramControl", true).Single();
+                Assert.Equal(20240120, chart.EndKLinePos);
+                Assert.Equal(20240110, chart.StartKLinePos);
+            }
+        }
+
+        [Fact]
         public void FourDimensionChartOfThreeDayBarsShowsEachLetterOnEveryPriceRowItReached()
         {
             // A new share with three day bars A, B, C from 10 up to 12, 12 and 13: one row per 1.0.

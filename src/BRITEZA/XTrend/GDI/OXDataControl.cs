@@ -36,11 +36,13 @@ namespace BRITEZA.XTrend.GDI
             oxDataDiagramControl.EndKLinePos = dateTimePicker.Value.Year * 10000 + dateTimePicker.Value.Month * 100 + dateTimePicker.Value.Day;
             int number = int.Parse(numericUpDownKNumber.Value.ToString());
             oxDataDiagramControl.KNumber = number;
-            if (oxDataDiagramControl.CurrentKLineData.Count > number)
+            // The start bar is counted back from the last bar on or before the chosen end date.
+            // With 500 bars, the end date on bar 449 and 100 requested, index 349 is used.
+            int count = oxDataDiagramControl.CurrentKLineData.Count;
+            while (count > 0 && oxDataDiagramControl.CurrentKLineData.Items[count - 1].TradeDate > oxDataDiagramControl.EndKLinePos) count--;
+            if (count > number)
             {
-                // The start bar is counted back from the last loaded bar, not from the chosen end
-                // date. With 500 bars and 100 requested, index 399 is used.
-                KLineDataItem dataItem = oxDataDiagramControl.CurrentKLineData.Items[oxDataDiagramControl.CurrentKLineData.Count - number - 1];
+                KLineDataItem dataItem = oxDataDiagramControl.CurrentKLineData.Items[count - number - 1];
                 oxDataDiagramControl.StartKLinePos = dataItem.TradeDate;
                 labelTimeBegin.Text = oxDataDiagramControl.StartKLinePos.ToString();
                 oxDataDiagramControl.PointMessage = String.Empty;
