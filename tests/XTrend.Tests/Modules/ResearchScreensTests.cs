@@ -3,12 +3,17 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
 using BRITEZA.XTrend.Client;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
 using BRITEZA.XTrend.Modules;
+using BRITEZA.RENRILIN.Remoting;
 using BRITEZA.XTrend.Services;
 using XTrend.Tests.Client;
 using Xunit;
@@ -23,6 +28,57 @@ namespace XTrend.Tests.Modules
     [Collection("WinForms")]
     public class ResearchScreensTests
     {
+        /// <summary>
+        /// A back-end that answers every query with the given table.
+        /// </summary>
+        private class Serving : RealProxy
+        {
+            private readonly DataTable table;
+
+            public Serving(Type type, DataTable table) : base(type)
+            {
+                this.table = table;
+            }
+
+            public static RemotingService Service(DataTable table)
+            {
+                RemotingService service = (RemotingService)FormatterServices.GetUninitializedObject(typeof(RemotingService));
+                typeof(RemotingService).GetField("factory", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(service, new Serving(typeof(IDBYFactory), table).GetTransparentProxy());
+                return service;
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)msg;
+                Type returns = ((MethodInfo)call.MethodBase).ReturnType;
+                object value = returns == typeof(DataTable) ? table : new Serving(returns, table).GetTransparentProxy();
+                return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        [Fact]
+        public void NewShareCalendarFillsTheWeekOfAShareListingOnASaturday()
+        {
+            // The coming Saturday lies in the seven days shown; the Friday before it has a column.
+            DateTime saturday = DateTime.Today.AddDays(1);
+            while (saturday.DayOfWeek != DayOfWeek.Saturday) saturday = saturday.AddDays(1);
+            DateTime friday = saturday.AddDays(-1);
+            DataTable table = new DataTable();
+            table.Columns.Add("股票代码");
+            table.Columns.Add("股票名称");
+            table.Columns.Add("上市", typeof(DateTime));
+            table.Columns.Add("申购", typeof(DateTime));
+            table.Rows.Add("603156", "德隆食品", saturday, friday);
+            using (Form form = new Form())
+            {
+                NewShareCalendarCombine screen = Shell.Shown<NewShareCalendarCombine>(form);
+                screen.RemotingService = Serving.Service(table);
+                screen.OnInitView(this, new JEventArgs<Target>(new Target(typeof(NewShareCalendarCombine).FullName)));
+                DataGridView grid = (DataGridView)screen.Controls.Find("NewShareCalenderGridView", true).Single();
+                Assert.True(Shell.Until(() => grid.Rows.Count > 0 && "申购".Equals(grid.Rows[0].Cells[friday.DayOfWeek.ToString() + friday.ToLongDateString()].Value)));
+            }
+        }
+
         [Fact]
         public void StarAnalystPageListsOnlyTheStarAnalystsRecommendations()
         {
