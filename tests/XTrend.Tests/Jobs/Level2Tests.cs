@@ -106,6 +106,39 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void TheSelectedBuySellRangeFollowsASelectionMadeWhileTheLastOneWasGathered()
+        {
+            Custom.Data.SetCurrent(1, "600000");
+            // an item for each day of January
+            BRITEZA.XTrend.Data.KMinedValueData days = new BRITEZA.XTrend.Data.KMinedValueData { SecurityExchange = 1, SecurityID = "600000" };
+            days.Items = Enumerable.Range(1, 31).Select(d => new BRITEZA.XTrend.Data.KMinedValueDataItem { TradeDate = 20240100 + d }).ToArray();
+            BRITEZA.XTrend.Data.KMinedValueData selected = new BRITEZA.XTrend.Data.KMinedValueData { SecurityExchange = 1, SecurityID = "600000" };
+            Custom.Data.SED.KMinedValueDataList.Add(days);
+            Custom.Data.SED.SelectedKMinedValueDataList.Add(selected);
+            // the view as the chart's selection reaches it: the bounds set, then a worker started
+            AnalysisCombine view = (AnalysisCombine)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(AnalysisCombine));
+            System.Action<int, int> select = (begin, end) =>
+            {
+                typeof(AnalysisCombine).GetField("calBeginDate", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(view, begin);
+                typeof(AnalysisCombine).GetField("calEndDate", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(view, end);
+                new System.Threading.Thread(() => typeof(AnalysisCombine).GetMethod("CalSelectKminedValue", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(view, null)).Start();
+            };
+            try
+            {
+                // a long span from 15 January, and while it is gathered the whole of January
+                select(20240115, 70000000);
+                Assert.True(Shell.Until(() => selected.Count > 0));
+                select(20240101, 20240131);
+                Assert.True(Shell.Until(() => !Custom.Data.SED.IsCalcingSelectedKminedvalueData && selected.Count == 31));
+            }
+            finally
+            {
+                Custom.Data.SED.KMinedValueDataList.Remove(days);
+                Custom.Data.SED.SelectedKMinedValueDataList.Remove(selected);
+            }
+        }
+
+        [Fact]
         public void TheLevel2StatisticsWindowListsTheActiveIndustriesAndTheirShares()
         {
             AppWorkItem workItem = Shell.SignedIn();

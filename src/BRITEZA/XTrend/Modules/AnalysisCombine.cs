@@ -50,6 +50,11 @@ namespace BRITEZA.XTrend.Modules
         /// </summary>
         private int calBeginDate = 0;
         Int32 calEndDate = 0;
+        /// <summary>
+        /// Set by each request, cleared when a calculation takes the bounds; a calculation that
+        /// ends with it set runs again, so a request made while it ran is not lost.
+        /// </summary>
+        private bool calRequested = false;
         private TechAnalysisController techAnalysisController = null;
         private ViewController viewController = null;
         private LinkController linkController = null;
@@ -598,19 +603,23 @@ namespace BRITEZA.XTrend.Modules
         /// Gathers the mined-value items that fall between calBeginDate and calEndDate, both
         /// inclusive, into the selected list for the current security. It runs on a worker thread
         /// started by OnKLineXYStatusChanged. It reads both fields when it runs, not when the
-        /// thread is started.
+        /// thread is started. A request made while another calculation runs is left to that one,
+        /// which runs again when it ends.
         /// </summary>
         void CalSelectKminedValue()
         {
             //计算选中的分析K线数据
+            calRequested = true;
             if (Common.Custom.Data.SED.IsCalcingSelectedKminedvalueData) return;//正在计算中
-            // A call that finds this flag already set returns at once and computes nothing. The
-            // flag is cleared only after the lock is released, and errors inside are swallowed, so
-            // every call that gets past the check resets it.
+            // A call that finds this flag already set returns at once; the running calculation
+            // sees calRequested and runs again. The flag is cleared only after the lock is
+            // released, and errors inside are swallowed, so every call that gets past the check
+            // resets it.
             Common.Custom.Data.SED.IsCalcingSelectedKminedvalueData = true;//指示正在计算中
 
             lock (Common.Custom.Data.SED.CalcSelectedKminedValueLockObj)
             {
+                calRequested = false;
                 try
                 {
                     KMinedValueData KMinedValueDataList = Common.Custom.Data.SED.KMinedValueDataList[Common.Custom.Data.SecurityExchange, Common.Custom.Data.SecurityID];
@@ -649,6 +658,7 @@ namespace BRITEZA.XTrend.Modules
             }
 
             Common.Custom.Data.SED.IsCalcingSelectedKminedvalueData = false; //指示计算已结束
+            if (calRequested) CalSelectKminedValue();
         }
 
         [EventSubscription("topic://BRITEZA.RENRILIN.Client/Application/GDI/KLineXYStatusChanged")]
