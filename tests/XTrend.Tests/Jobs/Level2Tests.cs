@@ -162,6 +162,16 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void TheExpertSearchBarGivesThePeriodPickedWhileNoOneListens()
+        {
+            using (Level2ExpertSearchItem bar = new Level2ExpertSearchItem())
+            {
+                ((ComboBox)bar.Controls.Find("jComboBoxPeriod", true)[0]).SelectedIndex = 2; // 最近10日
+                Assert.Equal(2, bar.SelectedIndex);
+            }
+        }
+
+        [Fact]
         public void TheMarketDataStatisticsListTheLargeBuyOrders()
         {
             AppWorkItem workItem = Shell.SignedIn();

@@ -74,7 +74,7 @@ namespace BRITEZA.XTrend.Modules
 
         /// <summary>
         /// selectedIndex is updated only while OnComboBoxClick has a subscriber; otherwise
-        /// SelectedIndex keeps the last value seen with one.
+        /// it keeps the last value seen with one. SelectedIndex reads the combo box itself.
         /// </summary>
         private void ComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -111,7 +111,7 @@ namespace BRITEZA.XTrend.Modules
         /// </summary>
         public int SelectedIndex
         {
-            get { return this.selectedIndex; }
+            get { return this.jComboBoxPeriod.SelectedIndex; }
         }
 
         /// <summary>
