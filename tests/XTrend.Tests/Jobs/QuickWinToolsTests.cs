@@ -38,6 +38,11 @@ namespace XTrend.Tests.Jobs
                 float before = BRITEZA.XTrend.Common.Custom.Data[1].StaticInfoList["600000"].PrevClosePx;
                 Assert.Equal(((float)row.Cells[4].Value / before - 1) * 100, (double)row.Cells[5].Value, 1);
                 Assert.Equal(380404f, row.Cells[6].Value);
+                // 机构撤单's 成交量 in lots too
+                Shell.Click(form.Controls.Find("btn_JGCD", true).Single());
+                Assert.True(Shell.Until(() => grid.Columns.Contains("ZLCD") && grid.Rows.Cast<DataGridViewRow>().Any(r => "600000".Equals(r.Cells[0].Value))));
+                row = grid.Rows.Cast<DataGridViewRow>().First(r => "600000".Equals(r.Cells[0].Value));
+                Assert.Equal(380404f, row.Cells["CJL"].Value);
             }
         }
 

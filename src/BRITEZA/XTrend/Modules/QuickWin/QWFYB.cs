@@ -770,7 +770,7 @@ namespace BRITEZA.XTrend.Modules.QuickWin
                     tmp = e.Data.items[i].NewPrice;
                     jView.Rows[i].Cells[5].Value = Convert.ToSingle(tmp.ToString("0.00"));
                     jView.Rows[i].Cells[6].Value = Convert.ToDouble(e.Data.items[i].ZDF) * 100;
-                    tmp = Convert.ToDouble(e.Data.items[i].CJL) / 10000;
+                    tmp = Convert.ToDouble(e.Data.items[i].CJL) / 100;
                     jView.Rows[i].Cells[7].Value = Convert.ToSingle(tmp.ToString("0"));
                     jView.Rows[i].Cells[8].Value = e.Data.items[i].SecurityExchange;
                     // 50045 items carry no time of their own; the time the list came in stands in.
