@@ -79,5 +79,37 @@ namespace XTrend.Tests.Modules
                 Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["变动类型"].Value == "新进");
             }
         }
+
+        [Fact]
+        public void OverallRatingLoadsWithoutTouchingItsNavigationBarOffTheUIThread()
+        {
+            bool check = Control.CheckForIllegalCrossThreadCalls;
+            Control.CheckForIllegalCrossThreadCalls = true;
+            int boxes = 0;
+            using (Timer closer = new Timer { Interval = 50 })
+            using (Form form = new Form())
+            {
+                closer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                    {
+                        boxes++;
+                        box.Close();
+                    }
+                };
+                closer.Start();
+                try
+                {
+                    SumGradeCombine screen = Shell.Shown<SumGradeCombine>(form);
+                    screen.OnInitView(this, new BRITEZA.XTrend.Data.JEventArgs<BRITEZA.XTrend.Common.Target>(new BRITEZA.XTrend.Common.Target(typeof(SumGradeCombine).FullName)));
+                    Assert.True(Shell.Until(() => Grid(screen).Rows.Count > 0 || boxes > 0));
+                    Assert.Equal(0, boxes);
+                }
+                finally
+                {
+                    Control.CheckForIllegalCrossThreadCalls = check;
+                }
+            }
+        }
     }
 }

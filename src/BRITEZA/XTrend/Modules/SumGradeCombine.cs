@@ -598,13 +598,13 @@ namespace BRITEZA.XTrend.Modules
                         selectedPeriod = sumGradeSearchItem.SelectedPeriod;
                         try
                         {
+                            // The navigation bar is reset to its first entries
+                            // on the UI thread, before the fetch delegate reads
+                            // categoryItems for the query.
+                            jCategory.SetCurrentItem(0);
+                            jCategory.SetCurrentCategoryItem(0);
                             Action action = delegate
                                                 {viewController.SetProgress(1, 2, "正在获取综合评级数据"); 
-                                                // The navigation bar is reset to its first entries
-                                                // inside the fetch delegate, before categoryItems is
-                                                // read for the query.
-                                                jCategory.SetCurrentItem(0);
-                                                jCategory.SetCurrentCategoryItem(0);
                                                 dt =
                                                     RemotingService.GetStaticsAnalysis().
                                                         GetSumGradeList(categoryItems.Exchange,
