@@ -68,7 +68,7 @@ namespace BRITEZA.XTrend.Modules
                 {
                     CleanStockBounds();
                 }
-                if (jCheckBox2.Checked || jCheckBox4.Checked)
+                if (jCheckBox4.Checked)
                 {
                     CleanDayKLine();
                     CleanMinuteKLine();
