@@ -72,6 +72,18 @@ namespace XTrend.Tests.Data
         }
 
         [Fact]
+        public void GuidesWithTheSameLinesAreEqualAndALineIsNeverNullOrText()
+        {
+            MA changed = new MA();
+            changed.GetItem("MA1").FormulaData.InitParameters(7);
+
+            Assert.True(new MA().Equals(new MA()));
+            Assert.False(new MA().Equals(changed));
+            Assert.False(new MA().GetItem("MA1").Equals(null));
+            Assert.False(new MA().GetItem("MA1").Equals("MA1"));
+        }
+
+        [Fact]
         public void GuidesAreListedByTheirPane()
         {
             Assert.Contains(typeof(MA), Guide.GetTypes(GuideTargetType.Price));

@@ -167,11 +167,9 @@ namespace BRITEZA.XTrend.Data
                 {
                     return false;
                 }
-                // After the field checks, this defers to object.Equals, which is reference
-                // equality. The result is therefore true only for the same instance.
-                return base.Equals(obj);
+                return true;
             }
-            return true;
+            return false;
         }
     }
 }
