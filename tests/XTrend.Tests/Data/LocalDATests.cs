@@ -42,6 +42,17 @@ namespace XTrend.Tests.Data
         }
 
         [Fact]
+        public void TheFloatTotalIsRecountedFromTheFinanceListAfterItIsCleared()
+        {
+            StockData data = new JData()[Const.ExchangeOfSHA];
+            data.FinanceInfoList.Add(new SecurityFinancialInfo { SecurityID = "600000", PublicFloatShareQty = 100 });
+            data.FinanceInfoList.Add(new SecurityFinancialInfo { SecurityID = "600001", PublicFloatShareQty = 250 });
+
+            data.FloatShareQty = -1;
+            Assert.Equal(350f, data.FloatShareQty);
+        }
+
+        [Fact]
         public void AMissingOrForeignCacheGivesTheDefault()
         {
             string path = string.Format("{0}\\{1}\\{2}", "Data", Const.ExchangeOfSZA, "FinanceInfo.db");

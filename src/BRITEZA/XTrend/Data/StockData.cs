@@ -179,6 +179,7 @@ namespace BRITEZA.XTrend.Data
                 if (floatShareQty <= 0)
                 {
 
+                    floatShareQty = 0;
                     // Every entry is added, whatever security it belongs to.
                     foreach (SecurityFinancialInfo sfi in this.FinanceInfoList.Items)
                     {
