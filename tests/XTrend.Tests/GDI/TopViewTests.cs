@@ -79,6 +79,19 @@ namespace XTrend.Tests.GDI
         }
 
         [Fact]
+        public void ALoadedQueueKeepsItsSizeWhenSeveralStatisticsAreAddedAtOnce()
+        {
+            HolderTypeStatData[] stats = new[] { "600000", "600001", "600002", "600003", "600004" }
+                .Select(id => new HolderTypeStatData { SecurityID = id }).ToArray();
+            TopViewDataQueue<HolderTypeStatData> queue = new TopViewDataQueue<HolderTypeStatData>(2);
+            queue.Add(stats[0], stats[1]);
+            queue.Add(stats[2], stats[3]);
+            queue.Add(stats[4]);
+
+            Assert.Equal(new[] { false, false, false, true, true }, stats.Select(queue.Exist));
+        }
+
+        [Fact]
         public void StatisticsStillLoadingWhenTheUserPagesOnAreThoseOfTheSecurityTheyWereAskedFor()
         {
             SecurityStaticInfoList list = Custom.Data[1].StaticInfoList;

@@ -76,9 +76,9 @@ namespace BRITEZA.XTrend.Data
                 });
             });
 
-            // Only one front element is evicted per call, and only once the count reaches the
-            // constructor capacity; a batch add can grow the list past it.
-            if (this.items.Count >= this.items.Capacity) this.items.RemoveAt(0);
+            // Front elements are evicted until as many more as were passed fit within the
+            // constructor capacity, so a batch add keeps the list at its fixed size.
+            while (this.items.Count > 0 && this.items.Count + items.Length > this.items.Capacity) this.items.RemoveAt(0);
         }
 
         public bool Exist(T item)
