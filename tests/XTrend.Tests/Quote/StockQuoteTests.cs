@@ -96,6 +96,19 @@ namespace XTrend.Tests.Quote
         }
 
         [Fact]
+        public void CancelDetailRepliesAreNotReadAsMinuteInflows()
+        {
+            StockQuoteService q = Stock;
+            var cancels = Reply<ResponseEventArgs<MarketCancelDetail, int>>(h => q.MARKET_CANCEL_DETAIL_RESPONSE += h, h => q.MARKET_CANCEL_DETAIL_RESPONSE -= h,
+                () => q.RequestMarketCancelDetail(1, "600000", 1, 400));
+            Assert.NotEmpty(cancels.Data.Items);
+
+            var inflows = Reply<ResponseEventArgs<MinuteBuySell, int>>(h => q.MINUTE_BUY_SELL_RESPONSE += h, h => q.MINUTE_BUY_SELL_RESPONSE -= h,
+                () => q.RequestMarketCancelDetail(1, "600000", 1, 400), 1000);
+            Assert.Null(inflows);
+        }
+
+        [Fact]
         public void MultiSnapshotListIsSortedByTheAskedField()
         {
             StockQuoteService q = Stock;

@@ -1722,6 +1722,7 @@ namespace BRITEZA.XTrend.Services
         private void MARKET_CANCEL_DETAIL(object xtrend, Packet packetData)
         {
             if (packetData.Header.Command != MARKET_CANCEL_DETAIL_COMMAND) return;
+            if (packetData.Body.Length > 20 && packetData.Body.Length != 21 + BitConverter.ToInt32(packetData.Body, 17) * Marshal.SizeOf(typeof(MarketCancelDetailItem))) return;
 
             if (MARKET_CANCEL_DETAIL_RESPONSE != null)
             {
@@ -2285,6 +2286,7 @@ namespace BRITEZA.XTrend.Services
         private void MINUTE_BUY_SELL(object xtrend, Packet packetData)
         {
             if (packetData.Header.Command != MINUTE_BUY_SELL_COMMAND) return;
+            if (packetData.Body.Length > 20 && packetData.Body.Length != 21 + BitConverter.ToInt32(packetData.Body, 17) * Marshal.SizeOf(typeof(MinuteBuySellItem))) return;
 
             if (MINUTE_BUY_SELL_RESPONSE != null)
             {
