@@ -1,8 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using BRITEZA.XTrend.Client;
+using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Modules;
 using BRITEZA.XTrend.Services;
 using XTrend.Tests.Client;
@@ -58,6 +61,56 @@ namespace XTrend.Tests.Jobs
             Assert.IsType<IndividualViewport>(view);
             Assert.True(Shell.Until(() => view.Controls.Find("jLabel_secName", true).Single().Text == "浦发银行"));
             Assert.True(Shell.Until(() => RankingsTests.Grids(view).Count(g => g.Rows.Count > 0) >= 3));
+        }
+
+        [Fact]
+        public void IndividualViewpointsJumpButtonPressedTwiceOpensTheSameMarketBothTimes()
+        {
+            Control view = RankingsTests.Node("OrganizationResearch", "O112");
+            Assert.True(Shell.Until(() => view.Controls.Find("jLabel_secName", true).Single().Text == "浦发银行"));
+            Custom.Data.SetCurrent(2, "000001");
+            Button jump = (Button)view.Controls.Find("jButton1", true).Single();
+            Shell.Click(jump);
+            string first = Custom.Data.SecurityExchange + ":" + Custom.Data.SecurityID;
+            Shell.Click(jump);
+            Assert.Equal(first, Custom.Data.SecurityExchange + ":" + Custom.Data.SecurityID);
+        }
+
+        [Fact]
+        public void ClosingTheF10DownloadWhileItRunsAsksFirstAndNoKeepsItDownloading()
+        {
+            FundFlowTests.SignedIn();
+            // an F10 host that takes the request and never answers
+            TcpListener host = new TcpListener(IPAddress.Loopback, 0);
+            host.Start();
+            try
+            {
+                using (FrmDownLoadF10 form = new FrmDownLoadF10("600000", "http://127.0.0.1:" + ((IPEndPoint)host.LocalEndpoint).Port + "/"))
+                {
+                    form.Show();
+                    Assert.True(Shell.Until(() => form.F10Progress.DownloadClient != null));
+                    using (Timer user = new Timer { Interval = 100 })
+                    {
+                        user.Tick += delegate
+                        {
+                            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                            {
+                                box.Controls.OfType<Button>().First(b => b.Text.Contains("No") || b.Text.Contains("否")).PerformClick();
+                            }
+                        };
+                        user.Start();
+                        form.Close();
+                    }
+                    Assert.True(form.Visible);
+                    Assert.False(form.F10Progress.IsFinished);
+                    Shell.AnsweringYes(form.Close);
+                    Assert.False(form.Visible);
+                }
+            }
+            finally
+            {
+                host.Stop();
+            }
         }
     }
 }

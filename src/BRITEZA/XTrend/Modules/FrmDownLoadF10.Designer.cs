@@ -28,6 +28,7 @@ namespace BRITEZA.XTrend.Modules
             this.MinimumSize = new System.Drawing.Size(350, 120);
             this.Name = "FrmDownLoadF10";
             this.Text = "下载个股资料";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmDownLoadF10_FormClosing);
             this.ResumeLayout(false);
         }
     }

@@ -81,9 +81,9 @@ namespace BRITEZA.XTrend.Modules
 
         private void homePageSearchItem_OnJumpButtonClick(object sender, EventArgs e)
         {
-            // Only 1 and 2 are swapped; any other value passes through unchanged. The field itself
-            // is changed, so each click flips it again unless InitializeShowingText has reloaded
-            // it in between.
+            // Only 1 and 2 are swapped; any other value passes through unchanged. The swap is made
+            // on a local copy, so the field keeps the exchange InitializeShowingText loaded.
+            byte exchange = this.exchange;
             if (exchange == 1)
             {
                 exchange = 2;
@@ -217,8 +217,7 @@ namespace BRITEZA.XTrend.Modules
                 {
                     // Only a reply with exactly two entries is used; it must hold "StockName" and
                     // "Exchange", and "Exchange" must convert to a byte. The server's name and
-                    // exchange then replace the name from the search box and any value left by the
-                    // jump button.
+                    // exchange then replace the name from the search box and the previous exchange.
                     if (stockInfo.Count == 2)
                     {
                         securityName = stockInfo["StockName"];
