@@ -206,6 +206,18 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void TheShanghaiIndexsSidePanelOffersThePositionTabInTheQmttChart()
+        {
+            AppWorkItem workItem = Shell.SignedIn();
+            AnalysisCombine view = Shell.Jump<AnalysisCombine>(workItem, "Market", "SZZS");
+            Assert.True(Shell.Until(() => Shell.Find<IndexDataCombine>(view) != null));
+            view.GraphicsType = "Qmtt";
+            BRITEZA.XTrend.GDI.JToolbar tabs = (BRITEZA.XTrend.GDI.JToolbar)typeof(IndexDataCombine)
+                .GetField("tbIndexData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Shell.Find<IndexDataCombine>(view));
+            Assert.Equal(new[] { "笔", "仓" }, tabs.Items);
+        }
+
+        [Fact]
         public void TheTradeTickerListsTheDaysTicks()
         {
             AppWorkItem workItem = Shell.SignedIn();

@@ -228,7 +228,6 @@ namespace BRITEZA.XTrend.Modules
                     if (Custom.Data.SED.CurrentStaticInfo.InstrumentType == InstrumentType.InternalIndex || Custom.Data.SecurityID == "000001" || Custom.Data.SecurityID == "399001")
                     {
                         this.tbIndexData.Items = new string[] { "笔", "仓" };
-                        this.tbIndexData.Items = new string[] { "笔" };
                     }
                     break;
                 case AnalysisGraphicsType.TradeTip:
