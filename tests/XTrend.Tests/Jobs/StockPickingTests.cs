@@ -113,6 +113,25 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void TheStockGameSelectsTheRowOfTheShareMadeCurrentAndItsCommandsGoToOneMarket()
+        {
+            AppWorkItem workItem = Shell.NewWorkItem();
+            IndividualShareGameCombine view = Assert.IsType<IndividualShareGameCombine>(OpenNode(workItem, "投资备选", "Game", "G202"));
+            JDataGridView grid = Shell.Find<JDataGridView>(view);
+            Assert.True(Shell.Until(() => grid.Rows.Count > 1));
+            DataGridViewRow last = grid.Rows[grid.Rows.Count - 1];
+            Custom.Data.SetCurrent(Convert.ToByte(last.Cells[1].Value), (string)last.Cells[0].Value);
+            Assert.Equal(new[] { last.Index }, grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).ToArray());
+
+            // 分时 of the context menu, twice on the same row
+            Custom.Data.SetCurrent(2, "000001");
+            view.AddIndividualShareGameCombineMinuteIvest(null, EventArgs.Empty);
+            string first = Custom.Data.SecurityExchange + ":" + Custom.Data.SecurityID;
+            view.AddIndividualShareGameCombineMinuteIvest(null, EventArgs.Empty);
+            Assert.Equal(first, Custom.Data.SecurityExchange + ":" + Custom.Data.SecurityID);
+        }
+
+        [Fact]
         public void InvestmentOpportunitiesShowTheOverviewWhoseMoreLinkOpensTheInstitutionsPool()
         {
             AppWorkItem workItem = Shell.NewWorkItem();

@@ -70,7 +70,7 @@ namespace BRITEZA.XTrend.Modules
                 {
                     // row counts from 1, so the grid index is row - 1.
                     row++;
-                    if (Custom.Data.SED.CurrentStaticInfo.InstrumentType == InstrumentType.Stock || Custom.Data.SED.CurrentStaticInfo.InstrumentType == InstrumentType.StockIndex || dr.Cells[0].Value.ToString() == securityId)
+                    if ((Custom.Data.SED.CurrentStaticInfo.InstrumentType == InstrumentType.Stock || Custom.Data.SED.CurrentStaticInfo.InstrumentType == InstrumentType.StockIndex) && dr.Cells[0].Value.ToString() == securityId)
                     {
                         this.securityId = securityId;
                         this.exchange = exchange;
@@ -288,8 +288,9 @@ namespace BRITEZA.XTrend.Modules
             if ((dt != null) && (dt.Rows.Count > 0))
             {
                 // Codes 1 and 2 are swapped before the exchange is handed on, and any other value
-                // passes through unchanged. The swapped value stays in this.exchange until a row
-                // is entered or right-clicked again.
+                // passes through unchanged. The swap is made on a local copy, so this.exchange
+                // keeps the row's code.
+                byte exchange = this.exchange;
                 if (exchange == 1)
                 {
                     exchange = 2;
@@ -307,6 +308,7 @@ namespace BRITEZA.XTrend.Modules
         {
             if ((dt != null) && (dt.Rows.Count > 0))
             {
+                byte exchange = this.exchange;
                 if (exchange == 1)
                 {
                     exchange = 2;
@@ -324,6 +326,7 @@ namespace BRITEZA.XTrend.Modules
         {
             if ((dt != null) && (dt.Rows.Count > 0))
             {
+                byte exchange = this.exchange;
                 if (exchange == 1)
                 {
                     exchange = 2;
