@@ -94,8 +94,8 @@ namespace BRITEZA.XTrend.Modules
 
         }
         /// <summary>
-        /// G is assigned the guide from Guide.Create before the local is replaced by the LoadLook
-        /// result. The rows are built from the loaded guide's items and name.
+        /// G is assigned the guide that LoadLook returns for the created guide's name; the rows are
+        /// built from that loaded guide's items and name.
         /// </summary>
         public void ShowLockParameter(string guideTypeName)
         {
@@ -108,8 +108,8 @@ namespace BRITEZA.XTrend.Modules
             guide.ColorCollection();
             
 
-            G = guide;
             guide = guideDataConfig.LoadLook(guide.Name);
+            G = guide;
 
 
             int j = 0;
