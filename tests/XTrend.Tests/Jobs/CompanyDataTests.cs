@@ -83,9 +83,10 @@ namespace XTrend.Tests.Jobs
             // an F10 host that takes the request and never answers
             TcpListener host = new TcpListener(IPAddress.Loopback, 0);
             host.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)host.LocalEndpoint).Port + "/";
             try
             {
-                using (FrmDownLoadF10 form = new FrmDownLoadF10("600000", "http://127.0.0.1:" + ((IPEndPoint)host.LocalEndpoint).Port + "/"))
+                using (FrmDownLoadF10 form = new FrmDownLoadF10("600000", url))
                 {
                     form.Show();
                     Assert.True(Shell.Until(() => form.F10Progress.DownloadClient != null));
@@ -110,6 +111,14 @@ namespace XTrend.Tests.Jobs
             finally
             {
                 host.Stop();
+            }
+            // once the download has failed (the host is gone), closing asks nothing and closes
+            using (FrmDownLoadF10 form = new FrmDownLoadF10("600000", url))
+            {
+                form.Show();
+                Assert.True(Shell.Until(() => form.F10Progress.thread != null && !form.F10Progress.thread.IsAlive));
+                form.Close();
+                Assert.False(form.Visible);
             }
         }
     }

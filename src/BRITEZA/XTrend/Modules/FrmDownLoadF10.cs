@@ -147,10 +147,10 @@ namespace BRITEZA.XTrend.Modules
         #region 退出要做个判断
         private void FrmDownLoadF10_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // The worker is paused while the question is shown. On No it resumes and the close is
-            // cancelled. On Yes it is stopped, the client is cancelled and unhooked, and partial
-            // files are removed.
-            if (f10Progress != null)   //判断一下是否已经产生了f10Progress                                 
+            // While the worker still downloads, it is paused while the question is shown. On No it
+            // resumes and the close is cancelled. On Yes it is stopped, the client is cancelled and
+            // unhooked, and partial files are removed. A worker that has ended is left alone.
+            if (f10Progress != null && f10Progress.thread.IsAlive && !f10Progress.IsFinished)   //判断一下是否已经产生了f10Progress                                 
             {
                 f10Progress.thread.Suspend();
                 if (!f10Progress.IsFinished &&
