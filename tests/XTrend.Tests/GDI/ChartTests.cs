@@ -23,6 +23,16 @@ namespace XTrend.Tests.GDI
             Custom.Data.SetCurrent(exchange, securityID);
         }
 
+        /// <summary>600000 current with thirty flat day bars, 1 to 30 January 2024.</summary>
+        private static void ShowThirtyDayBars()
+        {
+            ShowSecurity(Const.ExchangeOfSHA, "600000", 10);
+            Custom.Data.SED.CurrentKData.GetKLineData(1).ResetItems(Enumerable.Range(0, 30).Select(i => new KLineDataItem
+            {
+                TradeDate = 20240101 + i, OpenPx = 10, HighPx = 11, LowPx = 9, LastPx = 10, TradeQty = 1000, TradeValue = 10000
+            }).ToArray());
+        }
+
         private static bool IsColor(Bitmap bmp, int x, int y, Color color)
         {
             return bmp.GetPixel(x, y).ToArgb() == color.ToArgb();
@@ -82,11 +92,7 @@ namespace XTrend.Tests.GDI
         [Fact]
         public void AKLineChartShowingFewerBarsThanConfiguredKeepsTheConfiguredCount()
         {
-            ShowSecurity(Const.ExchangeOfSHA, "600000", 10);
-            Custom.Data.SED.CurrentKData.GetKLineData(1).ResetItems(Enumerable.Range(0, 30).Select(i => new KLineDataItem
-            {
-                TradeDate = 20240101 + i, OpenPx = 10, HighPx = 11, LowPx = 9, LastPx = 10, TradeQty = 1000, TradeValue = 10000
-            }).ToArray());
+            ShowThirtyDayBars();
             int configured = CustomConfig.KLineElementCount;
             try
             {
@@ -110,11 +116,7 @@ namespace XTrend.Tests.GDI
         [Fact]
         public void OXChartCountsItsBarsBackFromTheChosenEndDate()
         {
-            ShowSecurity(Const.ExchangeOfSHA, "600000", 10);
-            Custom.Data.SED.CurrentKData.GetKLineData(1).ResetItems(Enumerable.Range(0, 30).Select(i => new KLineDataItem
-            {
-                TradeDate = 20240101 + i, OpenPx = 10, HighPx = 11, LowPx = 9, LastPx = 10, TradeQty = 1000, TradeValue = 10000
-            }).ToArray());
+            ShowThirtyDayBars();
             using (OXDataControl control = new OXDataControl())
             {
                 // 10 bars ending on 20 January, ten days before the last bar

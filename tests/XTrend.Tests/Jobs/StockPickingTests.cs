@@ -98,13 +98,19 @@ namespace XTrend.Tests.Jobs
             Assert.Equal("沪深300", Chart(yield).GraphPane.CurveList[1].Label.Text);
         }
 
+        /// <summary>投资备选 > 个股博弈 (G202), once its grid has rows.</summary>
+        private static IndividualShareGameCombine OpenStockGame()
+        {
+            IndividualShareGameCombine view = Assert.IsType<IndividualShareGameCombine>(OpenNode(Shell.NewWorkItem(), "投资备选", "Game", "G202"));
+            Assert.True(Shell.Until(() => Shell.Find<JDataGridView>(view).Rows.Count > 1));
+            return view;
+        }
+
         [Fact]
         public void TheStockGameListsTheMarketsSharesByTheirGainToTheAnalystsTarget()
         {
-            AppWorkItem workItem = Shell.NewWorkItem();
-            IndividualShareGameCombine view = Assert.IsType<IndividualShareGameCombine>(OpenNode(workItem, "投资备选", "Game", "G202"));
+            IndividualShareGameCombine view = OpenStockGame();
             JDataGridView grid = Shell.Find<JDataGridView>(view);
-            Assert.True(Shell.Until(() => grid.Rows.Count > 1));
             double[] gains = grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToDouble(r.Cells["GoalUpRange"].Value)).ToArray();
             Assert.Equal(gains.OrderByDescending(g => g).ToArray(), gains);
             // The shares with analysts' targets, 中国石油 (78% short of its target) first.
@@ -115,10 +121,8 @@ namespace XTrend.Tests.Jobs
         [Fact]
         public void TheStockGameSelectsTheRowOfTheShareMadeCurrentAndItsCommandsGoToOneMarket()
         {
-            AppWorkItem workItem = Shell.NewWorkItem();
-            IndividualShareGameCombine view = Assert.IsType<IndividualShareGameCombine>(OpenNode(workItem, "投资备选", "Game", "G202"));
+            IndividualShareGameCombine view = OpenStockGame();
             JDataGridView grid = Shell.Find<JDataGridView>(view);
-            Assert.True(Shell.Until(() => grid.Rows.Count > 1));
             DataGridViewRow last = grid.Rows[grid.Rows.Count - 1];
             Custom.Data.SetCurrent(Convert.ToByte(last.Cells[1].Value), (string)last.Cells[0].Value);
             Assert.Equal(new[] { last.Index }, grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).ToArray());

@@ -73,14 +73,14 @@ namespace BRITEZA.XTrend.Modules
         public event EventHandler OnComboBoxClick;
 
         /// <summary>
-        /// selectedIndex is updated only while OnComboBoxClick has a subscriber; otherwise
-        /// it keeps the last value seen with one. SelectedIndex reads the combo box itself.
+        /// selectedIndex follows every change; OnComboBoxClick is raised only while it has a
+        /// subscriber.
         /// </summary>
         private void ComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
+            this.selectedIndex = this.jComboBoxPeriod.SelectedIndex;
             if (null != this.OnComboBoxClick)
             {
-                this.selectedIndex = this.jComboBoxPeriod.SelectedIndex;
                 this.OnComboBoxClick(this, EventArgs.Empty);
             }
         }
@@ -111,7 +111,7 @@ namespace BRITEZA.XTrend.Modules
         /// </summary>
         public int SelectedIndex
         {
-            get { return this.jComboBoxPeriod.SelectedIndex; }
+            get { return this.selectedIndex; }
         }
 
         /// <summary>

@@ -151,11 +151,11 @@ namespace BRITEZA.XTrend.Modules
                                     // Checks the seven consecutive days starting at firstdatetime.
                                     for (int i = 1; i < 8; i++)
                                     {
+                                        string columnname = templatedate.DayOfWeek.ToString() + templatedate.ToLongDateString();
                                         // Matches when the value's day is this day and the day has a
                                         // column; Saturday and Sunday have none and are skipped.
-                                        if (Convert.ToDateTime(item.ItemArray.GetValue(j)).ToShortDateString() == templatedate.ToShortDateString() && this.NewShareCalenderGridView.Columns.Contains(templatedate.DayOfWeek.ToString() + templatedate.ToLongDateString()))
+                                        if (Convert.ToDateTime(item.ItemArray.GetValue(j)).ToShortDateString() == templatedate.ToShortDateString() && this.NewShareCalenderGridView.Columns.Contains(columnname))
                                         {
-                                            string columnname = templatedate.DayOfWeek.ToString() + templatedate.ToLongDateString();
                                             string value = null;
                                             // Several entries on the same day are joined with
                                             // ",\n".
