@@ -52,7 +52,7 @@ namespace BRITEZA.XTrend.GDI
             {
                 pkIndex++;
                 // Bars are always read as daily data, whatever period is requested.
-                KLineData kLineData = KLineDataManager.ReadKLineData(pk, (byte)KLineDatePeriods.Day);
+                KLineData kLineData = KLineDataManager.ReadKLineData(pk, KLineRequestType.KC_DAY_CLOSE);
                 if (null != kLineData)
                 {
                     GuideData guideData = Calculate(pk, kLineData, guideName, period);
