@@ -9,6 +9,7 @@ using System.Runtime.Remoting.Proxies;
 using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using BRITEZA.XTrend.Client;
 using BRITEZA.XTrend.Common;
 using BRITEZA.XTrend.Data;
@@ -92,6 +93,30 @@ namespace XTrend.Tests.Modules
                 DataGridView grid = (DataGridView)screen.Controls.Find("StarAnalystView", true).Single();
                 Assert.True(Shell.Until(() => grid.Rows.Count > 0));
                 Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.Contains((string)((DataRowView)r.DataBoundItem)["分析师"], stars));
+            }
+        }
+
+        [Fact]
+        public void BestAnalystReportFileCarriesTheInstitutionsAndCountsTheListShows()
+        {
+            using (Form form = new Form())
+            {
+                OptimallyAnalystCombine screen = Shell.Shown<OptimallyAnalystCombine>(form);
+                try
+                {
+                    typeof(OptimallyAnalystCombine).GetMethod("OnWaken", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(screen, null);
+                    XmlDocument doc = new XmlDocument();
+                    // The file is written in GB2312 without a declaration that says so.
+                    doc.LoadXml(File.ReadAllText("最佳分析师报告.xml", System.Text.Encoding.GetEncoding("GB2312")));
+                    // Each institution cell as the list shows it, "name（count）" or "name", against the file's name and Number.
+                    ListView list = (ListView)screen.Controls.Find("lvOrganization", true).Single();
+                    Assert.Equal(list.Items.Cast<ListViewItem>().SelectMany(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Select(s => s.Text)),
+                        doc.SelectNodes("/Page/Table[1]/Rows/Row/Cell/CellContent").Cast<XmlElement>().Select(c => c.InnerText + (c.GetAttribute("Number") == "0" ? "" : "（" + c.GetAttribute("Number") + "）")));
+                }
+                finally
+                {
+                    File.Delete("最佳分析师报告.xml");
+                }
             }
         }
 

@@ -458,7 +458,7 @@ namespace BRITEZA.XTrend.Modules
                 cellContentElem = CreateXmlNode(doc, XmlNodeType.Element, "CellContent");
                 cellContentElem.InnerText = "联合证券";
                 attr = doc.CreateAttribute("Number");
-                attr.Value = "34";
+                attr.Value = "30";
                 cellContentElem.Attributes.Append(attr);
                 cellElem.AppendChild(cellContentElem);
                 rowElem.AppendChild(cellElem);
@@ -495,7 +495,7 @@ namespace BRITEZA.XTrend.Modules
                 cellContentElem = CreateXmlNode(doc, XmlNodeType.Element, "CellContent");
                 cellContentElem.InnerText = "国泰君安";
                 attr = doc.CreateAttribute("Number");
-                attr.Value = "17";
+                attr.Value = "43";
                 cellContentElem.Attributes.Append(attr);
                 cellElem.AppendChild(cellContentElem);
                 rowElem.AppendChild(cellElem);
@@ -519,9 +519,9 @@ namespace BRITEZA.XTrend.Modules
                 attr.Value = "1";
                 cellElem.Attributes.Append(attr);
                 cellContentElem = CreateXmlNode(doc, XmlNodeType.Element, "CellContent");
-                cellContentElem.InnerText = "东方证券";
+                cellContentElem.InnerText = "国金证券";
                 attr = doc.CreateAttribute("Number");
-                attr.Value = "37";
+                attr.Value = "27";
                 cellContentElem.Attributes.Append(attr);
                 cellElem.AppendChild(cellContentElem);
                 rowElem.AppendChild(cellElem);
@@ -532,9 +532,9 @@ namespace BRITEZA.XTrend.Modules
                 attr.Value = "1";
                 cellElem.Attributes.Append(attr);
                 cellContentElem = CreateXmlNode(doc, XmlNodeType.Element, "CellContent");
-                cellContentElem.InnerText = "国金证券";
+                cellContentElem.InnerText = "东方证券";
                 attr = doc.CreateAttribute("Number");
-                attr.Value = "37";
+                attr.Value = "36";
                 cellContentElem.Attributes.Append(attr);
                 cellElem.AppendChild(cellContentElem);
                 rowElem.AppendChild(cellElem);
