@@ -48,6 +48,33 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void ASolutionThatFailedToLoadIsSavedOnceCorrected()
+        {
+            string folder = Path.Combine(Path.GetDirectoryName(typeof(SLNManagement).Assembly.Location), "system", "sln");
+            Directory.CreateDirectory(folder);
+            string file = Path.Combine(folder, "缩量.sln");
+            File.WriteAllText(file, "NAME 缩量\nPERIOD DAY\nCODE\n  VOL <\nEND\n");
+            try
+            {
+                using (SLNManagement form = Shell.NewWorkItem().Items.AddNew<SLNManagement>("_view_SLNManagement"))
+                {
+                    form.Init();
+                    form.Show();
+                    ListView list = Shell.Find<ListView>(form);
+                    Assert.False(list.Items.ContainsKey("缩量"));
+                    ((Button)form.Controls.Find("btnNew", true)[0]).PerformClick();
+                    form.Controls.Find("txtCode", true)[0].Text = "NAME 缩量\nPERIOD DAY\nCODE\n  VOL < 1000\nEND\n";
+                    ((Button)form.Controls.Find("btnSave", true)[0]).PerformClick();
+                    Assert.True(list.Items.ContainsKey("缩量"));
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void TheIndicatorManagerShowsTheChosenIndicatorsDescriptionAndParameters()
         {
             using (FrmGuideManage manage = new FrmGuideManage())

@@ -202,6 +202,8 @@ namespace BRITEZA.RENRILIN.FS.SLNCore
         /// </summary>
 		private void Recover()
 		{
+		  // Parse comes here on errors only; the reader is closed as on success.
+		  this.Lexer.Dispose();
 		  if (Globals.CurrentFileContent == null)
 		      return;
 		  // Removes the entry keyed by the current name. For a duplicate name this is the earlier
