@@ -2927,9 +2927,8 @@ namespace BRITEZA.XTrend.FS.Core
                     bool booTrue = true;
                     double atan = Math.Atan(listSlopeX[i]), btan = Math.Atan(listSlopeY[i]), abc = Math.Abs(atan - btan);
                     // Both lines must fit well (LINEVALUE >= 0.95) and their slope angles must
-                    // differ by no more than 3 radians. Atan keeps each angle within (-π/2, π/2),
-                    // so the difference can never exceed π.
-                    if (abc > 3 || listLinevalueX[i] < 0.95 || listLinevalueY[i] < 0.95)
+                    // differ by no more than 3 degrees (the angles are in radians).
+                    if (abc > 3 * Math.PI / 180 || listLinevalueX[i] < 0.95 || listLinevalueY[i] < 0.95)
                     {
                         booTrue = false;
                     }
