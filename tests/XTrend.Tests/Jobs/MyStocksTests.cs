@@ -32,9 +32,12 @@ namespace XTrend.Tests.Jobs
             Assert.Equal(new object[] { "000002", "600036", "000858" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value).ToArray());
             Assert.Equal("是", grid.Rows[0].Cells[8].Value);
             // 招商银行 from 27.66 (the first trade day after it was picked) to 28.75 today, against
-            // 沪深300 over the same days.
+            // 沪深300 over the same days (down 3.30%).
             Assert.Equal(3.94, Convert.ToDouble(grid.Rows[1].Cells[9].Value), 2);
-            Assert.Equal(0.64, Convert.ToDouble(grid.Rows[1].Cells[10].Value), 2);
+            Assert.Equal(7.24, Convert.ToDouble(grid.Rows[1].Cells[10].Value), 2);
+            // 五粮液 fell 13.39% against 沪深300 down 2.48%: it trails the index.
+            Assert.Equal(-13.39, Convert.ToDouble(grid.Rows[2].Cells[9].Value), 2);
+            Assert.Equal(-10.91, Convert.ToDouble(grid.Rows[2].Cells[10].Value), 2);
         }
 
         [Fact]

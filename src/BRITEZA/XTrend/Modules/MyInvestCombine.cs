@@ -353,10 +353,9 @@ namespace BRITEZA.XTrend.Modules
                         // The gain is stored as a percent. An entry close of 10 and an end close
                         // of 12 give (12 - 10) / 10 = 0.2, shown as 20.
                         dr[9] = sum * 100;
-                        // This compares sizes, not signed moves, because both gains lose their
-                        // sign first. A stock at -5% against an index at +3% gives (0.05 - 0.03) *
-                        // 100 = 2.
-                        dr[10] = (Math.Abs(sum) - Math.Abs(shenIndexSum)) * 100;
+                        // The signed difference of the two gains, in percent. A stock at -5%
+                        // against an index at +3% gives (-0.05 - 0.03) * 100 = -8.
+                        dr[10] = (sum - shenIndexSum) * 100;
                     }
                 }
             }
