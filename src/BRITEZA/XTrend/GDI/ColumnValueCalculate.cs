@@ -206,7 +206,7 @@ namespace BRITEZA.XTrend.GDI
             row.LPrice = mdt.LowPx;
             row.OPrice = mdt.OpenPx;
             row.TotalValueTraded = mdt.TotalValueTraded;
-            row.TotalVolumeTraded = Convert.ToInt32(mdt.TotalVolumeTraded);
+            row.TotalVolumeTraded = Convert.ToInt64(mdt.TotalVolumeTraded);
             row.YPrice = stati.PrevClosePx;
 
             return row;

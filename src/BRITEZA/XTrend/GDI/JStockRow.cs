@@ -166,7 +166,7 @@ namespace BRITEZA.XTrend.GDI
         public float OPrice { get; set; }
         public float HPrice { get; set; }
         public float LPrice { get; set; }
-        public int TotalVolumeTraded { get; set; }
+        public long TotalVolumeTraded { get; set; }
         public float TotalValueTraded { get; set; }
     }
 }
