@@ -120,6 +120,34 @@ namespace XTrend.Tests.Jobs
         }
 
         [Fact]
+        public void ReCheckingOneWholeMarketBoxKeepsTheOtherKindsPicks()
+        {
+            Shell.SignIn(Shell.NewWorkItem());
+            using (Form form = new Form())
+            {
+                // (On a form of its own: Modal answers the confirm boxes Cancel, which re-checks the box.)
+                JDataDownLoad download = new JDataDownLoad();
+                form.Controls.Add(download);
+                form.Show();
+                Func<string, List<SecurityData>> sds = name => ((DownLoadKLineInfo)typeof(JDataDownLoad).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(download)).SDS;
+                CheckBox dayScope = (CheckBox)download.Controls.Find("jCheckBoxDayScope", true)[0], minuteScope = (CheckBox)download.Controls.Find("jCheckBoxMinuteScope", true)[0];
+                int market = sds("minuteKLineInfo").Count;
+                Assert.True(market > 1);
+                Shell.WhileModal(() => dayScope.Checked = false, box => box.DialogResult = DialogResult.OK);
+                // The minute box is still checked: its list stays the whole market.
+                Assert.Equal(market, sds("minuteKLineInfo").Count);
+                Shell.WhileModal(() => minuteScope.Checked = false, box => box.DialogResult = DialogResult.OK);
+                download.AddStockUseJKeywizard(new SecurityData(1, "600000"));
+                minuteScope.Checked = true;
+                Assert.Equal(new[] { "600000" }, sds("dayKLineInfo").Select(sd => sd.SecurityID));
+                Assert.Single(Shell.Find<ListView>(download.Controls.Find("stockListControlDay", true)[0]).Items);
+                Assert.Equal(market, sds("minuteKLineInfo").Count);
+                Shell.WhileModal(() => minuteScope.Checked = false, box => box.DialogResult = DialogResult.OK);
+                Assert.Equal(new[] { "600000" }, sds("dayKLineInfo").Select(sd => sd.SecurityID));
+            }
+        }
+
+        [Fact]
         public void TheWatchlistsAndColourSchemeAreBackedUpAndRestoredFromTheBackupFolder()
         {
             AppWorkItem workItem = Shell.NewWorkItem();

@@ -260,14 +260,19 @@ namespace BRITEZA.XTrend.Modules
                 targetSDS.Add(new SecurityData(Const.ExchangeOfSZA, info.SecurityID));
             }
 
-            // Both info objects get the very same list instance. Clearing it or adding to it
-            // through one is seen by the other.
-            this.dayKLineInfo.SDS = targetSDS;
-            this.minuteKLineInfo.SDS = targetSDS;
+            // Only the lists whose whole-market box is checked take the market; a list of
+            // hand-picked stocks is kept. When both boxes are checked, both info objects get the
+            // very same list instance. Clearing it or adding to it through one is seen by the other.
+            if (jCheckBoxDayScope.Checked)
+                this.dayKLineInfo.SDS = targetSDS;
+            if (jCheckBoxMinuteScope.Checked)
+                this.minuteKLineInfo.SDS = targetSDS;
 
             //绑定
-            stockListControlDay.Init(scopeInfos);
-            stockListControlMinute.Init(scopeInfos);
+            if (jCheckBoxDayScope.Checked)
+                stockListControlDay.Init(scopeInfos);
+            if (jCheckBoxMinuteScope.Checked)
+                stockListControlMinute.Init(scopeInfos);
         }
 
         /// <summary>
@@ -520,8 +525,10 @@ namespace BRITEZA.XTrend.Modules
         private void jCheckBoxScope_CheckedChanged(object sender, EventArgs e)
         {
             //先清空
-            this.dayKLineInfo.SDS.Clear();
-            this.minuteKLineInfo.SDS.Clear();
+            if (sender == jCheckBoxDayScope)
+                this.dayKLineInfo.SDS.Clear();
+            if (sender == jCheckBoxMinuteScope)
+                this.minuteKLineInfo.SDS.Clear();
 
             CheckBox checkBox = sender as CheckBox;
             switch (checkBox.Name)
@@ -543,10 +550,11 @@ namespace BRITEZA.XTrend.Modules
                             this.stockListControlMinute.Controls[0].Enabled = true;
                             this.stockListControlMinute.Controls[1].Enabled = true;
                             this.stockListControlMinute.Clear();
-                            // Unchecking either scope box gives the day and minute lists new,
-                            // separate lists; here the day list keeps the whole market while its
-                            // scope box is checked, else it is empty like the minute list.
-                            this.dayKLineInfo.SDS = jCheckBoxDayScope.Checked ? this.GetMarketSecurities() : new List<SecurityData>();
+                            // Unchecking either scope box gives the box's own list a new, empty
+                            // list. The day list takes a separate whole-market list while its scope
+                            // box is checked (the shared one was just cleared), else it keeps its
+                            // hand-picked stocks.
+                            this.dayKLineInfo.SDS = jCheckBoxDayScope.Checked ? this.GetMarketSecurities() : this.dayKLineInfo.SDS;
                             this.minuteKLineInfo.SDS = new List<SecurityData>();
                         }
                         else
@@ -573,7 +581,7 @@ namespace BRITEZA.XTrend.Modules
                             this.stockListControlDay.Controls[1].Enabled = true;
                             this.stockListControlDay.Clear();
                             this.dayKLineInfo.SDS = new List<SecurityData>();
-                            this.minuteKLineInfo.SDS = new List<SecurityData>();
+                            this.minuteKLineInfo.SDS = jCheckBoxMinuteScope.Checked ? this.GetMarketSecurities() : this.minuteKLineInfo.SDS;
                         }
                         else
                         {
