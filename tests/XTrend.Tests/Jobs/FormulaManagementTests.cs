@@ -27,13 +27,20 @@ namespace XTrend.Tests.Jobs
             Assert.Contains("KDJ", library);
         }
 
-        [Fact]
-        public void TheSolutionCommandListsTheSavedSolutions()
+        /// <summary>Writes the scheme 缩量 into the folder the scheme manager loads from.</summary>
+        private static string WriteSolution(string code)
         {
             string folder = Path.Combine(Path.GetDirectoryName(typeof(SLNManagement).Assembly.Location), "system", "sln");
             Directory.CreateDirectory(folder);
             string file = Path.Combine(folder, "缩量.sln");
-            File.WriteAllText(file, "NAME 缩量\nPERIOD DAY\nCODE\n  VOL < 1000\nEND\n");
+            File.WriteAllText(file, code);
+            return file;
+        }
+
+        [Fact]
+        public void TheSolutionCommandListsTheSavedSolutions()
+        {
+            string file = WriteSolution("NAME 缩量\nPERIOD DAY\nCODE\n  VOL < 1000\nEND\n");
             try
             {
                 AppWorkItem workItem = Shell.NewWorkItem();
@@ -50,10 +57,7 @@ namespace XTrend.Tests.Jobs
         [Fact]
         public void ASolutionThatFailedToLoadIsSavedOnceCorrected()
         {
-            string folder = Path.Combine(Path.GetDirectoryName(typeof(SLNManagement).Assembly.Location), "system", "sln");
-            Directory.CreateDirectory(folder);
-            string file = Path.Combine(folder, "缩量.sln");
-            File.WriteAllText(file, "NAME 缩量\nPERIOD DAY\nCODE\n  VOL <\nEND\n");
+            string file = WriteSolution("NAME 缩量\nPERIOD DAY\nCODE\n  VOL <\nEND\n");
             try
             {
                 using (SLNManagement form = Shell.NewWorkItem().Items.AddNew<SLNManagement>("_view_SLNManagement"))

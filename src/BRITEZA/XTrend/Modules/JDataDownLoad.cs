@@ -554,7 +554,8 @@ namespace BRITEZA.XTrend.Modules
                             // list. The day list takes a separate whole-market list while its scope
                             // box is checked (the shared one was just cleared), else it keeps its
                             // hand-picked stocks.
-                            this.dayKLineInfo.SDS = jCheckBoxDayScope.Checked ? this.GetMarketSecurities() : this.dayKLineInfo.SDS;
+                            if (jCheckBoxDayScope.Checked)
+                                this.dayKLineInfo.SDS = this.GetMarketSecurities();
                             this.minuteKLineInfo.SDS = new List<SecurityData>();
                         }
                         else
@@ -581,7 +582,8 @@ namespace BRITEZA.XTrend.Modules
                             this.stockListControlDay.Controls[1].Enabled = true;
                             this.stockListControlDay.Clear();
                             this.dayKLineInfo.SDS = new List<SecurityData>();
-                            this.minuteKLineInfo.SDS = jCheckBoxMinuteScope.Checked ? this.GetMarketSecurities() : this.minuteKLineInfo.SDS;
+                            if (jCheckBoxMinuteScope.Checked)
+                                this.minuteKLineInfo.SDS = this.GetMarketSecurities();
                         }
                         else
                         {
